@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AnimCastFailEvent : GameEvent {
+  public GridPos position;
+  public float delay;
+  
+  public AnimCastFailEvent(GridPos _position, float _delay) : base() {
+    delay = _delay;
+    position = _position;
+    storeEvent = false;
+  }
+}

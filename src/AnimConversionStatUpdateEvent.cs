@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class AnimConversionStatUpdateEvent : GameEvent {
+
+  public float delay;
+  public int amount;
+
+  /// <summary>
+  /// A stat amount to show after delay seconds.
+  /// </summary>
+  public AnimConversionStatUpdateEvent(int _amount, float _delay) : base() {
+    delay = _delay;
+    amount = _amount;
+    storeEvent = false;
+  }    
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class AnimFireballLoadEvent : GameEvent {
+  /// <summary>
+  /// Carries no data and is never stored.
+  /// </summary>
+  public AnimFireballLoadEvent() : base() {
+    storeEvent = false;
+  }
+}

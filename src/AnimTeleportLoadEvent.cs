@@ -1,0 +1,10 @@
+/// <summary>
+/// Signals that the teleport effect can load.
+/// </summary>
+public class AnimTeleportLoadEvent : GameEvent {
+
+	public AnimTeleportLoadEvent()
+	{
+        storeEvent = false;
+    }
+}

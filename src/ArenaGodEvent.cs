@@ -1,0 +1,16 @@
+/// <summary>
+/// Carries the quest interaction for this arena step. storeEvent is false, so it is not kept.
+/// </summary>
+public class ArenaGodEvent : GameEvent {
+	public QuestInteraction item;
+
+	public ArenaGodEvent (QuestInteraction _item){
+		item = _item;
+		storeEvent = false;
+	}
+
+	public override string ToString ()
+	{
+		return base.ToString() + "naga arena sign ";
+	}
+}

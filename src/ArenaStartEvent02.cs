@@ -1,0 +1,14 @@
+/// <summary>
+/// A payload-free arena step. storeEvent is false, so it is not kept.
+/// </summary>
+public class ArenaStartEvent02 : GameEvent {
+
+	public ArenaStartEvent02 (){
+		storeEvent = false;
+	}
+
+	public override string ToString ()
+	{
+		return base.ToString() + "naga arena sign ";
+	}
+}

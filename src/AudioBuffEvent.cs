@@ -1,0 +1,12 @@
+/// <summary>
+/// Plays a buff sound after a delay; the event is not stored.
+/// </summary>
+public class AudioBuffEvent : GameEvent
+{
+    public float delay = 0.0f;
+    public AudioBuffEvent(float _delay)
+    {
+        delay = _delay;
+        storeEvent = false;
+    }
+}

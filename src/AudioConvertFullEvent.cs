@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AudioConvertFullEvent : GameEvent
+{
+    public float delay;
+    public AudioConvertFullEvent(float _delay)
+    {
+        delay = _delay;
+        // Audio events are never stored, so this one-shot cue is dropped once it has been handled.
+        storeEvent = false;
+    }
+}

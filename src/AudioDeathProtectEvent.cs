@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AudioDeathProtectEvent : GameEvent
+{
+    public float delay;
+    public AudioDeathProtectEvent(float _delay)
+    {
+        delay = _delay;
+        // This cue is not stored, so raising it again plays it again.
+        storeEvent = false;
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AudioFireballHitEvent : GameEvent
+{
+    public float delay;
+    public AudioFireballHitEvent(float _delay)
+    {
+        delay = _delay;
+        // This cue is not stored and only fires once.
+        storeEvent = false;
+    }
+}

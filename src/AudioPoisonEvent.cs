@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class AudioPoisonEvent : GameEvent
+{
+    public float delay;
+    public bool onPlayer;
+    public AudioPoisonEvent(float _delay, bool _onPlayer)
+    {
+        delay = _delay;
+        onPlayer = _onPlayer;
+        // Not stored; onPlayer picks which side the cue applies to.
+        storeEvent = false;
+    }
+}

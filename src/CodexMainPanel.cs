@@ -1,0 +1,884 @@
+public class CodexMainPanel : InfoPanelBase {
+    protected static System.Collections.Generic.Dictionary<string, CodexEntryStruct> entryData;
+    public static EffectManager effectManager;
+    protected static System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<string>> godGoodStrings;
+    protected static System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<string>> godBadStrings;
+    protected DDGameObject leftPage;
+    protected DDGameObject rightPage;
+    protected ButtonBase pageMinus;
+    protected ButtonBase pagePlus;
+    protected ButtonBase closeButton;
+    protected TextMeshBase headerLeftPage;
+    protected TextMeshBase headerRightPage;
+    protected SpriteBase headerLeftSprite1;
+    protected SpriteBase headerRightSprite1;
+    protected SpriteBase headerLeftSprite2;
+    protected SpriteBase headerRightSprite2;
+    protected System.Collections.Generic.Dictionary<CodexCategoryEnum, ButtonBase> categoryButtons;
+    protected System.Collections.Generic.Dictionary<CodexCategoryEnum, int> categoryButtonSpriteNums;
+    protected System.Collections.Generic.Dictionary<CodexCategoryEnum, TextMeshBase> categoryButtonText;
+    protected System.Collections.Generic.Dictionary<CodexCategoryEnum, DDGameObject> categoryButtonsNew;
+    protected System.Collections.Generic.Dictionary<CodexCategoryEnum, string> categoryButtonsNames;
+    protected System.Collections.Generic.List<CodexCategoryEnum> categoryOrder;
+    protected System.Collections.Generic.Dictionary<CodexCategoryEnum, System.Collections.Generic.List<string>> entryLists;
+    protected GhostButton blocker;
+    protected GhostButton clicker;
+    public CodexCategoryEnum currentCategory;
+    public int currentOffset;
+    public string seekEntry;
+
+    public static System.Collections.Generic.Dictionary<string, CodexEntryStruct> EntryData {
+        get {
+            return entryData;
+        }
+    }
+
+    protected override void SetupDDGameObject() {
+        base.SetupDDGameObject();
+        RemoveOn = RemoveOnEnum.Never;
+    }
+
+    public static CodexMainPanel CreateNew() {
+        UnityEngine.GameObject gameObject = new UnityEngine.GameObject();
+        CodexMainPanel panel = (CodexMainPanel)gameObject.AddComponent(typeof(CodexMainPanel));
+        panel.currentCategory = CodexCategoryEnum.contents;
+        panel.currentOffset = 0;
+        panel.PopulatePanel();
+        panel.RefreshPanel();
+        EventManager.AddEvent(new UIRegisterPopupPanelEvent(panel));
+        return panel;
+    }
+
+    protected override void PopulatePanel() {
+        SpriteBase background = SpriteLoader.GetSpriteLoader().CreatePaperSprite(20f, 18f, 0);
+        SetBackground(background);
+        background.transform.localPosition = new UnityEngine.Vector3(0f, 0f, -0.5f);
+        base.transform.position = new UnityEngine.Vector3(13f - Width / 2f - 1f, 10f - Height / 2f + 0.5f, -1f);
+        SpriteBase section1Sprite = SpriteLoader.GetSpriteLoader().CreateVerticalSprite("textures/CodexAtlas", 5.0666666f, 18.733334f, new UnityEngine.Vector4(1f, 1f, 153f, 103f), new UnityEngine.Vector4(1f, 105f, 153f, 255f), new UnityEngine.Vector4(1f, 258f, 153f, 359f), new UnityEngine.Vector2(80f, 74f));
+        AddChild(section1Sprite);
+        section1Sprite.transform.localPosition = new UnityEngine.Vector3(Width / 2f - section1Sprite.Width / 2f, -0.3f, -0.55f);
+        SpriteBase section2Sprite = SpriteLoader.GetSpriteLoader().CreateVerticalSprite("textures/CodexAtlas", 1.8333334f, 18.766666f, new UnityEngine.Vector4(155f, 1f, 210f, 103f), new UnityEngine.Vector4(155f, 105f, 210f, 255f), new UnityEngine.Vector4(155f, 258f, 210f, 359f), new UnityEngine.Vector2(64f, 61f));
+        AddChild(section2Sprite);
+        section2Sprite.transform.localPosition = new UnityEngine.Vector3(-1f, -0.36666667f, -0.55f);
+        SpriteBase section3Sprite = SpriteLoader.GetSpriteLoader().CreateVerticalSprite("textures/CodexAtlas", 1.8333334f, 18.766666f, new UnityEngine.Vector4(212f, 1f, 267f, 103f), new UnityEngine.Vector4(212f, 105f, 267f, 255f), new UnityEngine.Vector4(212f, 258f, 267f, 359f), new UnityEngine.Vector2(64f, 61f));
+        AddChild(section3Sprite);
+        section3Sprite.transform.localPosition = new UnityEngine.Vector3(Width - 1f, -0.36666667f, -0.55f);
+        SpriteBase sprite1PagePlus = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55296, 4.766667f, 1.5f);
+        SpriteBase sprite2PagePlus = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55297, 4.766667f, 1.5f);
+        SpriteBase sprite3PagePlus = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55298, 4.766667f, 1.5f);
+        pageMinus = ButtonBase.CreateNew(4.766667f, 1.5f, sprite1PagePlus, sprite2PagePlus, sprite3PagePlus);
+        AddChild(pageMinus);
+        pageMinus.transform.localPosition = new UnityEngine.Vector3(-1f, -pageMinus.Height + 0.06666667f, -0.3f);
+        SpriteBase sprite1PageMinus = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55299, 4.766667f, 1.5f);
+        SpriteBase sprite2PageMinus = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55300, 4.766667f, 1.5f);
+        SpriteBase sprite3PageMinus = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55301, 4.766667f, 1.5f);
+        pagePlus = ButtonBase.CreateNew(4.766667f, 1.5f, sprite1PageMinus, sprite2PageMinus, sprite3PageMinus);
+        AddChild(pagePlus);
+        pagePlus.transform.localPosition = new UnityEngine.Vector3(Width - pagePlus.Width + 1f, -pagePlus.Height + 0.06666667f, -0.3f);
+        SpriteBase sprite1Close = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55302, 4.766667f, 1.5f);
+        SpriteBase sprite2Close = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55303, 4.766667f, 1.5f);
+        SpriteBase sprite3Close = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(55304, 4.766667f, 1.5f);
+        SpriteBase closeX = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(56330, 1f, 1f);
+        closeButton = ButtonBase.CreateNew(4.766667f, 1.5f, sprite1Close, sprite2Close, sprite3Close);
+        AddChild(closeButton);
+        closeButton.transform.localPosition = new UnityEngine.Vector3(Width - 1f, Height - 0.8f, -0.3f);
+        closeButton.AddEvent(MouseEventType.mouseRelease, typeof(UIClosePanelEvent), new System.Object[] {
+            this
+        });
+        closeButton.AddChild(closeX);
+        closeX.transform.localPosition = new UnityEngine.Vector3(2.4666667f, 0.1f, -0.3f);
+        headerLeftPage = TextMeshBase.CreateNew("fonts/PortCred_20");
+        AddChild(headerLeftPage);
+        headerLeftPage.DefaultColor = new UnityEngine.Color(0.24f, 0.12f, 0f);
+        headerLeftSprite1 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", new UnityEngine.Vector4(269f, 322f, 300f, 338f), 1.0333333f, 0.53333336f);
+        AddChild(headerLeftSprite1);
+        headerLeftSprite2 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", new UnityEngine.Vector4(269f, 340f, 300f, 356f), 1.0333333f, 0.53333336f);
+        AddChild(headerLeftSprite2);
+        headerRightPage = TextMeshBase.CreateNew("fonts/PortCred_20");
+        AddChild(headerRightPage);
+        headerRightPage.DefaultColor = new UnityEngine.Color(0.24f, 0.12f, 0f);
+        headerRightSprite1 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", new UnityEngine.Vector4(269f, 322f, 300f, 338f), 1.0333333f, 0.53333336f);
+        AddChild(headerRightSprite1);
+        headerRightSprite2 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", new UnityEngine.Vector4(269f, 340f, 300f, 356f), 1.0333333f, 0.53333336f);
+        AddChild(headerRightSprite2);
+        categoryButtonsNames = new System.Collections.Generic.Dictionary<CodexCategoryEnum, string>();
+        categoryButtons = new System.Collections.Generic.Dictionary<CodexCategoryEnum, ButtonBase>();
+        categoryButtonText = new System.Collections.Generic.Dictionary<CodexCategoryEnum, TextMeshBase>();
+        categoryButtonsNew = new System.Collections.Generic.Dictionary<CodexCategoryEnum, DDGameObject>();
+        SetupMappings();
+        UnityEngine.Font font = textManager.GetFont("fonts/Arial 24");
+        string indexOne = string.Empty;
+        string indexZero = string.Empty;
+        float num = 1f;
+        int num2 = 0;
+        ToggleButtonGroup group = new ToggleButtonGroup();
+        // The label splits at '{': the text before it becomes the tooltip, and the count part from
+        // '{' onward is shown on the button. Names without a space get a generic label.
+        foreach (CodexCategoryEnum key in categoryOrder) {
+            indexOne = categoryButtonsNames[key];
+            indexZero = categoryButtonsNames[key];
+            if (key == CodexCategoryEnum.credits) {
+                indexOne = TextManager.getTextManager().GetText("Codex_Menu_Credits_Marker");
+                indexZero = string.Empty;
+            } else if (indexOne.IndexOf(" ") < 0) {
+                indexOne = TextManager.getTextManager().GetText("System_Menu");
+                indexZero = string.Empty;
+            } else {
+                // This assumes any name containing a space also contains '{'. Otherwise IndexOf
+                // gives -1 and Substring throws.
+                indexOne = indexOne.Substring(indexOne.IndexOf("{"), indexOne.Length - indexOne.IndexOf("{"));
+                indexZero = indexZero.Substring(0, indexZero.IndexOf("{"));
+            }
+            SpriteBase sprite1 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", new UnityEngine.Vector4(651f, 168f, 771f, 214f), 4f, 1.5333333f);
+            SpriteBase sprite2 = null;
+            SpriteBase sprite3 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", new UnityEngine.Vector4(774f, 168f, 894f, 214f), 4f, 1.5333333f);
+            SpriteBase sprite4 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", new UnityEngine.Vector4(898f, 168f, 1017f, 214f), 4f, 1.5333333f);
+            ToggleButton button = ToggleButton.CreateNew(4f, 1.5333333f, sprite1, sprite2, sprite3, sprite4);
+            AddChild(button);
+            button.ToolTip = indexZero;
+            SpriteBase categoryIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(categoryButtonSpriteNums[key], 1f, 1f);
+            button.AddChild(categoryIcon);
+            categoryIcon.transform.localPosition = new UnityEngine.Vector3(button.Width - 3f, button.Height / 2f - categoryIcon.Height / 2f + 0.15f, -0.4f);
+            TextMeshBase text = TextMeshBase.CreateNew("fonts/PortCred_16");
+            text.DefaultColor = new UnityEngine.Color(1f, 0.84705883f, 0.41960785f);
+            button.AddChild(text);
+            text.Text = indexOne;
+            text.LockVisibility = true;
+            text.Visible = true;
+            text.transform.localPosition = new UnityEngine.Vector3(button.Width - 1.7f, button.Height / 2f + text.Height / 2f + 0.1f, -0.4f);
+            if (key == CodexCategoryEnum.credits) {
+                text.transform.localPosition = new UnityEngine.Vector3(button.Width - 1.9f, button.Height / 2f + text.Height / 2f + 0.1f, -0.4f);
+            }
+            categoryButtonText.Add(key, text);
+            DDGameObject newSymbol = CodexBasePanel.GetNewSymbol();
+            button.AddChild(newSymbol);
+            newSymbol.transform.localPosition = new UnityEngine.Vector3(button.Width - newSymbol.Width, button.Height, -0.4f);
+            newSymbol.LockVisibility = true;
+            newSymbol.Visible = false;
+            categoryButtonsNew.Add(key, newSymbol);
+            button.transform.localPosition = new UnityEngine.Vector3(Width - 0.4f, Height - button.Height - num, -0.8f);
+            num += button.Height + 0.2f;
+            categoryButtons.Add(key, button);
+            group.AddButton(button);
+            // num2 cycles 0–2 and does not affect layout.
+            num2++;
+            if (num2 >= 3) {
+                num2 = 0;
+            }
+        }
+        blocker = GhostButton.CreateNew(Width, Height);
+        AddChild(blocker);
+        blocker.transform.localPosition = new UnityEngine.Vector3(0f, 0f, 0f);
+        clicker = GhostButton.CreateNew(30f, 30f);
+        AddChild(clicker);
+        // The clicker sits just behind the blocker in z, so clicks outside the panel area reach it
+        // and close the panel.
+        clicker.transform.position = new UnityEngine.Vector3(0f, 0f, blocker.transform.position.z + 0.01f);
+        clicker.AddEvent(MouseEventType.mouseRelease, typeof(UIClosePanelEvent), new System.Object[] {
+            this
+        });
+    }
+
+    public void SetPage(CodexCategoryEnum _category, int _pageNum) {
+        currentCategory = _category;
+        currentOffset = _pageNum;
+        RefreshPanel();
+    }
+
+    public void SeekItem(string _codexEntry) {
+        string[] array = _codexEntry.Split(new char[] {
+            '|'
+        });
+        CodexCategoryEnum key = (CodexCategoryEnum)int.Parse(array[0]);
+        if (entryLists.ContainsKey(key)) {
+            currentCategory = key;
+            seekEntry = _codexEntry;
+            RefreshPanel();
+        }
+    }
+
+    public override void Update() {
+        if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.LeftArrow)) {
+            pageMinus.FireEvent(MouseEventType.mouseRelease);
+        }
+        if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.RightArrow)) {
+            pagePlus.FireEvent(MouseEventType.mouseRelease);
+        }
+    }
+
+    public override void RefreshPanel() {
+        base.RefreshPanel();
+        if (leftPage != null) {
+            leftPage.Destroy();
+        }
+        leftPage = DDGameObject.CreateNew(9f, 17f);
+        AddChild(leftPage);
+        leftPage.transform.localPosition = new UnityEngine.Vector3(0.5f, 0f, -0.6f);
+        if (rightPage != null) {
+            rightPage.Destroy();
+        }
+        rightPage = DDGameObject.CreateNew(9f, 17f);
+        AddChild(rightPage);
+        rightPage.transform.localPosition = new UnityEngine.Vector3(Width - rightPage.Width - 0.5f, 0f, -0.6f);
+        float height = leftPage.Height;
+        float num2 = 0f;
+        int num3 = 2;
+        int num4 = 0;
+        int num5 = -1;
+        int num6 = 1000;
+        int num7 = 0;
+        int num8 = 0;
+        bool flag = false;
+        // Skips forward past categories without discovered entries. This never ends if entryLists
+        // is empty.
+        while (!entryLists.ContainsKey(currentCategory)) {
+            currentCategory = GetNextCategory(currentCategory, 1);
+            currentOffset = 0;
+        }
+        string indexZero = categoryButtonsNames[currentCategory];
+        if (indexZero.IndexOf("{") > 0) {
+            indexZero = indexZero.Substring(0, indexZero.IndexOf("{"));
+        }
+        headerLeftPage.Text = indexZero;
+        headerLeftPage.transform.localPosition = leftPage.transform.localPosition + new UnityEngine.Vector3(leftPage.Width / 2f - headerLeftPage.Width / 2f, leftPage.Height + headerLeftPage.Height, -0.6f);
+        headerLeftSprite1.transform.localPosition = new UnityEngine.Vector3(headerLeftPage.transform.localPosition.x - headerLeftSprite1.Width - 0.1f, headerLeftPage.transform.localPosition.y - headerLeftPage.Height / 2f - headerLeftSprite1.Height / 2f, -0.6f);
+        headerLeftSprite2.transform.localPosition = new UnityEngine.Vector3(headerLeftPage.transform.localPosition.x + headerLeftPage.Width + 0.1f, headerLeftPage.transform.localPosition.y - headerLeftPage.Height / 2f - headerLeftSprite2.Height / 2f, -0.6f);
+        headerRightPage.Text = indexZero;
+        headerRightPage.transform.localPosition = rightPage.transform.localPosition + new UnityEngine.Vector3(rightPage.Width / 2f - headerRightPage.Width / 2f, rightPage.Height + headerRightPage.Height, -0.6f);
+        headerRightSprite1.transform.localPosition = new UnityEngine.Vector3(headerRightPage.transform.localPosition.x - headerRightSprite1.Width - 0.1f, headerRightPage.transform.localPosition.y - headerRightPage.Height / 2f - headerRightSprite1.Height / 2f, -0.6f);
+        headerRightSprite2.transform.localPosition = new UnityEngine.Vector3(headerRightPage.transform.localPosition.x + headerRightPage.Width + 0.1f, headerRightPage.transform.localPosition.y - headerRightPage.Height / 2f - headerRightSprite2.Height / 2f, -0.6f);
+        bool flag2 = false;
+        System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+        // Entries not yet measured are built once only to fill entryData with their height and
+        // name, then destroyed. Keys that give no panel are dropped from this category's list.
+        foreach (string text in entryLists[currentCategory]) {
+            if (!entryData.ContainsKey(text)) {
+                CodexBasePanel codexPanel = GetCodexPanel(text, this);
+                if (codexPanel != null) {
+                    codexPanel.Destroy();
+                    flag2 = true;
+                }
+                else {
+                    list.Add(text);
+                }
+            }
+        }
+        // Removal happens after the loop because removing from a List while enumerating it with
+        // foreach throws.
+        foreach (string item in list) {
+            entryLists[currentCategory].Remove(item);
+        }
+        // Only a newly measured entry can change the order, so the list is re-sorted only then.
+        if (flag2) {
+            CodexComparer comparer = new CodexComparer();
+            if (entryLists.ContainsKey(currentCategory)) {
+                entryLists[currentCategory].Sort(comparer);
+            }
+        }
+        if (seekEntry != string.Empty) {
+            // A seek entry that is not in the list gives IndexOf -1, so no entry index matches it
+            // in the paging loop and nothing is placed on either page.
+            currentOffset = entryLists[currentCategory].IndexOf(seekEntry);
+            seekEntry = string.Empty;
+        }
+        // Two-pass pagination. The first pass lays entries onto page pairs (left then right, num3
+        // = 2 pages) without creating panels, remembering where each pair starts (num8) and where
+        // the previous pair started (num5). Once the pair holding currentOffset is reached, the
+        // loop rewinds to that pair's start and runs again with flag set, this time creating and
+        // placing the panels.
+        while (num7 < entryLists[currentCategory].Count) {
+            // An entry always goes onto an empty page even if it is taller than the page, so an
+            // oversized entry cannot stall the loop.
+            if (num2 == 0f || num2 + entryData[entryLists[currentCategory][num7]].height < height) {
+                if (flag) {
+                    CodexBasePanel codexPanel2 = GetCodexPanel(entryLists[currentCategory][num7], this);
+                    DDGameObject parent;
+                    if (num4 == 0) {
+                        parent = leftPage;
+                    }
+                    else {
+                        parent = rightPage;
+                    }
+                    parent.AddChild(codexPanel2);
+                    // Pages grow downward from the top: with a page height of 17, 4 units already
+                    // used and a 3-unit panel, the panel's bottom sits at 17 - 4 - 3 = 10.
+                    codexPanel2.transform.localPosition = new UnityEngine.Vector3(0f, height - num2 - codexPanel2.Height, -0.1f);
+                    codexPanel2.MarkAsRead(entryLists[currentCategory][num7]);
+                }
+                num2 += entryData[entryLists[currentCategory][num7]].height;
+                num7++;
+                // In the gods category each "main" entry starts a new page. Filling the current
+                // page forces the next iteration into the else branch, which moves on to the next
+                // page.
+                if (num7 < entryLists[currentCategory].Count && currentCategory == CodexCategoryEnum.gods && entryLists[currentCategory][num7].Contains((int)CodexCategoryEnum.gods + "|main|")) {
+                    num2 = height;
+                }
+                // The check uses num7 - 1 because num7 has already been advanced past the entry
+                // just measured. It fires once the entry at currentOffset has been measured, and
+                // the pass restarts at num8.
+                if (num7 - 1 == currentOffset && !flag) {
+                    flag = true;
+                    num4 = 0;
+                    num7 = num8;
+                    num2 = 0f;
+                }
+            }
+            else {
+                num4++;
+                num2 = 0f;
+            }
+            // After both pages of a pair are full: in the drawing pass, num6 records the first
+            // entry of the next pair and the loop stops; in the measuring pass, the pair start
+            // moves forward and the previous start is kept in num5 for page-back.
+            if (num4 >= num3) {
+                if (flag) {
+                    num6 = num7;
+                    break;
+                }
+                num5 = num8;
+                num4 = 0;
+                num8 = num7;
+                num2 = 0f;
+            }
+        }
+        CodexCategoryEnum codexCategoryEnum = currentCategory;
+        // num5 stays -1 when the shown pair is the first in the category, so page-back steps to
+        // the previous category that has entries and targets its last entry. The loop assumes at
+        // least one category has entries, or it never ends.
+        if (num5 < 0) {
+            codexCategoryEnum = GetNextCategory(codexCategoryEnum, -1);
+            while (!entryLists.ContainsKey(codexCategoryEnum)) {
+                codexCategoryEnum = GetNextCategory(codexCategoryEnum, -1);
+            }
+            num5 = entryLists[codexCategoryEnum].Count - 1;
+        }
+        pageMinus.ClearAllEvents();
+        // On the contents category page-back gets no handler, so it does nothing.
+        if (currentCategory != CodexCategoryEnum.contents) {
+            pageMinus.AddEvent(MouseEventType.mouseRelease, typeof(CodexSetPageEvent), new System.Object[] {
+                this,
+                codexCategoryEnum,
+                num5
+            });
+        }
+        CodexCategoryEnum codexCategoryEnum2 = currentCategory;
+        // When the pass ran off the end of the list (num6 still 1000 or equal to Count),
+        // page-forward goes to the first entry of the next category that has entries.
+        if (num6 >= entryLists[codexCategoryEnum2].Count) {
+            codexCategoryEnum2 = GetNextCategory(currentCategory, 1);
+            while (!entryLists.ContainsKey(codexCategoryEnum2)) {
+                codexCategoryEnum2 = GetNextCategory(codexCategoryEnum2, 1);
+            }
+            num6 = 0;
+        }
+        pagePlus.ClearAllEvents();
+        pagePlus.AddEvent(MouseEventType.mouseRelease, typeof(CodexSetPageEvent), new System.Object[] {
+            this,
+            codexCategoryEnum2,
+            num6
+        });
+        foreach (CodexCategoryEnum key in categoryOrder) {
+            if (categoryButtonsNew[key] != null) {
+                categoryButtonsNew[key].Visible = false;
+            }
+            string text2 = categoryButtonsNames[key];
+            if (key == CodexCategoryEnum.credits) {
+                text2 = TextManager.getTextManager().GetText("Codex_Menu_Credits");
+            }
+            else if (text2.IndexOf(" ") < 0) {
+                text2 = TextManager.getTextManager().GetText("System_Menu");
+            }
+            else {
+                text2 = text2.Substring(text2.IndexOf("{"), text2.Length - text2.IndexOf("{"));
+            }
+            // Category labels are format strings with a {0} slot for the discovered count.
+            // Categories with no entries show 0.
+            categoryButtonText[key].Text = string.Format(text2, 0);
+            ((ToggleButton)categoryButtons[key]).ToggledOn = false;
+            if (currentCategory == key) {
+                ((ToggleButton)categoryButtons[key]).ToggledOn = true;
+            }
+            categoryButtons[key].ButtonEnabled = true;
+            categoryButtons[key].MouseOut();
+            if (entryLists.ContainsKey(key)) {
+                if (key != CodexCategoryEnum.gods) {
+                    categoryButtonText[key].Text = string.Format(text2, entryLists[key].Count);
+                }
+                else {
+                    int num9 = 0;
+                    foreach (string text3 in entryLists[key]) {
+                        if (text3.Contains("|main|")) {
+                            num9++;
+                        }
+                    }
+                    categoryButtonText[key].Text = string.Format(text2, num9);
+                }
+                categoryButtons[key].ClearAllEvents();
+                categoryButtons[key].AddEvent(MouseEventType.mouseRelease, typeof(CodexSetPageEvent), new System.Object[] {
+                    this,
+                    key,
+                    0
+                });
+            }
+            else {
+                categoryButtons[key].ButtonEnabled = false;
+                categoryButtons[key].MouseOut();
+            }
+        }
+        // Each new entry re-targets its category button to seek that entry, so the last new entry
+        // per category wins. Entries no longer in the discovered list are queued for removal.
+        foreach (string text4 in InfoCarrier.GetInfoCarrier().CodexEntriesNew) {
+            if (InfoCarrier.GetInfoCarrier().CodexEntries.Contains(text4)) {
+                string[] array = text4.Split(new char[] {
+                    '|'
+                });
+                CodexCategoryEnum key2 = (CodexCategoryEnum)int.Parse(array[0]);
+                if (entryLists.ContainsKey(key2) && categoryButtons.ContainsKey(key2)) {
+                    categoryButtons[key2].ClearAllEvents();
+                    categoryButtons[key2].AddEvent(MouseEventType.mouseRelease, typeof(CodexSeekItemEvent), new System.Object[] {
+                        this,
+                        GodLikesDislikesMask(text4)
+                    });
+                    categoryButtonsNew[key2].Visible = true;
+                }
+            }
+            else {
+                EventManager.AddEvent(new CodexRemoveEntryEvent(text4));
+            }
+        }
+        Visible = true;
+    }
+
+    /// <summary>
+    /// Maps a god like or dislike entry onto the aggregate page that lists it. For example
+    /// "4|x|GodHappy_Binlor_01" becomes "4|good_main|GodBinlor". It needs at least three '|' parts,
+    /// and the third must contain '_'. Other entries are returned unchanged.
+    /// </summary>
+    public static string GodLikesDislikesMask(string _entry) {
+        if (_entry.Contains("GodHappy")) {
+            string[] array = _entry.Split(new char[] {
+                '|'
+            });
+            string[] array2 = array[2].Split(new char[] {
+                '_'
+            });
+            return array[0] + "|good_main|God" + array2[1];
+        }
+        if (_entry.Contains("GodAngry")) {
+            string[] array3 = _entry.Split(new char[] {
+                '|'
+            });
+            string[] array4 = array3[2].Split(new char[] {
+                '_'
+            });
+            return array3[0] + "|bad_main|God" + array4[1];
+        }
+        return _entry;
+    }
+
+    /// <summary>
+    /// Steps through categoryOrder with wraparound. A step past either end lands on the opposite
+    /// end rather than wrapping by the remainder, so this is meant for steps of ±1. An unknown
+    /// category falls through with index -1 and throws.
+    /// </summary>
+    private CodexCategoryEnum GetNextCategory(CodexCategoryEnum _currentCategory, int _diff) {
+        int num = categoryOrder.IndexOf(_currentCategory);
+        if (num >= 0) {
+            if (num + _diff < 0) {
+                num = categoryOrder.Count - 1;
+            }
+            else if (num + _diff >= categoryOrder.Count) {
+                num = 0;
+            }
+            else {
+                num += _diff;
+            }
+        }
+        return categoryOrder[num];
+    }
+
+    /// <summary>
+    /// Also resets the static tables, so each new panel rebuilds entryData and the god strings from
+    /// scratch.
+    /// </summary>
+    private void SetupMappings() {
+        seekEntry = string.Empty;
+        godGoodStrings = new System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<string>>();
+        godBadStrings = new System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<string>>();
+        System.Type type = typeof(GodGlowingGuardian);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_GlowingGuardian_01");
+        godGoodStrings[type].Add("GodHappy_GlowingGuardian_04");
+        godGoodStrings[type].Add("GodHappy_GlowingGuardian_05");
+        godGoodStrings[type].Add("GodHappy_GlowingGuardian_06");
+        godGoodStrings[type].Add("GodHappy_GlowingGuardian_07");
+        godGoodStrings[type].Add("GodHappy_GlowingGuardian_08");
+        godGoodStrings[type].Add("GodHappy_GlowingGuardian_09");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_GlowingGuardian_02");
+        godBadStrings[type].Add("GodAngry_GlowingGuardian_03");
+        godBadStrings[type].Add("GodAngry_GlowingGuardian_04");
+        godBadStrings[type].Add("GodAngry_GlowingGuardian_05");
+        godBadStrings[type].Add("GodAngry_GlowingGuardian_06");
+        godBadStrings[type].Add("GodAngry_GlowingGuardian_07");
+        type = typeof(GodBinlor);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_Binlor_01");
+        godGoodStrings[type].Add("GodHappy_Binlor_02");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_Binlor_01");
+        godBadStrings[type].Add("GodAngry_Binlor_02");
+        type = typeof(GodEarthmother);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_Earthmother_01");
+        godGoodStrings[type].Add("GodHappy_Earthmother_02");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_Earthmother_01");
+        godBadStrings[type].Add("GodAngry_Earthmother_03");
+        type = typeof(GodTikkiTooki);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_TikkiTooki_01");
+        godGoodStrings[type].Add("GodHappy_TikkiTooki_02");
+        godGoodStrings[type].Add("GodHappy_TikkiTooki_03");
+        godGoodStrings[type].Add("GodHappy_TikkiTooki_04");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_TikkiTooki_01");
+        godBadStrings[type].Add("GodAngry_TikkiTooki_02");
+        type = typeof(GodMysteraAnnur);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_MysteraAnnur_02");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_MysteraAnnur_02");
+        godBadStrings[type].Add("GodAngry_MysteraAnnur_03");
+        type = typeof(GodTaurog);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_Taurog_01");
+        godGoodStrings[type].Add("GodHappy_Taurog_02");
+        godGoodStrings[type].Add("GodHappy_Taurog_03");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_Taurog_01");
+        type = typeof(GodJehoraJeheyu);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_JehoraJeheyu");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_JehoraJeheyu");
+        type = typeof(GodDracul);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godGoodStrings[type].Add("GodHappy_Dracul_01");
+        godGoodStrings[type].Add("GodHappy_Dracul_02");
+        godGoodStrings[type].Add("GodHappy_Dracul_03");
+        godGoodStrings[type].Add("GodHappy_Dracul_04");
+        godGoodStrings[type].Add("GodHappy_Dracul_05");
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings[type].Add("GodAngry_Dracul_01");
+        godBadStrings[type].Add("GodAngry_Dracul_02");
+        godBadStrings[type].Add("GodAngry_Dracul_03");
+        // This god has empty like and dislike lists, so its like/dislike pages are built from
+        // empty lists.
+        type = typeof(GodPactmaker);
+        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
+        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        entryLists = new System.Collections.Generic.Dictionary<CodexCategoryEnum, System.Collections.Generic.List<string>>();
+        entryData = new System.Collections.Generic.Dictionary<string, CodexEntryStruct>();
+        effectManager = new EffectManager(Affects.None);
+        foreach (string text in InfoCarrier.GetInfoCarrier().CodexEntries) {
+            if (text.IndexOf('|') >= 0) {
+                string[] array = text.Split(new char[] {
+                    '|'
+                });
+                // The category here is parsed with Enum.Parse, which accepts names or digits.
+                // Elsewhere int.Parse is used, so stored keys must begin with the numeric value.
+                CodexCategoryEnum codexCategoryEnum = (CodexCategoryEnum)System.Enum.Parse(typeof(CodexCategoryEnum), array[0]);
+                if (!entryLists.ContainsKey(codexCategoryEnum)) {
+                    entryLists.Add(codexCategoryEnum, new System.Collections.Generic.List<string>());
+                }
+                entryLists[codexCategoryEnum].Add(text);
+            }
+            else {
+                EventManager.AddEvent(new CodexRemoveEntryEvent(text));
+            }
+        }
+        categoryOrder = new System.Collections.Generic.List<CodexCategoryEnum>();
+        categoryOrder.Add(CodexCategoryEnum.contents);
+        categoryOrder.Add(CodexCategoryEnum.races);
+        categoryOrder.Add(CodexCategoryEnum.classes);
+        categoryOrder.Add(CodexCategoryEnum.effects_player);
+        categoryOrder.Add(CodexCategoryEnum.glyphs);
+        categoryOrder.Add(CodexCategoryEnum.items);
+        categoryOrder.Add(CodexCategoryEnum.bosses);
+        categoryOrder.Add(CodexCategoryEnum.effects_enemy);
+        categoryOrder.Add(CodexCategoryEnum.gods);
+        categoryOrder.Add(CodexCategoryEnum.credits);
+        categoryButtonSpriteNums = new System.Collections.Generic.Dictionary<CodexCategoryEnum, int>();
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.contents, 56320);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.races, 56321);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.classes, 56322);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.glyphs, 56323);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.items, 56324);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.bosses, 56325);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.effects_player, 56326);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.effects_enemy, 56327);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.gods, 56328);
+        categoryButtonSpriteNums.Add(CodexCategoryEnum.credits, 56329);
+        categoryButtonsNames.Add(CodexCategoryEnum.contents, textManager.GetText("Codex_Menu_Contents"));
+        // The total is written in now, and "{0}" is passed back in so the discovered count can be
+        // filled in later, in RefreshPanel.
+        categoryButtonsNames.Add(CodexCategoryEnum.races, string.Format(textManager.GetText("Codex_Menu_Races"), "{0}", 7));
+        if (InfoCarrier.GetInfoCarrier().SpecialEdition) {
+            categoryButtonsNames.Add(CodexCategoryEnum.classes, string.Format(textManager.GetText("Codex_Menu_Classes"), "{0}", 19));
+        }
+        else {
+            categoryButtonsNames.Add(CodexCategoryEnum.classes, string.Format(textManager.GetText("Codex_Menu_Classes"), "{0}", 18));
+        }
+        categoryButtonsNames.Add(CodexCategoryEnum.glyphs, string.Format(textManager.GetText("Codex_Menu_Glyphs"), "{0}", 13));
+        categoryButtonsNames.Add(CodexCategoryEnum.items, string.Format(textManager.GetText("Codex_Menu_Items"), "{0}", 114));
+        if (InfoCarrier.GetInfoCarrier().SpecialEdition) {
+            categoryButtonsNames.Add(CodexCategoryEnum.bosses, string.Format(textManager.GetText("Codex_Menu_Bosses"), "{0}", 99));
+        }
+        else {
+            categoryButtonsNames.Add(CodexCategoryEnum.bosses, string.Format(textManager.GetText("Codex_Menu_Bosses"), "{0}", 91));
+        }
+        categoryButtonsNames.Add(CodexCategoryEnum.effects_player, string.Format(textManager.GetText("Codex_Menu_PlayerStatuses"), "{0}", 55));
+        categoryButtonsNames.Add(CodexCategoryEnum.effects_enemy, string.Format(textManager.GetText("Codex_Menu_EnemyStatuses"), "{0}", 32));
+        categoryButtonsNames.Add(CodexCategoryEnum.gods, string.Format(textManager.GetText("Codex_Menu_Gods"), "{0}", 9));
+        categoryButtonsNames.Add(CodexCategoryEnum.credits, string.Format(textManager.GetText("Codex_Menu_Credits"), "{0}"));
+    }
+
+    /// <summary>
+    /// Builds the panel for one entry key "category|type-or-key|...", and records its height and
+    /// sort name in entryData when the height is positive. Entries that cannot be shown are queued
+    /// for removal and give null.
+    /// </summary>
+    private static CodexBasePanel GetCodexPanel(string _codexKey, InfoPanelBase _codex) {
+        float width = 9f;
+        string[] array = _codexKey.Split(new char[] {
+            '|'
+        });
+        int num = int.Parse(array[0]);
+        CodexBasePanel codexBasePanel = null;
+        CodexEntryStruct codexEntryStruct = new CodexEntryStruct();
+        codexEntryStruct.height = 0f;
+        switch (num) {
+            case 0:
+                // The contents and quest pages are built with a flag that is set only while a
+                // player exists.
+                bool castleNapkinFlag = false;
+                if (GameManager.player != null) {
+                    castleNapkinFlag = true;
+                }
+                if (array[1] == "codexContentsPage") {
+                    codexBasePanel = CodexMenuPanel.CreateNew(castleNapkinFlag, width, _codex);
+                    codexEntryStruct.height = codexBasePanel.Height;
+                    codexEntryStruct.name = "Menu";
+                }
+                if (array[1] == "codexQuestsPage") {
+                    codexBasePanel = CodexQuestPanel.CreateNew(castleNapkinFlag, width);
+                    codexEntryStruct.height = codexBasePanel.Height;
+                    codexEntryStruct.name = "Quests";
+                }
+                break;
+            case 1:
+                System.Type type = System.Type.GetType(array[1]);
+                GlyphItem glyphItem = (GlyphItem)InstanceBuilder.Build(type);
+                if (glyphItem == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                if (!glyphItem.ShowCodex) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexGlyphPanel.CreateNew(glyphItem, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = glyphItem.Name;
+                break;
+            case 9:
+                System.Type type2 = System.Type.GetType(array[1]);
+                if (type2 == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                InventoryItem inventoryItem = (InventoryItem)InstanceBuilder.Build(type2);
+                if (inventoryItem == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                if (!inventoryItem.ShowCodex) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexItemPanel.CreateNew(inventoryItem, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = inventoryItem.Name;
+                break;
+            case 2:
+                System.Type type3 = System.Type.GetType(array[1]);
+                // Bosses are built with the constructor argument 10.
+                EnemyBoss enemyBoss = (EnemyBoss)InstanceBuilder.Build(type3, new System.Object[] {
+                    10
+                });
+                if (enemyBoss == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                if (!enemyBoss.ShowCodex) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexBossPanel.CreateNew(enemyBoss, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = enemyBoss.CodexName;
+                break;
+            case 3:
+                System.Type type4 = System.Type.GetType(array[1]);
+                PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(type4);
+                if (playerClass == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                if (!playerClass.ShowCodex) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexClassPanel.CreateNew(playerClass, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = playerClass.Name;
+                break;
+            case 5:
+                System.Type type5 = System.Type.GetType(array[1]);
+                PlayerRace playerRace = (PlayerRace)InstanceBuilder.Build(type5, new System.Object[] {
+                    false
+                });
+                if (playerRace == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                if (!playerRace.ShowCodex) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexRacePanel.CreateNew(playerRace, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = playerRace.Name;
+                break;
+            case 6:
+                System.Type type6 = System.Type.GetType(array[1]);
+                AppliedEffect appliedEffect = (AppliedEffect)InstanceBuilder.Build(type6, new System.Object[] {
+                    effectManager
+                });
+                if (appliedEffect == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                // Player effects without a short description are removed as well, because that
+                // text serves as their name.
+                if (!appliedEffect.ShowCodex || appliedEffect.ShortDescription == string.Empty) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexEffectsPanel.CreateNew(appliedEffect, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = appliedEffect.ShortDescription;
+                break;
+            case 7:
+                System.Type type7 = System.Type.GetType(array[1]);
+                AppliedEffect appliedEffect2 = (AppliedEffect)InstanceBuilder.Build(type7, new System.Object[] {
+                    effectManager
+                });
+                if (appliedEffect2 == null) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                if (!appliedEffect2.ShowCodex) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexEffectsPanel.CreateNew(appliedEffect2, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = appliedEffect2.ShortDescription;
+                break;
+            case 8:
+                string codexStoryKey = array[1];
+                if (TextManager.getTextManager().GetText(codexStoryKey) == string.Empty) {
+                    EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
+                    break;
+                }
+                codexBasePanel = CodexLorePanel.CreateNew(codexStoryKey, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = codexStoryKey;
+                break;
+            case 10:
+                string creditKey = array[1];
+                codexBasePanel = CodexCreditPanel.CreateNew(creditKey, width);
+                codexEntryStruct.height = codexBasePanel.Height;
+                codexEntryStruct.name = creditKey;
+                break;
+            case 4:
+                // The "info" subkey never produces a panel, so RefreshPanel drops it from the
+                // list.
+                if (array[1] == "info") {
+                    break;
+                }
+                System.Type type9 = System.Type.GetType(array[2]);
+                GodBase godBase = (GodBase)InstanceBuilder.Build(type9);
+                switch (array[1]) {
+                    case "main":
+                        codexBasePanel = CodexGodMainPanel.CreateNew(godBase, width);
+                        codexEntryStruct.height = codexBasePanel.Height;
+                        codexEntryStruct.name = godBase.Name;
+                        break;
+                    case "good_main":
+                        codexBasePanel = CodexGodLikesPanel.CreateNew(godBase, godGoodStrings[type9], false, width);
+                        codexEntryStruct.height = codexBasePanel.Height;
+                        codexEntryStruct.name = godBase.Name + "1";
+                        break;
+                    case "bad_main":
+                        codexBasePanel = CodexGodLikesPanel.CreateNew(godBase, godBadStrings[type9], true, width);
+                        codexEntryStruct.height = codexBasePanel.Height;
+                        codexEntryStruct.name = godBase.Name + "2";
+                        break;
+                    case "punish":
+                        codexBasePanel = CodexGodPunishPanel.CreateNew(godBase, width);
+                        codexEntryStruct.height = codexBasePanel.Height;
+                        codexEntryStruct.name = godBase.Name + "3";
+                        break;
+                    case "boons":
+                        // Boon entries carry an index in a fourth part. It is also added to the
+                        // name so each boon gets its own name.
+                        int num2 = int.Parse(array[3]);
+                        codexBasePanel = CodexGodBoonPanel.CreateNew(godBase, num2, width);
+                        codexEntryStruct.height = codexBasePanel.Height;
+                        codexEntryStruct.name = godBase.Name + "4" + num2;
+                        break;
+                }
+                break;
+        }
+        if (codexEntryStruct.height > 0f) {
+            // A leading "The " is removed from the stored name.
+            if (codexEntryStruct.name.IndexOf("The ") == 0) {
+                codexEntryStruct.name = codexEntryStruct.name.Remove(0, 4);
+            }
+            if (!entryData.ContainsKey(_codexKey)) {
+                entryData.Add(_codexKey, codexEntryStruct);
+            }
+            else {
+                entryData[_codexKey] = codexEntryStruct;
+            }
+        }
+        return codexBasePanel;
+    }
+
+    /// <summary>
+    /// The profile is saved only when no game is running, meaning no player exists.
+    /// </summary>
+    public override void Destroy() {
+        bool flag = false;
+        if (GameManager.player != null) {
+            flag = true;
+        }
+        if (!flag) {
+            EventManager.AddEvent(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, base.GetType()));
+        }
+        base.Destroy();
+    }
+}

@@ -1,0 +1,7 @@
+public class DeathProtectionRemoveEvent : GameEvent
+{
+    // marker event
+    public DeathProtectionRemoveEvent()
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Xml.Serialization;
+using UnityEngine;
+
+[Serializable()]
+public class FindDwarfSetPiece : DungeonBuilderBase
+{
+    public FindDwarfSetPiece() : base()
+    {
+    }
+
+    public override void Build(GridManager _gridManager, bool _isRoot)
+    {
+        base.BuildLevel(_gridManager, new IslandGenerator(13, 13, 3, 5, true, false, 0, true), new DeepCaveTileset(), _isRoot);
+
+        RevealGrid();
+    }
+
+    protected override void FinalisePickups()
+    {
+        //create enemy
+        EventManager.AddEvent(new EnemySpawnEvent(typeof(DwarfFindPacifist), 1, myGrid, new GridPos(0, 0)));
+
+        base.FinalisePickups();
+    }
+}

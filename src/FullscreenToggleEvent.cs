@@ -1,0 +1,14 @@
+/// <summary>
+/// Toggle fullscreen
+/// </summary>
+public class FullscreenToggleEvent : GameEvent
+{
+    /// <summary>
+    /// Constructor
+    /// </summary>
+    public FullscreenToggleEvent()
+    {
+        // Don't store this
+        storeEvent = false;
+    }
+}

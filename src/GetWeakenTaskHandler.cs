@@ -1,0 +1,23 @@
+public class GetWeakenTaskHandler:TaskHandlerBase 
+{
+
+    public GetWeakenTaskHandler(TaskBase _parentTask): base(_parentTask)
+	{
+
+       
+
+        typeList.Add(typeof(PlayerWeakenEvent));
+        
+
+	}
+
+    public virtual void ProcessGameEvent(PlayerWeakenEvent _event)
+    {
+            parentTask.CurrentNum++;
+    }
+
+
+
+
+
+}

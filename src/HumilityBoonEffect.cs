@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class HumilityBoonEffect : AppliedEffect
+{
+	public HumilityBoonEffect(EffectManager _effectManager)
+		: base(_effectManager)
+	{
+		Description = TextManager.getTextManager().GetText("EffectDescription_BoonHumility");
+		ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_BoonHumility");
+		spriteNum = (int)SpriteEnum.Item_BoonHumility;
+		// Uses border style 1, as the player immunity effects below do.
+		borderStyle = 1;
+	}
+}

@@ -1,0 +1,8 @@
+public class InventoryCompareEvent : GameEvent {
+	/// <summary>
+	/// Not kept once processed.
+	/// </summary>
+	public InventoryCompareEvent() { 
+		storeEvent = false;
+	}
+}

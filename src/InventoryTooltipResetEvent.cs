@@ -1,0 +1,7 @@
+public class InventoryTooltipResetEvent : GameEvent
+{
+	public InventoryTooltipResetEvent() : base()
+	{
+		storeEvent = false;
+	}
+}

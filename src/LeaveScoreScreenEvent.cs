@@ -1,0 +1,11 @@
+public class LeaveScoreScreenEvent : GameEvent
+{
+	public LeaveScoreScreenEvent()
+	{
+	}
+
+	public override string ToString()
+	{
+		return base.ToString() + " Bye bye score screen ";
+	}
+}

@@ -1,0 +1,10 @@
+public class LevelUpNoStatsBoonEffect : AppliedEffect
+{
+    public LevelUpNoStatsBoonEffect(EffectManager _effectManager)
+        : base(_effectManager)
+    {
+        Description = TextManager.getTextManager().GetText("EffectDescription_BoonLevelUpNoStats");
+
+        spriteNum = 6168;
+    }
+}

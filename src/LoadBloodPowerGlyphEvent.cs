@@ -1,0 +1,7 @@
+public class LoadBloodPowerGlyphEvent : GlyphCastEvent
+{
+    public LoadBloodPowerGlyphEvent(PlayerObject _player, GlyphItem _glyphItem)
+        : base(_player, _glyphItem)
+    {
+    }
+}

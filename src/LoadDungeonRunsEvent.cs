@@ -1,0 +1,10 @@
+public class LoadDungeonRunsEvent : GameEvent
+{
+    public string profileName;
+
+    public LoadDungeonRunsEvent(string _profileName)
+    {
+        profileName = _profileName;
+        storeEvent = false;
+    }
+}

@@ -1,0 +1,7 @@
+public class LoadHealGlyphEvent : GlyphCastEvent
+{
+    public LoadHealGlyphEvent(PlayerObject _player, GlyphItem _glyphItem)
+        : base(_player, _glyphItem)
+    {
+    }
+}

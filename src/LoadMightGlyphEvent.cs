@@ -1,0 +1,7 @@
+public class LoadMightGlyphEvent : GlyphCastEvent
+{
+    public LoadMightGlyphEvent(PlayerObject _player, GlyphItem _glyphItem)
+        : base(_player, _glyphItem)
+    {
+    }
+}

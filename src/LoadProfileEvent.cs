@@ -1,0 +1,9 @@
+public class LoadProfileEvent : GameEvent
+{
+    public string profileName;
+
+    public LoadProfileEvent(string _profileName)
+    {
+        profileName = _profileName;
+    }
+}

@@ -1,0 +1,7 @@
+public class LoadRunsCompleteEvent : GameEvent
+{
+    public LoadRunsCompleteEvent()
+    {
+        storeEvent = false;
+    }
+}

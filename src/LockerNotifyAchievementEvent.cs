@@ -1,0 +1,7 @@
+public class LockerNotifyAchievementEvent : GameEvent
+{
+    public LockerNotifyAchievementEvent()
+    {
+        storeEvent = false;
+    }
+}

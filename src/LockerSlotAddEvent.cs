@@ -1,0 +1,7 @@
+public class LockerSlotAddEvent : GameEvent
+{
+    public LockerSlotAddEvent()
+    {
+        storeEvent = false;
+    }
+}

@@ -1,0 +1,7 @@
+public class LogoutGameEvent : GameEvent
+{
+    public LogoutGameEvent()
+    {
+        storeEvent = false;
+    }
+}

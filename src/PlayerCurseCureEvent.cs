@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Asks to lift one curse from the player.
+/// </summary>
+public class PlayerCurseCureEvent : GameEvent
+{
+	public PlayerObject player;
+
+	public PlayerCurseCureEvent(PlayerObject _player)
+	{
+		this.player = _player;
+	}
+	
+	public override string ToString()
+	{
+		return base.ToString() + " Player cured of one curse";
+	}
+}

@@ -1,0 +1,38 @@
+/// <summary>
+/// Raised when an enemy tries to curse the player; attackInfo is null unless the three-argument
+/// constructor is used.
+/// </summary>
+public class PlayerTryCurseEvent : GameEvent
+{
+    public PlayerObject player;
+
+    public EnemyBase enemy;
+
+    public AttackInfoObject attackInfo;
+
+    /// <summary>
+    /// This overload leaves attackInfo null, so handlers must check it before reading it.
+    /// </summary>
+    public PlayerTryCurseEvent(PlayerObject _player, EnemyBase _enemy)
+    {
+        player = _player;
+
+        enemy = _enemy;
+
+        attackInfo = null;
+    }
+
+    public PlayerTryCurseEvent(PlayerObject _player, EnemyBase _enemy, AttackInfoObject _attackInfo)
+    {
+        player = _player;
+
+        enemy = _enemy;
+
+        attackInfo = _attackInfo;
+    }
+
+    public override string ToString()
+    {
+        return(base.ToString() + " Player cursed (attempt). ");
+    }
+}

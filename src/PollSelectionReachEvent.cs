@@ -1,0 +1,11 @@
+/// <summary>
+/// Intro poll event that is not kept in the event store.
+/// </summary>
+public class PollSelectionReachEvent : GameEvent 
+{
+    public PollSelectionReachEvent()
+        : base()
+    {
+        storeEvent = false;
+    }
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// Intro poll event with no data.
+/// </summary>
+public class PollTriSwordEvent : GameEvent 
+{
+    public PollTriSwordEvent()
+        : base()
+    {
+        
+    }
+}

@@ -1,0 +1,17 @@
+public class PrepItemDetailShowEvent : GameEvent
+{
+	public InventoryItem item;
+	public BuildingPanel_Base panel;
+	
+	public PrepItemDetailShowEvent( InventoryItem _item, BuildingPanel_Base _panel )
+	{
+		item = _item;
+		panel = _panel;
+	}
+	
+	public override string ToString ()
+	{
+		// Throws if item is null.
+		return base.ToString () + ( " show item details " + item.ToString () );
+	}
+}

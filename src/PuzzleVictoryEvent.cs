@@ -1,0 +1,6 @@
+/// <summary>
+/// Carries no data; the event type alone marks the victory.
+/// </summary>
+public class PuzzleVictoryEvent : GameEvent
+{
+}

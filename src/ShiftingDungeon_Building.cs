@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Map building for the shifting dungeon; incomplete flags mark its silver and gold tiers.
+/// </summary>
+public class ShiftingDungeon_Building : DungeonBuildingBase
+{
+	public ShiftingDungeon_Building()
+	{
+		this.name = TextManager.getTextManager().GetText("Dungeon_Shifting_Name");
+		this.description = TextManager.getTextManager().GetText("Dungeon_Shifting_Desc");
+		this.dungeon = new ShiftingDungeon();
+		this.mapPos = new Vector2(11.5f, 15.5f);
+		this.layerButtonName = "smShiftingPassages";
+		this.layerButtonName_large = "ShiftingPassages";
+		this.flagsOn.SetFlag(BuildingFlagEnum.ConnectionNE_Ground, true);
+		this.flagsOff_large.SetFlag(BuildingFlagEnum.ConnectionNE_Ground, true);
+		this.flagsOn_large.SetFlag(BuildingFlagEnum.VisibilityLarge, true);
+		this.silverFlags.SetFlag(BuildingFlagEnum.IsPassageIncomplete, true);
+		this.goldFlags.SetFlag(BuildingFlagEnum.IsLayerIncomplete, true);
+	}
+}

@@ -1,0 +1,7 @@
+public class SpiderTempleDeathEvent : GameEvent
+{
+    public SpiderTempleDeathEvent()
+    {
+        storeEvent = false;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Xml.Serialization;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Steamworks;
+
+public class SwampRegion02 : RegionBase
+{
+	/// <summary>
+	/// No sub-dungeons are added; this region keeps whatever list RegionBase sets up.
+	/// </summary>
+	public SwampRegion02()
+	{
+	}
+
+
+
+}

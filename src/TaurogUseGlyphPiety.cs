@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TaurogUseGlyphPiety : PietyEffectBase
+{
+    /// <summary>
+    /// Only sets display text and an icon; behaviour comes from the base class using _pietyNum.
+    /// </summary>
+    public TaurogUseGlyphPiety(int _pietyNum) : base(_pietyNum)
+    {
+        ShortDescription = TextManager.getTextManager().GetText("GodAngry_Taurog_01");
+        Description = TextManager.getTextManager().GetText("GodAngry_Taurog_01_codex");
+        spriteNum = SpriteNames.ui_building_rune_beast;
+    }
+
+}

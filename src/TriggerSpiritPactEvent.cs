@@ -1,0 +1,6 @@
+/// <summary>
+/// Marker event with no data; only its type matters.
+/// </summary>
+public class TriggerSpiritPactEvent : GameEvent
+{
+}

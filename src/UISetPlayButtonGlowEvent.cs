@@ -1,0 +1,11 @@
+/// <summary>
+/// No fields, so receivers can act only on its type.
+/// </summary>
+public class UISetPlayButtonGlowEvent:GameEvent 
+{
+	public UISetPlayButtonGlowEvent () 
+	{
+		storeEvent = false;
+	}
+
+}

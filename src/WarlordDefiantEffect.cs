@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Warlord status effect hidden from the codex, shown with its own border.
+/// </summary>
+public class WarlordDefiantEffect : AppliedEffect
+{
+	public WarlordDefiantEffect(EffectManager _effectManager) : base(_effectManager)
+	{
+      showCodex = false;
+		    Description = TextManager.getTextManager().GetText("EffectDescription_Warlord_Defiant");
+		    ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_Warlord_Defiant");
+
+		    spriteNum = 47218;
+		    borderStyle = BorderGraphic.WarlordDefiantBorder;
+	}
+}
