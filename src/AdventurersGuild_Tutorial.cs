@@ -24,8 +24,8 @@ public class AdventurersGuild_Tutorial : BuildingBase
         seriesBuildings.Add(typeof(AdventurersGuild_lvl2));
         seriesBuildings.Add(typeof(AdventurersGuild_lvl3));
 
-        // Shown only once the Done flag is on.
-        flagsOn.SetFlag((int)BuildingFlags.Done, true);
+        // Shown only once the Guilds flag is on.
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Guilds, true);
     }
 
     public override void ShowHelpPanel()

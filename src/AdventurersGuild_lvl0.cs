@@ -33,8 +33,8 @@ public class AdventurersGuild_lvl0 : BuildingBase
         seriesBuildings.Add(typeof(AdventurersGuild_Tutorial));
 
         // Shown when the Upgradeable and DoneTutorial flags are off.
-        flagsOff.SetFlag((int)BuildingFlags.Upgradeable, true);
-        flagsOff.SetFlag((int)BuildingFlags.DoneTutorial, true);
+        flagsOff.SetFlag((int)kingdomLayerSet_LayerFlags.AdvGuild0, true);
+        flagsOff.SetFlag((int)kingdomLayerSet_LayerFlags.AdvGuild1, true);
     }
 
     protected override void SetupButtons()

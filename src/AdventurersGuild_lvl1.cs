@@ -43,7 +43,7 @@ public class AdventurersGuild_lvl1 : BuildingBase
         seriesBuildings.Add(typeof(AdventurersGuild_lvl3));
         seriesBuildings.Add(typeof(AdventurersGuild_Tutorial));
 
-        flagsOn.SetFlag((int)BuildingFlags.Upgradeable, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.AdvGuild0, true);
 
         // In demo mode, or when the username is "demo", upgrading is switched off and the cost set
         // far out of reach.

@@ -49,9 +49,9 @@ public class AdventurersGuild_lvl2 : BuildingBase
         seriesBuildings.Add(typeof(AdventurersGuild_lvl3));
         seriesBuildings.Add(typeof(AdventurersGuild_Tutorial));
 
-        flagsOff.SetFlag((int)BuildingFlags.Upgradeable, true);
+        flagsOff.SetFlag((int)kingdomLayerSet_LayerFlags.AdvGuild0, true);
         // Shown when Upgradeable is off and DoneTutorial is on.
-        flagsOn.SetFlag((int)BuildingFlags.DoneTutorial, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.AdvGuild1, true);
     }
 
     protected override void SetupSlots()

@@ -52,8 +52,8 @@ public class AdventurersGuild_lvl3 : BuildingBase
         seriesBuildings.Add(typeof(AdventurersGuild_Tutorial));
 
         // Shown only once both Upgradeable and DoneTutorial are on.
-        flagsOn.SetFlag((int)BuildingFlags.Upgradeable, true);
-        flagsOn.SetFlag((int)BuildingFlags.DoneTutorial, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.AdvGuild0, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.AdvGuild1, true);
     }
 
     protected override void SetupSlots()

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-public enum AdvisorHandAppearanceEnum { left, right }
-
 /// <summary>
 /// Darkens the screen around a highlight box, then slides a hand to the box and shows the message.
 /// Any mouse release dismisses it.

@@ -54,7 +54,7 @@ public class AdvisorTutLockerQuest : AdvisorTutorialBaseQuest
         {
             foreach(InventoryItem i in InfoCarrier.GetInfoCarrier().LootData.loot)
             {
-                if( (i.ItemType & ItemCategory.lockeritem) > 0)
+                if( (i.ItemType & InventoryItemType.Lockerable) > 0)
                 {
                     lootHasLockerItems = true;
                 }

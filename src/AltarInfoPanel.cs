@@ -38,7 +38,7 @@ public class AltarInfoPanel : InfoPanelBase
 
         // The low 10 bits of the altar sprite number give the index within the sheet, which is
         // then rebased onto the shrine sheet.
-        ai.tabImageNum = (int)SpriteSheetEnum.Shrines01 + (_altar.SpriteNum & 0x3FF);
+        ai.tabImageNum = 16384 + (_altar.SpriteNum & 0x3FF);
 
         ai.PopulatePanel();
 
@@ -55,7 +55,7 @@ public class AltarInfoPanel : InfoPanelBase
         spriteNumber = 2;
 
         // god sprite
-        int spriteNum = (altar.SpriteNum & 0x3FF) + (int)SpriteSheetEnum.Enemies03;
+        int spriteNum = (altar.SpriteNum & 0x3FF) + 41984;
         altarPortrait = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(spriteNum, 2, 2);
         AddChild(altarPortrait);
         Vector3 imagePos = new Vector3(2.5f, 4.5333333f, -0.5f);
@@ -129,7 +129,7 @@ public class AltarInfoPanel : InfoPanelBase
         altarPortrait.Destroy();
 
         // god sprite
-        int spriteNum = (altar.SpriteNum & 0x3FF) + (int)SpriteSheetEnum.Enemies03;
+        int spriteNum = (altar.SpriteNum & 0x3FF) + 41984;
         altarPortrait = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(spriteNum, 2, 2);
         AddChild(altarPortrait);
         Vector3 imagePos = new Vector3(2.5f, 4.5333333f, -0.5f);

@@ -80,7 +80,7 @@ public class AltarInteraction : PickupBase
         isDesecrated = true;
         isActive = false;
 
-        spriteNumber = (int)SpriteSheetEnum.Shrines01 + 18;
+        spriteNumber = 16384 + 18;
         if (graphic != null)
             RefreshSprite();
     }

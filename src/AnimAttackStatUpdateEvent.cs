@@ -11,8 +11,8 @@ public class AnimAttackStatUpdateEvent : GameEvent {
   public bool bonus;
 
   public AnimAttackStatUpdateEvent(int _amount, 
-                                   float _delay,
-                                   bool _bonus) : base() {
+                                   float _delay = 0f,
+                                   bool _bonus = false) : base() {
     delay = _delay;
     amount = _amount;
     bonus = _bonus;

@@ -34,7 +34,7 @@ public class AnimBase : DDGameObject {
 	/// A plain AnimBase starts ended, so as a root it finishes on its first Animate once no child
 	/// is still playing.
 	/// </summary>
-	public static AnimBase CreateNew(bool _regWithManager) {
+	public static AnimBase CreateNew(bool _regWithManager = true) {
     GameObject newGameObject = new GameObject();
     AnimBase newAnimBase = (AnimBase)newGameObject.AddComponent(typeof(AnimBase));
     newAnimBase.name = "AnimatedObject_";
@@ -121,7 +121,7 @@ public class AnimBase : DDGameObject {
 	/// Children are started without a delay here; the delay reaches them only through SetDelay
 	/// recursion.
 	/// </summary>
-	public virtual void Play(float _delay, bool _recurseToChildren) {
+	public virtual void Play(float _delay, bool _recurseToChildren = true) {
     SetDelay(_delay, _recurseToChildren);
     isPlaying = true;
     isPaused = false;

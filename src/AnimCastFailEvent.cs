@@ -4,7 +4,7 @@ public class AnimCastFailEvent : GameEvent {
   public GridPos position;
   public float delay;
   
-  public AnimCastFailEvent(GridPos _position, float _delay) : base() {
+  public AnimCastFailEvent(GridPos _position, float _delay = 0f) : base() {
     delay = _delay;
     position = _position;
     storeEvent = false;

@@ -8,7 +8,7 @@ public class AnimConversionStatUpdateEvent : GameEvent {
   /// <summary>
   /// A stat amount to show after delay seconds.
   /// </summary>
-  public AnimConversionStatUpdateEvent(int _amount, float _delay) : base() {
+  public AnimConversionStatUpdateEvent(int _amount, float _delay = 0f) : base() {
     delay = _delay;
     amount = _amount;
     storeEvent = false;

@@ -13,7 +13,7 @@ public class AnimEnemyBurnEvent : GameEvent {
   public AnimEnemyBurnEvent(EnemyBase _enemy, 
                                   GridPos _enemyPos, 
                                   bool _damaged, 
-                                  float _delay) : base() {
+                                  float _delay = 0f) : base() {
     enemy = _enemy;
     delay = _delay;
     enemyPos = _enemyPos;

@@ -74,7 +74,7 @@ public class AnimParticles : AnimBase
 	/// _autoFadeColorInOut is set, _colors must hold at least five entries and the caller's array
 	/// has its alphas overwritten in place.
 	/// </summary>
-	public static AnimParticles CreateNew(string _spritePath, float _minPartSize, float _maxPartSize, float _sizeGrow, float _minPartLife, float _maxPartLife, float _emissionRadius, int _minEmissionsPerSecond, int _maxEmissionsPerSecond, Color[] _colors, bool _autoFadeColorInOut, Vector3 _startingVelocity, Vector3 _randomStartingVelocity, Vector3 _constantForce, Vector3 _randomConstantForce, bool _centreRandomVelocity, ParticleShaderEnum _shaderType, bool _loops, float _emitterLife, bool _regWithManager )
+	public static AnimParticles CreateNew(string _spritePath, float _minPartSize, float _maxPartSize, float _sizeGrow, float _minPartLife, float _maxPartLife, float _emissionRadius, int _minEmissionsPerSecond, int _maxEmissionsPerSecond, Color[] _colors, bool _autoFadeColorInOut, Vector3 _startingVelocity, Vector3 _randomStartingVelocity, Vector3 _constantForce, Vector3 _randomConstantForce, bool _centreRandomVelocity = true, ParticleShaderEnum _shaderType = ParticleShaderEnum.alpha_blended, bool _loops = true, float _emitterLife = 20f, bool _regWithManager = true )
 	{
 
 		GameObject go = new GameObject();
@@ -333,7 +333,7 @@ public class AnimParticles : AnimBase
 	}
 	
 	
-	public override void Play( float _delay, bool _recurseToChildren )
+	public override void Play( float _delay, bool _recurseToChildren = true )
 	{
 		base.Play(_delay, _recurseToChildren );
 		pEmitter.enabled = true;

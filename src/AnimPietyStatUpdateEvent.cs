@@ -8,7 +8,7 @@ public class AnimPietyStatUpdateEvent : GameEvent
 	public float delay;
 	public int amount;
 	
-	public AnimPietyStatUpdateEvent(int _amount, float _delay )
+	public AnimPietyStatUpdateEvent(int _amount, float _delay = 0f )
 	{
 		delay = _delay;
 		amount = _amount;

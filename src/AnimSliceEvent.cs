@@ -26,7 +26,7 @@ public class AnimSliceEvent : GameEvent {
         storeEvent = false;
     }
 	
-	public AnimSliceEvent(Vector3 _position, Quaternion _randomRotation, float _delay, bool _playerAttack, bool _firstStrike, bool _slowStrike)
+	public AnimSliceEvent(Vector3 _position, Quaternion _randomRotation, float _delay, bool _playerAttack, bool _firstStrike = false, bool _slowStrike = false)
 	{
 		delay = _delay;
 		truePosition = _position;

@@ -49,7 +49,7 @@ public class AnimGoldPickupEvent : GameEvent {
 public class AnimGoldStatUpdateEvent : GameEvent {
     public float delay;
     public int amount;
-    public AnimGoldStatUpdateEvent(int _amount, float _delay) {
+    public AnimGoldStatUpdateEvent(int _amount, float _delay = 0f) {
         delay = _delay;
         amount = _amount;
         storeEvent = false;
@@ -87,7 +87,7 @@ public class AnimHealthRegenEvent : GameEvent {
 public class AnimHealthStatUpdateEvent : GameEvent {
     public float delay;
     public int amount;
-    public AnimHealthStatUpdateEvent(int _amount, float _delay) {
+    public AnimHealthStatUpdateEvent(int _amount, float _delay = 0f) {
         delay = _delay;
         amount = _amount;
         storeEvent = false;
@@ -220,7 +220,7 @@ public class AnimManaRegenEvent : GameEvent {
     public GridPos revealPos;
     public int manaRegened;
     public float delay;
-    public AnimManaRegenEvent(GridPos _playerPos, GridPos _revealPos, int _manaRegened, float _delay) {
+    public AnimManaRegenEvent(GridPos _playerPos, GridPos _revealPos, int _manaRegened, float _delay = 0f) {
         delay = _delay;
         playerPos = _playerPos;
         revealPos = _revealPos;
@@ -232,7 +232,7 @@ public class AnimManaRegenEvent : GameEvent {
 public class AnimManaStatUpdateEvent : GameEvent {
     public float delay;
     public int amount;
-    public AnimManaStatUpdateEvent(int _amount, float _delay) {
+    public AnimManaStatUpdateEvent(int _amount, float _delay = 0f) {
         delay = _delay;
         amount = _amount;
         storeEvent = false;

@@ -9,7 +9,7 @@ public class AnimatedArmour : EnemyBase
     public AnimatedArmour(int _level) : base(_level)
     {
         name = textManager.GetText("EnemyName_AnimatedArmour");
-        spriteNumber = (int)SpriteSheetEnum.Enemies01 + 7;
+        spriteNumber = 5120 + 7;
 
         Effects.AddEffect(typeof(MagicDamageEffect));
 

@@ -12,7 +12,7 @@ public class AnimatedArmourBoss : EnemyBoss
         name = textManager.GetText("EnemyBossName_AnimatedArmour");
         speech = textManager.GetText("EnemyBossSpeech_AnimatedArmour");
 
-        spriteNumber = (int)SpriteSheetEnum.Enemies01 + 7;
+        spriteNumber = 5120 + 7;
 
         dropItem = new AnimatedArmourHead();
 

@@ -97,7 +97,7 @@ public class AnimatedItemList : DDGameObject
     /// Lists are kept in step by index: button, animation and event, with null standing for no
     /// event. Events are built now but only sent when their item is revealed.
     /// </summary>
-    public void AddItem(SpriteBase _sprite, string _tooltip, AnimatedListAnimTypeEnum _animType, System.Type _eventType, object[] _eventArgs)
+    public void AddItem(SpriteBase _sprite, string _tooltip, AnimatedListAnimTypeEnum _animType, System.Type _eventType = null, object[] _eventArgs = null)
     {
         ButtonBase newButton = ButtonBase.CreateNew(_sprite.Width, _sprite.Height, _sprite, _sprite, _sprite);
 

@@ -4,7 +4,7 @@
 public class AudioBloodpowerEvent : GameEvent
 {
     public float delay = 0.0f;
-    public AudioBloodpowerEvent(float _delay)
+    public AudioBloodpowerEvent(float _delay = 0f)
     {
         delay = _delay;
         storeEvent = false;

@@ -4,7 +4,7 @@
 public class AudioBuffEvent : GameEvent
 {
     public float delay = 0.0f;
-    public AudioBuffEvent(float _delay)
+    public AudioBuffEvent(float _delay = 0f)
     {
         delay = _delay;
         storeEvent = false;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class AudioDeathProtectEvent : GameEvent
 {
     public float delay;
-    public AudioDeathProtectEvent(float _delay)
+    public AudioDeathProtectEvent(float _delay = 0f)
     {
         delay = _delay;
         // This cue is not stored, so raising it again plays it again.

@@ -3,7 +3,7 @@ using UnityEngine;
 public class AudioFireballHitEvent : GameEvent
 {
     public float delay;
-    public AudioFireballHitEvent(float _delay)
+    public AudioFireballHitEvent(float _delay = 0f)
     {
         delay = _delay;
         // This cue is not stored and only fires once.

@@ -4,7 +4,7 @@ public class AudioLifestealEvent : GameEvent
 {
     public float delay;
     public bool onPlayer;
-    public AudioLifestealEvent(float _delay, bool _onPlayer)
+    public AudioLifestealEvent(float _delay = 0f, bool _onPlayer = false)
     {
         delay = _delay;
         onPlayer = _onPlayer;

@@ -5,7 +5,7 @@ public class AudioPickupItemEvent : GameEvent
     public float delay;
     public bool magical;
     public bool stacking;
-    public AudioPickupItemEvent(float _delay, bool _magical, bool _stacking)
+    public AudioPickupItemEvent(float _delay, bool _magical = false, bool _stacking = false)
     {
         delay = _delay;
         magical = _magical;

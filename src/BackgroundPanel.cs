@@ -31,7 +31,7 @@ public class BackgroundPanel : InfoPanelBase
 
         // The Vector4 is the 32 by 32 region of the panel texture, stretched to the requested
         // width and height.
-        infoPanel.SetBackground(SpriteLoader.DEPTH_TYPE.BackgroundUI, "textures/UI/panels/basePanel", new Vector4(0, 0, 32, 32), _width, _height);
+        infoPanel.SetBackground(3, "textures/UI/panels/basePanel", new Vector4(0, 0, 32, 32), _width, _height);
 
         // Populate comes before refresh so the refresh sees the finished content.
         infoPanel.PopulatePanel();

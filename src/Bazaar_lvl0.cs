@@ -20,7 +20,7 @@ public class Bazaar_lvl0 : BuildingBase
 		seriesBuildings.Add(typeof(Bazaar_lvl2));
 		seriesBuildings.Add(typeof(Bazaar_lvl3));
 		
-		flagsOn.SetFlag((int)GlobalFlags.BazaarShop, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Bazaar, true);
 	}
 	
 	public override void Upgrade()

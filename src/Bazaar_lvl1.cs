@@ -20,8 +20,8 @@ public class Bazaar_lvl1 : BuildingBase
 		seriesBuildings.Add(typeof(Bazaar_lvl2));
 		seriesBuildings.Add(typeof(Bazaar_lvl3));
 		
-		flagsOn.SetFlag((int)GlobalFlags.BazaarLevel02, true);
-		flagsOff.SetFlag((int)GlobalFlags.BazaarLevel03, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Bazaar0, true);
+		flagsOff.SetFlag((int)kingdomLayerSet_LayerFlags.Bazaar1, true);
 	}
 	
 	protected override void SetupSlots()

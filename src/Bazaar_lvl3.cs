@@ -23,8 +23,8 @@ public class Bazaar_lvl3 : BuildingBase
 		seriesBuildings.Add(typeof(Bazaar_lvl1));
 		seriesBuildings.Add(typeof(Bazaar_lvl2));
 		
-		flagsOn.SetFlag((int)GlobalFlags.BazaarLevel02, true);
-		flagsOn.SetFlag((int)GlobalFlags.BazaarLevel03, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Bazaar0, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Bazaar1, true);
 	}
 	
 	protected override void SetupSlots()
@@ -105,7 +105,7 @@ public class Bazaar_lvl3 : BuildingBase
 		base.SetStateOverlay(kingdomStates);
 		// Runs after the base so it can narrow the indicator the base made visible; it stays lit
 		// only with more than four vetoes or a completed veto slot quest.
-		if(kingdomStates == KingdomState.standard && interestIndicator.Visible)
+		if(kingdomStates == KingdomState.Building && interestIndicator.Visible)
 		{	//logic to determine whether to be highlighted
 			bool moreVetos = false;
 			if(KingdomManager.kingdom.VetoItems.Count > 4)

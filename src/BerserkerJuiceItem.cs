@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class BerserkerJuiceItem : PotionBaseItem
 {
-    public BerserkerJuiceItem() : base(15, 10, TextManager.getTextManager().GetText("InvItemName_BerserkerJuice"), "textures/HealthPotion", ItemType.Grey | ItemType.White | ItemType.Red)
+    public BerserkerJuiceItem() : base(15, 10, TextManager.getTextManager().GetText("InvItemName_BerserkerJuice"), "textures/HealthPotion", InventoryItemType.Potion)
     {
         description = TextManager.getTextManager().GetText("InvItemDescription_BerserkerJuice");
         SetAllSpriteNumbers(17412);

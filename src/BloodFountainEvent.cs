@@ -39,7 +39,7 @@ public class BloodFountainHandler : GameEventHandler {
 	/// </summary>
 	private bool triggered; 
 	
-	public BloodFountainHandler() : base( EventExecution.postUI )
+	public BloodFountainHandler() : base( 5 )
     {        
 		typeList.Add(typeof(BloodFountainEvent));
         typeList.Add(typeof(BloodFountainEvent02));

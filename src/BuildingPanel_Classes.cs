@@ -138,8 +138,8 @@ public class BuildingPanel_Classes : BuildingPanel_Base
 					array5[k].Visible = true;
 					array5[k].ToolTip = TextManager.getTextManager().GetText("ClassChallenge_" + (k + 1)) + "\n" + array[k];
 					// Only active or completed challenges (offset below 4) are clickable, and only
-					// while the world is in the allOut state.
-					if (array3[k] < 4 && KingdomManager.kingdom.CurrentState == WorldState.allOut)
+					// while the kingdom is in the Building state.
+					if (array3[k] < 4 && KingdomManager.kingdom.CurrentState == KingdomState.Building)
 					{
 						array5[k].AddEvent(MouseEventType.mouseRelease, typeof(SetQuestEvent), array2[k], array2[k].Name);
 						array5[k].AddEvent(MouseEventType.mouseRelease, typeof(UIClosePanelEvent), parent);

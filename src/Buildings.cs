@@ -17,8 +17,8 @@ public class GoatGlade_lvl0 : BuildingBase
      layerButtonName = "GoatGlade0";
      overlayCenterPoint = new Vector3(7.33333f, -17.56667f, -3);
      spriteNum_Header=53269;
-     flagsOn.SetFlag(UIEnums.KingdomUIFlags.ToggleClasses,true);
-     flagsOn.SetFlag(UIEnums.KingdomUIFlags.ToggleStats,true);
+     flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.GoatGlade0,true);
+     flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.GoatGlade1,true);
      
      // Each level names the other level of its series here, so lvl0 and lvl1 point at each other.
      seriesBuildings.Add(typeof(GoatGlade_lvl1));
@@ -63,8 +63,8 @@ public class GoatGlade_lvl1 : BuildingBase
      layerButtonName = "GoatGlade0";
      overlayCenterPoint = new Vector3(7.33333f, -17.56667f, -3);
      spriteNum_Header=53269;
-     flagsOn.SetFlag(UIEnums.KingdomUIFlags.ToggleClasses,true);
-     flagsOn.SetFlag(UIEnums.KingdomUIFlags.ToggleStats,true);
+     flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.GoatGlade0,true);
+     flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.GoatGlade1,true);
       
      seriesBuildings.Add(typeof(GoatGlade_lvl0));
      possibleClassTypes.Add(typeof(ClassGoatMan));

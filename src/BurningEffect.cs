@@ -16,7 +16,7 @@ public class BurningEffect : AppliedEffect
         codexShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_BurningEffect_codex");
         spriteNum = 47129;
 
-        borderStyle = IconBorderStyle.IBS_GenericDebuff;
+        borderStyle = 1;
     }
 
     public override void Apply()

@@ -10,6 +10,6 @@ public class BurningStrikeEffect : AppliedEffect
         ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_BurningStrikeEffect");
         spriteNum = 47130;
 
-        borderStyle = IconBorderStyle.IBS_GenericDebuff;
+        borderStyle = 1;
     }
 }

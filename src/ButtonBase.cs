@@ -200,7 +200,7 @@ public class ButtonBase : DDGameObject
 	Button Specific
 	===============================================================================
 	*/
-	public void AddEvent(MouseEventType _mouseEvent, System.Type _eventType, object[] _arguments)
+	public void AddEvent(MouseEventType _mouseEvent, System.Type _eventType, params object[] _arguments)
 	{
 		// Both dictionaries get the key together so the lists stay parallel. The same type may be
 		// added more than once, and each entry fires.
@@ -484,7 +484,7 @@ public class ButtonBase : DDGameObject
 		return CreateNew(_width, _height, normalSprite, mouseOverSprite, clickedSprite);
 	}
 
-	public static ButtonBase CreateNew(float _width, float _height, SpriteBase _normalSprite, SpriteBase _mouseOverSprite, SpriteBase _clickedSprite)
+	public static ButtonBase CreateNew(float _width, float _height, SpriteBase _normalSprite, SpriteBase _mouseOverSprite = null, SpriteBase _clickedSprite = null)
 	{
 		return CreateNew(_width, _height, _normalSprite, _mouseOverSprite, _clickedSprite, null);
 	}
@@ -633,7 +633,7 @@ public class ButtonBase : DDGameObject
 	/// the clones use the new one. Each replaced sprite is destroyed, and its visibility carries
 	/// over.
 	/// </summary>
-	public virtual void SetSprites(SpriteBase _normalSprite, SpriteBase _mouseOverSprite, SpriteBase _clickedSprite, SpriteBase _disabledSprite)
+	public virtual void SetSprites(SpriteBase _normalSprite, SpriteBase _mouseOverSprite = null, SpriteBase _clickedSprite = null, SpriteBase _disabledSprite = null)
 	{
 		if ((normalSprite != _normalSprite) && (_normalSprite != null))
 		{

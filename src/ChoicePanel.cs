@@ -28,7 +28,7 @@ public class ChoicePanel : InfoPanelBase {
 	/// Fields are set before PopulatePanel and RefreshPanel, which both read them, and the panel is
 	/// then registered as a popup.
 	/// </summary>
-	public static ChoicePanel CreateNew (string _message, List<ButtonBase> _buttons, SpriteBase _image, ImageAlign _alignment) {
+	public static ChoicePanel CreateNew (string _message, List<ButtonBase> _buttons, SpriteBase _image, ImageAlign _alignment = ImageAlign.left) {
 		GameObject panelObject = new GameObject ();
 		ChoicePanel panel = (ChoicePanel)panelObject.AddComponent (typeof (ChoicePanel));
 		panel.message = _message;

@@ -15,7 +15,7 @@ public class Chooser {
 	/// </summary>
 	protected int chooseRange;
 
-	public Chooser(object[] _choices, bool _choiceRepeats) {
+	public Chooser(object[] _choices, bool _choiceRepeats = true) {
 
 		choiceRepeats = _choiceRepeats;
 		choices = new List<object>(_choices);

@@ -79,7 +79,7 @@ public class ClassBerserker : PlayerClass
 /// </summary>
 public class ClassBerserkerHandler : GameEventHandler
 {
-    public ClassBerserkerHandler() : base((int)GameEventSection.gsClass)
+    public ClassBerserkerHandler() : base(15)
     {
         
     }

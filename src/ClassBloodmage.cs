@@ -61,7 +61,7 @@ public class ClassBloodmage : PlayerClass
 /// </summary>
 public class ClassBloodmageHandler : GameEventHandler
 {
-    public ClassBloodmageHandler() : base((int)GameEventSection.gsClass)
+    public ClassBloodmageHandler() : base(15)
     {
         typeList.Add(typeof(InventoryTryUseItemEvent));
         typeList.Add(typeof(PlayerDrinkBloodpoolEvent));

@@ -58,7 +58,7 @@ public class ClassCrusaderHandler : GameEventHandler
     /// Starts true, so the one-shot immunity grants below stay off unless something clears the
     /// flag.
     /// </summary>
-    public ClassCrusaderHandler() : base((int)GameEventSection.gsClass)
+    public ClassCrusaderHandler() : base(15)
     {
         immunityTriggered = true;
         momentumBonus = 0;

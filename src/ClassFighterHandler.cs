@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class ClassFighterHandler : GameEventHandler
 {
-    public ClassFighterHandler() : base((int)GameEventSection.gsClass)
+    public ClassFighterHandler() : base(15)
     {
         typeList.Add(typeof(EnemySpawnEvent));
         typeList.Add(typeof(LevelUpEvent));

@@ -100,7 +100,7 @@ public class ClassWizardHandler : GameEventHandler
             {
                 // Marks an unrevealed tile holding a glyph; the object is created for its side
                 // effect and the local is not used again.
-                DDGameObject backLayer = new GenericGlyphIndicator( _event.parentLevel, _event.gridX, _event.gridY );
+                GenericGlyphIndicator backLayer = new GenericGlyphIndicator( _event.parentLevel, _event.gridX, _event.gridY );
             }
         }
     }

@@ -11,6 +11,6 @@ public class CleansingBoonEffect : AppliedEffect
         this.Description = TextManager.getTextManager().GetText( "EffectDescription_BoonCleansing" );
 
         this.spriteNum = 52327;
-        this.borderStyle = LevelSquare.BORDER_STYLE.EFFECT;
+        this.borderStyle = 1;
     }
 }

@@ -11,6 +11,6 @@ public class ClearanceBoonEffect : AppliedEffect
         this.Description = TextManager.getTextManager().GetText( "EffectDescription_BoonClearance" );
 		
         this.spriteNum = 52263;
-        this.borderStyle = LevelSquare.BORDER_STYLE.EFFECT;
+        this.borderStyle = 1;
     }
 }

@@ -11,6 +11,6 @@ public class ClearanceManaBoonEffect : AppliedEffect
         this.Description = TextManager.getTextManager().GetText( "EffectDescription_BoonClearanceMana" );
 		
         this.spriteNum = 52225;
-        this.borderStyle = LevelSquare.BORDER_STYLE.EFFECT;
+        this.borderStyle = 1;
     }
 }

@@ -243,7 +243,7 @@ public class ClickHandler : GameEventHandler
                     // A recent failed spell blocks the radial menu on enemies only.
                     if(     !spellJustFailed
                         &&  EventManager.GetHandlerByType( typeof( RadialSelectionHandler ) ) == null
-                        &&  InfoCarrier.GetInfoCarrier().DragSelectMode != DragSelectEnum.Off )
+                        &&  InfoCarrier.GetInfoCarrier().DragSelectMode != DragModeEnum.Off )
                     {
                         EventManager.AddHandler( new RadialSelectionHandler( _event.gridPosFrom ) );
                     }
@@ -251,7 +251,7 @@ public class ClickHandler : GameEventHandler
                 else if( playerPosX == GameManager.player.GridPosX && playerPosY == GameManager.player.GridPosY )
                 {
                     if(     EventManager.GetHandlerByType( typeof( RadialSelectionHandler ) ) == null
-                        &&  InfoCarrier.GetInfoCarrier().DragSelectMode != DragSelectEnum.Off )
+                        &&  InfoCarrier.GetInfoCarrier().DragSelectMode != DragModeEnum.Off )
                     {
                         EventManager.AddHandler( new RadialSelectionHandler( _event.gridPosFrom ) );
                     }
@@ -259,7 +259,7 @@ public class ClickHandler : GameEventHandler
                 else if(     GameManager.gridManager.CurrentGrid.IsWall( playerPosX, playerPosY )
                          &&  GameManager.interfaceManager.pathManager.TestReachability( playerPosX, playerPosY, true )
                          &&  EventManager.GetHandlerByType( typeof( RadialSelectionHandler ) ) == null
-                         &&  InfoCarrier.GetInfoCarrier().DragSelectMode != DragSelectEnum.Off )
+                         &&  InfoCarrier.GetInfoCarrier().DragSelectMode != DragModeEnum.Off )
                 {
                     EventManager.AddHandler( new RadialSelectionHandler( _event.gridPosFrom ) );
                 }

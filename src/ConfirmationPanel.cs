@@ -23,7 +23,7 @@ public class ConfirmationPanel : InfoPanelBase
         this.RemoveOn = RemoveOnEnum.Never;
     }
 
-    public static ConfirmationPanel CreateNew(string _message, Type _eventType, object[] _eventArgs)
+    public static ConfirmationPanel CreateNew(string _message, Type _eventType, params object[] _eventArgs)
     {
         GameObject _gameObject = new GameObject();
         ConfirmationPanel confirmationPanel = (ConfirmationPanel)_gameObject.AddComponent(typeof(ConfirmationPanel));

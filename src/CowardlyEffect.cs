@@ -1,4 +1,3 @@
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Static display-only effect; the text and icon are fixed when it is built.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Dradetor.Cotton;
 
 /// <summary>
 /// Carries the name for a new profile, taken either from a text input or from a string.

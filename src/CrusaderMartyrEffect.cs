@@ -1,4 +1,3 @@
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Hidden from the codex; the text and icon are fixed when it is built.

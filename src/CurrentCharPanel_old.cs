@@ -46,6 +46,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 	/// at most this many preparations can be laid out.
 	/// </summary>
 	protected int maxPreps = 9;
+	protected SpriteLoader spriteLoader = SpriteLoader.GetSpriteLoader();
 	
 	
 	//-------------------- CONSTRUCT
@@ -80,7 +81,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 		ClearBackground();
 	
 		// Main Background
-		SpriteBase Background = spriteLoader.CreatePaperSprite(baseWidth, 19, (int)TAPIOCA.DORG_BEDROCK);
+		SpriteBase Background = spriteLoader.CreatePaperSprite(baseWidth, 19, 1);
 		AddChild(Background);
 		Background.transform.localPosition = new Vector3(-0.33333334f, 0, 0.1f);
 		
@@ -315,7 +316,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 	
 		
 		// Item
-		itemInfoPanel = spriteLoader.GetSpriteFromNumber((int)TAPIOCA.ICON_INVPAPER, 6.9333334f, 9.6f);
+		itemInfoPanel = spriteLoader.GetSpriteFromNumber(29707, 6.9333334f, 9.6f);
 		AddChild(itemInfoPanel);
 		itemInfoPanel.transform.localPosition = new Vector3(0, 2.5f, -0.7f);
 		

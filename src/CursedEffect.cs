@@ -7,16 +7,16 @@ public class CursedEffect : AppliedEffect
 	/// </summary>
 	public CursedEffect(EffectManager _effectManager) : base(_effectManager)
 	{
-		spriteNum = (int)TAPIOCA.ICON_CURSEDEFFECT;
+		spriteNum = 47132;
 		borderStyle = 1;
 		
 		// description line is the full description, short description is the tiny tooltip that pops up when mouse over printed below it
-		Description = string.Format(textManager.GetText("EffectDescription_CursedEffect"), 1);
-		ShortDescription = string.Format(textManager.GetText("EffectShortDescription_CursedEffect"), 1);
+		Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_CursedEffect"), 1);
+		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_CursedEffect"), 1);
 		
 		// codex description is the entry in the kingdom codex.  Usually similar to these
-		codexDescription = textManager.GetText("EffectDescription_CursedEffect_codex");
-		codexShortDescription = textManager.GetText("EffectShortDescription_CursedEffect_codex");
+		codexDescription = TextManager.getTextManager().GetText("EffectDescription_CursedEffect_codex");
+		codexShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_CursedEffect_codex");
 	}
 	
 	public override void Apply()
@@ -24,14 +24,14 @@ public class CursedEffect : AppliedEffect
 		base.Apply();
 		
 		// If we're applying to a player object, then play the cursed sound
-		if ((effectManager.AffectedEntity & AffectedEntityType.Player) > 0)
+		if ((effectManager.AffectedEntity & Affects.Player) > 0)
 		{
 			EventManager.AddEvent(new AudioCursedEvent(0f));
 		}
 		
 		// change the description line so that it reads properly with the count
-		Description = string.Format(textManager.GetText("EffectDescription_CursedEffect"), effectCount);
-		ShortDescription = string.Format(textManager.GetText("EffectShortDescription_CursedEffect"), effectCount);
+		Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_CursedEffect"), effectCount);
+		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_CursedEffect"), effectCount);
 		
 		// The corner number shows only for stacks above 1; a single stack shows nothing.
 		if (effectCount > 1)  
@@ -49,8 +49,8 @@ public class CursedEffect : AppliedEffect
 		base.Remove();
 		
 		// change the description line so that it reads properly with the count
-		Description = string.Format(textManager.GetText("EffectDescription_CursedEffect"), effectCount);
-		ShortDescription = string.Format(textManager.GetText("EffectShortDescription_CursedEffect"), effectCount);
+		Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_CursedEffect"), effectCount);
+		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_CursedEffect"), effectCount);
 
 		if (effectCount > 1) 
 		{

@@ -10,7 +10,7 @@ public class CursedShadeBoss : EnemyBoss
 		location = textManager.GetText("EnemyBossLocation_CursedShade");
 		name = textManager.GetText("EnemyBossName_CursedShade");
 		speech = textManager.GetText("EnemyBossSpeech_CursedShade");
-		spriteNumber = (int)TAPIOCA.LVLBRD_SKELETON_PURPLE;
+		spriteNumber = 8198;
 		
 		// Status effects
 		hueShift = 0.5f;

@@ -11,7 +11,7 @@ public class CursedSwordItem : InventoryItem
 		description = TextManager.getTextManager().GetText("InvItemDescription_CursedSword");
 		explanation = TextManager.getTextManager().GetText("InvItemExplanation_CursedSword");
 		
-		SetAllSpriteNumbers( (int)TAPIOCA.ICON_CURSEDSWORD);
+		SetAllSpriteNumbers( 9218);
 	}
 	
 	

@@ -159,7 +159,7 @@ public class DDGameObject : MonoBehaviour
     {
     }
 
-    public static DDGameObject CreateNew( float _width, float _height )
+    public static DDGameObject CreateNew( float _width = 0f, float _height = 0f )
     {
         GameObject gO = new GameObject();
         DDGameObject newDDGameObject = ( DDGameObject ) gO.AddComponent( typeof( DDGameObject ) );

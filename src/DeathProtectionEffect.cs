@@ -39,7 +39,7 @@ public class DeathProtectionEffect : AppliedEffect
         PlayAddSoundEffect();
 
         //Testrobocop for hero
-        if ((effectManager.AffectedEntity & EffectManager.Effectables.Player) > 0)
+        if ((effectManager.AffectedEntity & Affects.Player) > 0)
             EventManager.AddEvent(new TestRoboCopEvent());
     }
 
@@ -100,7 +100,7 @@ public class DeathProtectionEffect : AppliedEffect
     #endregion
     protected void PlayAddSoundEffect()
     {
-        if ((effectManager.AffectedEntity & EffectManager.Effectables.Player) > 0)
+        if ((effectManager.AffectedEntity & Affects.Player) > 0)
         {
             // The add sound plays only for the player. The remove sound, below, plays for both the
             // player and the AI.
@@ -110,14 +110,14 @@ public class DeathProtectionEffect : AppliedEffect
 
     protected void PlayRemoveSoundEffect()
     {
-        if ((effectManager.AffectedEntity & EffectManager.Effectables.Player) > 0)
+        if ((effectManager.AffectedEntity & Affects.Player) > 0)
         {
             //take away hero's protection
             EventManager.AddEvent(new AudioDeathProtectOff(0, true));
 
         }
 
-        if ((effectManager.AffectedEntity & EffectManager.Effectables.AI) > 0)
+        if ((effectManager.AffectedEntity & Affects.Enemy) > 0)
         {
             //take away AI's death protection
             EventManager.AddEvent(new AudioDeathProtectOff(0, false));

@@ -10,7 +10,7 @@ public class DodgePotionHandler : GameEventHandler
 	private int stack;
 	private bool predictDodge;
 
-	public DodgePotionHandler(int _bonus, bool _predictDodge)
+	public DodgePotionHandler(int _bonus, bool _predictDodge = false)
 	{
 		priority = 2;
 		typeList.Add(typeof(EnemyAttemptMeleeDamageEvent));

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Hard dungeon that picks two different bosses at random from the shared boss list each time it is

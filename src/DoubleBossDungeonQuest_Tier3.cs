@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Reward quest: clear the double boss dungeon once with each of the four listed classes.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Map entry for the double boss dungeon, holding its name, map position, buttons and progress
@@ -17,15 +16,15 @@ public class DoubleBossDungeon_Building : DungeonBuildingBase
         layerButtonName = "smDoubleDoom";
         layerButtonName_large = "DoubleDoom";
 
-        // The small map button depends on MAP_DOUBLE_DOOM, and the large view swaps to the filled
-        // variant via MAP_DOUBLE_DOOM_FILLED.
-        flagsOn.SetFlag((int)GameStartFlag.MAP_DOUBLE_DOOM, true);
+        // The small map button depends on DoubleDoom0, and the large view swaps to the filled
+        // variant via DoubleDoom1.
+        flagsOn.SetFlag((int)MapLayerSet_LayerFlags.DoubleDoom0, true);
 
-        flagsOff_large.SetFlag((int)GameStartFlag.MAP_DOUBLE_DOOM, true);
+        flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.DoubleDoom0, true);
 
-        flagsOn_large.SetFlag((int)GameStartFlag.MAP_DOUBLE_DOOM_FILLED, true);
+        flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.DoubleDoom1, true);
         // Silver and gold flags record medal completion of this dungeon.
-        silverFlags.SetFlag((int)GameStartFlag.DUNGEON_DOUBLE_DOOM_SILVER, true);
-        goldFlags.SetFlag((int)GameStartFlag.DUNGEON_DOUBLE_DOOM_GOLD, true);
+        silverFlags.SetFlag((int)MapLayerSet_LayerFlags.DoubleDoomB0, true);
+        goldFlags.SetFlag((int)MapLayerSet_LayerFlags.DoubleDoomB1, true);
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Marks every fourth qualifying spawned enemy as bloodless, after an initial countdown passed in.

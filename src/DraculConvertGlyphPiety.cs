@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Gain of 10 piety for converting a heal or death protection glyph.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Piety gained from drinking a bloodpool; the handler supplies the amount, at least 1.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Piety rules and boon effects for the blood god, driven by game events.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Gain of 2 piety for a non-undead kill that grants experience.

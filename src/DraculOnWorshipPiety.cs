@@ -1,5 +1,4 @@
 using UnityEngine;
-using GalmeNo;
 
 /// <summary>
 /// Piety granted on worship, counted from past non-undead experience kills.

@@ -1,4 +1,3 @@
-using GalmeNo;
 
 /// <summary>
 /// First blood god puzzle, always played as a human tutorial fighter.

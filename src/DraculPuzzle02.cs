@@ -1,4 +1,3 @@
-using GalmeNo;
 
 /// <summary>
 /// Second blood god puzzle, with the same fixed class and race as the first.

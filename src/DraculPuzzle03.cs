@@ -1,4 +1,3 @@
-using GalmeNo;
 
 /// <summary>
 /// Third blood god puzzle, with the same fixed class and race.

@@ -1,4 +1,3 @@
-using GalmeNo;
 
 /// <summary>
 /// Fixed stats, 8 health and 7 damage, set after the base so that level scaling is overridden.

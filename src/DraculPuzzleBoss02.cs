@@ -1,4 +1,3 @@
-using GalmeNo;
 
 /// <summary>
 /// Same name and sprite as the first puzzle boss, but with 62 health and 9 damage.

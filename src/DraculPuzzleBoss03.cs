@@ -1,4 +1,3 @@
-using GalmeNo;
 
 /// <summary>
 /// Final puzzle boss, with its own text and portrait, 92 health and 12 damage.

@@ -17,11 +17,11 @@ public class DragonIsleDungeon_Building : DungeonBuildingBase
         layerButtonName_large = "DragonIsles";
         
         // Normal completion turns on the small layer and turns off the large one.
-        flagsOn.SetFlag((uint)GameFlags.DragonIsle01_CompletedNormal, true);
-        flagsOff_large.SetFlag((uint)GameFlags.DragonIsle01_CompletedNormal, true);
+        flagsOn.SetFlag((int)MapLayerSet_LayerFlags.DragonIsles0, true);
+        flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.DragonIsles0, true);
         // The large layer needs adventurer completion instead.
-        flagsOn_large.SetFlag((uint)GameFlags.DragonIsle01_CompletedAdventurer, true);
-        silverFlags.SetFlag((uint)GameFlags.DragonIsle01_Silver, true);
-        goldFlags.SetFlag((uint)GameFlags.DragonIsle01_Gold, true);
+        flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.DragonIsles1, true);
+        silverFlags.SetFlag((int)MapLayerSet_LayerFlags.DragonIslesB0, true);
+        goldFlags.SetFlag((int)MapLayerSet_LayerFlags.DragonIslesB1, true);
     }
 }

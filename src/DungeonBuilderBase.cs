@@ -908,7 +908,7 @@ public class DungeonBuilderBase {
         }
     }
 
-    public void AddItemEvent(Type _event, object[] _args) {
+    public void AddItemEvent(Type _event, params object[] _args) {
         AddItemEvent(_event, _args, new GridPos());
     }
 
@@ -960,7 +960,7 @@ public class DungeonBuilderBase {
         }
     }
 
-    public void AddMultipleItemEvents(int _count, Type _event, object[] _args) {
+    public void AddMultipleItemEvents(int _count, Type _event, params object[] _args) {
         if (_count <= 0) {
             return;
         }

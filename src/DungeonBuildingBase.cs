@@ -335,7 +335,7 @@ public class DungeonBuildingBase
             {
                 questIndicator.Visible = false;
             }
-            if (kingdomStates == KingdomState.Map || kingdomStates == KingdomState.Kingdom)
+            if (kingdomStates == KingdomState.Map || kingdomStates == KingdomState.Building)
             {
                 buildingButton.ButtonEnabled = true;
 

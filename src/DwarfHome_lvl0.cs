@@ -13,8 +13,8 @@ public class DwarfHome_lvl0 : BuildingBase
 		spriteNum_Header = 53256;
 		string file = "textures/Buildings/DwarfHome_lvl0";
 		seriesBuildings.Add(typeof(DwarfHome_lvl1));
-		// Smellable is switched on while this building stands.
-		flagsOn.SetFlag((int)GridFlags.Smellable, true);
+		// Dwarves is switched on while this building stands.
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Dwarves, true);
 	}
 
 	public override void Upgrade()

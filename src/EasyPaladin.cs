@@ -138,7 +138,7 @@ public class EasyPaladinDungeon : DungeonBuilderBase
             }
         }
 
-        InventoryItem holySymbol = MakeTypeChooser(typeof(HolySymbolItem));
+        InventoryItem holySymbol = (InventoryItem)MakeTypeChooser(typeof(HolySymbolItem)).MakeChoice();
         AddItemEvent(typeof(ItemSpawnEvent), new object[] { holySymbol }, new GridPos(-1, -1));
 
         base.FinalisePickups();

@@ -125,13 +125,13 @@ public class EasyPriestDungeon : DungeonBuilderBase
     /// </summary>
     protected override void FinalisePickups()
     {
-        InventoryItem zombieDog = MakeTypeChooser(typeof(ZombieDogItem));
+        InventoryItem zombieDog = (InventoryItem)MakeTypeChooser(typeof(ZombieDogItem)).MakeChoice();
         AddItemEvent(typeof(ItemSpawnEvent), new object[] { zombieDog }, new GridPos(-1, -1));
 
-        InventoryItem priestChainsaw = MakeTypeChooser(typeof(PriestChainsawItem));
+        InventoryItem priestChainsaw = (InventoryItem)MakeTypeChooser(typeof(PriestChainsawItem)).MakeChoice();
         AddItemEvent(typeof(ItemSpawnEvent), new object[] { priestChainsaw }, new GridPos(-1, -1));
 
-        InventoryItem priestShotgun = MakeTypeChooser(typeof(PriestShotgunItem));
+        InventoryItem priestShotgun = (InventoryItem)MakeTypeChooser(typeof(PriestShotgunItem)).MakeChoice();
         AddItemEvent(typeof(ItemSpawnEvent), new object[] { priestShotgun }, new GridPos(-1, -1));
 
         base.FinalisePickups();

@@ -97,7 +97,7 @@ public class EffectManager
     /// Rebuilds icons for every current effect on the new portrait. Sprites are appended, so call
     /// ClearPortrait first when switching portraits.
     /// </summary>
-    public virtual void SetPortrait(DDGameObject _portrait, bool _verboseDescriptions)
+    public virtual void SetPortrait(DDGameObject _portrait, bool _verboseDescriptions = false)
     {
         portrait = _portrait;
         verboseMode = _verboseDescriptions;

@@ -12,7 +12,7 @@ public class ElfFindPacifist : EnemyBase {
 		spriteNumber = 58368;
 		spriteName = "textures/Portraits/ElfFem/Fighter";
 		spriteFlip = true;
-		Effects.AddEffectInstance(typeof(PacifistEffect), new PacifistEffect(Effects, gameEvent: new FindElvesEvent(this)));
+		Effects.AddEffectInstance(typeof(PacifistEffect), new PacifistEffect(Effects, _clickEvent: new FindElvesEvent(this)));
 	}
 
 }

@@ -13,7 +13,7 @@ public class ElfHome_lvl0 : BuildingBase
 		spriteNum_Header = 53255;
 		// The two levels list each other as series members, so either can find the other.
 		seriesBuildings.Add(typeof(ElfHome_lvl1));
-		flagsOn.SetFlag(5, _b: true);
+		flagsOn.SetFlag(5, _on: true);
 	}
 
 	public override void Upgrade()

@@ -13,6 +13,6 @@ public class ElfHome_lvl1 : BuildingBase
 		raceTypes.Add(typeof(RaceElf));
 		// Points back to level 0, mirroring level 0's link to this class.
 		seriesBuildings.Add(typeof(ElfHome_lvl0));
-		flagsOn.SetFlag(53, _b: true);
+		flagsOn.SetFlag(53, _on: true);
 	}
 }

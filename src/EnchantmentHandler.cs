@@ -23,7 +23,7 @@ public class EnchantmentHandler : GameEventHandler
 			{
 				// Gold pickups get a chooser over 1, 2 or 3 with repeats allowed; every other
 				// pickup gets no arguments.
-				Chooser chooser = new Chooser(new object[3] { 1, 2, 3 }, _canRepeat: true);
+				Chooser chooser = new Chooser(new object[3] { 1, 2, 3 }, _choiceRepeats: true);
 				_args = new object[1] { chooser };
 			}
 			else

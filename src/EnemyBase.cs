@@ -918,7 +918,7 @@ public class EnemyBase
 		return num;
 	}
 
-	public int CalcDamage(AttackInfoObject _attackInfo, int _customDamage)
+	public int CalcDamage(AttackInfoObject _attackInfo, int _customDamage = -1)
 	{
 		int num = 0;
 		if (Effects.CheckEffect(typeof(MagicDamageEffect)))

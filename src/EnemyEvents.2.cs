@@ -39,7 +39,7 @@ public class EnemySpawnEvent : GameEvent
     /// <param name="_parentLevel">The grid level to spawn the enemy in</param>
     /// <param name="_gridPos">The grid position to spawn the enemy in</param>
     /// <param name="_dropItem">The item the enemy drops (can be null)</param>
-    public EnemySpawnEvent(System.Type _type, int _level, GridLevel _parentLevel, GridPos _gridPos, InventoryItem _dropItem)
+    public EnemySpawnEvent(System.Type _type, int _level, GridLevel _parentLevel, GridPos _gridPos, InventoryItem _dropItem = null)
     {
         enemyType = _type;
         level = _level;
@@ -47,6 +47,11 @@ public class EnemySpawnEvent : GameEvent
         gridY = _gridPos.y;
         dropItem = _dropItem;
         parentLevel = _parentLevel;
+    }
+
+    public EnemySpawnEvent(System.Type _type, int _level = 1)
+        : this(_type, _level, null, new GridPos())
+    {
     }
 
     /// <summary>

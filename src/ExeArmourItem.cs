@@ -1,4 +1,3 @@
-using d20;
 
 /// <summary>
 /// An item that increases physical resistance.

@@ -1,4 +1,3 @@
-using d20;
 
 /// <summary>
 /// A badge that grants death protection when used. Only 2 charges.

@@ -87,7 +87,7 @@ public class ExperienceHandler : GameEventHandler
 
     public virtual void ProcessGameEvent(EnemyPetrifyEvent _event)
     {
-      _event.player.Effects.AddEffectInstance(typeof (PetrifyExperienceEffect), (EffectInstance) new PetrifyExperienceEffect(_event.player.Effects, 1));
+      _event.player.Effects.AddEffectInstance(typeof (PetrifyExperienceEffect), (AppliedEffect) new PetrifyExperienceEffect(_event.player.Effects, 1));
       // A petrified enemy only gives 1 flat experience when it is slowed and not marked as giving
       // no experience.
       if (!_event.enemy.Effects.CheckEffect(typeof (SlowedEffect)) || _event.enemy.Effects.CheckEffect(typeof (NoExperienceEffect)))

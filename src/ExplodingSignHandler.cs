@@ -29,7 +29,7 @@ public class ExplodingSignHandler : GameEventHandler
     _button1.AddEvent(MouseEventType.mouseRelease, typeof (ExplodingSignConfirmEvent), _event.item);
     _buttons1.Add((ButtonBase) _button1);
     SpeechBubblePanel _panel1 = SpeechBubblePanel.CreateNew(_contentText, _buttons1, _image, ImageAlign.left, _position, SpeechBubbleAlign.none, SpeechBubbleType.speech);
-    EventManager.AddEvent((GameEvent) new UIRegisterPopupPanelEvent((RollablePanelBase) _panel1));
+    EventManager.AddEvent((GameEvent) new UIRegisterPopupPanelEvent((InfoPanelBase) _panel1));
     // Both rewards drop on the sign's tile whether or not the player confirms.
     EventManager.AddEvent((GameEvent) new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.item.gridX, _event.item.gridY), (InventoryItem) new DamageToManaPotionItem()));
     EventManager.AddEvent((GameEvent) new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.item.gridX, _event.item.gridY), (InventoryItem) new CompressionSealItem()));

@@ -8,7 +8,7 @@ public class ExplodingSubDungeon : DungeonBuilderBase
 
   public override void Build(GridManager _gridManager, bool _isRoot)
   {
-    this.BuildLevel(_gridManager, (DungeonGeneratorBase) new OasisGenerator(4, 6, 6, 2, 2, false, 4), (TilesetBase) new DungeonPainTileset(), _isRoot);
+    this.BuildLevel(_gridManager, (GeneratorBase) new OasisGenerator(4, 6, 6, 2, 2, false, 4), (Tileset) new DungeonPainTileset(), _isRoot);
     EventManager.AddHandler((GameEventHandler) new ExplodingSignHandler());
   }
 
@@ -16,7 +16,7 @@ public class ExplodingSubDungeon : DungeonBuilderBase
   {
     this.AddMultipleItemEvents(3, typeof (BloodSpawnEvent));
     for (int index = 0; index < 5; ++index)
-      EventManager.AddEvent((GameEvent) new EnemySpawnEvent(typeof (BarbPlant), 11, this.myGrid, new GridPos(), (EffectTriggerBase) null));
+      EventManager.AddEvent((GameEvent) new EnemySpawnEvent(typeof (BarbPlant), 11, this.myGrid, new GridPos(), (InventoryItem) null));
     // The sign spawns at a default GridPos and uses the same sprite number as its dialog portrait.
     this.AddItemEvent(typeof (QuestTriggerSpawnEvent), new object[2]
     {

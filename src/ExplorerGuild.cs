@@ -14,7 +14,7 @@ public class ExplorerGuild : BuildingBase
         layerButtonName = "Explorers0";
         overlayCenterPoint = new UnityEngine.Vector3(16.966667f, -4.5f, -3f);
         spriteNum_Header = 53264;
-        flagsOn.SetFlag(((int)BuildingSlotEnum.Explorers0), true);
+        flagsOn.SetFlag(((int)kingdomLayerSet_LayerFlags.Explorers0), true);
         seriesBuildings.Add(typeof(ExplorerGuild_lvl2));
     }
 
@@ -107,7 +107,7 @@ public class ExplorerGuild : BuildingBase
         base.SetStateOverlay(kingdomStates);
         interestIndicator.Visible = false;
         // The interest marker only shows in the buildings view while new puzzles are unseen.
-        if (kingdomStates == KingdomState.BUILDINGS && InfoCarrier.GetInfoCarrier().NewPuzzles)
+        if (kingdomStates == KingdomState.Building && InfoCarrier.GetInfoCarrier().NewPuzzles)
         {
             interestIndicator.Visible = true;
         }

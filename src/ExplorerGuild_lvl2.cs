@@ -7,8 +7,8 @@ public class ExplorerGuild_lvl2 : ExplorerGuild
     public ExplorerGuild_lvl2()
     {
         layerButtonName = "Explorers1";
-        flagsOff.SetFlag(((int)BuildingSlotEnum.Explorers0), true);
-        flagsOn.SetFlag(((int)BuildingSlotEnum.Explorers1), true);
+        flagsOff.SetFlag(((int)kingdomLayerSet_LayerFlags.Explorers0), true);
+        flagsOn.SetFlag(((int)kingdomLayerSet_LayerFlags.Explorers1), true);
         seriesBuildings.Clear();
         seriesBuildings.Add(typeof(ExplorerGuild));
     }

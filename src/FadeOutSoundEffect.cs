@@ -12,7 +12,7 @@ public class FadeOutSoundEffect : SoundEffectBase
 
     protected bool immediate;
 
-    public FadeOutSoundEffect(float _fadeOutLength, bool _immediate)
+    public FadeOutSoundEffect(float _fadeOutLength, bool _immediate = false)
     {
         fadeOutLength = _fadeOutLength;
         deltaCountdown = _fadeOutLength;

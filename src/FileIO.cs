@@ -13,7 +13,6 @@ using System.IO;
 using System.Text;
 using System.Text.RegularExpressions; // Regex
 
-using Steamworks;
 
 public class FileIO
 {
@@ -127,14 +126,14 @@ public class FileIO
         {
             //Username and password invalid, OR the user is offline
             //Check for steam validity
-            if (SteamInterface != null)
+            if (Steamworks.SteamInterface != null)
             {
-                if (SteamInterface.IsAvailable && SteamInterface.Apps.IsSubscribed())
+                if (Steamworks.SteamInterface.IsAvailable && Steamworks.SteamInterface.Apps.IsSubscribed())
                 {
                     //Username is the steamID
-                    InfoCarrier.GetInfoCarrier().StartCoroutine(WWWsaveStatAccumulate(SteamInterface.User.GetSteamID().AsUInt64.ToString(), _statCode, _statSubcode, _changeNum));
+                    InfoCarrier.GetInfoCarrier().StartCoroutine(WWWsaveStatAccumulate(Steamworks.SteamInterface.User.GetSteamID().AsUInt64.ToString(), _statCode, _statSubcode, _changeNum));
                     //Save out to prefs just so if it fails first time round, we know it's valid for next accumulations
-                    string usernameNumber = SteamInterface.User.GetSteamID().ToString();
+                    string usernameNumber = Steamworks.SteamInterface.User.GetSteamID().ToString();
                     PlayerPrefs.SetString("dd_user_steamID", usernameNumber);
                     PlayerPrefs.SetString("dd_user_valid_04", md5.MD5(usernameNumber + "DD" + usernameNumber));
                 }
@@ -157,13 +156,13 @@ public class FileIO
 
 
 
-        if (SteamInterface != null) {
-			if (SteamInterface.IsAvailable) {
-				if (SteamInterface.Apps.IsSubscribed ()) {
+        if (Steamworks.SteamInterface != null) {
+			if (Steamworks.SteamInterface.IsAvailable) {
+				if (Steamworks.SteamInterface.Apps.IsSubscribed ()) {
 					// Steam stats for everyone
 					SteamStats.StatsInstance.AccumulateStat(_statCode, _changeNum);
 
-					string usernameNumber = SteamInterface.User.GetSteamID().ToString();
+					string usernameNumber = Steamworks.SteamInterface.User.GetSteamID().ToString();
 					PlayerPrefs.SetString("dd_user_steamID", usernameNumber);
 					PlayerPrefs.SetString("dd_user_valid_04", md5.MD5(usernameNumber + "DD" + usernameNumber));
 				} else {

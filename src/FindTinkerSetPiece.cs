@@ -9,7 +9,7 @@ public class FindTinkerSetPiece : DungeonBuilderBase
 
 	public override void Build(GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new OpenAreaGenerator(4, 5, 5, 2, 2, create_walls: false), new CaveTileset(), _isRoot);
+		BuildLevel(_gridManager, new OpenAreaGenerator(4, 5, 5, 2, 2, _roomOverlap: false), new CaveTileset(), _isRoot);
 	}
 
 	protected override void FinalisePickups()

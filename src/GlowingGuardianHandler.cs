@@ -94,7 +94,7 @@ public class GlowingGuardianHandler : BaseGodHandler
         }
 
         //If the player has converted other small items
-        if ((_event.item.ItemType & ItemEnum.Material) > 0
+        if ((_event.item.ItemType & InventoryItemType.Potion) > 0
             &&
             (_event.item.GetType() != typeof(HealthPotionItem) && _event.item.GetType() != typeof(ManaPotionItem)))
         {

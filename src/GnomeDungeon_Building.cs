@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Xml.Serialization;
-using UnityEngine.SocialPlatforms;
 
 public class GnomeDungeon_Building : DungeonBuildingBase
 {

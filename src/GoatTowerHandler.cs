@@ -46,7 +46,7 @@ public class GoatTowerHandler : GameEventHandler
 	/// _maxStairs caps how many main-dungeon stairs after the first are held back; the first stair
 	/// spawned is always left in place.
 	/// </summary>
-	public GoatTowerHandler(int _maxStairs) : base(GameEventHandlerTypes.Broadcast)
+	public GoatTowerHandler(int _maxStairs) : base(5)
 	{
 		maxStairs = _maxStairs;
 		// Events we will process

@@ -1,4 +1,5 @@
 using UnityEngine;
+using assets.scripts.effects;
 using System.Collections.Generic;
 
 /// <summary>

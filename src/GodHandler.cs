@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Reflection;
-using EZ;
-using Steamworks;
 
 /// <summary>
 /// Central god logic: placing altars, the god menu shortcut, worship and conversion, piety,

@@ -1,6 +1,5 @@
 #define asdf
 
-using Used;
 using System.Xml.Serialization;
 
 /// <summary>

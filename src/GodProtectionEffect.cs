@@ -1,6 +1,5 @@
 #define asdf
 
-using Used;
 
 /// <summary>
 /// Status icon shown while GodProtectionHandler stands in for the player's god handler.
@@ -10,9 +9,9 @@ public class GodProtectionEffect : AppliedEffect
 	public GodProtectionEffect(EffectManager _effectManager) :
 		base(_effectManager)
 	{
-		Description = Used.TextManager.getTextManager().GetText("EffectDescription_GodProtectionEffect");
+		Description = TextManager.getTextManager().GetText("EffectDescription_GodProtectionEffect");
 		// Starts formatted with a count of 1 because effectCount is not read until Apply.
-		ShortDescription = string.Format(Used.TextManager.getTextManager().GetText("EffectShortDescription_GodProtectionEffect"),1);
+		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_GodProtectionEffect"),1);
 		spriteNum = 47122;
 		borderStyle = 1;
 	}
@@ -20,9 +19,9 @@ public class GodProtectionEffect : AppliedEffect
 	public override void Apply ()
 	{
 		base.Apply ();
-		Description = Used.TextManager.getTextManager().GetText("EffectDescription_GodProtectionEffect");
+		Description = TextManager.getTextManager().GetText("EffectDescription_GodProtectionEffect");
 		// Text is rebuilt after base.Apply so it reflects the updated stack count.
-		ShortDescription = string.Format(Used.TextManager.getTextManager().GetText("EffectShortDescription_GodProtectionEffect"),effectCount);
+		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_GodProtectionEffect"),effectCount);
 		// The corner number appears only when two or more stacks exist; one stack shows no number.
 		if (effectCount > 1) {
 			CornerText = effectCount.ToString();
@@ -35,8 +34,8 @@ public class GodProtectionEffect : AppliedEffect
 	{
 		// Same refresh as Apply, run after the base has lowered the count.
 		base.Remove ();
-		Description = Used.TextManager.getTextManager().GetText("EffectDescription_GodProtectionEffect");
-		ShortDescription = string.Format(Used.TextManager.getTextManager().GetText("EffectShortDescription_GodProtectionEffect"),effectCount);
+		Description = TextManager.getTextManager().GetText("EffectDescription_GodProtectionEffect");
+		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_GodProtectionEffect"),effectCount);
 		if (effectCount > 1) {
 			CornerText = effectCount.ToString();
 		} else {

@@ -1,7 +1,6 @@
 #define asdf
 
 using System;
-using Used;
 
 /// <summary>
 /// Carries the player whose piety has dropped below zero, so handlers can punish them.

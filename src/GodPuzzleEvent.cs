@@ -1,6 +1,5 @@
 #define asdf
 
-using Used;
 
 /// <summary>
 /// Sent when a puzzle quest trigger is activated; carries the trigger so it can be removed.

@@ -1,7 +1,6 @@
 #define asdf
 
 using System;
-using Used;
 using UnityEngine;
 
 /// <summary>
@@ -25,12 +24,12 @@ public class GodPuzzleHandler : GameEventHandler
 	{
 		// Every plant except acid and poison plants is swapped for a poison plant at level 11; the
 		// new spawn is poison, so this branch does not fire again for it.
-		if(_event.enemyType.IsSubclassOf(typeof(Used.PlantBase)) && _event.enemyType != typeof(Used.AcidPlant) && _event.enemyType != typeof(Used.PoisonPlant))
+		if(_event.enemyType.IsSubclassOf(typeof(PlantBase)) && _event.enemyType != typeof(AcidPlant) && _event.enemyType != typeof(PoisonPlant))
 		{
 			// The swap is queued as events, so the removal and new spawn occur after this spawn is
 			// handled.
 			EventManager.AddEvent(new EnemyQuietRemoveEvent(_event.parentLevel.GetEnemy(_event.gridX, _event.gridY)));
-			EventManager.AddEvent(new EnemySpawnEvent(typeof(Used.PoisonPlant), 11, _event.parentLevel, new GridPos(_event.gridX, _event.gridY), null));
+			EventManager.AddEvent(new EnemySpawnEvent(typeof(PoisonPlant), 11, _event.parentLevel, new GridPos(_event.gridX, _event.gridY), null));
 		}
 	}
 	public virtual void ProcessGameEvent (GodPuzzleEvent _event)
@@ -43,11 +42,11 @@ public class GodPuzzleHandler : GameEventHandler
 					GameManager.gridManager.CurrentGrid, new GridPos(1,5), new GodGlowingGuardian()));
 				// The level-up animation plays at the same cell as the altar, and the next one at
 				// the pendant.
-				EventManager.AddEvent (new Used.AnimLevelUpEvent(1, 5, 0.01f));
+				EventManager.AddEvent (new AnimLevelUpEvent(1, 5, 0.01f));
 				
 				EventManager.AddEvent(new ItemSpawnEvent(
 					GameManager.gridManager.CurrentGrid, new GridPos(9,5), new PuzzleHealthPendantItem()));
-				EventManager.AddEvent (new Used.AnimLevelUpEvent(9, 5, 0.01f));
+				EventManager.AddEvent (new AnimLevelUpEvent(9, 5, 0.01f));
 			}
 		// The trigger is always removed, even when no reward spawned.
 		GameManager.gridManager.CurrentGrid.RemovePickup(_event.item.gridX, _event.item.gridY, _event.item);

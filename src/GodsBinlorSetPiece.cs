@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 public class GodsBinlorSetPiece : DungeonBuilderBase 
 {
@@ -11,7 +10,7 @@ public class GodsBinlorSetPiece : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new BinlorMineSetPieceGenerator(), new Used.CaveTileset(), _isRoot);
+		BuildLevel(_gridManager, new BinlorMineSetPieceGenerator(), new CaveTileset(), _isRoot);
 	}
 	
 	protected override void FinalisePickups ()
@@ -21,7 +20,7 @@ public class GodsBinlorSetPiece : DungeonBuilderBase
 		AddItemEvent(typeof(QuestTriggerSpawnEvent), new object[]{ typeof(FindBinlorEvent), "textures/Blank" }, new GridPos(2,8));
 		AddItemEvent(typeof(AltarSpawnEvent), new object[]{ new GodBinlor()}, new GridPos(2,8));
 		
-		Used.WallBlastGlyph wbg = new WallBlastGlyph();
+		WallBlastGlyph wbg = new WallBlastGlyph();
 		// With a conversion value of 0 the glyph cannot be turned into anything of value.
 		wbg.ConversionValue = 0;
 		AddItemEvent(typeof(ItemSpawnEvent), new object[]{wbg}, new GridPos(2,1));

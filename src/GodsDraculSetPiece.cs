@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 public class GodsDraculSetPiece : DungeonBuilderBase 
 {

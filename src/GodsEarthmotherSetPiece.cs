@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Secret 10x10 level that fills every free cell with a random plant or guardian.
@@ -17,7 +16,7 @@ public class GodsEarthmotherSetPiece : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new EarthmotherGenerator(10,10), new Used.DungeonDampTileset(), _isRoot);
+		BuildLevel(_gridManager, new EarthmotherGenerator(10,10), new DungeonDampTileset(), _isRoot);
 		// The whole grid is revealed, so every plant can be seen on arrival.
 		RevealGrid();
 	}
@@ -25,13 +24,13 @@ public class GodsEarthmotherSetPiece : DungeonBuilderBase
 	private Type PickPlant()
 	{
 		List<Type> typeArray = new List<Type>();
-		typeArray.Add(typeof(Used.Plant));
-		typeArray.Add(typeof(Used.PoisonPlant));
-		typeArray.Add(typeof(Used.ManaBurnPlant));
-		typeArray.Add(typeof(Used.BarbPlant));
-		typeArray.Add(typeof(Used.ErodePlant));
-		typeArray.Add(typeof(Used.AcidPlant));
-		typeArray.Add(typeof(Used.EarthmotherGuardian));
+		typeArray.Add(typeof(Plant));
+		typeArray.Add(typeof(PoisonPlant));
+		typeArray.Add(typeof(ManaBurnPlant));
+		typeArray.Add(typeof(BarbPlant));
+		typeArray.Add(typeof(ErodePlant));
+		typeArray.Add(typeof(AcidPlant));
+		typeArray.Add(typeof(EarthmotherGuardian));
 		// Each of the seven types is equally likely, so on average about one cell in seven gets a
 		// guardian.
 		return typeArray[UnityEngine.Random.Range (0,typeArray.Count)];
@@ -53,7 +52,7 @@ public class GodsEarthmotherSetPiece : DungeonBuilderBase
 				if (x == 9 && y == 9)
 					continue;
 				Type newType = PickPlant();
-				if (newType == typeof(Used.EarthmotherGuardian))
+				if (newType == typeof(EarthmotherGuardian))
 				{
 					// Guardians spawn at level 9, plants at level 11.
 					EventManager.AddEvent(new EnemySpawnEvent(newType, 9, myGrid, new GridPos(x,y), null));

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Secret revealed level whose only pickup is a trigger at the centre (5,5).
@@ -15,7 +14,7 @@ public class GodsGlowingGuardianSetPiece : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new Used.GlowingGuardianSetPieceGenerator02(), new Used.IceCaveTileset(), _isRoot);
+		BuildLevel(_gridManager, new GlowingGuardianSetPieceGenerator02(), new IceCaveTileset(), _isRoot);
 		RevealGrid();
 	}
 

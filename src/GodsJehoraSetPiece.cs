@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 public class GodsJehoraSetPiece : DungeonBuilderBase 
 {
@@ -12,7 +11,7 @@ public class GodsJehoraSetPiece : DungeonBuilderBase
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
 		// The labyrinth is built first so the Jehora event queued next can refer to myGrid.
-		BuildLevel(_gridManager, new JehoraLabyrinthGenerator(false), new Used.CaveTileset(), _isRoot);
+		BuildLevel(_gridManager, new JehoraLabyrinthGenerator(false), new CaveTileset(), _isRoot);
 		EventManager.AddEvent(new JehoraDungeonEvent(myGrid));
 		RevealGrid();
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Secret temple: one guardian stands at (7,9), two cells from the altar at (7,11).
@@ -15,7 +14,7 @@ public class GodsMysteraSetPiece : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new MysteraTempleSetPieceGenerator(), new Used.EgyptTileset(), _isRoot);
+		BuildLevel(_gridManager, new MysteraTempleSetPieceGenerator(), new EgyptTileset(), _isRoot);
 		RevealGrid();
 	}
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Three pactmaker set pieces share one layout and differ only in tileset.
@@ -14,7 +13,7 @@ public class GodsPactmakerSetPiece : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new PactmakerGenerator(20,20), new Used.DesertTileset(), _isRoot);
+		BuildLevel(_gridManager, new PactmakerGenerator(20,20), new DesertTileset(), _isRoot);
 		RevealGrid();
 	}
 	

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Same layout as the first pactmaker piece, on a deep cave tileset.
@@ -14,7 +13,7 @@ public class GodsPactmakerSetPiece3 : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new PactmakerGenerator(20,20), new Used.DeepCaveTileset(), _isRoot);
+		BuildLevel(_gridManager, new PactmakerGenerator(20,20), new DeepCaveTileset(), _isRoot);
 		RevealGrid();
 	}
 	

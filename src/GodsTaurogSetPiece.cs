@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Secret colosseum whose only pickup is a trigger at (7,7).
@@ -15,7 +14,7 @@ public class GodsTaurogSetPiece : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new TaurogColosseumSetPieceGenerator(), new Used.DungeonPainTileset(), _isRoot);
+		BuildLevel(_gridManager, new TaurogColosseumSetPieceGenerator(), new DungeonPainTileset(), _isRoot);
 		RevealGrid();
 	}
 

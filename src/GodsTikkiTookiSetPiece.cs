@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Eight stairs sit in pairs around the avatar at (11,11).
@@ -14,7 +13,7 @@ public class GodsTikkiTookiSetPiece : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new TikkiTookiSetPieceGenerator(), new Used.DeepCaveTileset(), _isRoot);
+		BuildLevel(_gridManager, new TikkiTookiSetPieceGenerator(), new DeepCaveTileset(), _isRoot);
 	}
 	
 	protected override void FinalisePickups ()

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Used;
 
 /// <summary>
 /// Uses a cult goat layout with one level-1 TikkiTooki01 at (1,1).
@@ -14,7 +13,7 @@ public class GodsTikkiTookiSetPiece02 : DungeonBuilderBase
 	
 	public override void Build (GridManager _gridManager, bool _isRoot)
 	{
-		BuildLevel(_gridManager, new CultGoatGenerator(), new Used.SwampRuinTileset(), _isRoot);
+		BuildLevel(_gridManager, new CultGoatGenerator(), new SwampRuinTileset(), _isRoot);
 	}
 	
 	protected override void FinalisePickups ()

@@ -634,7 +634,7 @@ public class GridLevel : DDGameObject
         }
     }
 
-    public GridPos GetRandomNearbyClearGridPos(GridPos _pos, bool _onlyEnemies)
+    public GridPos GetRandomNearbyClearGridPos(GridPos _pos, bool _onlyEnemies = false)
     {
         List<GridPos> availableSpots = new List<GridPos>();
 

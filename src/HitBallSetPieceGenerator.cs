@@ -1,4 +1,3 @@
-using assets.scripts.grid;
 
 public class HitBallSetPieceGenerator : GeneratorBase
 {

@@ -15,7 +15,7 @@ public class HumanHome_Tutorial : BuildingBase
 		overlayCenterPoint = new Vector3(8f + (1f/3f), -6f - (1f/6f), -3f);
 		//sprites can be either active or inactive, for linked buildings that do things if something else is active
 		//by default they are both the same
-		spriteNum_Header = (int)SpriteEnum.Logo_Human;
+		spriteNum_Header = 53253;
 
 		//must be there or you crash
 		string fileLocation = "textures/"+"Buildings/HumanHome_lvl1";
@@ -25,7 +25,7 @@ public class HumanHome_Tutorial : BuildingBase
 		seriesBuildings.Add(typeof(HumanHome_lvl1));
 
 		//we save these because they are used for everything about buildings
-		flagsOn.SetFlag((int)BuildingFlagEnum.Tutorial, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Humans, true);
 	}
 
 	/// <summary>

@@ -20,7 +20,7 @@ public class HumanHome_lvl1 : BuildingBase
 		overlayCenterPoint = new Vector3(11f + (5f/6f), -5f - (4/5f), -3f);
 		//sprites can be either active or inactive, for linked buildings that do things if something else is active
 		//by default they are both the same
-		spriteNum_Header = (int)SpriteEnum.Logo_Human;
+		spriteNum_Header = 53253;
 		
 		//must be there or you crash
 		string fileLocation = "textures/"+"Buildings/HumanHome_lvl1";
@@ -31,6 +31,6 @@ public class HumanHome_lvl1 : BuildingBase
 		seriesBuildings.Add(typeof(HumanHome_Tutorial));
 		
 		//we save these because they are used for everything about buildings
-		flagsOn.SetFlag((int)BuildingFlagEnum.Lvl_1, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Humans, true);
 	}
 }

@@ -7,7 +7,7 @@ public class HumilityBoonEffect : AppliedEffect
 	{
 		Description = TextManager.getTextManager().GetText("EffectDescription_BoonHumility");
 		ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_BoonHumility");
-		spriteNum = (int)SpriteEnum.Item_BoonHumility;
+		spriteNum = 52278;
 		// Uses border style 1, as the player immunity effects below do.
 		borderStyle = 1;
 	}

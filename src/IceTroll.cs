@@ -9,7 +9,7 @@ public class IceTroll : EnemyBase
 	{
 		name = textManager.GetText("EnemyName_IceTroll");
 
-		spriteNumber = (int)SpriteEnum.Tile_Wait_IceTroll;
+		spriteNumber = 8194;
 		// Half a turn of hue, so the shared sprite is drawn in opposite colours.
 		hueShift = 0.5f;
 		Effects.AddEffect(typeof(CowardlyEffect));

@@ -16,13 +16,13 @@ public class IckSwampDungeon_Building : DungeonBuildingBase
 		layerButtonName = "smIckSwamp";
 		layerButtonName_large = "IckSwamp";
 
-		flagsOn.SetFlag((int)BuildingFlagEnum.Dungeon_IckSwamp, true);
+		flagsOn.SetFlag((int)MapLayerSet_LayerFlags.IckSwamp0, true);
 		// The large-map view shows a different flag set: the dungeon flag is cleared there and the
 		// UDs flag set.
-		flagsOff_large.SetFlag((int)BuildingFlagEnum.Dungeon_IckSwamp, true);
-		flagsOn_large.SetFlag((int)BuildingFlagEnum.UDs_IckSwamp, true);
+		flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.IckSwamp0, true);
+		flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.IckSwamp1, true);
 		// Silver and gold flags are kept apart from the base flags for this dungeon.
-		silverFlags.SetFlag((int)BuildingFlagEnum.SS_IckSwamp, true);
-		goldFlags.SetFlag((int)BuildingFlagEnum.GS_IckSwamp, true);
+		silverFlags.SetFlag((int)MapLayerSet_LayerFlags.IckSwampB0, true);
+		goldFlags.SetFlag((int)MapLayerSet_LayerFlags.IckSwampB1, true);
 	}
 }

@@ -35,7 +35,7 @@ public class IckSwampQuest01 : VictoryQuestBase
 		#region Text
         name = TextManager.getTextManager().GetText("Quest_IckSwamp01_Name");
         description = TextManager.getTextManager().GetText("Quest_IckSwamp01_Description");
-        customRewardSpriteNum = (int)SpriteEnum.Tile_Alt_Dark;
+        customRewardSpriteNum = 21507;
         customRewardTooltip = TextManager.getTextManager().GetText("Kingdom_quest_unlockDungeon");
 		#endregion
 		

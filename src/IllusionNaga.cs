@@ -6,7 +6,7 @@ public class IllusionNaga : EnemyBase
 	{
 		name = textManager.GetText("EnemyName_IllusionNaga");
 
-		spriteNumber = (int)SpriteEnum.Tile_Wait_Naga;
+		spriteNumber = 5133;
 		// Shares the plain naga sprite; only the hue shift sets it apart.
 		hueShift = 0.63f;
 		Effects.AddEffect(typeof(WeakenStrikeEffect));

@@ -11,7 +11,7 @@ public class IllusionOrbItem : InventoryItem
 
 		hueShift = 0.83f;
 
-		SetAllSpriteNumbers((int)SpriteEnum.Icon_IllusionOrb);
+		SetAllSpriteNumbers(9226);
 
 		usable = true;
 		useType = InventoryItemUseInfo.Player;

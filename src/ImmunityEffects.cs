@@ -7,7 +7,7 @@ public class ImmuneMagicEffect : AppliedEffect
 	{
 		Description = TextManager.getTextManager().GetText("EffectDescription_ImmuneMagicEffect");
 		ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ImmuneMagicEffect");
-		spriteNum = (int)SpriteEnum.Effect_Default_Good;
+		spriteNum = 47113;
 
 	}
 }
@@ -18,7 +18,7 @@ public class ImmuneCurseEffect_player : AppliedEffect
 	{
 		Description = TextManager.getTextManager().GetText("EffectDescription_ImmuneCurseEffect_player");
 		ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ImmuneCurseEffect_player");
-		spriteNum = (int)SpriteEnum.Spell_CurseMark;
+		spriteNum = 47132;
 		borderStyle = 1;
 	}
 
@@ -52,7 +52,7 @@ public class ImmuneDeathGazeEffect_player : AppliedEffect
 	{
 		Description = TextManager.getTextManager ().GetText ("EffectDescription_ImmuneDeathGazeEffect_player");
 		ShortDescription = TextManager.getTextManager ().GetText ("EffectShortDescription_ImmuneDeathGazeEffect_player");
-		spriteNum = (int)SpriteEnum.Spell_DeathMark;
+		spriteNum = 6152;
 		borderStyle = 1;
 	}
 	
@@ -83,7 +83,7 @@ public class ImmuneManaBurnEffect_once : AppliedEffect
 	{
 		Description = TextManager.getTextManager().GetText("EffectDescription_ImmuneManaBurnEffect_once");
 		ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ImmuneManaBurnEffect_once");
-		spriteNum = (int)SpriteEnum.Status_ImmunityMana;
+		spriteNum = 6166;
 		borderStyle = 1;
 	}
 	
@@ -105,7 +105,7 @@ public class ImmuneManaBurnEffect_player : AppliedEffect
 	{
 		Description = TextManager.getTextManager().GetText("EffectDescription_ImmuneManaBurnEffect_player");
 		ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ImmuneManaBurnEffect_player");
-		spriteNum = (int)SpriteEnum.Status_ImmunityMana;
+		spriteNum = 6166;
 		borderStyle = 1;
 	}
 	
@@ -127,6 +127,6 @@ public class ImmuneCorrosionEffect : AppliedEffect
 	{
 		Description = TextManager.getTextManager().GetText("EffectDescription_ImmuneCorrosionEffect");
 		ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_ImmuneCorrosionEffect");
-		spriteNum = (int)SpriteEnum.Status_ImmunityCorrosion;
+		spriteNum = 6180;
 	}
 }

@@ -9,7 +9,7 @@ using UnityEngine;
 /// </summary>
 public static class InstanceBuilder {
 	
-	public static object Build (Type _newType, object[] _params) {
+	public static object Build (Type _newType, params object[] _params) {
 		try {
 			List<Type> paramTypes = new List<Type>();
 			foreach (object o in _params) {

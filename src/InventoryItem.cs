@@ -185,7 +185,7 @@ public class InventoryItem
         }
     }
 
-    virtual public SpriteBase CreateSprite(float _spriteInGameWidth, float _spriteInGameHeight)
+    virtual public SpriteBase CreateSprite(float _spriteInGameWidth = 1f, float _spriteInGameHeight = 1f)
     {
         // A sprite number of 0 or below falls back to spriteName, using its 0,0 to 20,20 region.
         if (spriteNumber > 0)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 /// <summary>
 /// Log entry for piety gained on worship; its amount is computed by the handler.
 /// </summary>

@@ -210,7 +210,7 @@ public class KingdomInterfaceHandler : GameEventHandler
             {
                 // Labels are only visible in the kingdom state; any other state hides them
                 // whatever was asked.
-                if (KingdomManager.kingdom.CurrentState == kingdomState.kingdom)
+                if (KingdomManager.kingdom.CurrentState == KingdomState.Building)
                 {
                     b.Label.Visible = _event.show;
                 }

@@ -112,7 +112,7 @@ public class KingdomPanel : LayerPanelBase
         raceClassCollateLabel.Visible = false;
 
         labelButton.ButtonEnabled = false;
-        if (KingdomManager.kingdom.CurrentState == KingdomState.Explore)
+        if (KingdomManager.kingdom.CurrentState == KingdomState.Building)
         {
             labelButton.ButtonEnabled = true;
         }

@@ -8,5 +8,6 @@ public enum KingdomState {
     QuestCompletion,
     TaskCompletion,
     Selling,
-    Map
+    Map,
+    UserSetup
 }

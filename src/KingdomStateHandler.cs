@@ -190,9 +190,9 @@ public class KingdomStateHandler : GameEventHandler
             }
         } 
 
-        // Panels are only refreshed in the Default state, so the new hint appears once the player
+        // Panels are only refreshed in the Building state, so the new hint appears once the player
         // is back there.
-        if (KingdomManager.kingdom.CurrentState == KingdomState.Default)
+        if (KingdomManager.kingdom.CurrentState == KingdomState.Building)
         {
             KingdomManager.interfaceManager.RefreshPanels();
         }

@@ -74,7 +74,7 @@ public class LabelPanel : InfoPanelBase
     {
         // Initial background uses a fixed width of 10 and height of -6; refresh resizes it to fit
         // the text.
-        SetBackground(BorderTexture.neutral, "textures/UI/panels/basePanel", new Vector4(0, 0, 32, 32), setWidth, -6);
+        SetBackground(3, "textures/UI/panels/basePanel", new Vector4(0, 0, 32, 32), setWidth, -6);
 
         msgText = TextMeshBase.CreateNew();
         // Text is one unit narrower than the panel so it sits inside the border.
@@ -105,7 +105,7 @@ public class LabelPanel : InfoPanelBase
         msgText.Text = message;
 
         // The background is sized to the text plus padding of 0.5 wide and 0.2 high.
-        SetBackground(BorderTexture.neutral, "textures/UI/panels/basePanel", new Vector4(0, 0, 32, 32), msgText.Width + 0.5f, msgText.Height + 0.2f);
+        SetBackground(3, "textures/UI/panels/basePanel", new Vector4(0, 0, 32, 32), msgText.Width + 0.5f, msgText.Height + 0.2f);
 
         SpriteBase backgroundSprite = backGround as SpriteBase;
 

@@ -20,7 +20,7 @@ public class LastEnemySelectionHandler : GameEventHandler
     protected  int lastX;
     protected  int lastY;
 	
-    public LastEnemySelectionHandler(GridPos _gridPos) : base(GameEventHandlerPrecedence.UI)
+    public LastEnemySelectionHandler(GridPos _gridPos) : base(905)
 	{
         typeList.Add(typeof(CloseRadialSelectionEvent));
         typeList.Add(typeof(RadialSpoofClickEvent));

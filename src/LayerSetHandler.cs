@@ -7,7 +7,7 @@ public class LayerSetHandler : GameEventHandler
 {
 
 
-    public LayerSetHandler() : base(GameEventHandlerPrecedence.Settings)
+    public LayerSetHandler() : base(1)
     {
         typeList.Add(typeof(LayerFlagSetEvent));
         typeList.Add(typeof(LayerSetUpdateEvent));

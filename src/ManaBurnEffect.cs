@@ -14,11 +14,11 @@ public class ManaBurnEffect : AppliedEffect {
 
         // AffectedEntity is tested as bit flags. The character and enemy checks are separate ifs,
         // so an entity matching both queues both cues.
-        if (((int)effectManager.AffectedEntity & (int)BestiaryType.Character) > 0) {
+        if (((int)effectManager.AffectedEntity & (int)Affects.Player) > 0) {
             EventManager.AddEvent(new AudioManaburnEvent(0, true));
         }
 
-        if (((int)effectManager.AffectedEntity & (int)BestiaryType.Enemy) > 0) {
+        if (((int)effectManager.AffectedEntity & (int)Affects.Enemy) > 0) {
             EventManager.AddEvent(new AudioManaburnEvent(0, false)); 
         }
     }

@@ -14,7 +14,7 @@ public class MightEffect : AppliedEffect
 		base.Apply();
 
 		// Only a player target fires TestRoboCopEvent. AffectedEntity is tested as bit flags.
-		if (((int)effectManager.AffectedEntity & (int)EffectableEntityEnum.IsPlayer) > 0)
+		if (((int)effectManager.AffectedEntity & (int)Affects.Player) > 0)
 		{
 			EventManager.AddEvent(new TestRoboCopEvent());
 		}

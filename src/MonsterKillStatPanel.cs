@@ -110,7 +110,7 @@ public class MonsterKillStatPanel : InfoPanelBase {
                         // Any item with the potion flag counts at full value and only the last
                         // potion seen is remembered; its row is added at the end, and only on
                         // victory.
-                        if ((lootItem.ItemType & ItemType.potion) > ItemType.none) {
+                        if ((lootItem.ItemType & InventoryItemType.Potion) > InventoryItemType.None) {
                             bonusGold += lootItem.Value;
                             potionItem = lootItem;
                         }
@@ -165,7 +165,7 @@ public class MonsterKillStatPanel : InfoPanelBase {
                 // An accolade pays only if it is available and not already won in an earlier
                 // victory.
                 foreach (AccoladeBase accolade in this.scoreData.accolades) {
-                    if ((InfoCarrier.GetInfoCarrier().AvailableAccolades & accolade.FlagEnum) != AccoladeEnum.none && (InfoCarrier.GetInfoCarrier().VictoryAccolades & accolade.FlagEnum) == AccoladeEnum.none) {
+                    if ((InfoCarrier.GetInfoCarrier().AvailableAccolades & accolade.FlagEnum) != AccoladesEnum.None && (InfoCarrier.GetInfoCarrier().VictoryAccolades & accolade.FlagEnum) == AccoladesEnum.None) {
                         bonusGold += accolade.Score;
                         SpriteBase accoladeSprite = accolade.GetSprite();
                         SpriteBase accoladeFrame = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922f, 178f, 952f, 208f), 1f, 1f);

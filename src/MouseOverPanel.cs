@@ -107,7 +107,7 @@ public static MouseOverPanel CreateNew(string _message)
 
 	protected override void PopulatePanel()
 {
-		SetBackground(SpriteType.GUIButton, "textures/UI/panels/basePanel", new Vector4 (0, 0, 32, 32), setWidth, -6);
+		SetBackground(3, "textures/UI/panels/basePanel", new Vector4 (0, 0, 32, 32), setWidth, -6);
         msgText = TextMeshBase.CreateNew();
 		msgText.Width = setWidth - 1;
 		AddChild(msgText);
@@ -167,7 +167,7 @@ public static MouseOverPanel CreateNew(string _message)
 		msgText.Text = message;
 
 		// The background is sized to the text plus a margin of 0.6 by 0.2 units.
-		SetBackground(SpriteType.GUIButton, "textures/UI/panels/basePanel", new Vector4 (0, 0, 32, 32), msgText.Width + 0.6f, msgText.Height + 0.2f);
+		SetBackground(3, "textures/UI/panels/basePanel", new Vector4 (0, 0, 32, 32), msgText.Width + 0.6f, msgText.Height + 0.2f);
 		SpriteBase sprite = backGround as SpriteBase;
 		if (sprite != null)
 		{

@@ -10,6 +10,6 @@ public class OnceOffFirstStrikeEffect : AppliedEffect
 		base.Description = TextManager.getTextManager().GetText("EffectDescription_OnceOffFirstStrikeEffect");
 		base.ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_OnceOffFirstStrikeEffect");
 		spriteNum = 47120;
-		borderStyle = BorderStyle.BattleBorders;
+		borderStyle = 1;
 	}
 }

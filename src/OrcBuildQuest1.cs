@@ -11,6 +11,6 @@ public class OrcBuildQuest1 : BuildingQuestBase
 	public override void DoCompletionToast()
 	{
 		// The toast's RaceOrc is built with _unlocked false.
-		EventManager.AddEvent(new UIToastAddEvent(ToastRacePanel.CreateNew(new RaceOrc(_unlocked: false))));
+		EventManager.AddEvent(new UIToastAddEvent(ToastRacePanel.CreateNew(new RaceOrc(_useFemale: false))));
 	}
 }

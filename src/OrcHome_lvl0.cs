@@ -6,14 +6,14 @@ public class OrcHome_lvl0 : BuildingBase
 		: base(KingdomManager.interfaceManager.KingdomPanel)
 	{
 		canUpgrade = true;
-		// Upgrading costs 500. BigUpgradeAction is set, and the series links to OrcHome_lvl1.
+		// Upgrading costs 500. Orcs is set, and the series links to OrcHome_lvl1.
 		upgradeCost = 500;
 		name = "OrcHome00";
 		layerButtonName = "OrcQ0";
 		overlayCenterPoint = new Vector3(4.366667f, -2.1f, -3f);
 		spriteNum_Header = 53258;
 		seriesBuildings.Add(typeof(OrcHome_lvl1));
-		flagsOn.SetFlag(BuildingFlags.BigUpgradeAction, _val: true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Orcs, _on: true);
 	}
 
 	public override void Upgrade()

@@ -13,7 +13,7 @@ public class OrcHome_lvl1 : BuildingBase
 		spriteNum_Header = 53258;
 		raceTypes.Add(typeof(RaceOrc));
 		seriesBuildings.Add(typeof(OrcHome_lvl0));
-		flagsOn.SetFlag(BuildingFlags.RaceUnlockFlag, _val: true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Orcs1, _on: true);
 	}
 
 	protected override void SetupSlots()

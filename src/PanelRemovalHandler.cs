@@ -23,7 +23,7 @@ public class PanelRemovalHandler : GameEventHandler {
 		// If the panel is already gone, the handler only removes itself so it does not linger in
 		// the event manager.
 		if (myPanel != null) {
-			if ((myPanel.RemoveOn & PanelRemovalTrigger.MoveClick) > 0) {
+			if ((myPanel.RemoveOn & RemoveOnEnum.ClickEvent) > 0) {
 				myPanel.Destroy();
 				
 				EventManager.RemoveHandler(this);
@@ -40,7 +40,7 @@ public class PanelRemovalHandler : GameEventHandler {
 		if (_event.sourceXGridPos != _event.xGridPos || _event.sourceYGridPos != _event.yGridPos) {
 			//we have *actually* moved
 			if (myPanel != null) {
-				if ((myPanel.RemoveOn & PanelRemovalTrigger.Move) > 0) {
+				if ((myPanel.RemoveOn & RemoveOnEnum.MoveEvent) > 0) {
 					myPanel.Destroy();
 					
 					EventManager.RemoveHandler(this);
@@ -54,9 +54,9 @@ public class PanelRemovalHandler : GameEventHandler {
 	
 	public virtual void ProcessGameEvent(PickupRefreshEvent _event) {
 		if (myPanel != null) {
-			// A pickup refresh is treated like a move, so it uses the Move flag rather than a flag
+			// A pickup refresh is treated like a move, so it uses the MoveEvent flag rather than a flag
 			// of its own.
-			if ((myPanel.RemoveOn & PanelRemovalTrigger.Move) > 0) {
+			if ((myPanel.RemoveOn & RemoveOnEnum.MoveEvent) > 0) {
 				myPanel.Destroy();
 				
 				EventManager.RemoveHandler(this);
@@ -69,7 +69,7 @@ public class PanelRemovalHandler : GameEventHandler {
 	
 	public virtual void ProcessGameEvent(MouseOverGridEvent _event) {
 		if (myPanel != null) {
-			if ((myPanel.RemoveOn & PanelRemovalTrigger.MouseOver) > 0) {
+			if ((myPanel.RemoveOn & RemoveOnEnum.MouseGridEvent) > 0) {
 				myPanel.Destroy();
 				
 				EventManager.RemoveHandler(this);

@@ -199,7 +199,7 @@ public class PathManager
         }
     }
 
-    public void GeneratePath(int gridX, int gridY)
+    public void GeneratePath(int gridX = -1, int gridY = -1)
     {
         GeneratePath(gridX, gridY, false);
     }

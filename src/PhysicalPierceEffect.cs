@@ -91,7 +91,7 @@ public class PhysicalResistEffect : AppliedEffect
         CornerText = resistancePercentage.ToString();
     }
 
-    public PhysicalResistEffect(EffectManager _effectManager, float _resistance, int _resistanceCap)
+    public PhysicalResistEffect(EffectManager _effectManager, float _resistance, int _resistanceCap = 75)
         : base(_effectManager)
     {
         totalResistance = _resistance;

@@ -59,7 +59,7 @@ public class PickupInteraction : PickupBase
 		InfoPanelBase result = PickupInfoPanel.CreateNew(this);
 		if (flag)
 		{
-			((PickupInfoPanel)result).MainButton.SetGlow(v: true);
+			((PickupInfoPanel)result).MainButton.SetGlow(_glow: true);
 		}
 		return result;
 	}

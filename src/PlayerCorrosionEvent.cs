@@ -8,7 +8,7 @@ public class PlayerCorrosionEvent : GameEvent
 	public PlayerObject player;
 	public EnemyBase enemy;
 	
-	public PlayerCorrosionEvent(PlayerObject _player, EnemyBase _enemy)
+	public PlayerCorrosionEvent(PlayerObject _player, EnemyBase _enemy = null)
 	{
 		this.player = _player;
 		this.enemy = _enemy;

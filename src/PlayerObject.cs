@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using assets.scripts.inventory;
 
 /// <summary>
 /// Player character state for one run. Stat setters queue UI and stat-animation events, so
@@ -344,7 +345,7 @@ public class PlayerObject : DDGameObject
       bonusDamagePercentage = value;
       if (bonusDamagePercentage != oldDamage)
       {
-        EventManager.AddEvent(new AnimAttackStatUpdateEvent(bonusDamagePercentage - oldDamage, true));
+        EventManager.AddEvent(new AnimAttackStatUpdateEvent(bonusDamagePercentage - oldDamage, _bonus: true));
       }
     }
   }
@@ -772,7 +773,7 @@ public class PlayerObject : DDGameObject
     return reducedDamage;
   }
 
-  public int CalcDamage(EnemyBase _enemy, AttackInfoObject _attackInfo, int _customDamage)
+  public int CalcDamage(EnemyBase _enemy, AttackInfoObject _attackInfo, int _customDamage = -1)
   {
     return CalcDamage(_enemy, _attackInfo, _customDamage, false);
   }
@@ -933,7 +934,7 @@ public class PlayerObject : DDGameObject
     EventManager.AddEvent(new UIUpdatePlayerConversionEvent(this));
   }
 
-  public void AddHealth(int _health, bool _overheal)
+  public void AddHealth(int _health, bool _overheal = false)
   {
     if (_health > 0
         && !_overheal) 

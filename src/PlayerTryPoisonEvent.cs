@@ -7,7 +7,7 @@ public class PlayerTryPoisonEvent : GameEvent
 
     public EnemyBase enemy;
 
-    public PlayerTryPoisonEvent(PlayerObject _player, EnemyBase _enemy)
+    public PlayerTryPoisonEvent(PlayerObject _player, EnemyBase _enemy = null)
     {
         player = _player;
 

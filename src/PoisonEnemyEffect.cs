@@ -23,7 +23,7 @@ public class PoisonEnemyEffect: AppliedEffect
 
         // The poison sound plays only when the effect sits on one or more enemies; the false flag
         // tells it apart from the player's poison sound.
-        if ((effectManager.AffectedEntity & (Affects.All_Enemies|Affects.Single_Enemy)) > 0)
+        if ((effectManager.AffectedEntity & Affects.Enemy) > 0)
         {
             EventManager.AddEvent(new AudioPoisonEvent(0, false));
         }

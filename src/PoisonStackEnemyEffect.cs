@@ -51,7 +51,7 @@ public class PoisonStackEnemyEffect : AppliedEffect
     {
         base.Apply();
 
-        if ((effectManager.AffectedEntity & (Affects.Single_Enemy | Affects.All_Enemies)) > 0)
+        if ((effectManager.AffectedEntity & Affects.Enemy) > 0)
         {
             EventManager.AddEvent(new AudioPoisonEvent(0, false));
         }
@@ -87,7 +87,7 @@ public class PoisonStackEnemyEffect : AppliedEffect
     public override void CombineEffect(AppliedEffect _effect)
     {
         // The sound plays only when stacks are actually being added.
-        if ((effectManager.AffectedEntity & (Affects.Single_Enemy | Affects.All_Enemies)) > 0 && ((PoisonStackEnemyEffect)_effect).poisonStacks > 0)
+        if ((effectManager.AffectedEntity & Affects.Enemy) > 0 && ((PoisonStackEnemyEffect)_effect).poisonStacks > 0)
         {
             EventManager.AddEvent(new AudioPoisonEvent(0, false));
         }

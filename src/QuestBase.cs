@@ -335,7 +335,7 @@ public class QuestBase
 	/// Types and args go in parallel lists and must stay the same length. They are paired by index
 	/// when the quest completes.
 	/// </summary>
-	public void AddCompletionEvent(Type _eventType, object[] _args)
+	public void AddCompletionEvent(Type _eventType, params object[] _args)
 	{
 		completionEventTypes.Add(_eventType);
 		completionEventArgs.Add(_args);

@@ -8,7 +8,7 @@ public class RockGardenHandler : GameEventHandler
 {
 	private GridLevel mainGrid;
 	
-	public RockGardenHandler(GridLevel _mainGrid) : base(10.0f)
+	public RockGardenHandler(GridLevel _mainGrid) : base(10)
 	{
 		mainGrid = _mainGrid;
 		typeList.Add(typeof(EnemySpawnEvent));

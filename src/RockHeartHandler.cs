@@ -6,7 +6,7 @@ public class RockHeartHandler : GameEventHandler
 {
 	protected bool wallRemoved;
 	
-	public RockHeartHandler() : base(5.0f)
+	public RockHeartHandler() : base(5)
 	{
 		typeList.Add(typeof(WallRemoveEvent));
 		typeList.Add(typeof(TerrainReApplyEvent));

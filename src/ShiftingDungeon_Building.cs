@@ -13,10 +13,10 @@ public class ShiftingDungeon_Building : DungeonBuildingBase
 		this.mapPos = new Vector2(11.5f, 15.5f);
 		this.layerButtonName = "smShiftingPassages";
 		this.layerButtonName_large = "ShiftingPassages";
-		this.flagsOn.SetFlag(BuildingFlagEnum.ConnectionNE_Ground, true);
-		this.flagsOff_large.SetFlag(BuildingFlagEnum.ConnectionNE_Ground, true);
-		this.flagsOn_large.SetFlag(BuildingFlagEnum.VisibilityLarge, true);
-		this.silverFlags.SetFlag(BuildingFlagEnum.IsPassageIncomplete, true);
-		this.goldFlags.SetFlag(BuildingFlagEnum.IsLayerIncomplete, true);
+		this.flagsOn.SetFlag((int)MapLayerSet_LayerFlags.ShiftingPassages0, true);
+		this.flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.ShiftingPassages0, true);
+		this.flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.ShiftingPassages1, true);
+		this.silverFlags.SetFlag((int)MapLayerSet_LayerFlags.ShiftingPassagesB0, true);
+		this.goldFlags.SetFlag((int)MapLayerSet_LayerFlags.ShiftingPassagesB1, true);
 	}
 }

@@ -110,7 +110,7 @@ public class SilverTinkerDungeon : DungeonBuilderBase
             // The count is capped by the number of gods, because the chooser does not allow
             // repeats; e.g. 3 altars with 2 gods left gives 2.
             AddMultipleItemEvents(Math.Min(altarCount, godTypeList.Count), typeof(AltarSpawnEvent),
-                new Chooser(godTypeList.ToArray(), _allowRepeat: false));
+                new Chooser(godTypeList.ToArray(), _choiceRepeats: false));
         }
     }
 

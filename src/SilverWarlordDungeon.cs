@@ -96,7 +96,7 @@ public class SilverWarlordDungeon : RevenantDungeon
 
             // Capped by the number of gods, as the chooser does not repeat.
             AddMultipleItemEvents(Math.Min(altarCount, godTypeList.Count), typeof(AltarSpawnEvent),
-                new Chooser(godTypeList.ToArray(), _allowRepeat: false));
+                new Chooser(godTypeList.ToArray(), _choiceRepeats: false));
         }
     }
 

@@ -252,7 +252,7 @@ public class SoundBase : DDGameObject
     /// Children get their delay through SetDelay, then the plain Play, so they are not delayed
     /// twice.
     /// </summary>
-    public virtual void Play(float _delay, bool _recurseToChildren)
+    public virtual void Play(float _delay, bool _recurseToChildren = true)
     {
         SetDelay(_delay, _recurseToChildren);
 

@@ -1,14 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// These are pending commands for all sounds. Only one is held at a time, and it runs on the next
-/// Update.
-/// </summary>
-enum SoundControl
-{
-    none, playAll, pauseAll,stopAll, killAll
-}
 //This is the larger sound manager that will call on the various SoundBase cubles 
 public class SoundManager : MonoBehaviour
 {

@@ -65,7 +65,7 @@ public class SpeechBubblePanel : InfoPanelBase
     /// Single-message overload with no buttons, so clicking or Space steps through and closes the
     /// bubble.
     /// </summary>
-    public static SpeechBubblePanel CreateNew(string _message, SpriteBase _image, ImageAlign _alignment, Vector2 _anchor, SpeechBubbleAlign _bubbleAlign, SpeechBubbleType _bubbleType)
+    public static SpeechBubblePanel CreateNew(string _message, SpriteBase _image, ImageAlign _alignment, Vector2 _anchor, SpeechBubbleAlign _bubbleAlign = SpeechBubbleAlign.none, SpeechBubbleType _bubbleType = SpeechBubbleType.speech)
     {
         return CreateNew(new List<string> { _message }, new List<ButtonBase>(), _image, _alignment, _anchor, _bubbleAlign, _bubbleType);
     }

@@ -334,7 +334,7 @@ public class SpriteLoader {
 		return _go;
 	}
 	
-	public SpriteBase CreateSprite(string _spritePath, int _visiblePixelsX, int _visiblePixelsY, float _spriteWidth, float _spriteHeight) {
+	public SpriteBase CreateSprite(string _spritePath, int _visiblePixelsX, int _visiblePixelsY, float _spriteWidth = 1f, float _spriteHeight = 1f) {
 		return CreateSprite(_spritePath, new Vector4(0, 0, _visiblePixelsX, _visiblePixelsY),_spriteWidth, _spriteHeight);
 	}
 	
@@ -400,7 +400,7 @@ public class SpriteLoader {
 		return CreateBlankSprite(1f,1f,false,false);
 	}
 	
-	public SpriteBase CreateBlankSprite(float _width, float _height, bool _forRenderToTexture) {
+	public SpriteBase CreateBlankSprite(float _width, float _height, bool _forRenderToTexture = false) {
 		return CreateBlankSprite(_width,_height,_forRenderToTexture,false);
 	}
 	
@@ -635,7 +635,7 @@ public class SpriteLoader {
 	/// edge px and a 30 px tile that gives (120-16)/(30-16) = 7 repeats, each stretched to fill
 	/// (4-16/30)/7 units.
 	/// </summary>
-	public SpriteBase CreateBorderedSprite(string _spritePath, Vector4 _uvOffsets, float _spriteWidth, float _spriteHeight, int _edgePixelsX, int _edgePixelsY, bool _flipRepeat) {
+	public SpriteBase CreateBorderedSprite(string _spritePath, Vector4 _uvOffsets, float _spriteWidth, float _spriteHeight, int _edgePixelsX, int _edgePixelsY, bool _flipRepeat = false) {
 		Texture _t;
 		
 		_t = (Texture2D)GetTexture(_spritePath);

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using ManagedSteam;
 using ManagedSteam.CallbackStructures;
+using SteamTypes = ManagedSteam.SteamTypes;
 
 /// <summary>
 /// Holds a local copy of the storefront stats so they can be added to. Only the first instance to

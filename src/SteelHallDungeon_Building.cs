@@ -14,10 +14,10 @@ public class SteelHallDungeon_Building : DungeonBuildingBase
 		mapPos = new Vector2(17.5f, 8f);
 		layerButtonName = "smHallsofSteel";
 		layerButtonName_large = "HallsofSteel";
-        flagsOn.SetFlag((int)DungeonFlagEnum.SteelHall, true);
-		flagsOff_large.SetFlag((int)DungeonFlagEnum.SteelHall, true);
-		flagsOn_large.SetFlag((int)DungeonFlagEnum.SteelHall_lvl1, true);
-		silverFlags.SetFlag((int)DungeonFlagEnum.SteelHall_med, true);
-		goldFlags.SetFlag((int)DungeonFlagEnum.SteelHall_large, true);
+        flagsOn.SetFlag((int)MapLayerSet_LayerFlags.HallsOfSteel0, true);
+		flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.HallsOfSteel0, true);
+		flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.HallsOfSteel1, true);
+		silverFlags.SetFlag((int)MapLayerSet_LayerFlags.HallsOfSteelB0, true);
+		goldFlags.SetFlag((int)MapLayerSet_LayerFlags.HallsOfSteelB1, true);
     }
 }

@@ -52,7 +52,7 @@ public class StimulateEconomyMultiQuest : MultiQuestBase
 
         questInfoHeader = TextManager.getTextManager().GetText("Quest_StimulateEconomy_Info_Header");
         questInfoTooltip = TextManager.getTextManager().GetText("Quest_StimulateEconomy_Info_Tooltip");
-        questInfoSpriteNum = (int)var_sprite_map_location.SHADOW_HERO_BUILDING;
+        questInfoSpriteNum = 3078;
 
         buildingPos = new Vector2(10.5f, 11f);
 

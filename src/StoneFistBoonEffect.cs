@@ -7,6 +7,6 @@ public class StoneFistBoonEffect : AppliedEffect
 	{
 		this.Description = TextManager.getTextManager().GetText("EffectDescription_BoonStoneFist");
 		this.spriteNum = 0xB804;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
 	}
 }

@@ -8,7 +8,7 @@ public class StoneFormEffect : AppliedEffect
         Description = TextManager.getTextManager().GetText("EffectDescription_StoneFormEffect");
         ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_StoneFormEffect");
         spriteNum = 0xB840;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
     }
 
     /// <summary>

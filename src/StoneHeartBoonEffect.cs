@@ -10,7 +10,7 @@ public class StoneHeartBoonEffect : AppliedEffect
 		this.resistPercent = 5;
 		this.UpdateDescription();
 		this.spriteNum = 0xCC66;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
 	}
 
 	public StoneHeartBoonEffect(EffectManager _effectManager, int _resistPercent) : base(_effectManager) 
@@ -18,7 +18,7 @@ public class StoneHeartBoonEffect : AppliedEffect
 		this.resistPercent = _resistPercent;
 		this.UpdateDescription();
 		this.spriteNum = 0xCC66;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
 	}
 
 	private void UpdateDescription()

@@ -6,6 +6,6 @@ public class StoneSkinBoonEffect : AppliedEffect
 		this.effectCount = 3;
 		this.ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_StoneSkinEffect"), 3);
 		this.spriteNum = 0xCC14;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
 	}
 }

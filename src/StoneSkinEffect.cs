@@ -11,7 +11,7 @@ public class StoneSkinEffect : AppliedEffect
         this.codexDescription = TextManager.getTextManager().GetText("EffectDescription_StoneSkinEffect_codex");
         this.codexShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_StoneSkinEffect_codex");
 		this.spriteNum = 0xB841;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
 	}
 
 	/// <summary>

@@ -5,6 +5,6 @@ public class StoneSoupBoonEffect : AppliedEffect
 		// Boon marker only: the constructor sets text and look, no stats.
 		this.Description = TextManager.getTextManager().GetText("EffectDescription_BoonStoneSoup");
 		this.spriteNum = 0xCC18;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
 	}
 }

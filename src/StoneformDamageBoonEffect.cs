@@ -7,6 +7,6 @@ public class StoneformDamageBoonEffect : AppliedEffect
 	{
 		this.Description = TextManager.getTextManager().GetText("EffectDescription_BoonStoneformDamage");
 		this.spriteNum = 0xCC12;
-        borderStyle = (int)var_borderSprites.CUSTOM1;
+        borderStyle = 1;
 	}
 }

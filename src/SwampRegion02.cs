@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using Steamworks;
 
 public class SwampRegion02 : RegionBase
 {

@@ -7,7 +7,7 @@ public class SymmetryGenerator : GeneratorBase {
 	private bool roomOverlap;
 	private bool inverse;
 	
-	public SymmetryGenerator( int _xBlocks, int _yBlocks, int _minRoomSize, int _maxRoomSize, bool _roomOverlap, bool _inverse ) {
+	public SymmetryGenerator( int _xBlocks, int _yBlocks, int _minRoomSize, int _maxRoomSize, bool _roomOverlap = false, bool _inverse = false ) {
 		minRoomSize = _minRoomSize;
 		maxRoomSize = _maxRoomSize;
 		roomOverlap = _roomOverlap;

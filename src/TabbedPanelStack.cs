@@ -296,7 +296,7 @@ public class TabbedPanelStack : DDGameObject
 	}
 	
 	
-	public void ShowPanel(InfoPanelBase _panel, bool _wasSelected)
+	public void ShowPanel(InfoPanelBase _panel, bool _wasSelected = false)
 	{
 		if (_panel != null)
 		{

@@ -8,7 +8,7 @@ public class TaurogShieldItem : InventoryItem
         description = TextManager.getTextManager().GetText("InvItemDescription_TaurogShield");
         explanation = TextManager.getTextManager().GetText("InvItemExplanation_TaurogShield");
 
-        this.SetAllSpriteNumbers(SpriteNames.item_shield_002);
+        this.SetAllSpriteNumbers(25609);
     }
 
 	/// <summary>

@@ -9,7 +9,7 @@ public class TaurogUseGlyphPiety : PietyEffectBase
     {
         ShortDescription = TextManager.getTextManager().GetText("GodAngry_Taurog_01");
         Description = TextManager.getTextManager().GetText("GodAngry_Taurog_01_codex");
-        spriteNum = SpriteNames.ui_building_rune_beast;
+        spriteNum = 52292;
     }
 
 }

@@ -14,7 +14,7 @@ public class Tavern : BuildingBase
         // ≈ -11.97 down, with z = -3.
         overlayCenterPoint = new Vector3(788f / 60f, -(718f / 60f), -3);
 
-        flagsOn.SetFlag(BuildingFlags.Oasis, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Tavern, true);
     }
 	
 	protected override void CreateBuildingPanel()

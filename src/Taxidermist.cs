@@ -15,8 +15,8 @@ public class Taxidermist : BuildingBase
         // -7.27.
         overlayCenterPoint = new Vector3(864f / 60f, -(436f / 60f), -3);
 
-        spriteNum_Header = SpriteNames.ui_header_taxidermist;
-        flagsOn.SetFlag(BuildingFlags.Path, true);
+        spriteNum_Header = 53252;
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Taxidermist, true);
     }
 
 }

@@ -10,7 +10,7 @@ public class TeaItem : InventoryItem
         // The item is flagged as a quest item in addition to being a potion.
         itemType |= InventoryItemType.Quest;
 
-        SetAllSpriteNumbers(SpriteNames.item_potion_01);
+        SetAllSpriteNumbers(17408);
         hueShift = .1f;
 
         this.usable = true;

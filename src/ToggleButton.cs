@@ -290,7 +290,7 @@ public class ToggleButton : ButtonBase
 	/// <summary>
 	/// Several events may be registered for one toggle state; they fire in the order added.
 	/// </summary>
-	public void AddEvent(MouseEventToggles _mouseEvent, Type _eventType, object[] _arguments)
+	public void AddEvent(MouseEventToggles _mouseEvent, Type _eventType, params object[] _arguments)
 	{
 		if(!toggleTypes.ContainsKey(_mouseEvent))
 		{

@@ -15,10 +15,10 @@ public class TowerDungeon_Building : DungeonBuildingBase {
 
         // These flags are cast to int indices; both the small and the large button key off the
         // Gaan Telet completion flag.
-        flagsOn.SetFlag((int)InfoType.CompletedDungeon_Gaan_Telet, true);
-        flagsOff_large.SetFlag((int)InfoType.CompletedDungeon_Gaan_Telet, true);
-        flagsOn_large.SetFlag((int)InfoType.KnowDungeon_Vicious, true);
-        silverFlags.SetFlag((int)InfoType.CompletedDungeon_Tower_Silver, true);
-        goldFlags.SetFlag((int)InfoType.CompletedDungeon_Tower_Gold, true);
+        flagsOn.SetFlag((int)MapLayerSet_LayerFlags.GaanTelet0, true);
+        flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.GaanTelet0, true);
+        flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.GaanTelet1, true);
+        silverFlags.SetFlag((int)MapLayerSet_LayerFlags.GaanTeletB0, true);
+        goldFlags.SetFlag((int)MapLayerSet_LayerFlags.GaanTeletB1, true);
     }
 }

@@ -12,6 +12,6 @@ public class TowerDungeon_Building_Taunt : DungeonBuildingBase {
         mapPos = new Vector2(15.2f, 16f);
         layerButtonName = "GTTease";
 
-        flagsOn.SetFlag((int)InfoType.CompletedDungeon_Gaan_Telet_Taunt, true);
+        flagsOn.SetFlag((int)MapLayerSet_LayerFlags.GaanTeletTease0, true);
     }
 }

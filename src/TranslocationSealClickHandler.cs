@@ -66,11 +66,11 @@ public class TranslocationSealClickHandler : ClickHandler {
                         ShopInteraction event3 = event2 as ShopInteraction;
                         if (event3 != null) {
                             ShopInfoPanel newPanel = (ShopInfoPanel)event3.CreateInfoPanel();
-                            newPanel.RemoveOn = RemoveOnEnum.MouseGridEvent | RemoveOnEnum.MoveEvent | RemoveOnEnum.ClosePanel;
+                            newPanel.RemoveOn = RemoveOnEnum.MouseGridEvent | RemoveOnEnum.MoveEvent | RemoveOnEnum.ClickEvent;
                             // The preview must not let the player buy. The seal takes the item
                             // instead.
                             newPanel.BuyingAllowed = false;
-                            // This panel closes on the next grid hover, a move, or a panel close,
+                            // This panel closes on the next grid hover, a move, or a click,
                             // so it never outlives the hover.
                             interfaceManager.PanelStack.AddPanel((InfoPanelBase)newPanel, false);
                             interfaceManager.PanelStack.ShowPanel(newPanel);

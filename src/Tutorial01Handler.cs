@@ -56,7 +56,7 @@ public class Tutorial01Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (EnemySpawnEvent _event)
+	public virtual void ProcessGameEvent (EnemySpawnEvent _event)
 	{
 		// Runs once, on the first spawn event, and then moves the stage counter to 1.
 		if (messageCount == 0) {
@@ -134,7 +134,7 @@ public class Tutorial01Handler : GameEventHandler {
 		
 	}
 	
-	public override void ProcessGameEvent (AttackEvent _event)
+	public virtual void ProcessGameEvent (AttackEvent _event)
 	{
 		// Applies only while the meatman outlevels the player.
 		if (_event.enemy.GetType () == typeof (MeatMan) && _event.player.Level < _event.enemy.Level) {
@@ -176,7 +176,7 @@ public class Tutorial01Handler : GameEventHandler {
 		}		
 	}
 
-	public override void ProcessGameEvent (RevealEvent _event)
+	public virtual void ProcessGameEvent (RevealEvent _event)
 	{
 		// Stage 1 to 2: the first reveal of a cell holding an enemy.
 		if (_event.grid.GetEnemy (_event.xGridPos, _event.yGridPos) != null && messageCount == 1) {
@@ -185,10 +185,10 @@ public class Tutorial01Handler : GameEventHandler {
 		}
 	}
 
-	public override void ProcessGameEvent (PlayerDeathEvent _event)
+	public virtual void ProcessGameEvent (PlayerDeathEvent _event)
 	{
 	}
-	public override void ProcessGameEvent (EnemyDeathEvent _event)
+	public virtual void ProcessGameEvent (EnemyDeathEvent _event)
 	{
 		// Stage 2 to 3 fires on any enemy death, whatever the type.
 		if (messageCount == 2) {
@@ -214,7 +214,7 @@ public class Tutorial01Handler : GameEventHandler {
 	/// Levelling up moves the glow back to (13, 11) as an over-fog glow and lifts the meatman's
 	/// pacifism; clearing meatman keeps that from running twice.
 	/// </summary>
-	public override void ProcessGameEvent (LevelUpEvent _event)
+	public virtual void ProcessGameEvent (LevelUpEvent _event)
 	{
 		SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign007_1"), null, ImageAlign.left, new UnityEngine.Vector2 (GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 		
@@ -227,7 +227,7 @@ public class Tutorial01Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (MoveEvent _event)
+	public virtual void ProcessGameEvent (MoveEvent _event)
 	{		
 		// Stage 3 to 4: stepping on (11, 9).
 		if (_event.xGridPos == 11 && _event.yGridPos == 9 && messageCount == 3) {
@@ -263,7 +263,7 @@ public class Tutorial01Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (Tutorial01Event _event)
+	public virtual void ProcessGameEvent (Tutorial01Event _event)
 	{
 		// Lifts the goat's pacifism once; goat is cleared so a repeat event does nothing.
 		if (goat != null) {
@@ -273,7 +273,7 @@ public class Tutorial01Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (Tutorial01MeatManClickEvent _event)
+	public virtual void ProcessGameEvent (Tutorial01MeatManClickEvent _event)
 	{
 		if (beatMeat == 0) {
 			beatMeat = 1;
@@ -286,19 +286,19 @@ public class Tutorial01Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (Tutorial01GoatClickEvent _event)
+	public virtual void ProcessGameEvent (Tutorial01GoatClickEvent _event)
 	{
 		SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign008_1a"), null, ImageAlign.left, new UnityEngine.Vector2 (goat.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, goat.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 		
 		killGlow (new GridPos (13, 16));
 	}
 	
-	public override void ProcessGameEvent (Tutorial01BanditClickEvent _event)
+	public virtual void ProcessGameEvent (Tutorial01BanditClickEvent _event)
 	{
 		SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign007_2"), null, ImageAlign.left, new UnityEngine.Vector2 (bandit.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, bandit.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 	}
 	
-	public override void ProcessGameEvent (SelectEnemyAtPosEvent _event)
+	public virtual void ProcessGameEvent (SelectEnemyAtPosEvent _event)
 	{
 		
 		// Runs once per handler, when the selected cell matches the bandit's current position.

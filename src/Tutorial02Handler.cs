@@ -40,7 +40,7 @@ public class Tutorial02Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (EnemySpawnEvent _event)
+	public virtual void ProcessGameEvent (EnemySpawnEvent _event)
 	{
 		// Runs once, on the first spawn event.
 		if (messageCount == 0) {
@@ -78,7 +78,7 @@ public class Tutorial02Handler : GameEventHandler {
 
 	}
 	
-	public override void ProcessGameEvent (AttackEvent _event)
+	public virtual void ProcessGameEvent (AttackEvent _event)
 	{
 		if (hitblob == 0 && _event.enemy.GetType () == typeof (GooBlob)) {
 			hitblob = 1;
@@ -96,7 +96,7 @@ public class Tutorial02Handler : GameEventHandler {
 		
 	}
 	
-	public override void ProcessGameEvent (AttackPickupEvent _event)
+	public virtual void ProcessGameEvent (AttackPickupEvent _event)
 	{
 		// pickup counts all pickup kinds, so each hint fires only if its pickup type happens to be
 		// the one taking the count to 2, 4 or 6.
@@ -107,7 +107,7 @@ public class Tutorial02Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (HealthPickupEvent _event)
+	public virtual void ProcessGameEvent (HealthPickupEvent _event)
 	{
 		pickup ++;
 		if (pickup == 4) {
@@ -116,7 +116,7 @@ public class Tutorial02Handler : GameEventHandler {
 		}
 	}
 	
-	public override void ProcessGameEvent (ManaPickupEvent _event)
+	public virtual void ProcessGameEvent (ManaPickupEvent _event)
 	{
 		pickup ++;
 		if (pickup == 6) {
@@ -125,7 +125,7 @@ public class Tutorial02Handler : GameEventHandler {
 		}		
 	}
 	
-	public override void ProcessGameEvent (RevealEvent _event)
+	public virtual void ProcessGameEvent (RevealEvent _event)
 	{
 		if (_event.grid.GetEnemy (_event.xGridPos, _event.yGridPos) != null && _event.grid.GetEnemy (_event.xGridPos, _event.yGridPos).GetType () == typeof (TutorialGoat01)) {
 			SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign018_3"), null, ImageAlign.left, new Vector2 (GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
@@ -138,7 +138,7 @@ public class Tutorial02Handler : GameEventHandler {
 		}
 	}
 
-	public override void ProcessGameEvent (EnemyDeathEvent _event)
+	public virtual void ProcessGameEvent (EnemyDeathEvent _event)
 	{
 		// The first two enemy deaths each show one hint; later deaths show nothing.
 		if (messageCount == 1) {
@@ -154,7 +154,7 @@ public class Tutorial02Handler : GameEventHandler {
 	
 	}
 	
-	public override void ProcessGameEvent (MoveEvent _event)
+	public virtual void ProcessGameEvent (MoveEvent _event)
 	{
 		if (_event.xGridPos == 4 && _event.yGridPos == 7) {
 			SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign018_4"), null, ImageAlign.left, new Vector2 (GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
@@ -162,7 +162,7 @@ public class Tutorial02Handler : GameEventHandler {
 		
 	}
 	
-	public override void ProcessGameEvent (Tutorial02GoatClickEvent _event)
+	public virtual void ProcessGameEvent (Tutorial02GoatClickEvent _event)
 	{
 		tempPanel = SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign018_3a"), null, ImageAlign.left, new Vector2 (goat.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, goat.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.right, SpeechBubbleType.game_event);
 		tempPanel.MaxTextWidth = 8;

@@ -17,7 +17,7 @@ public class Tutorial03Handler : GameEventHandler
 	private SpeechBubblePanel tempPanel;
 	private EnemyBase golem;
 	
-	public Tutorial03Handler() : base(eEventManagerPriority.NORMAL)
+	public Tutorial03Handler() : base(5)
 	{
 		typeList.Add(typeof(GoldPickupEvent));
 		typeList.Add(typeof(PlayerConvertItemEvent));

@@ -15,7 +15,7 @@ public class Tutorial04Handler : GameEventHandler
 	private bool potion;
 	private bool goat;
 	
-	public Tutorial04Handler() : base(eEventManagerPriority.NORMAL)
+	public Tutorial04Handler() : base(5)
 	{
 		typeList.Add(typeof(EnemySpawnEvent));
 		typeList.Add(typeof(EnemyDeathEvent));

@@ -24,7 +24,7 @@ public class TutorialLiveFireHandler : GameEventHandler
     /// </summary>
     private int deathMessage;
     public TutorialLiveFireHandler()
-        : base(GameHandlerEnum.TUTORIAL_LIVEFIRE)
+        : base(5)
     {
         typeList.Add(typeof(MoveEvent));
         typeList.Add(typeof(RevealEvent));

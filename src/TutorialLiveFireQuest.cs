@@ -13,9 +13,9 @@ public class TutorialLiveFireQuest : VictoryQuestBase
         AddCompletionEvent(typeof(DungeonBuildingDemolishEvent), typeof(TutorialDungeonLiveFire_Building));
 
         FlagsBase flags = new FlagsBase();
-        flags.SetFlag(LayerFlags.unlockBuilding, true);
+        flags.SetFlag((int)kingdomLayerSet_LayerFlags.GameStart, true);
         // The trailing true is passed through to LayerFlagSetEvent together with the kingdom
-        // panel's layer set and a flag set holding only unlockBuilding.
+        // panel's layer set and a flag set holding only GameStart.
         AddCompletionEvent(typeof(LayerFlagSetEvent), KingdomManager.interfaceManager.KingdomPanel.LayerSet, flags, true);
 
         AddCompletionEvent(typeof(BuildingSpawnEvent), typeof(PotionBuilding));

@@ -22,7 +22,7 @@ public class TutorialPuzzle01Handler : GameEventHandler
     private int messageCount;
 
     public TutorialPuzzle01Handler()
-        : base(GameHandlerEnum.TUTORIAL_PUZZLE_01)
+        : base(5)
     {
         typeList.Add(typeof(EnemySpawnEvent));
         typeList.Add(typeof(EnemyDeathEvent));

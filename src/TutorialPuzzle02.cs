@@ -22,7 +22,7 @@ public class TutorialPuzzle02Handler : GameEventHandler
     private int messageCount;
 
     public TutorialPuzzle02Handler()
-        : base(GameHandlerEnum.TUTORIAL_PUZZLE_02)
+        : base(5)
     {
         typeList.Add(typeof(EnemySpawnEvent));
         typeList.Add(typeof(EnemyDeathEvent));

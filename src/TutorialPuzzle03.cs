@@ -22,7 +22,7 @@ public class TutorialPuzzle03Handler : GameEventHandler
     private int messageCount;
 
     public TutorialPuzzle03Handler()
-        : base(GameHandlerEnum.TUTORIAL_PUZZLE_03)
+        : base(5)
     {
         typeList.Add(typeof(EnemySpawnEvent));
         typeList.Add(typeof(EnemyDeathEvent));

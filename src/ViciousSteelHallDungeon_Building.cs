@@ -19,12 +19,12 @@ public class ViciousSteelHallDungeon_Building : DungeonBuildingBase
 
         // Shown on the small map under the Steel Halls flag; the large map hides that flag and
         // shows the vicious one.
-        flagsOn.SetFlag((int)KingdomFlags.UnderSteelHalls, true);
-        flagsOff_large.SetFlag((int)KingdomFlags.UnderSteelHalls, true);
-        flagsOn_large.SetFlag((int)KingdomFlags.VicHallsofSteel, true);
+        flagsOn.SetFlag((int)MapLayerSet_LayerFlags.VicHallsOfSteel0, true);
+        flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.VicHallsOfSteel0, true);
+        flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.VicHallsOfSteel1, true);
 
         // Flags set on silver and gold completion of this dungeon.
-        silverFlags.SetFlag((int)KingdomFlags.VicHallSteelSilver, true);
-        goldFlags.SetFlag((int)KingdomFlags.VicHallSteelGold, true);
+        silverFlags.SetFlag((int)MapLayerSet_LayerFlags.VicHallsOfSteelB0, true);
+        goldFlags.SetFlag((int)MapLayerSet_LayerFlags.VicHallsOfSteelB1, true);
     }
 }

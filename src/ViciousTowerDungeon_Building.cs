@@ -19,12 +19,12 @@ public class ViciousTowerDungeon_Building : DungeonBuildingBase
 
         // The small map shows it under the Telet flag; the large map swaps that for the vicious
         // flag.
-        flagsOn.SetFlag((int)KingdomFlags.UnderTelet, true);
-        flagsOff_large.SetFlag((int)KingdomFlags.UnderTelet, true);
-        flagsOn_large.SetFlag((int)KingdomFlags.VicGaanTelet, true);
+        flagsOn.SetFlag((int)MapLayerSet_LayerFlags.VicGaanTelet0, true);
+        flagsOff_large.SetFlag((int)MapLayerSet_LayerFlags.VicGaanTelet0, true);
+        flagsOn_large.SetFlag((int)MapLayerSet_LayerFlags.VicGaanTelet1, true);
 
-        silverFlags.SetFlag((int)KingdomFlags.VicTeletSilver, true);
-        goldFlags.SetFlag((int)KingdomFlags.VicTeletGold, true);
+        silverFlags.SetFlag((int)MapLayerSet_LayerFlags.VicGaanTeletB0, true);
+        goldFlags.SetFlag((int)MapLayerSet_LayerFlags.VicGaanTeletB1, true);
     }
 
 }

@@ -16,7 +16,7 @@ public class WallWipeBoonEffect : AppliedEffect
         Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_BoonWallWipe"), wallCount);
 
 		spriteNum = 52246;
-		borderStyle = BorderGraphic.BoonBorder;
+		borderStyle = 1;
 	}
     
     /// <summary>
@@ -28,6 +28,6 @@ public class WallWipeBoonEffect : AppliedEffect
         Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_BoonWallWipe"), wallCount);
         
 		spriteNum = 52246;
-		borderStyle = BorderGraphic.BoonBorder;
+		borderStyle = 1;
 	}
 }

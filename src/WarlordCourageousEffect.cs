@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Warlord status effect hidden from the codex, shown with its own border.
+/// Warlord status effect hidden from the codex, shown with the class-trait border.
 /// </summary>
 public class WarlordCourageousEffect : AppliedEffect
 {
@@ -12,6 +12,6 @@ public class WarlordCourageousEffect : AppliedEffect
 				    ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_Warlord_Courageous");
 
 				    spriteNum = 47216;
-				    borderStyle = BorderGraphic.WarlordCourageousBorder;
+				    borderStyle = 72;
 		}
 }

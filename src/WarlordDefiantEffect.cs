@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Warlord status effect hidden from the codex, shown with its own border.
+/// Warlord status effect hidden from the codex, shown with the class-trait border.
 /// </summary>
 public class WarlordDefiantEffect : AppliedEffect
 {
@@ -12,6 +12,6 @@ public class WarlordDefiantEffect : AppliedEffect
 		    ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_Warlord_Defiant");
 
 		    spriteNum = 47218;
-		    borderStyle = BorderGraphic.WarlordDefiantBorder;
+		    borderStyle = 72;
 	}
 }

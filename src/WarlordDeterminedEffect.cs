@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Warlord status effect hidden from the codex, shown with its own border.
+/// Warlord status effect hidden from the codex, shown with the class-trait border.
 /// </summary>
 public class WarlordDeterminedEffect : AppliedEffect
 {
@@ -12,6 +12,6 @@ public class WarlordDeterminedEffect : AppliedEffect
 				    ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_Warlord_Determined");
 
 				    spriteNum = 47217;
-				    borderStyle = BorderGraphic.WarlordDeterminedBorder;
+				    borderStyle = 72;
 		}
 }

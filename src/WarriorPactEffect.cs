@@ -12,6 +12,6 @@ public class WarriorPactEffect : AppliedEffect
         ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_WarriorPact");
 
 		spriteNum = 52299;
-		borderStyle = BorderGraphic.BoonBorder;
+		borderStyle = 1;
 	}
 }

@@ -11,6 +11,6 @@ public class WeakenStrikeEffect : AppliedEffect
 			ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_WeakenStrikeEffect");
 
 			spriteNum = 47172;
-			borderStyle = BorderGraphic.PhysicalBorder;
+			borderStyle = 1;
 	}
 }

@@ -13,7 +13,7 @@ public class WeakenedEffect : AppliedEffect
 		codexDescription = TextManager.getTextManager().GetText("EffectDescription_WeakenedEffect_codex");
 		codexShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_WeakenedEffect_codex");
 		spriteNum = 47171;
-		borderStyle = BorderGraphic.PhysicalBorder;
+		borderStyle = 1;
 		// Refreshes the player damage display as soon as the effect is made.
 		EventManager.AddEvent(new UIPlayerDamageEvent(GameManager.player));
 	}
@@ -27,7 +27,7 @@ public class WeakenedEffect : AppliedEffect
 		Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_WeakenedEffect"), weakenAmount);
 		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_WeakenedEffect"), weakenAmount);
 		spriteNum = 47171;
-		borderStyle = BorderGraphic.PhysicalBorder;
+		borderStyle = 1;
 		EventManager.AddEvent(new UIPlayerDamageEvent(GameManager.player));
 	}
 
@@ -36,12 +36,12 @@ public class WeakenedEffect : AppliedEffect
 		base.Apply();
 
 		// Plays the player or monster weaken sound to match the affected entity flags.
-		if ((int)(effectManager.AffectedEntity & AffectedEntities.Player) > 0)
+		if ((int)(effectManager.AffectedEntity & Affects.Player) > 0)
 		{
 			EventManager.AddEvent(new AudioWeakenEvent(0f, true));
 		}
 
-		if ((int)(effectManager.AffectedEntity & AffectedEntities.Monster) > 0)
+		if ((int)(effectManager.AffectedEntity & Affects.Enemy) > 0)
 		{
 			EventManager.AddEvent(new AudioWeakenEvent(0f, false));
 		}
@@ -74,12 +74,12 @@ public class WeakenedEffect : AppliedEffect
 		weakenAmount += ((WeakenedEffect)_effect).weakenAmount;
 		Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_WeakenedEffect"), weakenAmount);
 		ShortDescription = string.Format(TextManager.getTextManager().GetText("EffectShortDescription_WeakenedEffect"), weakenAmount);
-		if ((int)(effectManager.AffectedEntity & AffectedEntities.Player) > 0)
+		if ((int)(effectManager.AffectedEntity & Affects.Player) > 0)
 		{
 			EventManager.AddEvent(new AudioWeakenEvent(0f, true));
 		}
 
-		if ((int)(effectManager.AffectedEntity & AffectedEntities.Monster) > 0)
+		if ((int)(effectManager.AffectedEntity & Affects.Enemy) > 0)
 		{
 			EventManager.AddEvent(new AudioWeakenEvent(0f, false));
 		}

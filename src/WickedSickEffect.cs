@@ -11,7 +11,7 @@ public class WickedSickEffect : AppliedEffect {
         ShortDescription = TextManager.getTextManager().GetText("EffectShortDescription_WickedSickEffect");
 
 		spriteNum = 47173;
-		borderStyle = BorderGraphic.PhysicalBorder;
+		borderStyle = 1;
 	}
 	
 	public override void Apply()

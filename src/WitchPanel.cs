@@ -175,7 +175,7 @@ public class WitchPanel : InfoPanelBase {
 			}
 			potionButtons[state].ToolTip = slot.ToolTip;
 
-			if(KingdomManager.kingdom.CurrentState != KingdomState.Running && slot.Cost > 0) {
+			if(KingdomManager.kingdom.CurrentState != KingdomState.Building && slot.Cost > 0) {
 
 				// Cost is shown in the warning colour when this slot plus the preparation cost
 				// already chosen would exceed current gold.

@@ -33,7 +33,7 @@ public class WitchPendantItem : InventoryItem {
 
 public class WitchPendantHandler : GameEventHandler {
 
-	public WitchPendantHandler() : base( (int) GameEventHandlerPriority.Normal) {
+	public WitchPendantHandler() : base(5) {
 		typeList.Add(typeof(FireballGlyphCastEvent));
 	}
 

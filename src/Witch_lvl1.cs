@@ -30,7 +30,7 @@ public class Witch_lvl1 : BuildingBase
 		seriesBuildings.Add(typeof(Witch_lvl0));
 		seriesBuildings.Add(typeof(Witch_lvl2));
 		seriesBuildings.Add(typeof(Witch_lvl3));
-		flagsOn.SetFlag((int)Flag.Built_Witch_lvl1, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Witch0, true);
 	}
 
 	/// <summary>

@@ -30,8 +30,8 @@ public class Witch_lvl2 : BuildingBase
 		seriesBuildings.Add(typeof(Witch_lvl0));
 		seriesBuildings.Add(typeof(Witch_lvl1));
 		seriesBuildings.Add(typeof(Witch_lvl3));
-		flagsOff.SetFlag((int)Flag.Built_Witch_lvl1, true);
-		flagsOn.SetFlag((int)Flag.Built_Witch_lvl2, true);
+		flagsOff.SetFlag((int)kingdomLayerSet_LayerFlags.Witch0, true);
+		flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Witch1, true);
 	}
 
 	/// <summary>

@@ -26,7 +26,7 @@ public class WizardsTower_lvl0 : BuildingBase
         seriesBuildings.Add(typeof(WizardsTower_lvl2));
         seriesBuildings.Add(typeof(WizardsTower_lvl3));
 
-        flagsOn.SetFlag((int)BuildingFlag.WizardsTower_Level0, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Guilds, true);
     }
     /// <summary>
     /// The next level is spawned only after the base upgrade has run.

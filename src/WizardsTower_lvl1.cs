@@ -28,7 +28,7 @@ public class WizardsTower_lvl1 : BuildingBase
         seriesBuildings.Add(typeof(WizardsTower_lvl2));
         seriesBuildings.Add(typeof(WizardsTower_lvl3));
 
-        flagsOn.SetFlag((int)BuildingFlag.WizardsTower_Level1, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Tower0, true);
 
         // In demo mode, or for the "demo" user, the upgrade is locked and its cost pushed out of
         // reach.

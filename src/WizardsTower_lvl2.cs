@@ -33,8 +33,8 @@ public class WizardsTower_lvl2 : BuildingBase
         seriesBuildings.Add(typeof(WizardsTower_lvl3));
 
         // Clears the level 1 flag while setting level 2, so only one level flag is on at a time.
-        flagsOff.SetFlag((int)BuildingFlag.WizardsTower_Level1, true);
-        flagsOn.SetFlag((int)BuildingFlag.WizardsTower_Level2, true);
+        flagsOff.SetFlag((int)kingdomLayerSet_LayerFlags.Tower0, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Tower1, true);
     }
 
     /// <summary>

@@ -31,8 +31,8 @@ public class WizardsTower_lvl3 : BuildingBase
         seriesBuildings.Add(typeof(WizardsTower_lvl2));
 
         // Both the level 1 and level 2 flags stay on here, unlike in level 2.
-        flagsOn.SetFlag((int)BuildingFlag.WizardsTower_Level1, true);
-        flagsOn.SetFlag((int)BuildingFlag.WizardsTower_Level2, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Tower0, true);
+        flagsOn.SetFlag((int)kingdomLayerSet_LayerFlags.Tower1, true);
     }
     protected override void SetupSlots()
     {

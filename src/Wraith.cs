@@ -14,7 +14,7 @@ public class Wraith : EnemyBase
         Effects.AddEffect(typeof(MagicDamageEffect));
         // The permanent 30 physical resistance is passed as an explicit instance.
         Effects.AddEffectInstance(typeof(PhysicalResistEffect),
-                new PhysicalResistEffect(Effects, 30f, (int)AppliedEffectType.permanent));
+                new PhysicalResistEffect(Effects, 30f, 100));
     }
 
     protected override void SetupLife()

@@ -1,0 +1,41 @@
+/// <summary>
+/// Sword left by Yin: 15% bonus damage while held; using it breaks it for death protection.
+/// </summary>
+public class YinSwordItem : InventoryItem
+{
+    public YinSwordItem()
+        : base(15, 40, TextManager.getTextManager().GetText("InvItemName_YinSword"), "textures/Bang", InventoryItemType.Physical)
+    {
+        itemType |= InventoryItemType.Lockerable;
+        description = TextManager.getTextManager().GetText("InvItemDescription_YinSword");
+        explanation = TextManager.getTextManager().GetText("InvItemExplanation_YinSword");
+        hueShift = 0.75f;
+        SetAllSpriteNumbers(9225);
+
+        usable = true;
+        AddedEffects.AddEffect(typeof(DeathProtectionEffect));
+        useType = InventoryItemUseInfo.Player;
+    }
+
+    public override void AddedToInventory(PlayerObject _player)
+    {
+        _player.BonusDamagePercentage += 15;
+        base.AddedToInventory(_player);
+    }
+
+    public override void RemovedFromInventory(PlayerObject _player)
+    {
+        _player.BonusDamagePercentage -= 15;
+        base.RemovedFromInventory(_player);
+    }
+
+    public override void UseItem()
+    {
+        // InventoryTryUseItemHandler refuses the use while death protection is active.
+        EventManager.AddEvent(new InventoryRemoveItemEvent(owner, this));
+        EventManager.AddHandler(new PlayerDeathProtectionHandler());
+        EventManager.AddEvent(new AnimDeathProtectLoadEvent(new GridPos(PlayerObject.GetPlayer().GridPosX, PlayerObject.GetPlayer().GridPosY), 0.1f));
+
+        base.UseItem();
+    }
+}
