@@ -74,14 +74,14 @@ public class AltarInfoPanel : InfoPanelBase
         godText.transform.localPosition = new Vector3(Width / 2.0f - godText.Width / 2.0f, 7.6f, -1.0f);
 
         // worship button
-        pickButton = PaperTextButton.CreateNew(4.5f, 1.1f, TextManager.getTextManager().GetText("God_Worship"), PaperTextButton.ButtonColour.red);
+        pickButton = PaperTextButton.CreateNew(4.5f, 1.1f, TextManager.getTextManager().GetText("God_Worship"), 0);
         pickButton.AddEvent(MouseEventType.mouseRelease, typeof(UIGodMenuEvent), altar.god);
         AddChild(pickButton);
         pickButton.transform.localPosition = new Vector3(1, 2.64f, -0.5f);
        
 
         // desecrate button
-        destroyButton = PaperTextButton.CreateNew(4.5f, 1.1f, TextManager.getTextManager().GetText("God_Desecrate"), PaperTextButton.ButtonColour.blue);
+        destroyButton = PaperTextButton.CreateNew(4.5f, 1.1f, TextManager.getTextManager().GetText("God_Desecrate"), 1);
         // Jehora Jeheyu adds an extra warning to the confirm text unless the player carries an
         // AgnosticItem; both paths raise the same smash event.
         if (altar.god.GetType() == typeof(GodJehoraJeheyu) &&

@@ -94,9 +94,9 @@ public class CodexGodLikesPanel : CodexBasePanel
         foreach (string str in goodList)
         {
             s.Append("- ");
-            // Entries the player has not unlocked under the archive info key are shown in hidden
+            // Entries the player has not unlocked under the gods info key are shown in hidden
             // form.
-            completableTag = CodexType.ARCHIVE + "|info|" + str;
+            completableTag = (int)CodexCategoryEnum.gods + "|info|" + str;
             if (InfoCarrier.GetInfoCarrier().CodexEntries.Contains(completableTag))
             {
                 s.Append(textManager.GetText(str + "_codex"));

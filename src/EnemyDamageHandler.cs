@@ -162,7 +162,7 @@ public class EnemyDamageHandler : GameEventHandler
         }
 
         //If the space is occupied by a wall, the enemy character takes damage.
-        if ((_gridLevel.GetGridFlags(new GridPos(_endCheckX, _endCheckY)) & GridLevel.Green) > 0)
+        if ((_gridLevel.GetGridFlags(new GridPos(_endCheckX, _endCheckY)) & GridFlags.Destructible) > 0)
         {
             // Wall collision damage is capped at remaining health and also recorded as
             // out-of-order player damage.
@@ -670,7 +670,7 @@ public class EnemyDamageHandler : GameEventHandler
         }
 
         //If the space is occupied by a wall, break the wall and apply damage to the target
-        if ((_gridLevel.GetGridFlags(new GridPos(_endCheckX, _endCheckY)) & GridLevel.Green) > 0)
+        if ((_gridLevel.GetGridFlags(new GridPos(_endCheckX, _endCheckY)) & GridFlags.Destructible) > 0)
         {
             // A wall is broken and the enemy moves into it, then takes full knock damage with no
             // last-hit attack.
@@ -723,7 +723,7 @@ public class EnemyDamageHandler : GameEventHandler
         }
 
         //If the space is empty, move the target there.
-        if ((_gridLevel.GetGridFlags(new GridPos(_endCheckX, _endCheckY)) & GridLevel.Blue) > 0)
+        if ((_gridLevel.GetGridFlags(new GridPos(_endCheckX, _endCheckY)) & GridFlags.Passable) > 0)
         {
             EventManager.AddEvent(new AnimRetreatEvent(new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY), new GridPos(_endCheckX, _endCheckY), 0.35f));
             _event.enemy.MoveTo(_endCheckX, _endCheckY);

@@ -34,9 +34,9 @@ public class MouseOverHandler : GameEventHandler
             float posy = 0;
             float posx = 0;
 
-            // AutoTop places the panel above the button, then flips it below if its top would pass
+            // Top places the panel above the button, then flips it below if its top would pass
             // 19 world units.
-            if (_event.button.ToolTipVerticalDock == ToolTipVDock.AutoTop)
+            if (_event.button.ToolTipVerticalDock == ToolTipVDock.Top)
             {
                 mouseOverPanel.LockVertical = true;
                 posy = _event.button.transform.position.y + _event.button.Height;
@@ -66,8 +66,8 @@ public class MouseOverHandler : GameEventHandler
                     posy += _event.button.Height + mouseOverPanel.Height;
                 }
             }
-            // AutoCentre puts the panel's right edge on the button's left edge.
-            if (_event.button.ToolTipHorizontalDock == ToolTipHDock.AutoCentre)
+            // LeftOut puts the panel's right edge on the button's left edge.
+            if (_event.button.ToolTipHorizontalDock == ToolTipHDock.LeftOut)
             {
                 mouseOverPanel.LockHorizontal = true;
                 posx = _event.button.transform.position.x - mouseOverPanel.Width;

@@ -51,7 +51,7 @@ public class PlayerDamageHandler : GameEventHandler
 		}
 		// A blocking tile is broken and the player moves into it, taking full knock damage that
 		// cannot kill.
-		if ((currentGrid.GetGridFlags(new GridPos(targetX, targetY)) & GridLevel.FlagValues.blocker) > GridLevel.FlagValues.nothing)
+		if ((currentGrid.GetGridFlags(new GridPos(targetX, targetY)) & GridFlags.Destructible) > GridFlags.None)
 		{
 			EventManager.AddEvent(new WallRemoveEvent(GameManager.gridManager.CurrentGrid, new GridPos(targetX, targetY)));
 			EventManager.AddEvent(new AnimRetreatEvent(new GridPos(_event.player.GridPosX, _event.player.GridPosY), new GridPos(targetX, targetY), 0.35f));
@@ -77,9 +77,9 @@ public class PlayerDamageHandler : GameEventHandler
 			EventManager.AddEvent(new MouseOverGridEvent(new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY)));
 			return;
 		}
-		// Hazard tiles are the only open tiles the player is pushed onto; plain floor leaves the
-		// player where they stand.
-		if ((currentGrid.GetGridFlags(new GridPos(targetX, targetY)) & GridLevel.FlagValues.hazard) > GridLevel.FlagValues.nothing)
+		// An open (passable) tile takes the player; any other tile leaves the player where they
+		// stand.
+		if ((currentGrid.GetGridFlags(new GridPos(targetX, targetY)) & GridFlags.Passable) > GridFlags.None)
 		{
 			EventManager.AddEvent(new AnimRetreatEvent(new GridPos(_event.player.GridPosX, _event.player.GridPosY), new GridPos(targetX, targetY), 0.35f));
 			EventManager.AddEvent(new MoveEvent(targetX, targetY));
@@ -173,7 +173,7 @@ public class PlayerDamageHandler : GameEventHandler
 		{
 			return;
 		}
-		if ((currentGrid.GetGridFlags(new GridPos(targetX, targetY)) & GridLevel.FlagValues.blocker) > GridLevel.FlagValues.nothing)
+		if ((currentGrid.GetGridFlags(new GridPos(targetX, targetY)) & GridFlags.Destructible) > GridFlags.None)
 		{
 			// Already-dead predictions stay at their value instead of being raised to 1.
 			if (_event.attackInfo.playerHealthEnd > 0)

@@ -39,7 +39,7 @@ public class PrepOverlayToggleButton : ToggleButton
             AddChild(overlayIcon);
             // Centres the icon inside the button; the small negative z keeps it drawn in front of
             // the button sprites.
-            overlayIcon.transform.localPosition = new Vector3((aa - overlayIcon.Width) / 2f, (height - overlayIcon.Height) / 2f, -0.1f);
+            overlayIcon.transform.localPosition = new Vector3((width - overlayIcon.Width) / 2f, (height - overlayIcon.Height) / 2f, -0.1f);
         }
     }
 
@@ -148,7 +148,7 @@ public class PrepOverlayToggleButton : ToggleButton
         float sizeX = 1.4f;
         float sizeY = 1.4f;
 
-        if(_prepType == PrepType.PreGame)
+        if(_prepType == PrepType.Class)
         {
             normalEntrance = overIndex | 0x03;
             mouseOverEntrance = overIndex | 0x04;

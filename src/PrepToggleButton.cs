@@ -76,7 +76,7 @@ public class PrepToggleButton : TextToggleButton
         item.AddChild(item.textMesh);
         item.Text = _text;
         // The size has to be stored before PositionText, which lays the text out using it.
-        item.aa = _width;
+        item.width = _width;
         item.height = _height;
         item.PositionText();
 

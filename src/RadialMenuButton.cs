@@ -72,7 +72,7 @@ public class RadialMenuButton : ButtonBase
 				AddChild(overlayIcon);
 				// Centres the icon on the button, in front of it.
 				overlayIcon.transform.localPosition = new Vector3(
-															(aa - overlayIcon.Width) / 2.0f,
+															(width - overlayIcon.Width) / 2.0f,
 															(height - overlayIcon.Height) / 2.0f,
 															-0.1f);
 			}//end if
@@ -145,7 +145,7 @@ public class RadialMenuButton : ButtonBase
 		if(overlayIcon != null && !Input.GetMouseButton(0))
 		{
 			overlayIcon.transform.localPosition = new Vector3(
-				(aa - overlayIcon.Width) / 2.0f,
+				(width - overlayIcon.Width) / 2.0f,
 				(height - overlayIcon.Height) / 2.0f,
 				-0.1f);
 		}// end if

@@ -11,6 +11,7 @@ public class SpriteBase : DDGameObject {
 	
 	protected bool anchorTexture;
 	protected bool anchorLeft;
+	protected Material myMat;
 
 	public SpriteBase() {
 	}

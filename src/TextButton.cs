@@ -111,9 +111,9 @@ public class TextButton : ButtonBase
 
         button.textMesh = TextMeshBase.CreateNew(_fontPath);
         button.AddChild(button.textMesh);
-        // Text is set before aa and height, so it is positioned again once both are known.
+        // Text is set before width and height, so it is positioned again once both are known.
         button.Text = _text;
-        button.aa = _width;
+        button.width = _width;
         button.height = _height;
         button.PositionText();
 
@@ -127,9 +127,9 @@ public class TextButton : ButtonBase
     /// </summary>
     protected virtual void PositionText()
     {
-        // Centres the text: x = aa/2 - w/2, y = height - (height/2 - h/2); for example height 1
+        // Centres the text: x = width/2 - w/2, y = height - (height/2 - h/2); for example height 1
         // and text height 0.4 give y 0.7.
-        textMesh.transform.localPosition = new Vector3(aa / 2 - textMesh.Width / 2.0f, height - (height / 2.0f - textMesh.Height / 2.0f), -0.1f);
+        textMesh.transform.localPosition = new Vector3(width / 2 - textMesh.Width / 2.0f, height - (height / 2.0f - textMesh.Height / 2.0f), -0.1f);
         textMesh.NormalisePosition();
     }
 

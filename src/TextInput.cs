@@ -84,7 +84,7 @@ public class TextInput : TextButton
         textInput.textMesh = TextMeshBase.CreateNew(_fontPath);
         textInput.AddChild(textInput.textMesh);
         textInput.Text = _text;
-        textInput.aa = _width;
+        textInput.width = _width;
         textInput.height = _height;
         textInput.PositionText();
 

@@ -25,7 +25,7 @@ public class ToastRacePanel : ToastPanelBase
 		
 	}
 	
-	public static ToastRacePanel CreateNew(PlayerRace _race, List<ToastInfoPanelBase> _infoPanels)
+	public static ToastRacePanel CreateNew(PlayerRace _race, List<ToastInfoPanelBase> _infoPanels = null)
 	{
 		GameObject panelGO = new GameObject();
 		

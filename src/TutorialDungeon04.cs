@@ -4,7 +4,7 @@
 /// </summary>
 public class TutorialDungeon04 : DungeonBuilderBase {
 	public TutorialDungeon04 () {
-		difficultyRating = DungeonBuilderBase.Difficulty.Easy;
+		difficultyRating = Difficulty.Easy;
 		allowClassBonus = false;
 		hideCompletion = true;
 		introSongList.Clear();

@@ -4,7 +4,7 @@
 /// </summary>
 public class TutorialDungeonLiveFire : DungeonBuilderBase {
 	public TutorialDungeonLiveFire () {
-		difficultyRating = DungeonBuilderBase.Difficulty.Easy;
+		difficultyRating = Difficulty.Easy;
 		allowClassBonus = false;
 		hideCompletion = true;
 		introSongList.Clear();
