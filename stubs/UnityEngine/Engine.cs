@@ -517,7 +517,6 @@ namespace UnityEngine
 		internal static string nextGuiText = string.Empty;
 		static int backspaces;
 		static KeyValuePair<MonoBehaviour, int>? focus;
-		static HashSet<KeyValuePair<MonoBehaviour, int>> fieldsLastFrame = new HashSet<KeyValuePair<MonoBehaviour, int>>();
 		static HashSet<KeyValuePair<MonoBehaviour, int>> fieldsThisFrame = new HashSet<KeyValuePair<MonoBehaviour, int>>();
 		internal class GuiItem { public string kind; public Rect rect; public string text; public bool focused; }
 		internal static List<GuiItem> guiDrawn = new List<GuiItem>(), guiDrawing = new List<GuiItem>();
@@ -537,6 +536,8 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (Live(mb) && mb.started && FindMessage(mb.GetType(), "OnGUI") != null) receivers.Add(mb);
 
+			// the keyboard focus stays with its script while that script is still drawing
+			if (focus != null && !receivers.Contains(focus.Value.Key)) focus = null;
 			fieldsThisFrame = new HashSet<KeyValuePair<MonoBehaviour, int>>();
 			guiDrawing = new List<GuiItem>();
 			foreach (Event e in events)
@@ -561,7 +562,6 @@ namespace UnityEngine
 			guiOwner = null;
 			nextGuiText = string.Empty;
 			backspaces = 0;
-			fieldsLastFrame = fieldsThisFrame;
 			guiDrawn = guiDrawing;
 		}
 
@@ -576,7 +576,7 @@ namespace UnityEngine
 			if (currentEvent == null || guiOwner == null) return text;
 			var id = new KeyValuePair<MonoBehaviour, int>(guiOwner, guiIndex++);
 			fieldsThisFrame.Add(id);
-			if (focus == null || (!fieldsLastFrame.Contains(focus.Value) && !fieldsThisFrame.Contains(focus.Value))) focus = id;
+			if (focus == null) focus = id;
 			if (currentEvent.type == EventType.MouseDown && r.Contains(currentEvent.mousePosition)) focus = id;
 			bool focused = focus != null && focus.Value.Equals(id);
 			if (focused && currentEvent.type == EventType.Layout)

@@ -138,7 +138,7 @@ namespace UnityEngine
 		Color[] pixels;
 		readonly bool mipmaps;
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { w = width; h = height; mipmaps = mipmap; }
-		internal Texture2D(int width, int height) { w = width; h = height; mipmaps = true; }
+		internal Texture2D(int width, int height) { w = width; h = height; mipmaps = false; }
 		public int mipmapCount
 		{
 			get

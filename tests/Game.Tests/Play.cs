@@ -1,0 +1,98 @@
+// Test helper: drives the game as the host example does (scenes, frames, mouse and keys) over the
+// engine stand-in, with the web service stand-in started in-process.
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Play
+{
+	public const float Step = 1f / 30f;
+	static GameServer.Server server;
+	public static string DataDir;
+
+	static void Boot()
+	{
+		if (server != null) return;
+		DataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(DataDir);
+		Environment.SetEnvironmentVariable("GAME_DATA_DIR", DataDir);
+		server = GameServer.Server.Start(Path.Combine(DataDir, "Server"));
+		Environment.SetEnvironmentVariable("GAME_WEB_HOST", server.BaseUrl);
+		EngineHost.RegisterScene("KingdomScene", () => { Camera(); new GameObject("KingdomManager").AddComponent(typeof(KingdomManager)); });
+		EngineHost.RegisterScene("GameplayScene", () => { Camera(); new GameObject("GameManager").AddComponent(typeof(GameManager)); });
+		EngineHost.RegisterScene("ScoringScene", () => { Camera(); new GameObject("ScoreScreenManager").AddComponent(typeof(ScoreScreenManager)); });
+	}
+
+	static void Camera()
+	{
+		if (GameObject.Find("Main Camera") != null) return;
+		GameObject go = new GameObject("Main Camera");
+		Camera cam = (Camera)go.AddComponent(typeof(Camera));
+		cam.orthographic = true;
+		cam.orthographicSize = 10f;
+	}
+
+	/// <summary>A fresh start of the program: nothing kept from an earlier test but the static fields that the engine keeps too.</summary>
+	public static void Start()
+	{
+		Boot();
+		foreach (string keep in new[] { "InfoCarrier", "MusicManager" })
+		{
+			GameObject go = GameObject.Find(keep);
+			if (go != null) UnityEngine.Object.Destroy(go);
+		}
+		EngineHost.LoadScene("KingdomScene");
+		Frames(3);
+	}
+
+	/// <summary>Starts behind the login check: the credentials are in InfoCarrier, as after a login the server accepted.</summary>
+	public static void StartLoggedIn(string user)
+	{
+		Start();
+		InfoCarrier ic = InfoCarrier.GetInfoCarrier();
+		ic.username = user;
+		ic.passwordHash = "5ebe2294ecd0e0f08eab7690d2a6ee69";
+		ic.verificationHash = "0";
+		EventManager.AddEvent(new RestartWithProfileEvent("default"));
+		Until(() => EngineHost.CurrentScene == "KingdomScene" && SplashPanel.PanelInstance != null, 5f);
+	}
+
+	public static void Frames(int n)
+	{
+		for (int i = 0; i < n; i++) EngineHost.Frame(Step);
+	}
+
+	/// <summary>Runs frames (giving web replies time to come) until the condition holds; false if game time runs out.</summary>
+	public static bool Until(Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds; t += Step)
+		{
+			if (done()) return true;
+			EngineHost.Frame(Step);
+			Thread.Sleep(1);
+		}
+		return done();
+	}
+
+	public static void Click(float x, float y, int button = 0)
+	{
+		EngineHost.SetMousePosition(x, y);
+		Frames(1);
+		EngineHost.SetMouseButton(button, true);
+		Frames(1);
+		EngineHost.SetMouseButton(button, false);
+		Frames(6);
+	}
+
+	public static void Type(string text)
+	{
+		EngineHost.TypeText(text);
+		Frames(2);
+	}
+
+	public static string Screen() { return EngineHost.ScreenReadout(); }
+}
