@@ -49,16 +49,30 @@ public static class Play
 		Frames(3);
 	}
 
-	/// <summary>Starts behind the login check: the credentials are in InfoCarrier, as after a login the server accepted.</summary>
-	public static void StartLoggedIn(string user)
+	/// <summary>
+	/// Starts behind the login check: the credentials are in InfoCarrier as after a login that the
+	/// server accepted, and the profile is created (or chosen) as the splash does it. The server
+	/// stand-in refuses every login, so the background re-login brings the splash back; the test then
+	/// closes it as its Play button does.
+	/// </summary>
+	public static void StartLoggedIn(string user, string profile = "Hero")
 	{
 		Start();
 		InfoCarrier ic = InfoCarrier.GetInfoCarrier();
 		ic.username = user;
-		ic.passwordHash = "5ebe2294ecd0e0f08eab7690d2a6ee69";
-		ic.verificationHash = "0";
-		EventManager.AddEvent(new RestartWithProfileEvent("default"));
-		Until(() => EngineHost.CurrentScene == "KingdomScene" && SplashPanel.PanelInstance != null, 5f);
+		ic.passwordHash = Md5("secret");
+		ic.verificationHash = Md5(user + ic.passwordHash);
+		EventManager.AddEvent(new CreateNewProfileEvent(profile));
+		Until(() => InfoCarrier.GetInfoCarrier() != null && InfoCarrier.GetInfoCarrier().ProfileName == profile && KingdomManager.kingdom != null && EngineHost.CurrentScene == "KingdomScene", 10f);
+		Until(() => false, 1f);
+		if (SplashPanel.PanelInstance != null) EventManager.AddEvent(new UIClosePanelEvent(SplashPanel.PanelInstance));
+		Frames(10);
+	}
+
+	public static string Md5(string text)
+	{
+		byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.Default.GetBytes(text));
+		return Convert.ToHexString(hash).ToLowerInvariant();
 	}
 
 	public static void Frames(int n)

@@ -19,3 +19,4 @@ public class StartTests
 		Assert.Equal("", InfoCarrier.GetInfoCarrier().passwordHash);
 	}
 }
+
