@@ -27,16 +27,18 @@ public class GridPos
 	}
 	
 	/// <summary>
-	/// This compares by value. It reads fields directly, so null operands are not handled.
+	/// This compares by value; a null operand equals only null.
 	/// </summary>
 	public static bool operator ==(GridPos _a, GridPos _b)
 	{
+		if ((object)_a == null || (object)_b == null) return (object)_a == (object)_b;
 		if (_a.x == _b.x && _a.y == _b.y) return true;
 		return false;
 	}
 	
 	public static bool operator !=(GridPos _a, GridPos _b)
 	{
+		if ((object)_a == null || (object)_b == null) return (object)_a != (object)_b;
 		if (_a.x != _b.x || _a.y != _b.y) return true;
 		return false;
 	}

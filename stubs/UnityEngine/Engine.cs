@@ -64,6 +64,18 @@ namespace UnityEngine
 					if (t != null) break;
 				}
 			}
+			if (t == null && Assembly.GetEntryAssembly() != null)
+			{
+				// a game assembly that nothing has touched yet is not loaded
+				foreach (AssemblyName an in Assembly.GetEntryAssembly().GetReferencedAssemblies())
+				{
+					Assembly a;
+					try { a = Assembly.Load(an); } catch (Exception) { continue; }
+					foreach (Type x in a.GetTypes())
+						if ((x.Name == name || x.FullName == name) && typeof(Component).IsAssignableFrom(x)) { t = x; break; }
+					if (t != null) break;
+				}
+			}
 			if (t != null) typeCache[name] = t;
 			return t;
 		}
@@ -330,6 +342,29 @@ namespace UnityEngine
 			levelLoadTime = time;
 			try { build(); }
 			catch (Exception e) { LogException(e); }
+		}
+
+		internal static void Reset()
+		{
+			foreach (GameObject g in objects.ToArray()) DestroyNow(g);
+			objects.Clear();
+			behaviours.Clear();
+			coroutines.Clear();
+			destroyQueue.Clear();
+			pendingScene = null;
+			pendingOp = null;
+			currentScene = string.Empty;
+			frameCount = 0;
+			time = deltaTime = levelLoadTime = 0f;
+			mouse = nextMouse = Vector3.zero;
+			buttons = new bool[3]; prevButtons = new bool[3]; nextButtons = new bool[3];
+			keys = new HashSet<KeyCode>(); prevKeys = new HashSet<KeyCode>(); nextKeys = new HashSet<KeyCode>();
+			inputString = nextInputString = nextGuiText = string.Empty;
+			scroll = nextScroll = 0f;
+			lastHover = mouseDownTarget = null;
+			focus = null;
+			guiDrawn = new List<GuiItem>();
+			quitRequested = quitCancelled = false;
 		}
 
 		internal static void RequestQuit()
@@ -701,7 +736,15 @@ namespace UnityEngine
 				case ".font": res = new Font(); break;
 				case ".ogg": res = new AudioClip { m_Length = OggLength(file) }; break;
 				case ".anim": res = new AnimationClip(); break;
-				case ".prefab": res = new GameObject(name, true); break;
+				case ".prefab":
+					{
+						// a prefab file names the prefab's components, one a line (empty: a blank object)
+						GameObject g = new GameObject(name, true);
+						foreach (string line in File.ReadAllLines(file))
+							if (line.Trim().Length > 0) g.AddComponent(line.Trim());
+						res = g;
+						break;
+					}
 				default: return null;
 			}
 			res.name = name;

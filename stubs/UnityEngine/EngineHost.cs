@@ -13,6 +13,8 @@ namespace UnityEngine
 		public static void LoadScene(string name) { Engine.LoadScene(name); }
 		public static string CurrentScene { get { return Engine.currentScene; } }
 		public static void Frame(float deltaTime) { Engine.Frame(deltaTime); }
+		/// <summary>Destroys every object (kept ones too), clears input, time and coroutines; scenes stay registered. Game statics are untouched.</summary>
+		public static void Reset() { Engine.Reset(); }
 
 		public static void SetMousePosition(float x, float y) { Engine.nextMouse = new Vector3(x, y, 0f); }
 		public static void SetMouseButton(int button, bool down) { Engine.nextButtons[button] = down; }

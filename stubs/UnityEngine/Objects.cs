@@ -50,11 +50,13 @@ namespace UnityEngine
 			return o;
 		}
 
+		// against null, a destroyed object counts as null; two references compare by identity
 		public static bool operator ==(Object a, Object b)
 		{
-			bool an = ReferenceEquals(a, null) || a.destroyed;
-			bool bn = ReferenceEquals(b, null) || b.destroyed;
-			if (an || bn) return an && bn;
+			bool an = ReferenceEquals(a, null), bn = ReferenceEquals(b, null);
+			if (an && bn) return true;
+			if (bn) return a.destroyed;
+			if (an) return b.destroyed;
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }

@@ -69,6 +69,17 @@ public static class Play
 		Frames(10);
 	}
 
+	/// <summary>From the kingdom, chooses the dungeon, race and class and plays, as a dungeon building's buttons do; returns once the dungeon is built.</summary>
+	public static void EnterDungeon(DungeonBuilderBase dungeon, System.Type race, System.Type cls, bool puzzle = false)
+	{
+		EventManager.AddEvent(new SetDungeonEvent(dungeon, string.Empty, puzzle));
+		EventManager.AddEvent(new RaceChoiceEvent(race, race.Name));
+		EventManager.AddEvent(new ClassChoiceEvent(cls, cls.Name));
+		EventManager.AddEvent(new GoPlayEvent());
+		Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null, 15f);
+		Frames(30);
+	}
+
 	public static string Md5(string text)
 	{
 		byte[] hash = System.Security.Cryptography.MD5.HashData(System.Text.Encoding.Default.GetBytes(text));
