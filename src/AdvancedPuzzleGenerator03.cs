@@ -1,11 +1,8 @@
 /// <summary>
 /// Hand-laid 9x9 map: rows 3 to 5 form the revealed hall, the player starts at (1,2) and the boss waits at (7,5).
 /// </summary>
-public class AdvancedPuzzleGenerator03 : GeneratorBase
+public class AdvancedPuzzleGenerator03 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#########",
         "#.......#",
@@ -18,33 +15,7 @@ public class AdvancedPuzzleGenerator03 : GeneratorBase
         "#########",
     };
 
-    public AdvancedPuzzleGenerator03()
+    public AdvancedPuzzleGenerator03() : base(layout, 1, 2)
     {
-        xBlocks = 9;
-        yBlocks = 9;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(1, 2);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

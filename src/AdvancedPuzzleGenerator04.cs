@@ -1,11 +1,8 @@
 /// <summary>
 /// Hand-laid 9x8 map: two goblin alcoves at (1,5) and (7,5) flank the boss hall on row 6.
 /// </summary>
-public class AdvancedPuzzleGenerator04 : GeneratorBase
+public class AdvancedPuzzleGenerator04 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#########",
         "###...###",
@@ -17,33 +14,7 @@ public class AdvancedPuzzleGenerator04 : GeneratorBase
         "#########",
     };
 
-    public AdvancedPuzzleGenerator04()
+    public AdvancedPuzzleGenerator04() : base(layout, 4, 3)
     {
-        xBlocks = 9;
-        yBlocks = 8;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(4, 3);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

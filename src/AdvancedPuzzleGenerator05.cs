@@ -1,11 +1,8 @@
 /// <summary>
 /// Hand-laid 9x9 forest map: the lit upper half holds the goat and goblins, rows 5 to 7 are the dark half with the boss at (1,7).
 /// </summary>
-public class AdvancedPuzzleGenerator05 : GeneratorBase
+public class AdvancedPuzzleGenerator05 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#########",
         "#.......#",
@@ -18,33 +15,7 @@ public class AdvancedPuzzleGenerator05 : GeneratorBase
         "#########",
     };
 
-    public AdvancedPuzzleGenerator05()
+    public AdvancedPuzzleGenerator05() : base(layout, 4, 1)
     {
-        xBlocks = 9;
-        yBlocks = 9;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(4, 1);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

@@ -1,11 +1,8 @@
 /// <summary>
 /// Hand-laid 5x9 map: a double loop of meat men, the boss at the top (2,1).
 /// </summary>
-public class AdvancedPuzzleGenerator07 : GeneratorBase
+public class AdvancedPuzzleGenerator07 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#####",
         "##.##",
@@ -18,33 +15,7 @@ public class AdvancedPuzzleGenerator07 : GeneratorBase
         "#####",
     };
 
-    public AdvancedPuzzleGenerator07()
+    public AdvancedPuzzleGenerator07() : base(layout, 2, 4)
     {
-        xBlocks = 5;
-        yBlocks = 9;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(2, 4);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

@@ -1,11 +1,8 @@
 /// <summary>
 /// A 12x13 walled graveyard, its grave stones standing as single walls among the paths.
 /// </summary>
-public class GraveyardSetPieceGenerator : GeneratorBase
+public class GraveyardSetPieceGenerator : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "############",
         "#..........#",
@@ -22,33 +19,7 @@ public class GraveyardSetPieceGenerator : GeneratorBase
         "############",
     };
 
-    public GraveyardSetPieceGenerator()
+    public GraveyardSetPieceGenerator() : base(layout, 1, 6)
     {
-        xBlocks = 12;
-        yBlocks = 13;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(1, 6);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

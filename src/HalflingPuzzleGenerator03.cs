@@ -1,11 +1,8 @@
 /// <summary>
 /// A hand-built 7x7 layout. The player starts at (0, 6).
 /// </summary>
-public class HalflingPuzzleGenerator03 : GeneratorBase
+public class HalflingPuzzleGenerator03 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#######",
         "#.#...#",
@@ -16,33 +13,7 @@ public class HalflingPuzzleGenerator03 : GeneratorBase
         ".....##",
     };
 
-    public HalflingPuzzleGenerator03()
+    public HalflingPuzzleGenerator03() : base(layout, 0, 6)
     {
-        xBlocks = 7;
-        yBlocks = 7;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(0, 6);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

@@ -1,11 +1,8 @@
 /// <summary>
 /// Sokoban room one: the guardian sits in the pocket at (5,0).
 /// </summary>
-public class SokobanPuzzleGenerator01 : GeneratorBase
+public class SokobanPuzzleGenerator01 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#####.#",
         "#...#.#",
@@ -16,33 +13,7 @@ public class SokobanPuzzleGenerator01 : GeneratorBase
         "#######",
     };
 
-    public SokobanPuzzleGenerator01()
+    public SokobanPuzzleGenerator01() : base(layout, 1, 3)
     {
-        xBlocks = 7;
-        yBlocks = 7;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(1, 3);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

@@ -1,11 +1,8 @@
 /// <summary>
 /// Sokoban room three: the guardian sits in the pocket at (3,0).
 /// </summary>
-public class SokobanPuzzleGenerator03 : GeneratorBase
+public class SokobanPuzzleGenerator03 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "###.#",
         "#...#",
@@ -15,33 +12,7 @@ public class SokobanPuzzleGenerator03 : GeneratorBase
         "#####",
     };
 
-    public SokobanPuzzleGenerator03()
+    public SokobanPuzzleGenerator03() : base(layout, 2, 3)
     {
-        xBlocks = 5;
-        yBlocks = 6;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(2, 3);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

@@ -1,11 +1,8 @@
 /// <summary>
 /// Sokoban room five.
 /// </summary>
-public class SokobanPuzzleGenerator05 : GeneratorBase
+public class SokobanPuzzleGenerator05 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#######",
         "#.....#",
@@ -17,33 +14,7 @@ public class SokobanPuzzleGenerator05 : GeneratorBase
         "#######",
     };
 
-    public SokobanPuzzleGenerator05()
+    public SokobanPuzzleGenerator05() : base(layout, 1, 1)
     {
-        xBlocks = 7;
-        yBlocks = 8;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(1, 1);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

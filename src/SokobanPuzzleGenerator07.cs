@@ -1,11 +1,8 @@
 /// <summary>
 /// Sokoban room seven: a cross of corridors meeting at (2,2).
 /// </summary>
-public class SokobanPuzzleGenerator07 : GeneratorBase
+public class SokobanPuzzleGenerator07 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "##.##",
         "##.##",
@@ -14,33 +11,7 @@ public class SokobanPuzzleGenerator07 : GeneratorBase
         "##.##",
     };
 
-    public SokobanPuzzleGenerator07()
+    public SokobanPuzzleGenerator07() : base(layout, 2, 4)
     {
-        xBlocks = 5;
-        yBlocks = 5;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(2, 4);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

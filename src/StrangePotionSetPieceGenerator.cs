@@ -1,11 +1,8 @@
 /// <summary>
 /// A 9x9 room: a ring corridor one cell in from the edge (concealed by the set piece) around a lit chamber.
 /// </summary>
-public class StrangePotionSetPieceGenerator : GeneratorBase
+public class StrangePotionSetPieceGenerator : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#########",
         "#.......#",
@@ -18,33 +15,7 @@ public class StrangePotionSetPieceGenerator : GeneratorBase
         "#########",
     };
 
-    public StrangePotionSetPieceGenerator()
+    public StrangePotionSetPieceGenerator() : base(layout, 4, 3)
     {
-        xBlocks = 9;
-        yBlocks = 9;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(4, 3);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

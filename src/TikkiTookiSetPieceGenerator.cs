@@ -1,11 +1,8 @@
 /// <summary>
 /// A 19x19 jungle clearing with scattered trees as walls.
 /// </summary>
-public class TikkiTookiSetPieceGenerator : GeneratorBase
+public class TikkiTookiSetPieceGenerator : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "###################",
         "#.................#",
@@ -28,33 +25,7 @@ public class TikkiTookiSetPieceGenerator : GeneratorBase
         "###################",
     };
 
-    public TikkiTookiSetPieceGenerator()
+    public TikkiTookiSetPieceGenerator() : base(layout, 9, 10)
     {
-        xBlocks = 19;
-        yBlocks = 19;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(9, 10);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

@@ -1,11 +1,8 @@
 /// <summary>
 /// A 17x17 grid holding the round tower floor centred on (8,8), four pillars around the centre.
 /// </summary>
-public class TowerSetPieceGenerator : GeneratorBase
+public class TowerSetPieceGenerator : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "#################",
         "#################",
@@ -26,33 +23,7 @@ public class TowerSetPieceGenerator : GeneratorBase
         "#################",
     };
 
-    public TowerSetPieceGenerator()
+    public TowerSetPieceGenerator() : base(layout, 8, 8)
     {
-        xBlocks = 17;
-        yBlocks = 17;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(8, 8);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

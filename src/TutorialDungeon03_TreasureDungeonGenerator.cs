@@ -1,11 +1,8 @@
 /// <summary>
 /// Treasure room under the third tutorial dungeon: a winding passage from (3,3) to the gold vault around (7,11).
 /// </summary>
-public class TutorialDungeon03_TreasureDungeonGenerator : GeneratorBase
+public class TutorialDungeon03_TreasureDungeonGenerator : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "###########",
         "###########",
@@ -23,33 +20,7 @@ public class TutorialDungeon03_TreasureDungeonGenerator : GeneratorBase
         "###########",
     };
 
-    public TutorialDungeon03_TreasureDungeonGenerator()
+    public TutorialDungeon03_TreasureDungeonGenerator() : base(layout, 3, 3)
     {
-        xBlocks = 11;
-        yBlocks = 14;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(3, 3);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

@@ -1,11 +1,8 @@
 /// <summary>
 /// A 16x15 witch's clearing with her garden in the corner (9..14, 1..4).
 /// </summary>
-public class WitchSetPieceGenerator : GeneratorBase
+public class WitchSetPieceGenerator : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "################",
         "#..............#",
@@ -24,33 +21,7 @@ public class WitchSetPieceGenerator : GeneratorBase
         "################",
     };
 
-    public WitchSetPieceGenerator()
+    public WitchSetPieceGenerator() : base(layout, 1, 7)
     {
-        xBlocks = 16;
-        yBlocks = 15;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(1, 7);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }

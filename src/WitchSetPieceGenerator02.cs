@@ -1,11 +1,8 @@
 /// <summary>
 /// A 12x12 clearing with the witch's plant bed at (8..10, 7..10).
 /// </summary>
-public class WitchSetPieceGenerator02 : GeneratorBase
+public class WitchSetPieceGenerator02 : LayoutGenerator
 {
-    /// <summary>
-    /// One string per row, row 0 first: '#' wall, '.' floor, '~' water.
-    /// </summary>
     static readonly string[] layout = {
         "############",
         "#..........#",
@@ -21,33 +18,7 @@ public class WitchSetPieceGenerator02 : GeneratorBase
         "############",
     };
 
-    public WitchSetPieceGenerator02()
+    public WitchSetPieceGenerator02() : base(layout, 1, 1)
     {
-        xBlocks = 12;
-        yBlocks = 12;
-    }
-
-    public override GridPos Generate(GridLevel _gridLevel)
-    {
-        // The base result is replaced, but the call is still needed to bind gridLevel.
-        GridPos pos = base.Generate(_gridLevel);
-        pos = new GridPos(1, 1);
-        // After the reset every cell is a wall; only floor and water are set below.
-        gridLevel.ResetGrid();
-        for (int y = 0; y < yBlocks; y++)
-        {
-            for (int x = 0; x < xBlocks; x++)
-            {
-                if (layout[y][x] == '.')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Passable);
-                }
-                else if (layout[y][x] == '~')
-                {
-                    gridLevel.SetGridFlags(new GridPos(x, y), GridFlags.Water);
-                }
-            }
-        }
-        return pos;
     }
 }
