@@ -33,6 +33,8 @@ static class Program
 		EngineHost.RegisterScene("KingdomScene", () => { MainCamera(); new GameObject("KingdomManager").AddComponent(typeof(KingdomManager)); });
 		EngineHost.RegisterScene("GameplayScene", () => { MainCamera(); new GameObject("GameManager").AddComponent(typeof(GameManager)); });
 		EngineHost.RegisterScene("ScoringScene", () => { MainCamera(); new GameObject("ScoreScreenManager").AddComponent(typeof(ScoreScreenManager)); });
+		// the Steam wrapper's glue object and the stats cache, which the game's scenes held; both outlive scene loads
+		new GameObject("Steamworks").AddComponent(typeof(Steamworks)).gameObject.AddComponent(typeof(SteamStats));
 		EngineHost.LoadScene("KingdomScene");
 		// let the scene start up (splash, first web calls) before the first command
 		Wait(1.0);
