@@ -58,7 +58,6 @@ public enum GridFlags {
     UnitPlaceable = Passable,
     MountSafe = Passable,
     Safe = Passable,
-    Explored = Passable,
     MoveOnly = Passable,
     FloorDetail = Passable,
     OptionalFloorDetail = Passable,
@@ -84,6 +83,7 @@ public enum GridFlags {
     Depth1 = Flyable,
     Flyable_Effect = Flyable,
     Impassible = Flyable,
+    Explored = Flyable,
     // Marks on a cell beside its terrain.
     Depth2 = Effect,
     Exit = Effect,

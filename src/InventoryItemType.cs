@@ -19,7 +19,7 @@ public enum InventoryItemType {
 
     // Names the slots and items use, each an alias of the type it stands for.
     BACKPACK = Physical | Magical | Potion,
-    potion = Potion,
+    potion = BACKPACK,
     Consumable = Potion,
     AntidotePotion = Potion,
     Item = Physical,

@@ -61,7 +61,7 @@ namespace UnityEngine
 		Material m_Material;
 		bool m_Instanced;
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		// reading material makes this renderer's own copy of the shared material, as in the engine
+		// reading material makes this renderer's own copy of the shared (or assigned) material, as in the engine
 		public Material material
 		{
 			get
@@ -76,7 +76,7 @@ namespace UnityEngine
 				m_Instanced = true;
 				return m_Material;
 			}
-			set { m_Material = value; m_Instanced = true; }
+			set { m_Material = value; m_Instanced = false; }
 		}
 		public Material sharedMaterial { get { return m_Material; } set { m_Material = value; m_Instanced = false; } }
 		public Bounds bounds

@@ -184,6 +184,7 @@ namespace UnityEngine
 	public sealed class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
+		static Task queue = Task.CompletedTask;
 		readonly Task task;
 		volatile bool m_Done;
 		string m_Text = string.Empty;
@@ -202,7 +203,8 @@ namespace UnityEngine
 				m_Done = true;
 				return;
 			}
-			task = Task.Run(async () =>
+			// Requests reach the service one at a time, in the order they were made.
+			lock (client) task = queue = queue.ContinueWith(async _ =>
 			{
 				try
 				{
@@ -219,7 +221,7 @@ namespace UnityEngine
 					m_Error = e.InnerException != null ? e.InnerException.Message : e.Message;
 				}
 				m_Done = true;
-			});
+			}).Unwrap();
 		}
 
 		static string SafeHost(string url) { try { return new Uri(url).Host; } catch { return url; } }

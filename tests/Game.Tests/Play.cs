@@ -76,8 +76,9 @@ public static class Play
 		EventManager.AddEvent(new RaceChoiceEvent(race, race.Name));
 		EventManager.AddEvent(new ClassChoiceEvent(cls, cls.Name));
 		EventManager.AddEvent(new GoPlayEvent());
-		Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null, 15f);
+		Assert.True(Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null, 15f), "no dungeon:\n" + Screen());
 		Frames(30);
+		Assert.False(InfoCarrier.GetInfoCarrier().Crashed, "dungeon crashed:\n" + Screen());
 	}
 
 	public static string Md5(string text)
