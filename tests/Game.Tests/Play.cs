@@ -25,6 +25,7 @@ public static class Play
 		EngineHost.RegisterScene("KingdomScene", () => { Camera(); new GameObject("KingdomManager").AddComponent(typeof(KingdomManager)); });
 		EngineHost.RegisterScene("GameplayScene", () => { Camera(); new GameObject("GameManager").AddComponent(typeof(GameManager)); });
 		EngineHost.RegisterScene("ScoringScene", () => { Camera(); new GameObject("ScoreScreenManager").AddComponent(typeof(ScoreScreenManager)); });
+		new GameObject("Steamworks").AddComponent(typeof(Steamworks)).gameObject.AddComponent(typeof(SteamStats));
 	}
 
 	static void Camera()
