@@ -1,0 +1,281 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Stats sent to the web service and to Steam, Steam achievements, and the run's badges.</summary>
+public class StatsTests
+{
+	static GridLevel Grid { get { return GameManager.gridManager.CurrentGrid; } }
+	static PlayerObject Player { get { return GameManager.player; } }
+	static InfoCarrier IC { get { return InfoCarrier.GetInfoCarrier(); } }
+	static ScoreHandler Score { get { return (ScoreHandler)EventManager.GetHandlerByType(typeof(ScoreHandler)); } }
+
+	/// <summary>The server's counters of one account (as the stand-in names its folder), or of all accounts.</summary>
+	static Dictionary<string, long> Counters(string user = null)
+	{
+		string dir = Path.Combine(Play.DataDir, "Server");
+		if (user != null)
+		{
+			string name = string.Concat(System.Text.Encoding.UTF8.GetBytes(user).Select(b => char.IsAsciiLetterLower((char)b) || char.IsAsciiDigit((char)b) ? ((char)b).ToString() : "_" + b.ToString("x2")));
+			dir = Path.Combine(dir, "accounts", name);
+		}
+		else dir = Path.Combine(dir, "stats");
+		string file = Path.Combine(dir, "counters.txt");
+		var counters = new Dictionary<string, long>();
+		if (File.Exists(file))
+			foreach (string line in File.ReadAllLines(file))
+			{
+				int tab = line.LastIndexOf('\t');
+				counters[line.Substring(0, tab)] = long.Parse(line.Substring(tab + 1));
+			}
+		return counters;
+	}
+
+	static long Counter(Dictionary<string, long> counters, string code, string subcode)
+	{
+		long value;
+		counters.TryGetValue(code + "\t" + subcode, out value);
+		return value;
+	}
+
+	static int SteamStat(string name)
+	{
+		int value;
+		Steamworks.SteamInterface.Stats.GetStat(name, out value);
+		return value;
+	}
+
+	static bool SteamAchievement(string name)
+	{
+		bool value;
+		Steamworks.SteamInterface.Stats.GetAchievement(name, out value);
+		return value;
+	}
+
+	static string Crashes()
+	{
+		string ev = Path.Combine(Play.DataDir, "Server", "stats", "events.txt");
+		return File.Exists(ev) ? string.Join("\n", File.ReadAllLines(ev).Where(l => l.Contains("Crash"))) : "";
+	}
+
+	static void ClickCell(int gx, int gy)
+	{
+		Vector3 o = Grid.transform.position;
+		Play.Click(30f * (o.x + gx + 0.5f) - 0.2f, 30f * (o.y + gy + 0.5f) + 0.9f);
+	}
+
+	/// <summary>Clicks the clickable that shows the text key.</summary>
+	static void ClickText(string key)
+	{
+		Match m = Regex.Match(Play.Screen(), @"click (\d+),(\d+) z [-\d.]+ texts[^\n]*""" + Regex.Escape(key) + @"""");
+		Assert.True(m.Success, key + " not on screen:\n" + Play.Screen());
+		Play.Click(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
+		Play.Frames(20);
+	}
+
+	/// <summary>A revealed neighbour of the player that holds nothing.</summary>
+	static GridPos FreeNeighbour()
+	{
+		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
+		{
+			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
+			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.IsClear(x, y) && !Grid.HasPickups(x, y) && !Grid.IsEnemy(x, y)) return new GridPos(x, y);
+		}
+		throw new Exception("no free neighbour");
+	}
+
+	/// <summary>A revealed passable neighbour with no enemy (pickups allowed), for spawning enemies on.</summary>
+	static GridPos OpenNeighbour()
+	{
+		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
+		{
+			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
+			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.terrain[x, y].IsPassable && !Grid.IsWall(x, y) && !Grid.IsEnemy(x, y)) return new GridPos(x, y);
+		}
+		throw new Exception("no open neighbour");
+	}
+
+	static EnemyBase Spawn(Type type, int level)
+	{
+		GridPos at = OpenNeighbour();
+		EventManager.AddEvent(new EnemySpawnEvent(type, level, Grid, at, null));
+		Play.Frames(3);
+		return Grid.GetEnemy(at.x, at.y);
+	}
+
+	/// <summary>A spell hit that kills the enemy, as a cast glyph deals it.</summary>
+	static void Kill(EnemyBase enemy)
+	{
+		EventManager.AddEvent(new PlayerDealSpellDamageEvent(Player, enemy, enemy.Health + 1000, false, new AttackInfoObject(Player, enemy)));
+		Play.Frames(60);
+	}
+
+	static List<EnemyBase> Bosses()
+	{
+		var list = new List<EnemyBase>();
+		for (int x = 0; x < Grid.xBlocks; x++) for (int y = 0; y < Grid.yBlocks; y++)
+			if (Grid.IsEnemy(x, y) && Score.scoreData.bossList.Contains(Grid.GetEnemy(x, y).GetType())) list.Add(Grid.GetEnemy(x, y));
+		return list;
+	}
+
+	/// <summary>A shop next to the player, bought from with the shop panel's button.</summary>
+	static void BuyFromShop()
+	{
+		GridPos start = new GridPos(Player.GridPosX, Player.GridPosY);
+		GridPos at = FreeNeighbour();
+		EventManager.AddEvent(new ShopSpawnEvent(Grid, at, new HealthPotionItem()));
+		EventManager.AddEvent(new EarnGoldEvent(Player, 25));
+		Play.Frames(3);
+		ClickCell(at.x, at.y);
+		ClickText("UI_Shop_Buy");
+		Assert.False(Grid.HasPickups(at.x, at.y), "not bought:\n" + Play.Screen());
+		ClickCell(start.x, start.y);
+	}
+
+	[Fact]
+	public void RunStartKillsAndPurchasesReachTheServersCounters()
+	{
+		const string user = "stests1@mail";
+		Play.StartLoggedIn(user);
+		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		EnemyBase meat = Spawn(typeof(MeatMan), 1);
+		Kill(meat);
+		EnemyBase boss = Bosses().First();
+		Kill(boss);
+		BuyFromShop();
+
+		string dungeon = typeof(StartingDungeon01).ToString();
+		Assert.True(Play.Until(() => Counter(Counters(user), "ShopItemBought", typeof(HealthPotionItem).ToString()) == 1, 5f), string.Join("\n", Counters(user)) + Crashes());
+		Dictionary<string, long> mine = Counters(user);
+		Assert.Equal(1, Counter(mine, "DungeonStart", dungeon));
+		Assert.Equal(1, Counter(mine, "EnemyKill", typeof(MeatMan).ToString()));
+		// a boss counts as a boss kill only
+		Assert.Equal(1, Counter(mine, "BossKill", boss.GetType().ToString()));
+		Assert.Equal(0, Counter(mine, "EnemyKill", boss.GetType().ToString()));
+		// the server's totals over all accounts hold them too
+		Assert.True(Counter(Counters(), "DungeonStart", dungeon) >= 1);
+
+		// the next run adds to the same counter
+		Play.StartLoggedIn(user, "Second");
+		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		Assert.True(Play.Until(() => Counter(Counters(user), "DungeonStart", dungeon) == 2, 5f), string.Join("\n", Counters(user)));
+		Assert.Equal("", Crashes());
+	}
+
+	[Fact]
+	public void SteamGetsStatsOnlyWhenSubscribedAndAchievementsOnlyInStandardDungeons()
+	{
+		const string user = "stests2@mail";
+		try
+		{
+			// not subscribed: the run's stats go to the web only, and a starting dungeon earns nothing
+			Play.StartLoggedIn(user);
+			int starts = SteamStat("DungeonStart");
+			Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+			Kill(Spawn(typeof(MeatMan), Player.Level + 3));
+			Assert.True(Play.Until(() => Counter(Counters(user), "DungeonStart", typeof(StartingDungeon01).ToString()) == 1, 5f));
+			Assert.Equal(starts, SteamStat("DungeonStart"));
+			Assert.False(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_ONE"));
+
+			Steamworks.SteamInterface.Apps.SetSubscribedForTest(true);
+			Play.StartLoggedIn(user, "Subscribed");
+			int kills = SteamStat("EnemyKill");
+			Play.EnterDungeon(new StandardDungeon(), typeof(RaceHuman), typeof(ClassFighter));
+			Assert.Equal(starts + 1, SteamStat("DungeonStart"));
+
+			// a kill three levels up earns the one- and three-level achievements, not the five
+			Kill(Spawn(typeof(MeatMan), Player.Level + 3));
+			Assert.Equal(kills + 1, SteamStat("EnemyKill"));
+			Assert.True(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_ONE"));
+			Assert.True(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_THREE"));
+			Assert.False(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_FIVE"));
+			Assert.Equal("", Crashes());
+		}
+		finally
+		{
+			Steamworks.SteamInterface.Apps.SetSubscribedForTest(false);
+			PlayerPrefs.DeleteKey("dd_user_steamID");
+			PlayerPrefs.DeleteKey("dd_user_valid_04");
+		}
+	}
+
+	[Fact]
+	public void BadgesFollowWhatThePlayerDidAndOnlyAvailableOnesAreSaved()
+	{
+		// one shop: no-spending is not offered
+		Play.StartLoggedIn("stests3@mail");
+		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		Assert.DoesNotContain(Score.scoreData.accolades, a => a is NoSpendingAccolade);
+
+		// with the bazaar's shops it is offered, and a purchase loses it
+		Play.StartLoggedIn("stests3@mail", "Bazaar");
+		EventManager.AddEvent(new BuildingSpawnEvent(typeof(Bazaar_lvl0)));
+		EventManager.AddEvent(new AccoladeAvailableEvent(new NoSpendingAccolade()));
+		EventManager.AddEvent(new AccoladeAvailableEvent(new NoConversionAccolade()));
+		Play.Frames(10);
+		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		Assert.Contains(Score.scoreData.accolades, a => a is NoSpendingAccolade);
+		// only a won run keeps badges
+		foreach (EnemyBase boss in Bosses()) Kill(boss);
+		Assert.True(Score.scoreData.victory);
+		BuyFromShop();
+		Assert.DoesNotContain(Score.scoreData.accolades, a => a is NoSpendingAccolade);
+		Assert.True((Score.lostBadges & AccoladesEnum.NoSpending) != 0);
+		Assert.Contains(Score.scoreData.accolades, a => a is NoConversionAccolade);
+		Assert.Contains(Score.scoreData.accolades, a => a is PotionAccolade);
+
+		// leaving by the exit: the saved run keeps the available badge it still holds, not those
+		// the kingdom has not made available
+		ClickText("DungeonExit_Button");
+		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Crashes());
+		Play.Frames(10);
+		AccoladesEnum saved = (AccoladesEnum)IC.DungeonRunData.Badges;
+		Assert.Equal(AccoladesEnum.NoConvert, saved);
+		Assert.Equal("", Crashes());
+	}
+
+	/// <summary>A run in the starting dungeon with the given number of kills, left by the exit at the start without a win.</summary>
+	static void RunWithKills(int kills)
+	{
+		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		for (int i = 0; i < kills; i++) Kill(Spawn(typeof(MeatMan), 1));
+		GridPos start = new GridPos(Player.GridPosX, Player.GridPosY), off = FreeNeighbour();
+		ClickCell(off.x, off.y);
+		ClickCell(start.x, start.y);
+		ClickText("DungeonExit_Button");
+	}
+
+	static void ToScoreScreenAndBack()
+	{
+		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Crashes());
+		Play.Frames(30);
+		ClickText("UI_Continue");
+		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !IC.ReturnedFromDungeon && !IC.IsLoading, 10f), Play.Screen() + Crashes());
+		Play.Frames(30);
+	}
+
+	[Fact]
+	public void EncouragementsKeepTheProfilesBestAndCheerAWorseRunThatCameNear()
+	{
+		Play.StartLoggedIn("stests4@mail");
+		// the first run sets the bests and has nothing to compare with
+		RunWithKills(2);
+		Assert.DoesNotContain("\"UI_Exit\"", Play.Screen());
+		ToScoreScreenAndBack();
+		Assert.Equal(2, (int)IC.EncouragementValues["totalMonsterKills"]);
+
+		// a run one kill short of the best: the bubble holds the exit until its button is clicked
+		RunWithKills(1);
+		// (the bubble's text has a newline, which the engine stand-in cannot measure, so it shows blank)
+		Play.Frames(30);
+		Assert.Equal("GameplayScene", EngineHost.CurrentScene);
+		ClickText("UI_Exit");
+		ToScoreScreenAndBack();
+		Assert.Equal(2, (int)IC.EncouragementValues["totalMonsterKills"]);
+		Assert.Equal("", Crashes());
+	}
+}
