@@ -7,33 +7,12 @@ using Xunit;
 
 public class ChoiceTests
 {
-	static SaveLoadHandler Saver() { return (SaveLoadHandler)EventManager.GetHandlerByType(typeof(SaveLoadHandler)); }
-
-	// A new profile's kingdom, changed by each batch of events in turn (as the game raises them),
-	// saved and loaded again after each batch as the program does when it comes back to the kingdom.
-	static void Kingdom(string user, params GameEvent[][] batches)
-	{
-		Play.StartLoggedIn(user);
-		foreach (GameEvent[] batch in batches)
-		{
-			foreach (GameEvent e in batch) EventManager.AddEvent(e);
-			Play.Frames(5);
-			Play.Until(() => Saver().SavingNum <= 0, 10f);
-			object before = KingdomManager.kingdom;
-			EventManager.AddEvent(new RestartWithProfileEvent(InfoCarrier.GetInfoCarrier().ProfileName));
-			Play.Until(() => KingdomManager.kingdom != before && KingdomManager.kingdom != null && !InfoCarrier.GetInfoCarrier().IsLoading, 10f);
-			Play.Frames(30);
-			if (SplashPanel.PanelInstance != null) EventManager.AddEvent(new UIClosePanelEvent(SplashPanel.PanelInstance));
-			Play.Frames(30);
-		}
-	}
-
 	// The kingdom a little way in: live-fire tutorial done, guild at level 1 (the fighter), the
 	// human home, a tavern, a blacksmith with its three preparations, the three starting dungeons beside the
 	// kingdom, 2000 gold, and the advisor's lessons done.
 	static void Outpost(string user, params GameEvent[][] more)
 	{
-		Kingdom(user, new GameEvent[][] {
+		Play.Kingdom(user, new GameEvent[][] {
 			new GameEvent[] { new QuestCompleteEvent(typeof(TutorialLiveFireQuest)) },
 			new GameEvent[] { new AddKingdomGoldEvent(2000), new BuildingUpgradeEvent(typeof(AdventurersGuild_lvl0)) },
 			new GameEvent[] { new QuestCompleteEvent(typeof(AdvisorTutorialExplainFighterAltQuest)), new BuildingSpawnEvent(typeof(BlackSmith_lvl1)), new BuildingSpawnEvent(typeof(Tavern)) },
@@ -41,24 +20,6 @@ public class ChoiceTests
 		}.Concat(more).ToArray());
 	}
 
-	// The click point of the first clickable whose read-out line holds all the given words.
-	static Vector2 PointOf(params string[] words)
-	{
-		string screen = Play.Screen();
-		string line = screen.Split('\n').FirstOrDefault(l => l.Contains(" click ") && words.All(w => l.Contains(w)));
-		Assert.True(line != null, string.Join(" ", words) + " not on screen:\n" + screen);
-		Match m = Regex.Match(line, @" click (\d+),(\d+)");
-		return new Vector2(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
-	}
-
-	static void ClickOn(params string[] words)
-	{
-		Vector2 p = PointOf(words);
-		Play.Click(p.x, p.y);
-		Play.Frames(20);
-	}
-
-	static InfoCarrier Info { get { return InfoCarrier.GetInfoCarrier(); } }
 	static KingdomObject K { get { return KingdomManager.kingdom; } }
 	static BuildingBase Building(Type t) { return K.Buildings.First(b => b.GetType() == t); }
 
@@ -66,8 +27,8 @@ public class ChoiceTests
 	public void RaceAndClassTogglesSetTheChoiceShownOnTheCharPanel()
 	{
 		Outpost("ktestsC1@mail");
-		Assert.Null(Info.RaceChoice);
-		ClickOn("AdvPerm_As");
+		Assert.Null(Play.IC.RaceChoice);
+		Play.ClickOn("AdvPerm_As");
 		Assert.Equal(KingdomState.RaceClassChoice, K.CurrentState);
 		string[] toggles = Play.Screen().Split('\n').Where(l => l.Contains("\"PrepOverlayToggleButton\"")).ToArray();
 		Assert.Equal(2, toggles.Length);
@@ -77,11 +38,11 @@ public class ChoiceTests
 			Play.Click(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
 			Play.Frames(20);
 		}
-		Assert.Equal(typeof(RaceHuman), Info.RaceChoice);
-		Assert.Equal(typeof(ClassFighter), Info.ClassChoice);
+		Assert.Equal(typeof(RaceHuman), Play.IC.RaceChoice);
+		Assert.Equal(typeof(ClassFighter), Play.IC.ClassChoice);
 		string screen = Play.Screen();
-		Assert.Contains("\"" + Info.RaceName + "\"", screen);
-		Assert.Contains("\"" + Info.ClassName + "\"", screen);
+		Assert.Contains("\"" + Play.IC.RaceName + "\"", screen);
+		Assert.Contains("\"" + Play.IC.ClassName + "\"", screen);
 	}
 
 	[Fact]
@@ -90,29 +51,23 @@ public class ChoiceTests
 		Outpost("ktestsC2@mail");
 		// the halflings' den appears on the map as a quest's reward raises it
 		EventManager.AddEvent(new DungeonBuildingSpawnEvent(typeof(HalflingDungeon_Building)));
-		ClickOn("AdvPerm_To");
+		Play.ClickOn("AdvPerm_To");
 		Assert.Equal(KingdomState.Map, K.CurrentState);
 		for (int i = 0; i < 20 && !Play.Screen().Contains("\"DungeonLayerButton_smDenofDanger\""); i++) Play.Frames(10);
-		Vector2 den = PointOf("DenofDanger");
+		Vector2 den = Play.PointOf("DenofDanger");
 		Play.Click(den.x, den.y);
-		Assert.Null(Info.Dungeon);
+		Assert.Null(Play.IC.Dungeon);
 		Play.Click(den.x, den.y);
 		Play.Frames(20);
-		Assert.Equal(typeof(HalflingDungeon), Info.Dungeon);
-		Assert.Equal(K.Dungeons.First(d => d.GetType() == typeof(HalflingDungeon_Building)).Name, Info.DungeonName);
+		Assert.Equal(typeof(HalflingDungeon), Play.IC.Dungeon);
+		Assert.Equal(K.Dungeons.First(d => d.GetType() == typeof(HalflingDungeon_Building)).Name, Play.IC.DungeonName);
 		Assert.Equal(KingdomState.RaceClassChoice, K.CurrentState);
 	}
 
 	// Steps through the advisor's lesson with the key, as a player does.
 	static void Advisor()
 	{
-		for (int i = 0; i < 8 && Play.Screen().Contains("System_ClickContinue"); i++)
-		{
-			EngineHost.SetKey(KeyCode.Space, true);
-			Play.Frames(2);
-			EngineHost.SetKey(KeyCode.Space, false);
-			Play.Frames(20);
-		}
+		for (int i = 0; i < 8 && Play.Screen().Contains("System_ClickContinue"); i++) Play.PressSpace();
 	}
 
 	// Dungeon, race and class chosen as the dungeon building and the race/class toggles raise them.
@@ -130,10 +85,10 @@ public class ChoiceTests
 	{
 		Outpost("ktestsC3@mail");
 		Choose();
-		ClickOn("AdvPerm_With");
+		Play.ClickOn("AdvPerm_With");
 		Assert.Equal(KingdomState.Preparation, K.CurrentState);
 		BuildingBase smith = Building(typeof(BlackSmith_lvl1));
-		Vector2 sword = PointOf("PrepOverlayToggleButton", "\"25\"");
+		Vector2 sword = Play.PointOf("PrepOverlayToggleButton", "\"25\"");
 		Play.Click(sword.x, sword.y);
 		Play.Frames(10);
 		Assert.IsType<BlackSmith_Sword>(smith.CurrentPrep);
@@ -151,7 +106,7 @@ public class ChoiceTests
 		EventManager.AddEvent(new GoPlayEvent());
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null, 15f), Play.Screen());
 		Assert.Equal(gold - 25, kingdom.Gold);
-		Assert.Contains(prep, Info.Preparations);
+		Assert.Contains(prep, Play.IC.Preparations);
 	}
 
 	[Fact]
@@ -183,15 +138,15 @@ public class ChoiceTests
 		// a quest for halflings only swaps the human for a halfling and keeps the free class
 		EventManager.AddEvent(new SetQuestEvent(new EasyHalflingsQuest(), "Quest_EasyHalflings_Name"));
 		Play.Frames(10);
-		Assert.Equal(typeof(RaceHalfling), Info.RaceChoice);
-		Assert.Equal(typeof(ClassFighter), Info.ClassChoice);
+		Assert.Equal(typeof(RaceHalfling), Play.IC.RaceChoice);
+		Assert.Equal(typeof(ClassFighter), Play.IC.ClassChoice);
 		// a race the kingdom keeps locked is dropped by the check each race toggle raises first
 		EventManager.AddEvent(new RaceChoiceEvent(typeof(RaceVampire), "RaceName_Vampire"));
 		Play.Frames(5);
 		EventManager.AddEvent(new CheckRaceClassRestrictionEvent());
 		Play.Frames(10);
-		Assert.Null(Info.RaceChoice);
-		Assert.Equal(typeof(ClassFighter), Info.ClassChoice);
+		Assert.Null(Play.IC.RaceChoice);
+		Assert.Equal(typeof(ClassFighter), Play.IC.ClassChoice);
 	}
 
 	[Fact]
@@ -205,12 +160,12 @@ public class ChoiceTests
 		LootData loot = new LootData();
 		loot.loot = new List<InventoryItem> { head, kept };
 		loot.goldTotal = head.Value + 40;
-		Info.LootData = loot;
+		Play.IC.LootData = loot;
 		EventManager.AddEvent(new SetStateEvent(KingdomState.Selling));
 		Play.Frames(30);
 		Assert.Equal(head.Value + 40, K.Gold);
 		Assert.True(K.MonsterTrophyValues.ContainsKey(typeof(BanditHead)));
-		Assert.Equal(new[] { kept }, Info.LootData.loot);
+		Assert.Equal(new[] { kept }, Play.IC.LootData.loot);
 		Assert.Equal(KingdomState.Building, K.CurrentState);
 	}
 
@@ -233,7 +188,7 @@ public class ChoiceTests
 		int gold = kingdom.Gold;
 		EventManager.AddEvent(new GoPlayEvent());
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null, 15f), Play.Screen());
-		Assert.Contains(locker, Info.Preparations);
+		Assert.Contains(locker, Play.IC.Preparations);
 		Assert.Equal(gold - locker.Cost, kingdom.Gold);
 	}
 }

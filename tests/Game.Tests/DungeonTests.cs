@@ -8,8 +8,6 @@ public class DungeonTests
 {
 	const string User = "dtests@mail";
 
-	static GridLevel Grid { get { return GameManager.gridManager.CurrentGrid; } }
-	static PlayerObject Player { get { return GameManager.player; } }
 
 	static void EnterNormalDungeon()
 	{
@@ -17,16 +15,10 @@ public class DungeonTests
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
 	}
 
-	static void ClickCell(GridPos cell, int button = 0)
-	{
-		Vector3 o = Grid.transform.position;
-		Play.Click(30f * (o.x + cell.x + 0.5f) - 0.2f, 30f * (o.y + cell.y + 0.5f) + 0.9f, button);
-	}
-
 	static int Revealed()
 	{
 		int n = 0;
-		for (int x = 0; x < Grid.xBlocks; x++) for (int y = 0; y < Grid.yBlocks; y++) if (Grid.IsRevealed(x, y)) n++;
+		for (int x = 0; x < Play.Grid.xBlocks; x++) for (int y = 0; y < Play.Grid.yBlocks; y++) if (Play.Grid.IsRevealed(x, y)) n++;
 		return n;
 	}
 
@@ -35,28 +27,10 @@ public class DungeonTests
 	{
 		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
 		{
-			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
-			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.IsClear(x, y) && !Grid.HasPickups(x, y) && n-- == 0) return new GridPos(x, y);
+			int x = Play.Player.GridPosX + dx, y = Play.Player.GridPosY + dy;
+			if ((dx != 0 || dy != 0) && Play.Grid.IsRevealed(x, y) && Play.Grid.IsClear(x, y) && !Play.Grid.HasPickups(x, y) && n-- == 0) return new GridPos(x, y);
 		}
 		return null;
-	}
-
-	/// <summary>A revealed passable neighbour with no enemy (pickups allowed), for spawning enemies on.</summary>
-	static GridPos OpenNeighbour(int n = 0)
-	{
-		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
-		{
-			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
-			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.terrain[x, y].IsPassable && !Grid.IsWall(x, y) && !Grid.IsEnemy(x, y) && n-- == 0) return new GridPos(x, y);
-		}
-		return null;
-	}
-
-	static EnemyBase Spawn(Type type, int level, GridPos at)
-	{
-		EventManager.AddEvent(new EnemySpawnEvent(type, level, Grid, at, null));
-		Play.Frames(3);
-		return Grid.GetEnemy(at.x, at.y);
 	}
 
 	/// <summary>The click point of the nearest clickable that shows the text key.</summary>
@@ -106,7 +80,7 @@ public class DungeonTests
 		EnterNormalDungeon();
 
 		Assert.False(InfoCarrier.GetInfoCarrier().IsPuzzleDungeon);
-		Assert.True(Grid.terrain[Player.GridPosX, Player.GridPosY].IsPassable);
+		Assert.True(Play.Grid.terrain[Play.Player.GridPosX, Play.Player.GridPosY].IsPassable);
 		// the player's 3x3 block is revealed and nothing else
 		Assert.Equal(9, Revealed());
 		Assert.Contains("RaceName_Human ClassName_Fighter", Play.Screen());
@@ -124,9 +98,9 @@ public class DungeonTests
 		// the first tutorial fills its void with floaters and greets the player
 		Play.StartLoggedIn(User);
 		Play.EnterDungeon(new TutorialDungeon01(), typeof(RaceHuman), typeof(ClassTutorialFighter));
-		Assert.Equal((4, 10), (Player.GridPosX, Player.GridPosY));
+		Assert.Equal((4, 10), (Play.Player.GridPosX, Play.Player.GridPosY));
 		Assert.Contains("DungeonTutorial_Sign000", Play.Screen());
-		Assert.Null(Player.Inventory.GetItemByType(typeof(HealthPotionItem)));
+		Assert.Null(Play.Player.Inventory.GetItemByType(typeof(HealthPotionItem)));
 	}
 
 	[Fact]
@@ -136,32 +110,32 @@ public class DungeonTests
 		GridPos target = FreeNeighbour();
 		int before = Revealed();
 
-		ClickCell(target);
+		Play.ClickCell(target);
 
 		NoCrash();
-		Assert.Equal((target.x, target.y), (Player.GridPosX, Player.GridPosY));
+		Assert.Equal((target.x, target.y), (Play.Player.GridPosX, Play.Player.GridPosY));
 		Assert.True(Revealed() > before);
 		for (int x = target.x - 1; x <= target.x + 1; x++)
 			for (int y = target.y - 1; y <= target.y + 1; y++)
-				if (Grid.InBounds(new GridPos(x, y))) Assert.True(Grid.IsRevealed(x, y), x + "," + y);
+				if (Play.Grid.InBounds(new GridPos(x, y))) Assert.True(Play.Grid.IsRevealed(x, y), x + "," + y);
 	}
 
 	[Fact]
 	public void ClicksOnHiddenCellsOrRightClicksDoNotMove()
 	{
 		EnterNormalDungeon();
-		GridPos start = new GridPos(Player.GridPosX, Player.GridPosY);
+		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY);
 		GridPos hidden = null;
-		for (int x = 0; x < Grid.xBlocks && hidden == null; x++)
-			for (int y = 0; y < Grid.yBlocks && hidden == null; y++)
-				if (!Grid.IsRevealed(x, y)) hidden = new GridPos(x, y);
+		for (int x = 0; x < Play.Grid.xBlocks && hidden == null; x++)
+			for (int y = 0; y < Play.Grid.yBlocks && hidden == null; y++)
+				if (!Play.Grid.IsRevealed(x, y)) hidden = new GridPos(x, y);
 
-		ClickCell(hidden);
-		Assert.Equal((start.x, start.y), (Player.GridPosX, Player.GridPosY));
-		Assert.False(Grid.IsRevealed(hidden.x, hidden.y));
+		Play.ClickCell(hidden);
+		Assert.Equal((start.x, start.y), (Play.Player.GridPosX, Play.Player.GridPosY));
+		Assert.False(Play.Grid.IsRevealed(hidden.x, hidden.y));
 
-		ClickCell(FreeNeighbour(), 1);
-		Assert.Equal((start.x, start.y), (Player.GridPosX, Player.GridPosY));
+		Play.ClickCell(FreeNeighbour(), 1);
+		Assert.Equal((start.x, start.y), (Play.Player.GridPosX, Play.Player.GridPosY));
 		NoCrash();
 	}
 
@@ -169,50 +143,50 @@ public class DungeonTests
 	public void AttackingKillsEnemiesForExperienceAndLevelsUp()
 	{
 		EnterNormalDungeon();
-		Assert.Equal(1, Player.Level);
-		int needed = Player.ExpNextLevel;
+		Assert.Equal(1, Play.Player.Level);
+		int needed = Play.Player.ExpNextLevel;
 
-		for (int kill = 0; Player.Level == 1 && kill < 4; kill++)
+		for (int kill = 0; Play.Player.Level == 1 && kill < 4; kill++)
 		{
-			GridPos at = OpenNeighbour();
-			EnemyBase enemy = Spawn(typeof(MeatMan), 1, at);
-			int xp = Player.TotalExperience;
+			GridPos at = Play.OpenNeighbour();
+			EnemyBase enemy = Play.Spawn(typeof(MeatMan), 1, at);
+			int xp = Play.Player.TotalExperience;
 
 			// the first click selects the enemy (if hovering has not), each further one attacks
-			for (int i = 0; i < 8 && Grid.GetEnemy(at.x, at.y) == enemy; i++) { ClickCell(at); Play.Frames(10); }
+			for (int i = 0; i < 8 && Play.Grid.GetEnemy(at.x, at.y) == enemy; i++) { Play.ClickCell(at); Play.Frames(10); }
 
-			Assert.Null(Grid.GetEnemy(at.x, at.y));
-			Assert.True(Player.TotalExperience > xp || Player.Level > 1, "no experience");
-			Assert.True(Player.Health > 0);
+			Assert.Null(Play.Grid.GetEnemy(at.x, at.y));
+			Assert.True(Play.Player.TotalExperience > xp || Play.Player.Level > 1, "no experience");
+			Assert.True(Play.Player.Health > 0);
 		}
 		Play.Frames(10);
 
 		NoCrash();
-		Assert.Equal(2, Player.Level);
-		Assert.True(Player.ExpNextLevel > needed);
+		Assert.Equal(2, Play.Player.Level);
+		Assert.True(Play.Player.ExpNextLevel > needed);
 	}
 
 	[Fact]
 	public void SteppingOnGoldTakesItAndItemsGoToTheInventory()
 	{
 		EnterNormalDungeon();
-		int gold = Player.Gold;
+		int gold = Play.Player.Gold;
 		GridPos at = FreeNeighbour();
-		EventManager.AddEvent(new GoldSpawnEvent(Grid, at, 7));
+		EventManager.AddEvent(new GoldSpawnEvent(Play.Grid, at, 7));
 		Play.Frames(3);
 
-		ClickCell(at);
-		Assert.Equal(gold + 7, Player.Gold);
-		Assert.False(Grid.HasPickups(at.x, at.y));
+		Play.ClickCell(at);
+		Assert.Equal(gold + 7, Play.Player.Gold);
+		Assert.False(Play.Grid.HasPickups(at.x, at.y));
 
 		// an item dropped where the player stands is picked up with a double click on that cell
-		EventManager.AddEvent(new ItemSpawnEvent(Grid, at, new FireballGlyph()));
+		EventManager.AddEvent(new ItemSpawnEvent(Play.Grid, at, new FireballGlyph()));
 		Play.Frames(3);
-		Assert.True(Grid.HasPickups(at.x, at.y));
-		ClickCell(at);
-		ClickCell(at);
+		Assert.True(Play.Grid.HasPickups(at.x, at.y));
+		Play.ClickCell(at);
+		Play.ClickCell(at);
 		NoCrash();
-		Assert.NotNull(Player.Inventory.GetItemByType(typeof(FireballGlyph)));
+		Assert.NotNull(Play.Player.Inventory.GetItemByType(typeof(FireballGlyph)));
 		Assert.Contains("InvItemName_FireballGlyph", Play.Screen());
 	}
 
@@ -220,51 +194,51 @@ public class DungeonTests
 	public void PotionsHealAndConvertingAnItemGivesPoints()
 	{
 		EnterNormalDungeon();
-		EventManager.AddEvent(new InventoryAddItemEvent(Player, new HealthPotionItem()));
-		EventManager.AddEvent(new InventoryAddItemEvent(Player, new ManaPotionItem()));
-		GridPos at = OpenNeighbour();
-		Spawn(typeof(MeatMan), 1, at);
-		ClickCell(at);
-		ClickCell(at);
-		int hurt = Player.Health;
-		Assert.True(hurt < Player.HealthMax, "player not hurt");
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, new HealthPotionItem()));
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, new ManaPotionItem()));
+		GridPos at = Play.OpenNeighbour();
+		Play.Spawn(typeof(MeatMan), 1, at);
+		Play.ClickCell(at);
+		Play.ClickCell(at);
+		int hurt = Play.Player.Health;
+		Assert.True(hurt < Play.Player.HealthMax, "player not hurt");
 
 		ShowInventory();
 		ClickOn("InvItemName_HealthPotion");
-		Assert.True(Player.Health > hurt, "potion did not heal");
-		Assert.Null(Player.Inventory.GetItemByType(typeof(HealthPotionItem)));
+		Assert.True(Play.Player.Health > hurt, "potion did not heal");
+		Assert.Null(Play.Player.Inventory.GetItemByType(typeof(HealthPotionItem)));
 
-		int points = Player.ConversionAmount;
+		int points = Play.Player.ConversionAmount;
 		Play.Frames(20);
 		Drag(PointOf("InvItemName_ManaPotion"), new Vector2(772, 52));
 		NoCrash();
-		Assert.True(Player.Inventory.GetItemByType(typeof(ManaPotionItem)) == null, Play.Screen());
-		Assert.True(Player.ConversionAmount > points, "no conversion points");
+		Assert.True(Play.Player.Inventory.GetItemByType(typeof(ManaPotionItem)) == null, Play.Screen());
+		Assert.True(Play.Player.ConversionAmount > points, "no conversion points");
 	}
 
 	[Fact]
 	public void FireballGlyphSpendsManaAndFailsWithoutIt()
 	{
 		EnterNormalDungeon();
-		EventManager.AddEvent(new InventoryAddItemEvent(Player, new FireballGlyph()));
-		GridPos at = OpenNeighbour();
-		EnemyBase enemy = Spawn(typeof(MeatMan), 3, at);
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, new FireballGlyph()));
+		GridPos at = Play.OpenNeighbour();
+		EnemyBase enemy = Play.Spawn(typeof(MeatMan), 3, at);
 		Play.Frames(3);
-		int mana = Player.Mana, health = enemy.Health;
+		int mana = Play.Player.Mana, health = enemy.Health;
 
 		ShowInventory();
 		ClickOn("InvItemName_FireballGlyph");
 		Assert.Equal(typeof(FireballClickHandler), EventManager.GetHandlerByType(typeof(ClickHandler)).GetType());
-		ClickCell(at);
+		Play.ClickCell(at);
 		NoCrash();
-		Assert.Equal(mana - 6, Player.Mana);
+		Assert.Equal(mana - 6, Play.Player.Mana);
 		Assert.True(enemy.Health < health, "fireball did no damage");
 
 		// the second cast costs more mana than is left: the glyph does not load
-		mana = Player.Mana;
+		mana = Play.Player.Mana;
 		ShowInventory();
 		ClickOn("InvItemName_FireballGlyph");
-		Assert.Equal(mana, Player.Mana);
+		Assert.Equal(mana, Play.Player.Mana);
 		Assert.Equal(typeof(ClickHandler), EventManager.GetHandlerByType(typeof(ClickHandler)).GetType());
 		NoCrash();
 	}
@@ -273,28 +247,28 @@ public class DungeonTests
 	public void ShopsSellForGoldAndRefuseWithoutIt()
 	{
 		EnterNormalDungeon();
-		GridPos start = new GridPos(Player.GridPosX, Player.GridPosY);
+		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY);
 		GridPos at = FreeNeighbour();
-		EventManager.AddEvent(new ShopSpawnEvent(Grid, at, new HealthPotionItem()));
+		EventManager.AddEvent(new ShopSpawnEvent(Play.Grid, at, new HealthPotionItem()));
 		Play.Frames(3);
-		int potions = Player.Inventory.GetAllItems().FindAll(i => i is HealthPotionItem).Count;
+		int potions = Play.Player.Inventory.GetAllItems().FindAll(i => i is HealthPotionItem).Count;
 
 		// too poor: the buy button leaves gold and inventory as they are
-		EventManager.AddEvent(new SpendGoldEvent(Player, Player.Gold));
-		ClickCell(at);
-		Assert.Equal(0, Player.Gold);
+		EventManager.AddEvent(new SpendGoldEvent(Play.Player, Play.Player.Gold));
+		Play.ClickCell(at);
+		Assert.Equal(0, Play.Player.Gold);
 		ClickOn("UI_Shop_Buy");
-		Assert.Equal(potions, Player.Inventory.GetAllItems().FindAll(i => i is HealthPotionItem).Count);
-		Assert.True(Grid.HasPickups(at.x, at.y));
+		Assert.Equal(potions, Play.Player.Inventory.GetAllItems().FindAll(i => i is HealthPotionItem).Count);
+		Assert.True(Play.Grid.HasPickups(at.x, at.y));
 
 		// with the gold, stepping off and back on offers the item again
-		EventManager.AddEvent(new EarnGoldEvent(Player, 25));
-		ClickCell(start);
-		ClickCell(at);
+		EventManager.AddEvent(new EarnGoldEvent(Play.Player, 25));
+		Play.ClickCell(start);
+		Play.ClickCell(at);
 		ClickOn("UI_Shop_Buy");
 		NoCrash();
-		Assert.Equal(15, Player.Gold);
-		Assert.Equal(potions + 1, Player.Inventory.GetAllItems().FindAll(i => i is HealthPotionItem).Count);
-		Assert.False(Grid.HasPickups(at.x, at.y));
+		Assert.Equal(15, Play.Player.Gold);
+		Assert.Equal(potions + 1, Play.Player.Inventory.GetAllItems().FindAll(i => i is HealthPotionItem).Count);
+		Assert.False(Play.Grid.HasPickups(at.x, at.y));
 	}
 }

@@ -8,16 +8,6 @@ using Xunit;
 
 public class KingdomTests
 {
-	// The credentials an accepted login leaves in InfoCarrier, with the splash still up (see Play.StartLoggedIn).
-	static void LoggedInAtSplash(string user)
-	{
-		Play.Start();
-		InfoCarrier ic = InfoCarrier.GetInfoCarrier();
-		ic.username = user;
-		ic.passwordHash = Play.Md5("secret");
-		ic.verificationHash = Play.Md5(user + ic.passwordHash);
-	}
-
 	// Clicks the nearest clickable whose texts hold the key, at the point the readout gives.
 	static void ClickText(string key)
 	{
@@ -37,11 +27,7 @@ public class KingdomTests
 	// A fresh program start with the account's credentials that opens the profile as its button on the splash does.
 	internal static void RestartWith(string user, string profile)
 	{
-		Play.Start();
-		InfoCarrier ic = InfoCarrier.GetInfoCarrier();
-		ic.username = user;
-		ic.passwordHash = Play.Md5("secret");
-		ic.verificationHash = Play.Md5(user + ic.passwordHash);
+		Play.StartWithLogin(user);
 		EventManager.AddEvent(new RestartWithProfileEvent(profile));
 		Assert.True(Play.Until(() => InfoCarrier.GetInfoCarrier().ProfileName == profile && KingdomManager.kingdom != null && !InfoCarrier.GetInfoCarrier().IsLoading, 10f), Play.Screen());
 		Play.Frames(5);
@@ -67,7 +53,7 @@ public class KingdomTests
 
 	static void ProfileList(string user)
 	{
-		LoggedInAtSplash(user);
+		Play.StartWithLogin(user);
 		EventManager.AddEvent(new UILoadProfilePanelEvent());
 		Assert.True(Play.Until(() => Shows("Kingdom_profile_create"), 5f), Play.Screen());
 	}

@@ -1,7 +1,10 @@
 // Test helper: drives the game as the host example does (scenes, frames, mouse and keys) over the
 // engine stand-in, with the web service stand-in started in-process.
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -50,6 +53,16 @@ public static class Play
 		Frames(3);
 	}
 
+	/// <summary>A fresh start with the credentials that a login the server accepted leaves in InfoCarrier; the splash is still up.</summary>
+	public static void StartWithLogin(string user)
+	{
+		Start();
+		InfoCarrier ic = InfoCarrier.GetInfoCarrier();
+		ic.username = user;
+		ic.passwordHash = Md5("secret");
+		ic.verificationHash = Md5(user + ic.passwordHash);
+	}
+
 	/// <summary>
 	/// Starts behind the login check: the credentials are in InfoCarrier as after a login that the
 	/// server accepted, and the profile is created (or chosen) as the splash does it. The server
@@ -58,11 +71,7 @@ public static class Play
 	/// </summary>
 	public static void StartLoggedIn(string user, string profile = "Hero")
 	{
-		Start();
-		InfoCarrier ic = InfoCarrier.GetInfoCarrier();
-		ic.username = user;
-		ic.passwordHash = Md5("secret");
-		ic.verificationHash = Md5(user + ic.passwordHash);
+		StartWithLogin(user);
 		EventManager.AddEvent(new CreateNewProfileEvent(profile));
 		Until(() => InfoCarrier.GetInfoCarrier() != null && InfoCarrier.GetInfoCarrier().ProfileName == profile && KingdomManager.kingdom != null && EngineHost.CurrentScene == "KingdomScene", 10f);
 		Until(() => false, 1f);
@@ -122,4 +131,134 @@ public static class Play
 	}
 
 	public static string Screen() { return EngineHost.ScreenReadout(); }
+
+	// Shared by several test files.
+
+	public static InfoCarrier IC { get { return InfoCarrier.GetInfoCarrier(); } }
+	public static GridLevel Grid { get { return GameManager.gridManager.CurrentGrid; } }
+	public static PlayerObject Player { get { return GameManager.player; } }
+	public static ScoreHandler Score { get { return (ScoreHandler)EventManager.GetHandlerByType(typeof(ScoreHandler)); } }
+
+	/// <summary>
+	/// A new profile's kingdom, changed by each batch of events in turn (as the game raises them),
+	/// saved and loaded again after each batch as the program does when it comes back to the kingdom
+	/// from a run; the splash that the refused background login brings back is closed.
+	/// </summary>
+	public static void Kingdom(string user, params GameEvent[][] batches)
+	{
+		StartLoggedIn(user);
+		foreach (GameEvent[] batch in batches)
+		{
+			foreach (GameEvent e in batch) EventManager.AddEvent(e);
+			Frames(5);
+			Until(() => ((SaveLoadHandler)EventManager.GetHandlerByType(typeof(SaveLoadHandler))).SavingNum <= 0, 10f);
+			object before = KingdomManager.kingdom;
+			EventManager.AddEvent(new RestartWithProfileEvent(IC.ProfileName));
+			Until(() => KingdomManager.kingdom != before && KingdomManager.kingdom != null && !IC.IsLoading, 10f);
+			Frames(30);
+			if (SplashPanel.PanelInstance != null) EventManager.AddEvent(new UIClosePanelEvent(SplashPanel.PanelInstance));
+			Frames(30);
+		}
+	}
+
+	/// <summary>The kingdom after the live-fire tutorial run (the starter buildings and 150 gold), the given events applied with it: Kingdom() with one batch.</summary>
+	public static void AfterTutorial(string user, params GameEvent[] events)
+	{
+		Kingdom(user, new GameEvent[] { new QuestCompleteEvent(typeof(TutorialLiveFireQuest)) }.Concat(events).ToArray());
+	}
+
+	/// <summary>The click point of the first clickable whose read-out line holds all the given words.</summary>
+	public static Vector2 PointOf(params string[] words)
+	{
+		string screen = Screen();
+		string line = screen.Split('\n').FirstOrDefault(l => l.Contains(" click ") && words.All(w => l.Contains(w)));
+		Assert.True(line != null, string.Join(" ", words) + " not on screen:\n" + screen);
+		Match m = Regex.Match(line, @" click (\d+),(\d+)");
+		return new Vector2(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
+	}
+
+	/// <summary>Clicks PointOf(words) and lets 20 frames pass.</summary>
+	public static void ClickOn(params string[] words)
+	{
+		Vector2 p = PointOf(words);
+		Click(p.x, p.y);
+		Frames(20);
+	}
+
+	/// <summary>Presses and releases the space key, as a player steps through a message.</summary>
+	public static void PressSpace()
+	{
+		EngineHost.SetKey(KeyCode.Space, true);
+		Frames(2);
+		EngineHost.SetKey(KeyCode.Space, false);
+		Frames(20);
+	}
+
+	/// <summary>The crash reports the game sent to the web service stand-in, one a line ("" if none).</summary>
+	public static string Crashes()
+	{
+		string ev = Path.Combine(DataDir, "Server", "stats", "events.txt");
+		return File.Exists(ev) ? string.Join("\n", File.ReadAllLines(ev).Where(l => l.Contains("Crash"))) : "";
+	}
+
+	/// <summary>Clicks the dungeon cell at its screen point, as the player does.</summary>
+	public static void ClickCell(int gx, int gy, int button = 0)
+	{
+		Vector3 o = Grid.transform.position;
+		Click(30f * (o.x + gx + 0.5f) - 0.2f, 30f * (o.y + gy + 0.5f) + 0.9f, button);
+	}
+
+	public static void ClickCell(GridPos cell, int button = 0) { ClickCell(cell.x, cell.y, button); }
+
+	/// <summary>A revealed neighbour of the player that holds nothing (no wall, enemy or pickup).</summary>
+	public static GridPos FreeNeighbour()
+	{
+		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
+		{
+			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
+			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.IsClear(x, y) && !Grid.HasPickups(x, y) && !Grid.IsEnemy(x, y)) return new GridPos(x, y);
+		}
+		throw new Exception("no free neighbour");
+	}
+
+	/// <summary>A revealed passable neighbour with no enemy (pickups allowed), for spawning enemies on.</summary>
+	public static GridPos OpenNeighbour()
+	{
+		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
+		{
+			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
+			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.terrain[x, y].IsPassable && !Grid.IsWall(x, y) && !Grid.IsEnemy(x, y)) return new GridPos(x, y);
+		}
+		throw new Exception("no open neighbour");
+	}
+
+	/// <summary>An enemy spawned at the cell as the dungeon raises it.</summary>
+	public static EnemyBase Spawn(System.Type type, int level, GridPos at)
+	{
+		EventManager.AddEvent(new EnemySpawnEvent(type, level, Grid, at, null));
+		Frames(3);
+		return Grid.GetEnemy(at.x, at.y);
+	}
+
+	/// <summary>An enemy spawned on an OpenNeighbour().</summary>
+	public static EnemyBase Spawn(System.Type type, int level) { return Spawn(type, level, OpenNeighbour()); }
+
+	/// <summary>A spell hit that kills the enemy, as a cast glyph deals it, then the frames given.</summary>
+	public static void Kill(EnemyBase enemy, int frames = 60)
+	{
+		EventManager.AddEvent(new PlayerDealSpellDamageEvent(Player, enemy, enemy.Health + 1000, false, new AttackInfoObject(Player, enemy)));
+		Frames(frames);
+	}
+
+	/// <summary>The level's enemies that match, column by column.</summary>
+	public static List<EnemyBase> Enemies(Func<EnemyBase, bool> which)
+	{
+		var list = new List<EnemyBase>();
+		for (int x = 0; x < Grid.xBlocks; x++) for (int y = 0; y < Grid.yBlocks; y++)
+			if (Grid.IsEnemy(x, y) && which(Grid.GetEnemy(x, y))) list.Add(Grid.GetEnemy(x, y));
+		return list;
+	}
+
+	/// <summary>The level's enemies that the score counts as bosses.</summary>
+	public static List<EnemyBase> Bosses() { return Enemies(e => Score.scoreData.bossList.Contains(e.GetType())); }
 }

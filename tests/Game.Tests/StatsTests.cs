@@ -9,10 +9,6 @@ using Xunit;
 /// <summary>Stats sent to the web service and to Steam, Steam achievements, and the run's badges.</summary>
 public class StatsTests
 {
-	static GridLevel Grid { get { return GameManager.gridManager.CurrentGrid; } }
-	static PlayerObject Player { get { return GameManager.player; } }
-	static InfoCarrier IC { get { return InfoCarrier.GetInfoCarrier(); } }
-	static ScoreHandler Score { get { return (ScoreHandler)EventManager.GetHandlerByType(typeof(ScoreHandler)); } }
 
 	/// <summary>The server's counters of one account (as the stand-in names its folder), or of all accounts.</summary>
 	static Dictionary<string, long> Counters(string user = null)
@@ -56,18 +52,6 @@ public class StatsTests
 		return value;
 	}
 
-	static string Crashes()
-	{
-		string ev = Path.Combine(Play.DataDir, "Server", "stats", "events.txt");
-		return File.Exists(ev) ? string.Join("\n", File.ReadAllLines(ev).Where(l => l.Contains("Crash"))) : "";
-	}
-
-	static void ClickCell(int gx, int gy)
-	{
-		Vector3 o = Grid.transform.position;
-		Play.Click(30f * (o.x + gx + 0.5f) - 0.2f, 30f * (o.y + gy + 0.5f) + 0.9f);
-	}
-
 	/// <summary>Clicks the clickable that shows the text key.</summary>
 	static void ClickText(string key)
 	{
@@ -77,63 +61,18 @@ public class StatsTests
 		Play.Frames(20);
 	}
 
-	/// <summary>A revealed neighbour of the player that holds nothing.</summary>
-	static GridPos FreeNeighbour()
-	{
-		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
-		{
-			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
-			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.IsClear(x, y) && !Grid.HasPickups(x, y) && !Grid.IsEnemy(x, y)) return new GridPos(x, y);
-		}
-		throw new Exception("no free neighbour");
-	}
-
-	/// <summary>A revealed passable neighbour with no enemy (pickups allowed), for spawning enemies on.</summary>
-	static GridPos OpenNeighbour()
-	{
-		for (int dx = -1; dx <= 1; dx++) for (int dy = -1; dy <= 1; dy++)
-		{
-			int x = Player.GridPosX + dx, y = Player.GridPosY + dy;
-			if ((dx != 0 || dy != 0) && Grid.IsRevealed(x, y) && Grid.terrain[x, y].IsPassable && !Grid.IsWall(x, y) && !Grid.IsEnemy(x, y)) return new GridPos(x, y);
-		}
-		throw new Exception("no open neighbour");
-	}
-
-	static EnemyBase Spawn(Type type, int level)
-	{
-		GridPos at = OpenNeighbour();
-		EventManager.AddEvent(new EnemySpawnEvent(type, level, Grid, at, null));
-		Play.Frames(3);
-		return Grid.GetEnemy(at.x, at.y);
-	}
-
-	/// <summary>A spell hit that kills the enemy, as a cast glyph deals it.</summary>
-	static void Kill(EnemyBase enemy)
-	{
-		EventManager.AddEvent(new PlayerDealSpellDamageEvent(Player, enemy, enemy.Health + 1000, false, new AttackInfoObject(Player, enemy)));
-		Play.Frames(60);
-	}
-
-	static List<EnemyBase> Bosses()
-	{
-		var list = new List<EnemyBase>();
-		for (int x = 0; x < Grid.xBlocks; x++) for (int y = 0; y < Grid.yBlocks; y++)
-			if (Grid.IsEnemy(x, y) && Score.scoreData.bossList.Contains(Grid.GetEnemy(x, y).GetType())) list.Add(Grid.GetEnemy(x, y));
-		return list;
-	}
-
 	/// <summary>A shop next to the player, bought from with the shop panel's button.</summary>
 	static void BuyFromShop()
 	{
-		GridPos start = new GridPos(Player.GridPosX, Player.GridPosY);
-		GridPos at = FreeNeighbour();
-		EventManager.AddEvent(new ShopSpawnEvent(Grid, at, new HealthPotionItem()));
-		EventManager.AddEvent(new EarnGoldEvent(Player, 25));
+		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY);
+		GridPos at = Play.FreeNeighbour();
+		EventManager.AddEvent(new ShopSpawnEvent(Play.Grid, at, new HealthPotionItem()));
+		EventManager.AddEvent(new EarnGoldEvent(Play.Player, 25));
 		Play.Frames(3);
-		ClickCell(at.x, at.y);
+		Play.ClickCell(at.x, at.y);
 		ClickText("UI_Shop_Buy");
-		Assert.False(Grid.HasPickups(at.x, at.y), "not bought:\n" + Play.Screen());
-		ClickCell(start.x, start.y);
+		Assert.False(Play.Grid.HasPickups(at.x, at.y), "not bought:\n" + Play.Screen());
+		Play.ClickCell(start.x, start.y);
 	}
 
 	[Fact]
@@ -142,14 +81,14 @@ public class StatsTests
 		const string user = "stests1@mail";
 		Play.StartLoggedIn(user);
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
-		EnemyBase meat = Spawn(typeof(MeatMan), 1);
-		Kill(meat);
-		EnemyBase boss = Bosses().First();
-		Kill(boss);
+		EnemyBase meat = Play.Spawn(typeof(MeatMan), 1);
+		Play.Kill(meat);
+		EnemyBase boss = Play.Bosses().First();
+		Play.Kill(boss);
 		BuyFromShop();
 
 		string dungeon = typeof(StartingDungeon01).ToString();
-		Assert.True(Play.Until(() => Counter(Counters(user), "ShopItemBought", typeof(HealthPotionItem).ToString()) == 1, 5f), string.Join("\n", Counters(user)) + Crashes());
+		Assert.True(Play.Until(() => Counter(Counters(user), "ShopItemBought", typeof(HealthPotionItem).ToString()) == 1, 5f), string.Join("\n", Counters(user)) + Play.Crashes());
 		Dictionary<string, long> mine = Counters(user);
 		Assert.Equal(1, Counter(mine, "DungeonStart", dungeon));
 		Assert.Equal(1, Counter(mine, "EnemyKill", typeof(MeatMan).ToString()));
@@ -163,7 +102,7 @@ public class StatsTests
 		Play.StartLoggedIn(user, "Second");
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
 		Assert.True(Play.Until(() => Counter(Counters(user), "DungeonStart", dungeon) == 2, 5f), string.Join("\n", Counters(user)));
-		Assert.Equal("", Crashes());
+		Assert.Equal("", Play.Crashes());
 	}
 
 	[Fact]
@@ -176,7 +115,7 @@ public class StatsTests
 			Play.StartLoggedIn(user);
 			int starts = SteamStat("DungeonStart");
 			Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
-			Kill(Spawn(typeof(MeatMan), Player.Level + 3));
+			Play.Kill(Play.Spawn(typeof(MeatMan), Play.Player.Level + 3));
 			Assert.True(Play.Until(() => Counter(Counters(user), "DungeonStart", typeof(StartingDungeon01).ToString()) == 1, 5f));
 			Assert.Equal(starts, SteamStat("DungeonStart"));
 			Assert.False(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_ONE"));
@@ -188,12 +127,12 @@ public class StatsTests
 			Assert.Equal(starts + 1, SteamStat("DungeonStart"));
 
 			// a kill three levels up earns the one- and three-level achievements, not the five
-			Kill(Spawn(typeof(MeatMan), Player.Level + 3));
+			Play.Kill(Play.Spawn(typeof(MeatMan), Play.Player.Level + 3));
 			Assert.Equal(kills + 1, SteamStat("EnemyKill"));
 			Assert.True(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_ONE"));
 			Assert.True(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_THREE"));
 			Assert.False(SteamAchievement("ACHIEVEMENT_KILLSTRONGER_FIVE"));
-			Assert.Equal("", Crashes());
+			Assert.Equal("", Play.Crashes());
 		}
 		finally
 		{
@@ -209,7 +148,7 @@ public class StatsTests
 		// one shop: no-spending is not offered
 		Play.StartLoggedIn("stests3@mail");
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
-		Assert.DoesNotContain(Score.scoreData.accolades, a => a is NoSpendingAccolade);
+		Assert.DoesNotContain(Play.Score.scoreData.accolades, a => a is NoSpendingAccolade);
 
 		// with the bazaar's shops it is offered, and a purchase loses it
 		Play.StartLoggedIn("stests3@mail", "Bazaar");
@@ -218,43 +157,43 @@ public class StatsTests
 		EventManager.AddEvent(new AccoladeAvailableEvent(new NoConversionAccolade()));
 		Play.Frames(10);
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
-		Assert.Contains(Score.scoreData.accolades, a => a is NoSpendingAccolade);
+		Assert.Contains(Play.Score.scoreData.accolades, a => a is NoSpendingAccolade);
 		// only a won run keeps badges
-		foreach (EnemyBase boss in Bosses()) Kill(boss);
-		Assert.True(Score.scoreData.victory);
+		foreach (EnemyBase boss in Play.Bosses()) Play.Kill(boss);
+		Assert.True(Play.Score.scoreData.victory);
 		BuyFromShop();
-		Assert.DoesNotContain(Score.scoreData.accolades, a => a is NoSpendingAccolade);
-		Assert.True((Score.lostBadges & AccoladesEnum.NoSpending) != 0);
-		Assert.Contains(Score.scoreData.accolades, a => a is NoConversionAccolade);
-		Assert.Contains(Score.scoreData.accolades, a => a is PotionAccolade);
+		Assert.DoesNotContain(Play.Score.scoreData.accolades, a => a is NoSpendingAccolade);
+		Assert.True((Play.Score.lostBadges & AccoladesEnum.NoSpending) != 0);
+		Assert.Contains(Play.Score.scoreData.accolades, a => a is NoConversionAccolade);
+		Assert.Contains(Play.Score.scoreData.accolades, a => a is PotionAccolade);
 
 		// leaving by the exit: the saved run keeps the available badge it still holds, not those
 		// the kingdom has not made available
 		ClickText("DungeonExit_Button");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Crashes());
+		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Play.Frames(10);
-		AccoladesEnum saved = (AccoladesEnum)IC.DungeonRunData.Badges;
+		AccoladesEnum saved = (AccoladesEnum)Play.IC.DungeonRunData.Badges;
 		Assert.Equal(AccoladesEnum.NoConvert, saved);
-		Assert.Equal("", Crashes());
+		Assert.Equal("", Play.Crashes());
 	}
 
 	/// <summary>A run in the starting dungeon with the given number of kills, left by the exit at the start without a win.</summary>
 	static void RunWithKills(int kills)
 	{
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
-		for (int i = 0; i < kills; i++) Kill(Spawn(typeof(MeatMan), 1));
-		GridPos start = new GridPos(Player.GridPosX, Player.GridPosY), off = FreeNeighbour();
-		ClickCell(off.x, off.y);
-		ClickCell(start.x, start.y);
+		for (int i = 0; i < kills; i++) Play.Kill(Play.Spawn(typeof(MeatMan), 1));
+		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY), off = Play.FreeNeighbour();
+		Play.ClickCell(off.x, off.y);
+		Play.ClickCell(start.x, start.y);
 		ClickText("DungeonExit_Button");
 	}
 
 	static void ToScoreScreenAndBack()
 	{
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Crashes());
+		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Play.Frames(30);
 		ClickText("UI_Continue");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !IC.ReturnedFromDungeon && !IC.IsLoading, 10f), Play.Screen() + Crashes());
+		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.ReturnedFromDungeon && !Play.IC.IsLoading, 10f), Play.Screen() + Play.Crashes());
 		Play.Frames(30);
 	}
 
@@ -266,7 +205,7 @@ public class StatsTests
 		RunWithKills(2);
 		Assert.DoesNotContain("\"UI_Exit\"", Play.Screen());
 		ToScoreScreenAndBack();
-		Assert.Equal(2, (int)IC.EncouragementValues["totalMonsterKills"]);
+		Assert.Equal(2, (int)Play.IC.EncouragementValues["totalMonsterKills"]);
 
 		// a run one kill short of the best: the bubble holds the exit until its button is clicked
 		RunWithKills(1);
@@ -275,7 +214,7 @@ public class StatsTests
 		Assert.Equal("GameplayScene", EngineHost.CurrentScene);
 		ClickText("UI_Exit");
 		ToScoreScreenAndBack();
-		Assert.Equal(2, (int)IC.EncouragementValues["totalMonsterKills"]);
-		Assert.Equal("", Crashes());
+		Assert.Equal(2, (int)Play.IC.EncouragementValues["totalMonsterKills"]);
+		Assert.Equal("", Play.Crashes());
 	}
 }
