@@ -102,7 +102,7 @@ public class DungeonInfoPanel : InfoPanelBase
             AddChild(panels[panels.Count - 1]);
             panels[panels.Count - 1].Visible = true;
 
-            minHeight = 0.5f;
+            minHeight = 2.5f;
 
             int count = 0;
             foreach (DungeonPanel_Base panel in panels)

@@ -79,7 +79,11 @@ namespace GameServer
                         return "error";
                     }
                     File.Delete(Path.Combine(profiles, FileName(profileName) + ".save"));
-                    File.Delete(Path.Combine(AccountDir(user), "runs", FileName(profileName) + ".runs"));
+                    string runs = Path.Combine(AccountDir(user), "runs", FileName(profileName) + ".runs");
+                    if (File.Exists(runs))
+                    {
+                        File.Delete(runs);
+                    }
                     return "success";
                 }
                 case "profileList":

@@ -575,9 +575,9 @@ namespace UnityEngine
 			if (focus != null && !receivers.Contains(focus.Value.Key)) focus = null;
 			fieldsThisFrame = new HashSet<KeyValuePair<MonoBehaviour, int>>();
 			guiDrawing = new List<GuiItem>();
+			if (keys.Contains(KeyCode.Backspace) && !prevKeys.Contains(KeyCode.Backspace)) backspaces++;
 			foreach (Event e in events)
 			{
-				if (e.type == EventType.KeyDown && e.keyCode == KeyCode.Backspace) backspaces++;
 				currentEvent = e;
 				foreach (MonoBehaviour mb in receivers)
 				{

@@ -49,6 +49,18 @@ public class BuildingTests
 		// the guild's level 1 completes the starter quest
 		Assert.Contains(typeof(AdventureGuildQuestAlt), KingdomManager.questManager.CompleteQuests);
 		Assert.Contains(typeof(AdvisorTutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
+		// then its hands lead through the first dungeon's panel, race and class into the run
+		for (int i = 0; i < 20 && !Play.Screen().Contains("Advisor_RaceClass_Message01"); i++) Play.PressSpace();
+		Play.ClickOn("DungeonLayerButton_DungeonA");
+		Assert.Contains("Advisor_RaceClass_Message02", Play.Screen());
+		Play.ClickOn("Kingdom_map_selectDungeon");
+		Assert.Equal(typeof(StartingDungeon01), Play.IC.Dungeon);
+		Assert.Contains("Advisor_RaceClass_Message03", Play.Screen());
+		Play.ClickOn("PrepOverlayToggleButton");
+		Play.ClickOn("PrepOverlayToggleButton");
+		Assert.Contains("Advisor_RaceClass_Message05", Play.Screen());
+		Play.ClickOn("Kingdom_goplay_button");
+		Assert.True(Play.Until(() => EngineHost.CurrentScene == "GameplayScene", 30f), Play.Screen());
 	}
 
 	[Fact]

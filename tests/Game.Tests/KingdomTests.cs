@@ -127,6 +127,16 @@ public class KingdomTests
 		ClickText("Kingdom_profile_create");
 		Assert.True(Play.Until(() => Shows("Invalid Name"), 2f), Play.Screen());
 		Assert.Equal("default", InfoCarrier.GetInfoCarrier().ProfileName);
+		// The player backspaces the last space and "b" and creates the name anew.
+		for (int i = 0; i < 2; i++)
+		{
+			EngineHost.SetKey(KeyCode.Backspace, true);
+			Play.Frames(2);
+			EngineHost.SetKey(KeyCode.Backspace, false);
+			Play.Frames(2);
+		}
+		ClickText("Kingdom_profile_create");
+		Assert.True(Play.Until(() => InfoCarrier.GetInfoCarrier().ProfileName == new string('b', 20), 10f), Play.Screen());
 	}
 
 	[Fact]
@@ -146,6 +156,7 @@ public class KingdomTests
 		Assert.True(Play.Until(() => Shows("Yes"), 3f), Play.Screen());
 		ClickText("Yes");
 		Assert.True(Play.Until(() => !Shows("Alpha"), 3f), Play.Screen());
+		Assert.False(Play.Until(() => Play.Screen().Contains("System_DBError_Msg"), 2f), Play.Screen());
 		ClickText("Beta");
 		Assert.True(Play.Until(() => InfoCarrier.GetInfoCarrier().ProfileName == "Beta" && Shows("KingdomTutorial_message000_Heading"), 10f), Play.Screen());
 
