@@ -193,6 +193,7 @@ public class AnimBase : DDGameObject {
         RemoveAnimChild(anim);
       }
     }
+    firingAnims.Clear();
   }
 
 	/// <summary>

@@ -113,7 +113,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		static readonly Dictionary<string, int> exceptionCounts = new Dictionary<string, int>();
+		internal static readonly Dictionary<string, int> exceptionCounts = new Dictionary<string, int>();
 		internal static void LogException(Exception e)
 		{
 			// the same exception thrown every frame is printed three times, then counted silently

@@ -24,8 +24,8 @@ namespace UnityEngine
 
 		/// <summary>True once Application.Quit was called and not cancelled.</summary>
 		public static bool QuitRequested { get { return Engine.quitRequested; } }
-		/// <summary>Where Debug.Log lines go (standard error by default).</summary>
-		public static Action<string> LogSink { get { return Engine.logSink; } set { Engine.logSink = value ?? (s => Console.Error.WriteLine(s)); } }
+		/// <summary>Where Debug.Log lines go (standard error by default); a new sink gets each exception's first prints again.</summary>
+		public static Action<string> LogSink { get { return Engine.logSink; } set { Engine.logSink = value ?? (s => Console.Error.WriteLine(s)); Engine.exceptionCounts.Clear(); } }
 
 		static string F(float v) { return v.ToString("0", CultureInfo.InvariantCulture); }
 

@@ -393,6 +393,8 @@ public class RunTests
 	public void LiveFireTutorialScriptsDeathAndReturnsToTheKingdomWithItsQuestDone()
 	{
 		Play.StartLoggedIn("rtests10@mail");
+		var log = new System.Text.StringBuilder();
+		EngineHost.LogSink = s => log.AppendLine(s);
 		Play.EnterDungeon(new TutorialDungeonLiveFire(), typeof(RaceHuman), typeof(ClassTutorialFighter));
 		// the script's first move hurts the player down to 1 health (revealing regenerates some)
 		GridPos g = Play.FreeNeighbour();
@@ -434,6 +436,8 @@ public class RunTests
 		Assert.True(Play.IC.DungeonRunData.Victory);
 		Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
 		Assert.Equal("", Play.Crashes());
+		EngineHost.LogSink = null;
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]
