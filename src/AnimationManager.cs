@@ -69,8 +69,7 @@ public class AnimationManager : MonoBehaviour {
   }
 	
 	/// <summary>
-	/// Adding an anim that is still waiting to be removed only cancels that removal, so it is never
-	/// added twice.
+	/// Adding an anim that is still waiting to be removed only cancels that removal.
 	/// </summary>
 	public static void AddAnim(AnimBase _newAnim) {
     if(removedAnimationsBuffer.Contains(_newAnim)) {
