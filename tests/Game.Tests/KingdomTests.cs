@@ -9,14 +9,6 @@ using Xunit;
 public class KingdomTests
 {
 	// Clicks the nearest clickable whose texts hold the key, at the point the readout gives.
-	static void ClickText(string key)
-	{
-		string screen = Play.Screen();
-		Match m = Regex.Match(screen, "click (\\d+),(\\d+) z \\S+ texts [^\\n]*\"" + Regex.Escape(key) + "\"");
-		Assert.True(m.Success, "no button " + key + " in\n" + screen);
-		Play.Click(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
-	}
-
 	// Waits for the saves in flight to be answered.
 	internal static void Saved()
 	{
@@ -64,7 +56,7 @@ public class KingdomTests
 		Assert.True(field.Success, Play.Screen());
 		Play.Click(int.Parse(field.Groups[1].Value), int.Parse(field.Groups[2].Value));
 		Play.Type(name);
-		ClickText("Kingdom_profile_create");
+		Play.ClickText("Kingdom_profile_create");
 		Assert.True(Play.Until(() => InfoCarrier.GetInfoCarrier().ProfileName == name && KingdomManager.kingdom != null && Shows("KingdomTutorial_message000_Heading"), 10f), Play.Screen());
 		Assert.Contains(typeof(TutorialRootQuest), KingdomManager.questManager.CompleteQuests);
 	}
@@ -73,7 +65,7 @@ public class KingdomTests
 	{
 		Play.StartLoggedIn(user, "Menu");
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
-		ClickText("System_Menu");
+		Play.ClickText("System_Menu");
 		Assert.True(Play.Until(() => Shows("Codex_Header_Menu"), 3f), Play.Screen());
 	}
 
@@ -85,7 +77,7 @@ public class KingdomTests
 		Assert.True(Play.Until(() => !Shows("Codex_Header_Menu"), 2f), Play.Screen());
 		Play.Click(102, 27);
 		Assert.True(Play.Until(() => Shows("Codex_Header_Menu"), 2f), Play.Screen());
-		ClickText("System_BackToGame");
+		Play.ClickText("System_BackToGame");
 		Assert.True(Play.Until(() => !Shows("Codex_Header_Menu") && Shows("System_Menu"), 2f), Play.Screen());
 	}
 
@@ -93,19 +85,19 @@ public class KingdomTests
 	public void OptionsSetVolumeScaleAndFullscreenAndKeepThemInPrefs()
 	{
 		MenuInDungeon("ktestsA7@mail");
-		ClickText("Settings");
+		Play.ClickText("Settings");
 		Assert.True(Play.Until(() => Shows("Codex_Settings_Volume"), 2f), Play.Screen());
 		// The volume slider's step raises this event (SettingsPanel); its arrows overlap in the stand-in's layout.
 		EventManager.AddEvent(new VolumeSetEvent(0.9f));
 		Play.Frames(2);
 		Assert.Equal(0.9f, InfoCarrier.GetInfoCarrier().VolumeMaster, 3);
 		Assert.Equal(0.9f, AudioListener.volume, 3);
-		ClickText("BuildingPanel_close");
+		Play.ClickText("BuildingPanel_close");
 
-		ClickText("2x");
+		Play.ClickText("2x");
 		Assert.Equal(2f, PlayerPrefs.GetFloat("resMultiplier"));
 		Assert.Equal(0, PlayerPrefs.GetInt("fullscreen"));
-		ClickText("System_Fullscreen");
+		Play.ClickText("System_Fullscreen");
 		Assert.True(Play.Until(() => Screen.fullScreen, 1f));
 		Assert.Equal(1, PlayerPrefs.GetInt("fullscreen"));
 		Assert.Equal(0f, PlayerPrefs.GetFloat("resMultiplier"));
@@ -124,18 +116,13 @@ public class KingdomTests
 		Match field = Regex.Match(Play.Screen(), "text field \"\" rect \\S+ - \\S+ click (\\d+),(\\d+)");
 		Play.Click(int.Parse(field.Groups[1].Value), int.Parse(field.Groups[2].Value));
 		Play.Type("   " + new string('b', 21) + " ");
-		ClickText("Kingdom_profile_create");
+		Play.ClickText("Kingdom_profile_create");
 		Assert.True(Play.Until(() => Shows("Invalid Name"), 2f), Play.Screen());
 		Assert.Equal("default", InfoCarrier.GetInfoCarrier().ProfileName);
 		// The player backspaces the last space and "b" and creates the name anew.
-		for (int i = 0; i < 2; i++)
-		{
-			EngineHost.SetKey(KeyCode.Backspace, true);
-			Play.Frames(2);
-			EngineHost.SetKey(KeyCode.Backspace, false);
-			Play.Frames(2);
-		}
-		ClickText("Kingdom_profile_create");
+		Play.Press(KeyCode.Backspace);
+		Play.Press(KeyCode.Backspace);
+		Play.ClickText("Kingdom_profile_create");
 		Assert.True(Play.Until(() => InfoCarrier.GetInfoCarrier().ProfileName == new string('b', 20), 10f), Play.Screen());
 	}
 
@@ -148,16 +135,16 @@ public class KingdomTests
 
 		ProfileList(user);
 		Assert.True(Shows("Alpha"));
-		ClickText("Kingdom_profile_create");
+		Play.ClickText("Kingdom_profile_create");
 		CreateProfile("Beta");
 
 		ProfileList(user);
 		Play.Click(XButtonOf("Alpha").Item1, XButtonOf("Alpha").Item2);
 		Assert.True(Play.Until(() => Shows("Yes"), 3f), Play.Screen());
-		ClickText("Yes");
+		Play.ClickText("Yes");
 		Assert.True(Play.Until(() => !Shows("Alpha"), 3f), Play.Screen());
 		Assert.False(Play.Until(() => Play.Screen().Contains("System_DBError_Msg"), 2f), Play.Screen());
-		ClickText("Beta");
+		Play.ClickText("Beta");
 		Assert.True(Play.Until(() => InfoCarrier.GetInfoCarrier().ProfileName == "Beta" && Shows("KingdomTutorial_message000_Heading"), 10f), Play.Screen());
 
 		ProfileList(user);

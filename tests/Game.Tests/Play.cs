@@ -185,13 +185,34 @@ public static class Play
 		Frames(20);
 	}
 
-	/// <summary>Presses and releases the space key, as a player steps through a message.</summary>
-	public static void PressSpace()
+	/// <summary>Presses and releases the key, then lets 20 frames pass.</summary>
+	public static void Press(KeyCode key)
 	{
-		EngineHost.SetKey(KeyCode.Space, true);
+		EngineHost.SetKey(key, true);
 		Frames(2);
-		EngineHost.SetKey(KeyCode.Space, false);
+		EngineHost.SetKey(key, false);
 		Frames(20);
+	}
+
+	/// <summary>Presses and releases the space key, as a player steps through a message.</summary>
+	public static void PressSpace() { Press(KeyCode.Space); }
+
+	/// <summary>Clicks the clickable that shows the text key (else the label itself) and lets 20 frames pass.</summary>
+	public static void ClickText(string key)
+	{
+		string screen = Screen();
+		Match m = Regex.Match(screen, @"click (\d+),(\d+) z [-\d.]+ texts[^\n]*""" + Regex.Escape(key) + @"""");
+		if (!m.Success) m = Regex.Match(screen, @"""" + Regex.Escape(key) + @"""[^\n]* click (\d+),(\d+)");
+		if (!m.Success) m = Regex.Match(screen, @"""" + Regex.Escape(key) + @""" at (\d+),(\d+)");
+		Assert.True(m.Success, key + " not on screen:\n" + screen);
+		Click(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
+		Frames(20);
+	}
+
+	/// <summary>Waits until the kingdom is back, loaded and done with the run it came from.</summary>
+	public static void BackInKingdom()
+	{
+		Assert.True(Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !IC.IsLoading && !IC.ReturnedFromDungeon, 10f), Screen() + Crashes());
 	}
 
 	/// <summary>The crash reports the game sent to the web service stand-in, one a line ("" if none).</summary>

@@ -8,17 +8,6 @@ public class RunTests
 {
 
 	/// <summary>Clicks the clickable that shows the text key, or else the text's own point.</summary>
-	static void ClickText(string key)
-	{
-		string screen = Play.Screen();
-		Match m = Regex.Match(screen, @"click (\d+),(\d+) z [-\d.]+ texts[^\n]*""" + Regex.Escape(key) + @"""");
-		if (!m.Success) m = Regex.Match(screen, @"""" + Regex.Escape(key) + @"""[^\n]* click (\d+),(\d+)");
-		if (!m.Success) m = Regex.Match(screen, @"""" + Regex.Escape(key) + @""" at (\d+),(\d+)");
-		Assert.True(m.Success, key + " not on screen:\n" + screen);
-		Play.Click(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
-		Play.Frames(20);
-	}
-
 	/// <summary>
 	/// Clicks the button whose label is the text key: the button under the label, or, when the label
 	/// (a text longer than the button) starts left of it, the first button on its row right of where
@@ -56,7 +45,7 @@ public class RunTests
 	{
 		string bubble = Regex.Match(Play.Screen(), @"DungeonDeath_Message0\d").Value;
 		Assert.True(bubble != "", Play.Screen());
-		ClickText(bubble);
+		Play.ClickText(bubble);
 	}
 
 	/// <summary>Clicks toasts away, as the player does.</summary>
@@ -83,7 +72,7 @@ public class RunTests
 		Hurt();
 		Assert.Contains("DungeonDeath_Button", Play.Screen());
 		CloseDeathMessage();
-		ClickText("DungeonDeath_Button");
+		Play.ClickText("DungeonDeath_Button");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Assert.False(Play.IC.ScoreData.survival);
 		// the dead lose the gold they carried
@@ -93,8 +82,8 @@ public class RunTests
 		Assert.True(Play.IC.ReturnedFromDungeon);
 
 		Play.Frames(30);
-		ClickText("UI_Continue");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.ReturnedFromDungeon, 10f), Play.Screen() + Play.Crashes());
+		Play.ClickText("UI_Continue");
+		Play.BackInKingdom();
 		Assert.Equal("", Play.Crashes());
 	}
 
@@ -153,10 +142,10 @@ public class RunTests
 	{
 		Play.AfterTutorial(user, new QuestCompleteEvent(typeof(AdvisorTutorialLiveFireQuest)), new BuildingSpawnEvent(typeof(ExplorerGuild)));
 		Dismiss();
-		ClickText("LayerButton_Explorers0");
+		Play.ClickText("LayerButton_Explorers0");
 		Dismiss();
-		ClickText("Puzzle_StartPack_Name");
-		ClickText("Puzzle_Start01_Name");
+		Play.ClickText("Puzzle_StartPack_Name");
+		Play.ClickText("Puzzle_Start01_Name");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null, 15f), Play.Screen() + Play.Crashes());
 		Play.Frames(30);
 	}
@@ -176,8 +165,8 @@ public class RunTests
 
 		Play.Kill(Play.Enemies(e => e is PuzzleBoss01).Single(), 120);
 		Assert.NotEmpty(EventManager.GetProcessessedEventsByType(typeof(DungeonVictoryEvent)));
-		ClickText("Puzzle_Dungeon_Leave");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.IsLoading, 10f), Play.Screen() + Play.Crashes());
+		Play.ClickText("Puzzle_Dungeon_Leave");
+		Play.BackInKingdom();
 		Play.Frames(30);
 		// a puzzle run's gold is worth nothing
 		Assert.True(Play.IC.ScoreData.survival && Play.IC.ScoreData.victory);
@@ -196,7 +185,7 @@ public class RunTests
 		Hurt();
 		Assert.DoesNotContain("DungeonDeath_Button", Play.Screen());
 		CloseDeathMessage();
-		ClickText("Puzzle_Dungeon_Retry");
+		Play.ClickText("Puzzle_Dungeon_Retry");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null && GameManager.player != firstPlayer, 10f), Play.Screen() + Play.Crashes());
 		Play.Frames(30);
 		Assert.Equal(Play.Player.HealthMax, Play.Player.Health);
@@ -204,8 +193,8 @@ public class RunTests
 
 		Hurt();
 		CloseDeathMessage();
-		ClickText("Puzzle_Dungeon_Leave");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.IsLoading, 10f), Play.Screen() + Play.Crashes());
+		Play.ClickText("Puzzle_Dungeon_Leave");
+		Play.BackInKingdom();
 		Play.Frames(30);
 		Assert.False(StartPack().PuzzleList[0].IsComplete);
 		Assert.Equal("", Play.Crashes());
@@ -244,7 +233,7 @@ public class RunTests
 		Assert.NotEmpty(EventManager.GetProcessessedEventsByType(typeof(DungeonVictoryEvent)));
 
 		StepOffAndBack();
-		ClickText("DungeonExit_Button");
+		Play.ClickText("DungeonExit_Button");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Assert.True(Play.IC.ScoreData.survival && Play.IC.ScoreData.victory);
 		Assert.Equal(40, Play.IC.LootData.goldPocket);
@@ -252,12 +241,12 @@ public class RunTests
 
 		// a survived victory cannot be restarted
 		Play.Frames(30);
-		ClickText("System_RestartRun");
+		Play.ClickText("System_RestartRun");
 		Play.Frames(30);
 		Assert.Equal("ScoringScene", EngineHost.CurrentScene);
 		Assert.DoesNotContain("\"Yes\"", Play.Screen());
-		ClickText("UI_Continue");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.ReturnedFromDungeon, 10f), Play.Screen() + Play.Crashes());
+		Play.ClickText("UI_Continue");
+		Play.BackInKingdom();
 		Assert.Equal("", Play.Crashes());
 	}
 
@@ -318,9 +307,9 @@ public class RunTests
 
 	static void RestartFromMenu()
 	{
-		ClickText("System_Menu");
-		ClickText("System_RestartRun");
-		ClickText("Yes");
+		Play.ClickText("System_Menu");
+		Play.ClickText("System_RestartRun");
+		Play.ClickText("Yes");
 	}
 
 	[Fact]
@@ -361,17 +350,17 @@ public class RunTests
 		Play.Frames(5);
 		Play.ClickCell(g.x, g.y);
 		Assert.Contains("GodName_Taurog", Play.Screen());
-		ClickText("God_Worship");
-		ClickText("God_Worship");
+		Play.ClickText("God_Worship");
+		Play.ClickText("God_Worship");
 		GodHandler gods = (GodHandler)EventManager.GetHandlerByType(typeof(GodHandler));
 		Assert.IsType<GodTaurog>(gods.currentGod);
 		Assert.Equal(0, Play.Player.Piety);
 		int mana = Play.Player.ManaMax;
 
 		// a boon the piety does not cover is not granted
-		ClickText("GodBoon_Taurog_Blade_Name");
+		Play.ClickText("GodBoon_Taurog_Blade_Name");
 		Assert.Equal(mana, Play.Player.ManaMax);
-		ClickText("God_Leave");
+		Play.ClickText("God_Leave");
 		Assert.DoesNotContain("GodBoon_Taurog_Blade_Name", Play.Screen());
 
 		foreach (EnemyBase e in Play.Enemies(e => !(e is EnemyBoss)).Take(6)) Play.Kill(e, 120);
@@ -381,7 +370,7 @@ public class RunTests
 		// Control opens the god menu
 		EngineHost.SetKey(KeyCode.LeftControl, true);
 		Play.Frames(3);
-		ClickText("GodBoon_Taurog_Blade_Name");
+		Play.ClickText("GodBoon_Taurog_Blade_Name");
 		EngineHost.SetKey(KeyCode.LeftControl, false);
 		Play.Frames(10);
 		Assert.Equal(piety - 20, Play.Player.Piety);
@@ -415,8 +404,8 @@ public class RunTests
 
 		// the tutorial refuses a restart from the menu
 		object player = Play.Player;
-		ClickText("System_Menu");
-		ClickText("System_RestartRun");
+		Play.ClickText("System_Menu");
+		Play.ClickText("System_RestartRun");
 		Play.Frames(30);
 		Assert.Contains("System_SurrenderDeny", Play.Screen());
 		Assert.Same(player, Play.Player);
@@ -430,8 +419,8 @@ public class RunTests
 		// the boss exit panel's button
 		EventManager.AddEvent(new DungeonExitEvent());
 		Play.Frames(30);
-		ClickText("Tutorial_PlayTutorialButton");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.IsLoading && !Play.IC.ReturnedFromDungeon, 10f), Play.Screen() + Play.Crashes());
+		Play.ClickText("Tutorial_PlayTutorialButton");
+		Play.BackInKingdom();
 		Play.Frames(30);
 		Assert.True(Play.IC.DungeonRunData.Victory);
 		Assert.Contains(typeof(TutorialLiveFireQuest), KingdomManager.questManager.CompleteQuests);
@@ -445,10 +434,10 @@ public class RunTests
 	{
 		Play.StartLoggedIn("rtests11@mail");
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
-		ClickText("System_Menu");
-		ClickText("System_Surrender");
+		Play.ClickText("System_Menu");
+		Play.ClickText("System_Surrender");
 		Assert.Equal("GameplayScene", EngineHost.CurrentScene);
-		ClickText("Yes");
+		Play.ClickText("Yes");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Assert.False(Play.IC.ScoreData.survival);
 		Assert.Empty(Play.IC.LootData.loot);
@@ -462,10 +451,10 @@ public class RunTests
 		Hurt();
 		Hurt();
 		CloseDeathMessage();
-		ClickText("DungeonDeath_Button");
+		Play.ClickText("DungeonDeath_Button");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Play.Frames(30);
-		ClickText("System_RestartRun");
+		Play.ClickText("System_RestartRun");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "GameplayScene" && GameManager.player != null, 10f), Play.Screen() + Play.Crashes());
 		Play.Frames(30);
 		Assert.Equal(typeof(StartingDungeon01), Play.IC.Dungeon);
@@ -479,7 +468,7 @@ public class RunTests
 		Play.StartLoggedIn("rtests13@mail");
 		Play.EnterDungeon(new TutorialDungeon01(), typeof(RaceHuman), typeof(ClassTutorialFighter));
 		Assert.NotNull(EventManager.GetHandlerByType(typeof(Tutorial01Handler)));
-		ClickText("DungeonTutorial_Sign000");
+		Play.ClickText("DungeonTutorial_Sign000");
 		Assert.DoesNotContain("DungeonTutorial_Sign000", Play.Screen());
 
 		// walking along the glows reveals the first enemy, which the script explains
@@ -489,17 +478,17 @@ public class RunTests
 			Play.ClickCell(x, y);
 			Assert.Equal(x, Play.Player.GridPosX);
 			// the first glow holds a sign: read it and click on
-			if (Play.Screen().Contains("\"Signpost_Read\"")) { ClickText("Signpost_Read"); Play.Click(397, 297); }
+			if (Play.Screen().Contains("\"Signpost_Read\"")) { Play.ClickText("Signpost_Read"); Play.Click(397, 297); }
 		}
 		Assert.Contains("DungeonTutorial_Sign002", Play.Screen());
-		ClickText("DungeonTutorial_Sign002");
+		Play.ClickText("DungeonTutorial_Sign002");
 		EnemyBase first = Play.Enemies(e => Play.Grid.IsRevealed(e.GridPosX, e.GridPosY) && Math.Abs(e.GridPosX - Play.Player.GridPosX) <= 1 && Math.Abs(e.GridPosY - Play.Player.GridPosY) <= 1).First();
 		Play.Kill(first, 120);
 		Assert.Contains("DungeonTutorial_Sign003", Play.Screen());
 
 		// the exit panel's button: a tutorial run goes straight back to the kingdom
 		EventManager.AddEvent(new DungeonExitEvent());
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.IsLoading, 10f), Play.Screen() + Play.Crashes());
+		Play.BackInKingdom();
 		Assert.Equal(typeof(TutorialDungeon01), Play.IC.DungeonRunData.DungeonType.Type);
 		Assert.Equal("", Play.Crashes());
 	}

@@ -53,14 +53,6 @@ public class StatsTests
 	}
 
 	/// <summary>Clicks the clickable that shows the text key.</summary>
-	static void ClickText(string key)
-	{
-		Match m = Regex.Match(Play.Screen(), @"click (\d+),(\d+) z [-\d.]+ texts[^\n]*""" + Regex.Escape(key) + @"""");
-		Assert.True(m.Success, key + " not on screen:\n" + Play.Screen());
-		Play.Click(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
-		Play.Frames(20);
-	}
-
 	/// <summary>A shop next to the player, bought from with the shop panel's button.</summary>
 	static void BuyFromShop()
 	{
@@ -70,7 +62,7 @@ public class StatsTests
 		EventManager.AddEvent(new EarnGoldEvent(Play.Player, 25));
 		Play.Frames(3);
 		Play.ClickCell(at.x, at.y);
-		ClickText("UI_Shop_Buy");
+		Play.ClickText("UI_Shop_Buy");
 		Assert.False(Play.Grid.HasPickups(at.x, at.y), "not bought:\n" + Play.Screen());
 		Play.ClickCell(start.x, start.y);
 	}
@@ -169,7 +161,7 @@ public class StatsTests
 
 		// leaving by the exit: the saved run keeps the available badge it still holds, not those
 		// the kingdom has not made available
-		ClickText("DungeonExit_Button");
+		Play.ClickText("DungeonExit_Button");
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Play.Frames(10);
 		AccoladesEnum saved = (AccoladesEnum)Play.IC.DungeonRunData.Badges;
@@ -185,15 +177,15 @@ public class StatsTests
 		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY), off = Play.FreeNeighbour();
 		Play.ClickCell(off.x, off.y);
 		Play.ClickCell(start.x, start.y);
-		ClickText("DungeonExit_Button");
+		Play.ClickText("DungeonExit_Button");
 	}
 
 	static void ToScoreScreenAndBack()
 	{
 		Assert.True(Play.Until(() => EngineHost.CurrentScene == "ScoringScene", 5f), Play.Screen() + Play.Crashes());
 		Play.Frames(30);
-		ClickText("UI_Continue");
-		Assert.True(Play.Until(() => EngineHost.CurrentScene == "KingdomScene" && KingdomManager.kingdom != null && !Play.IC.ReturnedFromDungeon && !Play.IC.IsLoading, 10f), Play.Screen() + Play.Crashes());
+		Play.ClickText("UI_Continue");
+		Play.BackInKingdom();
 		Play.Frames(30);
 	}
 
@@ -212,7 +204,7 @@ public class StatsTests
 		// (the bubble's text has a newline, which the engine stand-in cannot measure, so it shows blank)
 		Play.Frames(30);
 		Assert.Equal("GameplayScene", EngineHost.CurrentScene);
-		ClickText("UI_Exit");
+		Play.ClickText("UI_Exit");
 		ToScoreScreenAndBack();
 		Assert.Equal(2, (int)Play.IC.EncouragementValues["totalMonsterKills"]);
 		Assert.Equal("", Play.Crashes());
