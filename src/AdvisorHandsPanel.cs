@@ -252,8 +252,8 @@ AdvisorHandsPanel : InfoPanelBase
     
         // Closing happens on release, not on press. A held key only arms queueDestruction, and
         // FireDeathEvents runs on the first frame with no key down. This keeps the key that opened
-        // the panel from also closing it. Until the close event is processed, FireDeathEvents can
-        // fire again on later frames.
+        // the panel from also closing it. The flag is cleared when FireDeathEvents runs, so one
+        // release fires it once.
         if (closeEventType.Type == null && alreadyShown)
         {
             if (Input.anyKey)
@@ -262,6 +262,7 @@ AdvisorHandsPanel : InfoPanelBase
             }
             else if (queueDestruction)
             {
+                queueDestruction = false;
                 FireDeathEvents();
             }
         }
