@@ -13,6 +13,8 @@ public class AltarInfoPanel : InfoPanelBase
 
     public AltarInteraction altar;
 
+    private bool canDesecrate = true;
+
     public AltarInfoPanel() { }
 
     protected override void SetupDDGameObject()
@@ -35,6 +37,7 @@ public class AltarInfoPanel : InfoPanelBase
         AltarInfoPanel ai = (AltarInfoPanel)go.AddComponent(typeof(AltarInfoPanel));
 
         ai.altar = _altar;
+        ai.canDesecrate = _canDesecrate;
 
         // The low 10 bits of the altar sprite number give the index within the sheet, which is
         // then rebased onto the shrine sheet.
@@ -151,16 +154,16 @@ public class AltarInfoPanel : InfoPanelBase
         {
             destroyOK = false;
         }
-        if (altar.isDesecrated)
+        if (altar.isDesecrated || !canDesecrate)
         {
             destroyOK = false;
         }
 
         destroyButton.ButtonEnabled = destroyOK;
 
-        // For Pactmaker altars or the goat-man class, the desecrate button is moved well outside
-        // the panel so it cannot be seen.
-        if (altar.god.GetType() == typeof(GodPactmaker) ||
+        // For Pactmaker altars, the goat-man class, or when desecration is disallowed, the desecrate
+        // button is moved well outside the panel so it cannot be seen.
+        if (!canDesecrate || altar.god.GetType() == typeof(GodPactmaker) ||
             GameManager.player.Class.GetType() == typeof(ClassGoatMan))
         {
             destroyButton.transform.localPosition = new Vector3(2.5f, 63.0f, -1.0f);
