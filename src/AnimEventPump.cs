@@ -81,7 +81,7 @@ public class AnimEventPump : AnimBase {
       while(accumulator >= fireTime + randomFireTime) {
         // A float first argument is replaced by that event's offset within this frame, 0 for the
         // first, then one interval more for each following event.
-        if(paramTypes[0] == typeof(float)) {
+        if(paramTypes.Count > 0 && paramTypes[0] == typeof(float)) {
           args[0] = eventTime;
         }        
         GameEvent newEvent = (GameEvent)ctor.Invoke(args);
