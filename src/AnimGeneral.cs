@@ -337,6 +337,11 @@ class AnimGeneral : AnimBase {
             realTime -= accelerationTimes[i];
         }
 
+        if (i < accelerationTimes.Count) {
+            accelerationTimes[i] -= realTime;
+            backupAccelerationTimes[i] -= realTime;
+        }
+
         accelerationTimes.Insert(i, realTime);
         accelerations.Insert(i, _acceleration);
 
@@ -351,6 +356,11 @@ class AnimGeneral : AnimBase {
         for (; i < impulseTimes.Count; i++) {
             if (realTime < impulseTimes[i]) break;
             realTime -= impulseTimes[i];
+        }
+
+        if (i < impulseTimes.Count) {
+            impulseTimes[i] -= realTime;
+            backupImpulseTimes[i] -= realTime;
         }
 
         impulseTimes.Insert(i, realTime);
