@@ -138,9 +138,10 @@ class AnimGib : AnimBase {
                         AnimGeneral bloodObject = AnimGeneral.CreateNew(true);
                         bloodObject.AddChild(gibPart);
                         gibPart.transform.localPosition = new Vector3(-gibPart.Width / 2f, -gibPart.Height / 2f + floor, 0);
-                        // The stain outlasts the gib by 0.3 to 0.6 s. It holds its colour until
+                        // The stain outlasts the gib (or the hit, when the gib has no lifetime) by
+                        // 0.3 to 0.6 s. It holds its colour until
                         // 0.3 s before its end, then fades to fully transparent.
-                        bloodObject.TimeToLive = timeToLive - timeAlive + Random.Range(0.3f, 0.6f);
+                        bloodObject.TimeToLive = (timeToLive > -1000f ? timeToLive - timeAlive : 0f) + Random.Range(0.3f, 0.6f);
                         parentLevel.AddChild(bloodObject);
                         bloodObject.transform.localPosition = transform.localPosition;
 
