@@ -309,10 +309,10 @@ public class AnimParticles : AnimBase
 				
 				
 				pEmitter.Emit(rndPos, 
-				              (transform.rotation * transform.localRotation) * 
+				              transform.rotation * 
 				              		(flowDirection +
-				                  	 pEmitter.worldVelocity +
-				                  rndVelocity), 
+				                  rndVelocity) +
+				                  	 pEmitter.worldVelocity, 
 				              Random.Range(pEmitter.minSize, pEmitter.maxSize), 
 				              Random.Range(pEmitter.minEnergy, pEmitter.maxEnergy), 
 				              pAnimator.colorAnimation[0], 
@@ -355,6 +355,10 @@ public class AnimParticles : AnimBase
 		
 		changeTime = 0;
 		totalTime = 0;
+		if(oneShotEmission)
+		{
+			lifeTime = 1.0f; // the emitter life every one-shot factory passes
+		}
 	}
 	
 	public override void Pause()
