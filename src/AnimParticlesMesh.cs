@@ -185,7 +185,15 @@ public class AnimParticlesMesh : AnimBase
 	
 	public override void Play()
 	{
-
+		if(hasEnded)
+		{
+			totalTime = 0;
+			changeTime = 0;
+		}
+		if(totalTime < lifeTime)
+		{
+			pEmitter.emit = true;
+		}
 		base.Play();
 		pEmitter.enabled = true;
 	}
