@@ -318,14 +318,14 @@ public class AnimVelocityTrail : AnimBase {
 			
             if (snapping) {
                 //get the direction the next position on the line is on
-                Vector3 nextDirection = destinationPosition - transform.position;
+                Vector3 nextDirection = (destinationPosition - transform.position).normalized;
 
                 //are we moving passed the destination?
                 float direction = Vector3.Dot(nextDirection, destinationPosition - nextPos);
 
                 //are we passing it?
                 if (direction > 0) {
-                    nextDirection *= direction;
+                    nextDirection *= Vector3.Dot(nextDirection, nextPos - transform.position);
                     nextDirection += transform.position;
 
                     //use the next position on the line instead of the next position
