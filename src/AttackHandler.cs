@@ -452,7 +452,7 @@ public class AttackHandler : GameEventHandler
         }
 
         //Confirm that the player didn't die if they strike first
-        if (lastAttack.playerHealthEnd <= 0 && playerDamageTest <= 0)
+        if (lastAttack.playerHealthEnd <= 0 && playerDamageTest >= 0)
         {
             simulateAttack = false;
         }
