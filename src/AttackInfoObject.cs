@@ -76,11 +76,11 @@ public class AttackInfoObject
             playerMagicAttack = true;
             playerMagicAttackMod = true;
             int magicCount = 1;
-            // A BlessStrike magic attack turns physical after the first exchange unless the enemy
+            // A BlessStrike magic attack turns physical after the first exchange unless the player
             // holds at least 2 stacks of magic damage.
-            if (_enemy.Effects.GetEffectInstance(typeof(MagicDamageEffect)) != null)
+            if (_player.Effects.GetEffectInstance(typeof(MagicDamageEffect)) != null)
             {
-                magicCount = ((MagicDamageEffect)_enemy.Effects.GetEffectInstance(typeof(MagicDamageEffect))).EffectCount;
+                magicCount = ((MagicDamageEffect)_player.Effects.GetEffectInstance(typeof(MagicDamageEffect))).EffectCount;
             }
             if (_player.Effects.CheckEffect(typeof(BlessStrikeEffect)) && magicCount < 2)
             {
