@@ -408,7 +408,10 @@ public class BuildingBase
         }
 
         // set the Glow boolean
-        buildingButton.SetGlow(glow);
+        if (buildingButton != null)
+        {
+            buildingButton.SetGlow(glow);
+        }
     }
     /// <summary>
     /// Setup the class button options for this building's overlay
@@ -1030,6 +1033,12 @@ public class BuildingBase
         {
             buildingPanel.Destroy();
             CreateBuildingPanel();
+            if (buildingPanel != null)
+            {
+                buildingPanel.Visible = true;
+
+                buildingPanel.RefreshPanel();
+            }
         }
 
     }
