@@ -171,7 +171,7 @@ public class ButtonAttach : MonoBehaviour
 			else if (buttonEntered != null)
 			{
 				buttonEntered.FireEvent(MouseEventType.mouseDragRelease);
-				buttonEntered.MouseDragRelease(button);
+				buttonEntered.MouseDragRelease(buttonClicked);
 				buttonEntered.MouseUp();
 			}
 			buttonClicked = null;
