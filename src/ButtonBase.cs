@@ -668,6 +668,7 @@ public class ButtonBase : DDGameObject
 		if (mouseOverSprite != _mouseOverSprite)
 		{
 			bool vis = false;
+			bool wasCurrent = (currentSprite == mouseOverSprite);
 			if (mouseOverSprite != null)
 			{
 				vis = mouseOverSprite.Visible;
@@ -682,11 +683,16 @@ public class ButtonBase : DDGameObject
 			AddChild(mouseOverSprite);
 			mouseOverSprite.transform.localPosition = Vector3.zero;
 			mouseOverSprite.Visible = vis;
+			if (wasCurrent)
+			{
+				currentSprite = mouseOverSprite;
+			}
 		}
 
 		if (clickedSprite != _clickedSprite)
 		{
 			bool vis = false;
+			bool wasCurrent = (currentSprite == clickedSprite);
 			if (clickedSprite != null)
 			{
 				vis = clickedSprite.Visible;
@@ -701,11 +707,16 @@ public class ButtonBase : DDGameObject
 			AddChild(clickedSprite);
 			clickedSprite.transform.localPosition = Vector3.zero;
 			clickedSprite.Visible = vis;
+			if (wasCurrent)
+			{
+				currentSprite = clickedSprite;
+			}
 		}
 
 		if (disabledSprite != _disabledSprite)
 		{
 			bool vis = false;
+			bool wasCurrent = (currentSprite == disabledSprite);
 			if (disabledSprite != null)
 			{
 				vis = disabledSprite.Visible;
@@ -721,6 +732,10 @@ public class ButtonBase : DDGameObject
 			AddChild(disabledSprite);
 			disabledSprite.transform.localPosition = Vector3.zero;
 			disabledSprite.Visible = vis;
+			if (wasCurrent)
+			{
+				currentSprite = disabledSprite;
+			}
 		}
 	}
 
