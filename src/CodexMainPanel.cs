@@ -276,9 +276,12 @@ public class CodexMainPanel : InfoPanelBase {
             }
         }
         if (seekEntry != string.Empty) {
-            // A seek entry that is not in the list gives IndexOf -1, so no entry index matches it
-            // in the paging loop and nothing is placed on either page.
+            // A seek entry that is not in the list gives IndexOf -1, so the first page is shown
+            // instead.
             currentOffset = entryLists[currentCategory].IndexOf(seekEntry);
+            if (currentOffset < 0) {
+                currentOffset = 0;
+            }
             seekEntry = string.Empty;
         }
         // Two-pass pagination. The first pass lays entries onto page pairs (left then right, num3
