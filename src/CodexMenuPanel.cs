@@ -111,8 +111,8 @@ public class CodexMenuPanel : CodexBasePanel
 		
 	/// <summary>
 	/// Lays the buttons out top-down from the header and then wires the context-dependent handlers.
-	/// Retire and Restart are added to with AddEvent and never cleared first, so each later call
-	/// attaches one more handler.
+	/// Retire and Restart are cleared before their handlers are added, so each call leaves a
+	/// single set of handlers.
 	/// </summary>
 	public override void RefreshPanel()
 	{
@@ -139,6 +139,9 @@ public class CodexMenuPanel : CodexBasePanel
 		btnRetire.transform.localPosition = new Vector3(xOffset, btnSettings.transform.localPosition.y - 0.5f - btnRetire.Height, -1f);
         btnSync.transform.localPosition = new Vector3(xOffset, btnRetire.transform.localPosition.y - 0.5f - btnSync.Height, -1f);
         btnQuit.transform.localPosition = new Vector3(xOffset, btnSync.transform.localPosition.y - 0.5f - btnQuit.Height, -1f);
+
+        btnRetire.ClearAllEvents();
+        btnRestart.ClearAllEvents();
 
         if (inGame)
         {
@@ -175,8 +178,8 @@ public class CodexMenuPanel : CodexBasePanel
         }
         else
         {
-            // Only sync is cleared before its handlers are added, so repeated refreshes do not
-            // stack sync handlers. The handlers run in order: close the menu, allow save failures
+            // Sync, like Retire and Restart, is cleared before its handlers are added, so repeated
+            // refreshes do not stack sync handlers. The handlers run in order: close the menu, allow save failures
             // to report, save, and then log in if offline.
             btnSync.ClearAllEvents();
             btnSync.AddEvent(MouseEventType.mouseClick, typeof(UIClosePanelEvent), new object[] { myParent });
