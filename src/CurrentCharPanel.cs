@@ -586,6 +586,7 @@ public class CurrentCharPanel : InfoPanelBase {
 		
 		// The button is disabled only when nothing at all could be restored. A quest alone still
 		// counts as nothing here, because it sets none of the three flags.
+		prevRunButton.ButtonEnabled = true;
 		if(!dungeonSet && !raceSet && !classSet) {
 			prevRunButton.ButtonEnabled = false;
 		}
@@ -621,10 +622,9 @@ public class CurrentCharPanel : InfoPanelBase {
 				// prep icon.
 				DDGameObject container = DDGameObject.CreateNew(prepLinesList[0].Width, 0.6f);
 				AddChild(container);
-				// Each row sits on the next prep line, slightly above it. prepCount indexes
-				// prepLinesList, which holds maxPreps (9) entries, so a tenth active prep would
-				// index past the end of the list.
-				container.transform.localPosition = new Vector3(0.0f, prepLinesList[prepCount].transform.localPosition.y + 0.1f, 0f);
+				// Each row sits on the next prep line, slightly above it. prepLinesList holds
+				// maxPreps (9) entries, so a tenth or later active prep sits on the last line.
+				container.transform.localPosition = new Vector3(0.0f, prepLinesList[Mathf.Min(prepCount, maxPreps - 1)].transform.localPosition.y + 0.1f, 0f);
 
 				// Keyed by prep type, so two buildings holding preps of the same type would make
 				// Add throw.
