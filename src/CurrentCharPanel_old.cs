@@ -42,8 +42,8 @@ public class CurrentCharPanel_old : InfoPanelBase
 	/// </summary>
 	protected float baseWidth = 7.3333335f;
 	/// <summary>
-	/// Number of ruled preparation lines. RefreshPanel indexes prepLinesList by a running count, so
-	/// at most this many preparations can be laid out.
+	/// Number of ruled preparation lines. RefreshPanel indexes prepLinesList by a running count;
+	/// preparations past this many share the last line.
 	/// </summary>
 	protected int maxPreps = 9;
 	protected SpriteLoader spriteLoader = SpriteLoader.GetSpriteLoader();
@@ -348,6 +348,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 		
 		// Previous run button
 		prevRunButton.ClearAllEvents();
+		prevRunButton.ButtonEnabled = true;
 		
 		bool dungeonFound = false;
 		bool goodRace = false;
@@ -458,7 +459,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 				AddChild(newPrepObj);
 				// Row count sits 0.1 above line count, so the rows fill the lines top to bottom in
 				// building order.
-				newPrepObj.transform.localPosition = new Vector3(0, prepLinesList[count].transform.localPosition.y + 0.1f, 0);
+				newPrepObj.transform.localPosition = new Vector3(0, prepLinesList[Mathf.Min(count, maxPreps - 1)].transform.localPosition.y + 0.1f, 0);
 				prepDictionary.Add(building.CurrentPrep.GetType(), newPrepObj);		// add to dictionary
 				
 				// Prep Sprite
