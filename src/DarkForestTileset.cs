@@ -54,7 +54,7 @@ public class DarkForestTileset : Tileset
 		tilePattern.SetFlagPattern(GridFlags.All, GridFlags.All, GridFlags.All, GridFlags.NEBlocker, GridFlags.Destructible, GridFlags.All, GridFlags.All, GridFlags.All, GridFlags.All);
 		tilePattern.AddTile(11);
 		tilePatterns.Add(tilePattern);
-		tilePattern = new TilePattern(this, SpriteLevel.Floor);
+		tilePattern = new TilePattern(this, SpriteLevel.Wall);
 		tilePattern.SetFlagPattern(GridFlags.All, GridFlags.All, GridFlags.All, GridFlags.All, GridFlags.Destructible, GridFlags.NEBlocker, GridFlags.All, GridFlags.All, GridFlags.All);
 		tilePattern.AddTile(12);
 		tilePatterns.Add(tilePattern);
@@ -170,7 +170,7 @@ public class DarkForestTileset : Tileset
 		tilePattern.AddTile(50);
 		tilePatterns.Add(tilePattern);
 		tilePattern = new TilePattern(this, SpriteLevel.Effects);
-		tilePattern.SetFlagPattern(GridFlags.All, GridFlags.N, GridFlags.Destructible, GridFlags.All, GridFlags.NEBlocker, GridFlags.N, GridFlags.All, GridFlags.All, GridFlags.All);
+		tilePattern.SetFlagPattern(GridFlags.All, GridFlags.NEBlocker, GridFlags.Destructible, GridFlags.All, GridFlags.NEBlocker, GridFlags.NEBlocker, GridFlags.All, GridFlags.All, GridFlags.All);
 		tilePattern.AddTile(49);
 		tilePatterns.Add(tilePattern);
 		tilePattern = new TilePattern(this, SpriteLevel.Effects);
