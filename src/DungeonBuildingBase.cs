@@ -535,7 +535,7 @@ public class DungeonBuildingBase
                     x++;
                     totalNumber--;
 
-                    if (y > maxWidth)
+                    if (x >= maxWidth)
                     {
                         x = 0;
                         y++;
