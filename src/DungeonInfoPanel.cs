@@ -224,6 +224,7 @@ public class DungeonInfoPanel : InfoPanelBase
                         List<Type> races = new List<Type>();
                         foreach (DungeonRunSaveData dungeonRun in dungeon.DungeonRuns)
                         {
+                            counted = false;
                             if (dungeonRun.Victory && dungeonRun.Escape)
                             {
                                 counted = true;

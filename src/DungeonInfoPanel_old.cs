@@ -362,9 +362,9 @@ public class DungeonInfoPanel_old : InfoPanelBase
                             List<Type> list2 = new List<Type>();
                             foreach (DungeonRunSaveData dungeonRun in dungeonBuilding.DungeonRuns)
                             {
-                                // flag5 is never reset to false for a run that is not an escaping
-                                // victory. After one qualifying run, later runs that only pass the
-                                // class and race filters are also counted.
+                                // flag5 is reset for each run, so only escaping victories that
+                                // also pass the class and race filters are counted.
+                                flag5 = false;
                                 if (dungeonRun.Victory && dungeonRun.Escape)
                                 {
                                     flag5 = true;
