@@ -103,6 +103,7 @@ public class DungeonSaveLoadHandler : GameEventHandler
         if (loadingPanel != null)
         {
             loadingPanel.Destroy();
+            loadingPanel = null;
         }
 	}
 }
