@@ -328,10 +328,17 @@ public class EffectManager
         else
         {
             verboseModeDoubleLines.Clear();
+            // Every sprite is first laid out on its own row, then rows are merged once from the
+            // last sprite, so sprites already paired are not placed again as single rows.
+            bool doubleLines = allowDoubleLines;
+            allowDoubleLines = false;
             for (int i = 0; i < effectSprites.Count; i++)
             {
                 RepositionSpriteVerbose(i);
             }
+            allowDoubleLines = doubleLines;
+            if (effectSprites.Count > 0)
+                RepositionSpriteVerbose(effectSprites.Count - 1);
         }
     }
 
