@@ -314,6 +314,17 @@ public class EnemyInfoPanelHandler : GameEventHandler
         panel.PredictionText = GetPredictionText();
 
         SetImminentDeathPanel();
+
+        // Death and protection flags stay for the warning until the next grid hover.
+        ClearPredictionText();
+        win = false;
+        dodge = false;
+        weaken = false;
+        curse = false;
+        corrode = false;
+        petrify = false;
+        poison = false;
+        manaburn = false;
     }
 
     //special prediction to announce there will not be an attack
@@ -331,6 +342,8 @@ public class EnemyInfoPanelHandler : GameEventHandler
     public void ProcessGameEvent(MouseOverGridEvent _event)
     {
         SetImminentDeathPanel();
+        death = false;
+        dp = false;
     }
 
     public void ProcessGameEvent(EnemyDeathEvent _event)
