@@ -145,13 +145,15 @@ public class EventManager : MonoBehaviour
     /// </summary>
     void Update()
     {
-        // Each insert goes to the front, so next-frame events run ahead of queued ones and in
-        // reverse of the order they were added. Events from another scene are discarded.
+        // Next-frame events are inserted at the front, so they run ahead of queued ones and in
+        // the order they were added. Events from another scene are discarded.
+        int insertAt = 0;
         while (nextFrameEvents.Count > 0)
         {
             if (nextFrameEvents[0].sceneGuid == sceneGuid)
             {
-                eventList.Insert(0, nextFrameEvents[0]);
+                eventList.Insert(insertAt, nextFrameEvents[0]);
+                insertAt++;
             }
             nextFrameEvents.RemoveAt(0);
         }
