@@ -294,7 +294,7 @@ public class ForestTileset : Tileset
 
         TilePattern newWallPattern32 = new TilePattern(this, SpriteLevel.Effects);
 
-        newWallPattern32.SetFlagPattern(GridFlags.All, GridFlags.PitEdge, GridFlags.Destructible, GridFlags.All, GridFlags.PitTop, GridFlags.PitEdge, GridFlags.All, GridFlags.All, GridFlags.All);
+        newWallPattern32.SetFlagPattern(GridFlags.All, GridFlags.PitTop, GridFlags.Destructible, GridFlags.All, GridFlags.PitTop, GridFlags.PitTop, GridFlags.All, GridFlags.All, GridFlags.All);
 
         newWallPattern32.AddTile(44);
         tilePatterns.Add(newWallPattern32);
