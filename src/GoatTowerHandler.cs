@@ -291,9 +291,9 @@ public class GoatTowerHandler : GameEventHandler
 		{
 			killCount++;
 			// Every 5th guardian kill restores the oldest held-back stair (first in, first out).
-			// With 45 guardians this gives at most 9 restores. If no stair is pending,
-			// pendingStairs[0] throws.
-			if(killCount == 5)
+			// With 45 guardians this gives at most 9 restores. If no stair is pending, kills keep
+			// counting until one is.
+			if(killCount >= 5 && pendingStairs.Count > 0)
 			{
 				killCount = 0;
 				PickupBase pickup = pendingStairs[0];
