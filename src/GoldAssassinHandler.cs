@@ -146,10 +146,11 @@ public class GoldAssassinHandler : GameEventHandler
             GameManager.gridManager.CurrentGrid.RemovePickup(_event.destPos.x, _event.destPos.y, stairsInteraction);
         }
 
-        // The boss is assumed to stand at 9,9, where GoldAssassinSubDungeon spawns it; clearing
-        // hasSpoken lets it speak again on reveal.
-        EnemyBoss gold = ((EnemyBoss)GameManager.gridManager.CurrentGrid.GetEnemy(9, 9));
-        gold.hasSpoken = false;
+        // The boss starts at 9,9, where GoldAssassinSubDungeon spawns it; if it is still there,
+        // clearing hasSpoken lets it speak again on reveal.
+        EnemyBoss gold = GameManager.gridManager.CurrentGrid.GetEnemy(9, 9) as EnemyBoss;
+        if (gold != null)
+            gold.hasSpoken = false;
 
         EventManager.AddEvent(new RevealEvent(GameManager.gridManager.CurrentGrid, 9, 9, false, false));
     }
