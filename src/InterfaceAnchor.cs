@@ -42,10 +42,11 @@ public class InterfaceAnchor : DDGameObject {
 	}
 
 	public override void Destroy () {
-		// Only the game interface manager or the dangling list is checked; an anchor registered
-		// with the kingdom manager is not removed from it here.
+		// The same manager order as in CreateNew is checked, then the dangling list.
 		if (GameManager.interfaceManager != null) {
 			GameManager.interfaceManager.RemoveInterfaceAnchor (this);
+		} else if (KingdomManager.interfaceManager != null) {
+			KingdomManager.interfaceManager.RemoveInterfaceAnchor (this);
 		} else if (danglingAnchors.Contains (this)) {
 			danglingAnchors.Remove (this);
 		}
