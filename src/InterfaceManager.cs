@@ -324,9 +324,9 @@ public class InterfaceManager : MonoBehaviour {
 					panelStack.CurrentPanel.PlayerInteract();
 			}
 			else {
-				// Confirm keys go to the first registered blocking panel, or to the current tab
+				// Confirm keys go to the last registered blocking panel, or to the current tab
 				// when none is open.
-				mouseBlockingPanels[0].PlayerInteract();
+				mouseBlockingPanels[mouseBlockingPanels.Count-1].PlayerInteract();
 			}
 		}
 		if(Input.GetKeyDown(KeyCode.LeftControl) || Input.GetKeyDown(KeyCode.RightControl)) {
