@@ -243,8 +243,12 @@ public class InventoryHandler : GameEventHandler
             mouseOverSlot = null;
         }
 
-        // Unlike the inventory version, this has no null check, so a pending timer reference is
+        // Unlike the inventory version, a pending timer is destroyed and its reference is
         // replaced.
+        if (tooltipOnTimer != null)
+        {
+            tooltipOnTimer.Destroy();
+        }
         tooltipOnTimer = TimerObject.CreateNew(tooltipThreshhold - tooltipTimer, new InventoryShowItemInfoEvent(_event.item, null));
 
         //this is because this event is called before the "mouse exit" event
