@@ -114,6 +114,8 @@ public class InventorySlot
 		if ((_item.ItemType & InventoryItemType.Stackable) > 0) {
 			maxItems = maximumSlotSize;
 			itemTypes |= InventoryItemType.Stackable;
+		} else if (items.Count == 0) {
+			maxItems = 1;
 		}
 
 		if (items.Count < maxItems) {
