@@ -42,7 +42,11 @@ public class IslandGenerator : GeneratorBase {
             gridLevel.ResetGrid(fillerGridflags);
 
             GridPos newPos = new GridPos(xBlocks / 2, yBlocks / 2);
-            _islands.Add(BuildIsland(newPos, minIslandRadius, maxIslandRadius));
+            List<GridPos> firstIsland;
+            do {
+                firstIsland = BuildIsland(newPos, minIslandRadius, maxIslandRadius);
+            } while (firstIsland == null);
+            _islands.Add(firstIsland);
             _centres.Add(newPos);
 
             // For a 20x20 grid this needs floor(400 / 1.7) = 235 dirt blocks, or floor(400 / 2.1)
@@ -74,7 +78,10 @@ public class IslandGenerator : GeneratorBase {
                     failsInARowX = 0;
                     _centres.Clear();
                     _islands.Clear();
-                    _islands.Add(BuildIsland(newPos, minIslandRadius, maxIslandRadius));
+                    do {
+                        firstIsland = BuildIsland(newPos, minIslandRadius, maxIslandRadius);
+                    } while (firstIsland == null);
+                    _islands.Add(firstIsland);
                     _centres.Add(newPos);
                 }
 
