@@ -242,7 +242,7 @@ public class ItemInfoPanel : InfoPanelBase
 			numChargesBG.transform.localPosition = new Vector3(vector.x, vector.y, -0.15f);
 		}
 		// Value 0 of ItemInfoDisplayType skips name, badges, cost and short description;
-		// RefreshPanel still calls nameRTT and descShort unchecked.
+		// RefreshPanel checks nameRTT and descShort for null.
 		if (displayType != 0)
 		{
 			nameRTT = TextMeshBase.CreateNew("fonts/PortCred_20");
@@ -371,8 +371,14 @@ public class ItemInfoPanel : InfoPanelBase
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		nameRTT.NormalisePosition();
-		descShort.NormalisePosition();
+		if (nameRTT != null)
+		{
+			nameRTT.NormalisePosition();
+		}
+		if (descShort != null)
+		{
+			descShort.NormalisePosition();
+		}
 		if (shopCost != null)
 		{
 			shopCost.NormalisePosition();
