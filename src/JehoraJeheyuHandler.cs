@@ -12,8 +12,8 @@ public class JehoraJeheyuHandler : BaseGodHandler
     /// </summary>
     private int happiness = 14;
     /// <summary>
-    /// Health loss and mana burn start at 1, so poison, curse, weakness and corrosion must each be
-    /// picked once before either of those can come up.
+    /// Health loss and mana burn start at 1, so on the first pass of a roll poison, curse, weakness
+    /// and corrosion must each have been picked once before either of those can come up.
     /// </summary>
     private int healthReroll = 1;
     private int poisonReroll;
@@ -141,8 +141,9 @@ public class JehoraJeheyuHandler : BaseGodHandler
                         this.curseReroll = 0;
                         this.weakenReroll = 0;
                         this.corrodeReroll = 0;
+                        maxValue = Mathf.Max(this.healthReroll, this.burnReroll);
                     }
-                    maxValue = Mathf.Min(new int[]
+                    maxValue = Mathf.Max(maxValue, Mathf.Min(new int[]
                     {
                         this.poisonReroll,
                         this.healthReroll,
@@ -150,7 +151,7 @@ public class JehoraJeheyuHandler : BaseGodHandler
                         this.curseReroll,
                         this.weakenReroll,
                         this.corrodeReroll
-                    });
+                    }));
                     // The counter still goes up and the anger is still logged when the player is
                     // already poisoned or immune; in that case only the poison event is skipped.
                     if (prediction == 0 && maxValue >= this.poisonReroll)
