@@ -156,10 +156,10 @@ public class JehoraLabyrinthGenerator : GeneratorBase
         }
         if (this.centrePoint)
         {
-            // With a start of (1,1) this is (11,11), outside the 11x11 grid; the 3x3 opened around
-            // it then covers 10..12.
-            int centreX = 10 + result.x % 2;
-            int centreY = 10 + result.y % 2;
+            // With a start of (1,1) this is (5,5), the centre room of the 11x11 grid; the 3x3
+            // opened around it then covers 4..6.
+            int centreX = this.xBlocks / 2 - 1 + result.x % 2;
+            int centreY = this.yBlocks / 2 - 1 + result.y % 2;
             result = new GridPos(centreX, centreY);
             for (int k = centreX - 1; k < centreX + 2; k++)
             {
