@@ -128,9 +128,9 @@ public class KingdomPanel : LayerPanelBase
         raceClassColateButton.ToggledOn = KingdomManager.kingdom.RaceClassSelectionCollated;
 
 
-        if (KingdomManager.demoMode)
+        if (KingdomManager.demoMode && profileBacking == null)
         {
-            // Every refresh in demo mode creates a new name label and backing panel.
+            // The first refresh in demo mode creates the name label and backing panel.
             profileName = TextMeshBase.CreateNew();
             profileName.Text = textManager.GetText("Kingdom_profile") + "Demo";
             profileBacking = BackgroundPanel.CreateNew(0.5f + textManager.StringWidth(profileName.Text, profileName.Font), profileName.Height + 0.5f);
