@@ -125,6 +125,7 @@ public class KingdomSidePanel_AdvisorTasks : KingdomSidePanel_Base
             {
                 headerText.Text = string.Empty;
                 headerSprite.Visible = false;
+                storedTasks[i] = null;
             }
             else
             {
