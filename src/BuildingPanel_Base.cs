@@ -137,13 +137,13 @@ public class BuildingPanel_Base : InfoPanelBase
 	}
 
 	/// <summary>
-	/// Rebuilds the side panel only when none exists or the item's type differs from the last one
-	/// shown; a different item of the same type keeps the old panel.
+	/// Rebuilds the side panel only when none exists or the item differs from the last one
+	/// shown; the same item keeps the old panel.
 	/// </summary>
 	public virtual void ShowItemSidePanel(InventoryItem item)
 	{
 		bool flag = false;
-		if (sideItem != null && sideItem.GetType() != item.GetType())
+		if (sideItem != null && sideItem != item)
 		{
 			flag = true;
 		}

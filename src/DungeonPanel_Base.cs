@@ -164,9 +164,8 @@ public class DungeonPanel_Base : InfoPanelBase
     {
         bool recreate = false;
 
-        // A different item type forces a new side panel; an item of the same type keeps the old
-        // one.
-        if (sideItem != null && sideItem.GetType() != item.GetType())
+        // A different item forces a new side panel; the same item keeps the old one.
+        if (sideItem != null && sideItem != item)
         {
             recreate = true;
         }

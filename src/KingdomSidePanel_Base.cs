@@ -156,12 +156,12 @@ public class KingdomSidePanel_Base : InfoPanelBase
     {
         bool updateSubPanel = false;
 
-        // A new panel is built only when none exists or the item type changes; another item of the
-        // same type keeps the old contents.
+        // A new panel is built only when none exists or a different item is selected; the same item
+        // keeps the old contents.
         if (sideItem != null)
         {
             // Assumes item is not null whenever an item is already shown.
-            if (sideItem.GetType() != item.GetType())
+            if (sideItem != item)
             {
                 updateSubPanel = true;
             }
