@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// A layered picture loaded from a line-based text resource, together with named toggle-button
@@ -73,12 +74,12 @@ public class LayerSet : DDGameObject
             string layerName = lines[lineNum];
             lineNum++;
 
-            float centerX = float.Parse(lines[lineNum]);
+            float centerX = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
             // Source units are divided by 30 and Y is flipped against a height of 20, so (300,150)
             // becomes (10,15).
             centerX /= 30f;
             lineNum++;
-            float centerY = float.Parse(lines[lineNum]);
+            float centerY = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
             centerY /= 30f;
             centerY = 20f - centerY;
             
@@ -106,10 +107,10 @@ public class LayerSet : DDGameObject
             for (int v = 0; v < vCount; v++)
             {
                 lineNum++;
-                float uvX = float.Parse(lines[lineNum]);
+                float uvX = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
                 uvX /= 30f;
                 lineNum++;
-                float uvY = float.Parse(lines[lineNum]);
+                float uvY = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
                 uvY /= 30f;
                 // This works out to -uvY/30.
                 uvY = 20f - uvY - 20f;
@@ -121,9 +122,9 @@ public class LayerSet : DDGameObject
             for (int v = 0; v < vCount; v++)
             {
                 lineNum++;
-                float vX = float.Parse(lines[lineNum]);
+                float vX = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
                 lineNum++;
-                float vY = float.Parse(lines[lineNum]);
+                float vY = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
                 vY = 1-vY; // Texture UV is upside down
                 verts.Add(new Vector2(vX, vY));
             }
@@ -179,10 +180,10 @@ public class LayerSet : DDGameObject
             
             
             lineNum++;
-            float centerX = float.Parse(lines[lineNum]);
+            float centerX = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
             centerX /= 30f;
             lineNum++;
-            float centerY = float.Parse(lines[lineNum]);
+            float centerY = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
             centerY /= 30f;
             centerY = 20f - centerY;
             myLayerButtonInfo.position = new Vector3( centerX, centerY, -0.001f * b );
@@ -203,10 +204,10 @@ public class LayerSet : DDGameObject
             for (int v = 0; v < vCount; v++)
             {
                 lineNum++;
-                float vX = float.Parse(lines[lineNum]);
+                float vX = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
                 vX /= 30f;
                 lineNum++;
-                float vY = float.Parse(lines[lineNum]);
+                float vY = float.Parse(lines[lineNum], CultureInfo.InvariantCulture);
                 vY /= 30f;
                 vY = 20f - vY - 20f;
                 verts.Add(new Vector2(vX, vY));
