@@ -22,9 +22,9 @@ public class LowerResistEffect : AppliedEffect
 
     public override void CombineEffect(AppliedEffect _effect)
     {
-        // The added effect is cast to PhysicalResistEffect, so only that type may be combined
+        // The added effect is cast to LowerResistEffect, so only that type may be combined
         // here, or the cast throws InvalidCastException.
-        totalResistance += ((PhysicalResistEffect)_effect).totalResistance;
+        totalResistance += ((LowerResistEffect)_effect).totalResistance;
         resistancePercentage = (int)totalResistance;
 
         Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_LowerResistEffect"), resistancePercentage);
@@ -34,7 +34,7 @@ public class LowerResistEffect : AppliedEffect
     public override void SplitEffect(AppliedEffect _effect)
     {
         // Same cast as CombineEffect; passing any other effect type throws.
-        totalResistance -= ((PhysicalResistEffect)_effect).totalResistance;
+        totalResistance -= ((LowerResistEffect)_effect).totalResistance;
         resistancePercentage = (int)totalResistance;
 
         Description = string.Format(TextManager.getTextManager().GetText("EffectDescription_LowerResistEffect"), resistancePercentage);
