@@ -309,7 +309,7 @@ public class MapHandler : GameEventHandler
 		foreach (DungeonBuildingBase dungeon in KingdomManager.kingdom.Dungeons)
 		{
 			// Matches the quest's main dungeon or any dungeon in its DungeonList.
-			if (_event.quest.Dungeon == dungeon.DungeonType||_event.quest.DungeonList.ContainsKey(dungeon.DungeonType))
+			if ((_event.quest.Dungeon == dungeon.DungeonType||_event.quest.DungeonList.ContainsKey(dungeon.DungeonType)) && dungeon.BuildingButton != null)
 			{
 				dungeon.BuildingButton.MouseOver();
 			}
