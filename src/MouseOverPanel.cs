@@ -40,6 +40,7 @@ public class MouseOverPanel : InfoPanelBase
             if (hoverPanel != null)
             {
                 hoverPanel.Destroy();
+                msgText.Visible = true;
             }
 			RefreshPanel();
         }
