@@ -36,7 +36,7 @@ public class MovementHandler : GameEventHandler
 	}
 	public virtual void ProcessGameEvent (MoveEvent _event)
 	{
-		// A null grid is only logged, and the move goes on; the code below then uses CurrentGrid
+		// A null grid is logged and the move is dropped; the code below then uses CurrentGrid
 		// without a check.
 		if (GameManager.gridManager.CurrentGrid != null)
 		{
@@ -57,6 +57,7 @@ public class MovementHandler : GameEventHandler
 			errorMsg += "| Dungeon = " + InfoCarrier.GetInfoCarrier().DungeonName;
 
 			EventManager.AddEvent(new SaveStatEvent("Warning", errorMsg));
+			return;
 		}
 		// A move to the same cell does nothing beyond the checks above.
 		if (_event.sourceXGridPos != _event.xGridPos || _event.sourceYGridPos != _event.yGridPos)
