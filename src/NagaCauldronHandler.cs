@@ -22,6 +22,8 @@ public class NagaCauldronHandler : GameEventHandler
         typeList.Add(typeof(InventoryAddItemEvent));
         typeList.Add(typeof(InventoryRemoveItemEvent));
         typeList.Add(typeof(PlayerCursedEvent));
+        typeList.Add(typeof(QuaffAnyPotionEvent));
+        typeList.Add(typeof(LevelUpEvent));
 
         typeList.Add(typeof(NagaCauldronUpdateEvent));
 
