@@ -34,6 +34,10 @@ public class NagaCauldronItem : InventoryItem
         // removed.
         EventManager.RemoveHandler(EventManager.GetHandlerByType(typeof(NagaCauldronHandler)));
 
+        _player.HealthPotionPower -= 5 * total;
+        _player.ManaPotionPower -= 5 * total;
+        total = 0;
+
         base.RemovedFromInventory(_player);
     }
 
