@@ -78,13 +78,13 @@ public class OasisGenerator : GeneratorBase
 				{
 					attempts--;
 					blocked = false;
-					// The test window is one cell wider and taller than the room, and any Passable
+					// The test window is one cell wider and taller than the room, and any Destructible
 					// cell in it rejects the spot.
 					for (int x = roomX; x < roomX + roomSize + 1; x++)
 					{
 						for (int y = roomY; y < roomY + roomSize + 1; y++)
 						{
-							if ((gridLevel.GetGridFlags(new GridPos(x, y)) & GridFlags.Passable) > 0)
+							if ((gridLevel.GetGridFlags(new GridPos(x, y)) & GridFlags.Destructible) > 0)
 							{
 								blocked = true;
 							}
