@@ -34,9 +34,9 @@ public class OnceOffMover : DDGameObject
 	/// </summary>
 	public void Update()
 	{
+		currentTime += Time.deltaTime;
 		if (Mathf.Abs(base.transform.position.y - endPos.y) > 0.05f)
 		{
-			currentTime += Time.deltaTime;
 			float newY = base.transform.position.y;
 			// The division runs only while currentTime < totalTime, so a zero totalTime snaps
 			// straight to the end.
@@ -58,7 +58,6 @@ public class OnceOffMover : DDGameObject
 		}
 		if (Mathf.Abs(base.transform.position.x - endPos.x) > 0.05f)
 		{
-			currentTime += Time.deltaTime;
 			float newX = base.transform.position.x;
 			if (currentTime < totalTime && currentTime > 0f)
 			{
