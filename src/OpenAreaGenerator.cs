@@ -87,8 +87,8 @@ public class OpenAreaGenerator : GeneratorBase
 							for (int y = roomY; y < roomY + roomSize + 1; y++)
 							{
 								// The window is one cell larger than the room; any in-bounds
-								// Passable cell rejects the spot.
-								if (gridLevel.InBounds(new GridPos(x, y)) && (gridLevel.GetGridFlags(new GridPos(x, y)) & GridFlags.Passable) > 0)
+								// Destructible cell rejects the spot.
+								if (gridLevel.InBounds(new GridPos(x, y)) && (gridLevel.GetGridFlags(new GridPos(x, y)) & GridFlags.Destructible) > 0)
 								{
 									blocked = true;
 								}
