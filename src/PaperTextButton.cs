@@ -65,10 +65,17 @@ public class PaperTextButton : ButtonBase
 		set
 		{
 			base.Width = value;
+			bool wasNormal = currentSprite == normalSprite;
 			currentSprite.Destroy();
 			// Resizing rebuilds only the current sprite, from normalTexture; the other state
 			// sprites keep their old size.
 			currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(normalTexture, new Vector4(0f, 0f, 50f, 50f), value, Height, 10, 10, true);
+			if (wasNormal) {
+				normalSprite = currentSprite;
+				ButtonAttach button = (ButtonAttach)currentSprite.gameObject.AddComponent(typeof(ButtonAttach));
+				currentSprite.gameObject.AddComponent(typeof(BoxCollider));
+				button.Button = this;
+			}
 			AddChild(currentSprite);
 			currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
 			PositionText();
@@ -84,8 +91,15 @@ public class PaperTextButton : ButtonBase
 		set
 		{
 			base.Height = value;
+			bool wasNormal = currentSprite == normalSprite;
 			currentSprite.Destroy();
 			currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(normalTexture, new Vector4(0f, 0f, 50f, 50f), Width, value, 10, 10, true);
+			if (wasNormal) {
+				normalSprite = currentSprite;
+				ButtonAttach button = (ButtonAttach)currentSprite.gameObject.AddComponent(typeof(ButtonAttach));
+				currentSprite.gameObject.AddComponent(typeof(BoxCollider));
+				button.Button = this;
+			}
 			AddChild(currentSprite);
 			currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
 			PositionText();
