@@ -46,11 +46,8 @@ public class PaperTextToggleButton : ToggleButton
 		set
 		{
 			base.Width = value;
-			currentSprite.Destroy();
 			// Only the current sprite is rebuilt on resize.
-			currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(normalTexture, new Vector4(0f, 0f, 50f, 50f), value, Height, 10, 10, true);
-			AddChild(currentSprite);
-			currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+			RebuildCurrentSprite(value, Height);
 			PositionText();
 		}
 	}
@@ -64,12 +61,29 @@ public class PaperTextToggleButton : ToggleButton
 		set
 		{
 			base.Height = value;
-			currentSprite.Destroy();
-			currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(normalTexture, new Vector4(0f, 0f, 50f, 50f), Width, value, 10, 10, true);
-			AddChild(currentSprite);
-			currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+			RebuildCurrentSprite(Width, value);
 			PositionText();
 		}
+	}
+
+	private void RebuildCurrentSprite(float _width, float _height)
+	{
+		SpriteBase oldSprite = currentSprite;
+		bool isClickTarget = oldSprite.gameObject.GetComponent(typeof(ButtonAttach)) != null;
+		oldSprite.Destroy();
+		currentSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite(normalTexture, new Vector4(0f, 0f, 50f, 50f), _width, _height, 10, 10, true);
+		AddChild(currentSprite);
+		currentSprite.transform.localPosition = new Vector3(0f, 0f, 0f);
+		if (isClickTarget) {
+			ButtonAttach button = (ButtonAttach)currentSprite.gameObject.AddComponent(typeof(ButtonAttach));
+			currentSprite.gameObject.AddComponent(typeof(BoxCollider));
+			button.Button = this;
+		}
+		if (normalSprite == oldSprite) { normalSprite = currentSprite; }
+		if (mouseOverSprite == oldSprite) { mouseOverSprite = currentSprite; }
+		if (clickedSprite == oldSprite) { clickedSprite = currentSprite; }
+		if (disabledSprite == oldSprite) { disabledSprite = currentSprite; }
+		if (toggleSprite == oldSprite) { toggleSprite = currentSprite; }
 	}
 
 	public int Variation
