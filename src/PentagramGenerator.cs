@@ -67,7 +67,7 @@ public class PentagramGenerator : GeneratorBase
 
             //This part ensures that the player start position and the earliest enemies will have space to wander around
             GridPos centralPos = new GridPos(xBlocks / 2, yBlocks / 2);
-            islands.Add(BuildIsland(centralPos, minIslandRadius, maxIslandRadius));
+            islands.Add(BuildCentralIsland(centralPos));
             islandCentres.Add(centralPos);
 
 
@@ -107,7 +107,7 @@ public class PentagramGenerator : GeneratorBase
                     islandCentres.Clear();
                     islands.Clear();
 
-                    islands.Add(BuildIsland(centralPos, minIslandRadius, maxIslandRadius));
+                    islands.Add(BuildCentralIsland(centralPos));
                     islandCentres.Add(centralPos);
                 }
 
@@ -278,6 +278,16 @@ public class PentagramGenerator : GeneratorBase
     float GetDistance(GridPos _pos1, GridPos _pos2)
     {
         return Vector2.Distance(new Vector2(_pos1.x, _pos1.y), new Vector2(_pos2.x, _pos2.y));
+    }
+
+    private List<GridPos> BuildCentralIsland(GridPos _centre)
+    {
+        List<GridPos> island = null;
+        while (island == null)
+        {
+            island = BuildIsland(_centre, minIslandRadius, maxIslandRadius);
+        }
+        return island;
     }
 
     //If you want to connect two places together - make sure you end up somewhere that's empty
