@@ -73,7 +73,7 @@ public class PlayerDamageHandler : GameEventHandler
 			{
 				_event.player.TakeNonLethalDamage(_event.enemy.CalcDamage(_event.attackInfo, _event.knockDamage / 2));
 			}
-			enemy.TakeNonLethalDamage(_event.player.CalcDamage(_event.enemy, _event.attackInfo, _event.knockDamage / 2));
+			enemy.TakeNonLethalDamage(_event.player.CalcDamage(enemy, new AttackInfoObject(_event.player, enemy), _event.knockDamage / 2));
 			EventManager.AddEvent(new MouseOverGridEvent(new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY)));
 			return;
 		}
@@ -184,9 +184,9 @@ public class PlayerDamageHandler : GameEventHandler
 		}
 		if (currentGrid.IsEnemy(targetX, targetY))
 		{
-			// Unlike the wall case, this checks the player's real health rather than the predicted
+			// As in the wall case, this checks the predicted health rather than the player's real
 			// one.
-			if (_event.player.Health > 0)
+			if (_event.attackInfo.playerHealthEnd > 0)
 			{
 				_event.attackInfo.playerHealthEnd = Mathf.Max(1, _event.attackInfo.playerHealthEnd - _event.enemy.CalcDamage(_event.attackInfo, _event.knockDamage / 2));
 			}
