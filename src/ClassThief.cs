@@ -129,7 +129,7 @@ public class ClassThiefHandler : GameEventHandler
         //Stops the game from allowing Health to overflow the Health max
         if (_event.finalPlayerHealth > _event.player.HealthMax)
         {
-            _event.finalPlayerHealth = _event.player.HealthMax;
+            _event.finalPlayerHealth = System.Math.Max(_event.player.HealthMax, _event.player.Health);
         }
     }
 

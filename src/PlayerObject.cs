@@ -943,7 +943,7 @@ public class PlayerObject : DDGameObject
       // max 10 caps at 15.
       if (Health + _health >= HealthMax)
       {
-        _health = HealthMax - Health;
+        _health = Math.Max(HealthMax - Health, 0);
       }
     }
     

@@ -52,7 +52,7 @@ namespace assets.scripts.inventory
             {
                 if(_event.finalPlayerHealth > _event.player.HealthMax)
                 {
-                    _event.finalPlayerHealth = _event.player.HealthMax;
+                    _event.finalPlayerHealth = Math.Max(_event.player.HealthMax, _event.player.Health);
                 }
             }
         }
