@@ -369,7 +369,7 @@ public class QuestInfoPanel_old : InfoPanelBase
                     }
                 }
 
-                if (dungeonButtons.Count > 0)
+                if (count > 0)
                 {
                     // Every button in the row shares one y, so the first button is enough to move
                     // the cursor.
@@ -448,7 +448,7 @@ public class QuestInfoPanel_old : InfoPanelBase
 
                 // Class buttons stay visible either way. A button is enabled only when its class
                 // is viable for the quest's first dungeon type.
-                List<Type> classTypeList = KingdomManager.questManager.GetViableClasses(quest, dungeonTypes[0]);
+                List<Type> classTypeList = dungeonTypes.Count > 0 ? KingdomManager.questManager.GetViableClasses(quest, dungeonTypes[0]) : new List<Type>();
 
                 int count = 0;
                 foreach (Type type in quest.classList)

@@ -403,9 +403,8 @@ public class QuestPanel_Details : QuestPanel_Base
         {
             // Viability is checked only against the first location type, and that list holds the
             // DungeonList keys followed by the quest's single Dungeon. An empty location list
-            // makes this index throw ArgumentOutOfRangeException, so a quest with classes needs at
-            // least one location.
-            List<System.Type> viableClasses = KingdomManager.questManager.GetViableClasses(parent.Quest, locationTypes[0]);
+            // gives no viable classes.
+            List<System.Type> viableClasses = locationTypes.Count > 0 ? KingdomManager.questManager.GetViableClasses(parent.Quest, locationTypes[0]) : new List<System.Type>();
 
             int buttonCount = 0;
             foreach (System.Type tempType in parent.Quest.classList)
