@@ -248,13 +248,9 @@ public class QuestManager : MonoBehaviour
 
                                 foreach (DungeonRunSaveData run in _dungeonBuilding.DungeonRuns)
                                 {
-                                    // flag stays true across later runs once any winning escape is
-                                    // seen, unless a later run's class or race falls outside the
-                                    // lists.
-                                    if (run.Victory && run.Escape)
-                                    {
-                                        flag = true;
-                                    }
+                                    // flag is set for each run from its own winning escape, and
+                                    // cleared if that run's class or race falls outside the lists.
+                                    flag = run.Victory && run.Escape;
 
                                     if (_class)
                                     {
