@@ -455,8 +455,8 @@ public class SaveLoadHandler : GameEventHandler
             SplashPanel.PanelInstance.removeProfileListing(_event.profileName, _event.profileButton);
         }
 
-        // PanelInstance is used here without a null check, unlike the guard above.
-        if (SplashPanel.PanelInstance.ProfileNames.Count == 0)
+        // PanelInstance is checked for null here, as in the guard above.
+        if (SplashPanel.PanelInstance != null && SplashPanel.PanelInstance.ProfileNames.Count == 0)
         {
             // Once the last profile is gone, the last-used slot is blanked, which leads to the
             // profile panel on the next load.
