@@ -375,7 +375,7 @@ public class ScoreHandler:GameEventHandler
                 {
                     if (grid.IsEnemy(i, j))
                     {
-                        if (grid.GetEnemy(i, j).Level >= 8 && grid.GetEnemy(i, j).Level <= 10)
+                        if (grid.GetEnemy(i, j).Level >= 8 && grid.GetEnemy(i, j).Level <= 10 && !grid.GetEnemy(i, j).Effects.CheckEffect(typeof(PacifistEffect)))
                         {
                             isPoodle = false;
                         }
