@@ -249,7 +249,7 @@ public class ScrollingGroup : InfoPanelBase
 		scrollBar.PlaySounds = false;
 		scrollBar.AddEvent(MouseEventType.mouseClick, typeof(ScrollbarMouseEvent), this, true);
 		scrollBar.AddEvent(MouseEventType.mouseRelease, typeof(ScrollbarMouseEvent), this, false);
-		slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - startingScroll - scrollUpButton.Height;
+		slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollUpButton.Height;
 		Scroll(0);
 	}
 
@@ -274,7 +274,8 @@ public class ScrollingGroup : InfoPanelBase
 		scrollBar.PlaySounds = false;
 		scrollBar.AddEvent(MouseEventType.mouseClick, typeof(ScrollbarMouseEvent), this, true);
 		scrollBar.AddEvent(MouseEventType.mouseRelease, typeof(ScrollbarMouseEvent), this, false);
-		slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - startingScroll - scrollUpButton.Height;
+		slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollUpButton.Height;
+		scrollIndex = Mathf.Clamp(scrollIndex, 0, Mathf.Max(scrollables.Count - visibleItems, 0));
 		Scroll(0);
 	}
 
