@@ -170,7 +170,7 @@ public class SeaWarriorSetPieceGenerator : GeneratorBase {
         gridLevel.SetGridFlags(new GridPos(9, 8), GridFlags.Flyable);
         gridLevel.SetGridFlags(new GridPos(10, 8), GridFlags.Flyable);
         gridLevel.SetGridFlags(new GridPos(11, 8), GridFlags.Flyable);
-        gridLevel.SetGridFlags(new GridPos(12, 8), GridFlags.Flyable);
+        gridLevel.SetGridFlags(new GridPos(12, 8), (GridFlags)((int)GridFlags.Wall | (int)GridFlags.Detectable));
         gridLevel.SetGridFlags(new GridPos(13, 8), (GridFlags)((int)GridFlags.Wall | (int)GridFlags.Detectable));
         gridLevel.SetGridFlags(new GridPos(14, 8), (GridFlags)((int)GridFlags.Wall | (int)GridFlags.Detectable));
         gridLevel.SetGridFlags(new GridPos(0, 9), (GridFlags)((int)GridFlags.Wall | (int)GridFlags.Detectable));
