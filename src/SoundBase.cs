@@ -200,9 +200,9 @@ public class SoundBase : DDGameObject
         }
 
 
-        // Ended once the delay is done and the clip is silent; a paused clip also counts as ended
-        // here.
-        if (!soundObject.isPlaying&&remainingDelay<=0)
+        // Ended once the delay is done and the clip is silent; a paused clip does not count as
+        // ended here.
+        if (!soundObject.isPlaying&&remainingDelay<=0&&!isPaused)
         {
             hasEnded = true;
         }
@@ -256,6 +256,9 @@ public class SoundBase : DDGameObject
     {
         SetDelay(_delay, _recurseToChildren);
 
+        if (isPaused)
+            soundObject.Play();
+
         isPlaying = true;
         isPaused = false;
 
@@ -267,6 +270,9 @@ public class SoundBase : DDGameObject
 
     public virtual void Play()
     {
+        if (isPaused)
+            soundObject.Play();
+
         isPlaying = true;
         isPaused = false;
 
