@@ -595,7 +595,7 @@ public class SpriteLoader {
 				_m.mainTexture.mipMapBias = -1;
 				_m.mainTexture.filterMode = FilterMode.Point;
 			}
-			_m.color = Color.white;
+			_m.color = _color;
 			_colorList = new Dictionary<Color, Material>();
 			_colorList.Add(_m.color, _m);
 			materialColorList.Add(_test, _colorList);
