@@ -23,8 +23,6 @@ public class StarterMultiQuest02 : MultiQuestBase
 
     public override void DoCompletionToast()
     {
-        // The toast also queues a blacksmith spawn event, beside the one in the completion events.
-        EventManager.AddEvent(new BuildingSpawnEvent(typeof(BlackSmith)));
         List<ToastInfoPanelBase> list = new List<ToastInfoPanelBase>();
         // The advisor portrait is the 128x128 region at the texture's origin, shown at 3x3 game
         // units.
