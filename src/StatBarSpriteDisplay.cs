@@ -471,8 +471,8 @@ public class StatBarSpriteDisplay : StatBarDisplay
 						this.previewValue
 					});
 					this.markers[num9].Visible = true;
-					// The maxFraction scaling keeps the markers aligned with a rescaled bar.
-					this.markers[num9].LocalPosition = new Vector3(this.Width * num8 * this.maxFraction, 0f, -0.55f) + this.markerOffset;
+					// Dividing by the largest value keeps the markers aligned with a rescaled bar.
+					this.markers[num9].LocalPosition = new Vector3(this.Width * num8, 0f, -0.55f) + this.markerOffset;
 					num9++;
 					num7 -= num4 * 30;
 				}
