@@ -57,10 +57,10 @@ public class SwampTileset : Tileset
 		tilePatterns.Add(floorPattern);
 		
 		floorPattern = new TilePattern(this, SpriteLevel.Floor);
-		// Here the right neighbour is Passable while the top-right diagonal is Destructible, so
-		// this covers a corner where a wall meets open ground diagonally.
-		floorPattern.SetFlagPattern(GridFlags.All, GridFlags.Passable, GridFlags.Destructible,
-									GridFlags.All, GridFlags.NotPassable, GridFlags.Passable,
+		// Here the top-right diagonal is Destructible with the top and right neighbours NotPassable,
+		// so this covers the inner corner for that side.
+		floorPattern.SetFlagPattern(GridFlags.All, GridFlags.NotPassable, GridFlags.Destructible,
+									GridFlags.All, GridFlags.NotPassable, GridFlags.NotPassable,
 									GridFlags.All, GridFlags.All, GridFlags.All);
 		floorPattern.AddTile(44);
 		tilePatterns.Add(floorPattern);
