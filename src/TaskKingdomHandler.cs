@@ -153,10 +153,11 @@ public class TaskKingdomHandler : GameEventHandler
 		}
 
 		TaskBase task2 = possibleTasks[UnityEngine.Random.Range(0, possibleTasks.Count)];
+		forbiddenTasks.Remove(info.ActiveAdvisorTasks[_taskIndex].GetType());
 		info.ActiveAdvisorTasks[_taskIndex] = task2;
 
-		// Types chosen once stay forbidden for the lifetime of this handler, so the pool shrinks
-		// with each pick.
+		// The replaced type is released and the chosen type stays forbidden while it is active,
+		// so no type is active twice.
 		forbiddenTasks.Add (info.ActiveAdvisorTasks [_taskIndex].GetType());
 
 		if (!InfoCarrier.GetInfoCarrier().IsLoading)
