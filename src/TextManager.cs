@@ -197,7 +197,7 @@ public class TextManager
 		LoadNamesFromFile("text/Names_eng", priestNameList, "priestNameList");
 		LoadNamesFromFile("text/Names_eng", priestFemNameList, "priestFemNameList");
 		LoadNamesFromFile("text/Names_eng", monkNameList, "monkNameList");
-		LoadNamesFromFile("text/Names_eng", monkFemNameList, "monkNameList");
+		LoadNamesFromFile("text/Names_eng", monkFemNameList, "monkFemNameList");
 		LoadNamesFromFile("text/Names_eng", paladinNameList, "paladinNameList");
 		LoadNamesFromFile("text/Names_eng", paladinFemNameList, "paladinFemNameList");
 		LoadNamesFromFile("text/Names_eng", wizardNameList, "wizardNameList");
