@@ -9,6 +9,8 @@ public class TextMeshBaseRTT : DDGameObjectRTT
 	protected Font font;
 	protected bool stapleDestroyed;
 	protected int currentScroll;
+	protected float textWidth;
+	protected Color textColor;
 
 	// Protected Constructor
 	// Use CreateNew to create a new TextMeshBaseRTT
@@ -34,6 +36,8 @@ public class TextMeshBaseRTT : DDGameObjectRTT
 			if (stapleDestroyed)
 			{
 				stapleParent = TextMeshBase.CreateNew(font);
+				stapleParent.Width = textWidth;
+				((TextMeshBase)stapleParent).DefaultColor = textColor;
 				stapleDestroyed = false;
 			}
 
@@ -49,6 +53,8 @@ public class TextMeshBaseRTT : DDGameObjectRTT
 			Render(RenderManager.GetRenderCamera());
 			
 			// Remove the stapleParent
+			textWidth = stapleParent.Width;
+			textColor = ((TextMeshBase)stapleParent).DefaultColor;
 			stapleParent.Visible = false;
 			stapleParent.Destroy();
 			stapleDestroyed = true;
@@ -81,14 +87,14 @@ public class TextMeshBaseRTT : DDGameObjectRTT
 			}
 			return mySprite.Width;
 		}
-	  set { stapleParent.Width = value; }
+	  set { if (stapleDestroyed) { textWidth = value; } else { stapleParent.Width = value; } }
 	}
 
 	public Font Font
 	{ get { return ((TextMeshBase)stapleParent).Font; } }
 
 	public Color DefaultColor
-	{ get { return ((TextMeshBase)stapleParent).DefaultColor; } set { ((TextMeshBase)stapleParent).DefaultColor = value; } }
+	{ get { return ((TextMeshBase)stapleParent).DefaultColor; } set { if (stapleDestroyed) { textColor = value; } else { ((TextMeshBase)stapleParent).DefaultColor = value; } } }
 
 	// Create a new instance of this class
 	public static TextMeshBaseRTT CreateNew()
@@ -210,14 +216,14 @@ public class TextMeshBaseRTT : DDGameObjectRTT
 		currentScroll += _scrolledPixels;
 		
 		currentScroll = Mathf.Max(0, currentScroll);
-		currentScroll = Mathf.Min(myTexture.height - (int)(height * 30.0f), currentScroll);
+		currentScroll = Mathf.Min(myTexture.height - (int)(Height * 30.0f), currentScroll);
 
 		// The UVs are cropped only when the texture is taller than the visible height plus 2 px;
 		// e.g. a 300 px texture with a 100 px view gives a scale of 102/300.
-		if (myTexture.height > height * 30 + 2)
+		if (myTexture.height > Height * 30 + 2)
 		{
 			float textureHeight = myTexture.height;
-			float shaderHeight = height * 30 + 2;
+			float shaderHeight = Height * 30 + 2;
 
 			mySprite.Material.mainTextureScale = new Vector2(1, shaderHeight / textureHeight);
 			mySprite.Material.mainTextureOffset = new Vector2(0, 1 - currentScroll * (1f / textureHeight) - shaderHeight / textureHeight);

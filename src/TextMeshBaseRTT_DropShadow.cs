@@ -32,6 +32,8 @@ public class TextMeshBaseRTT_DropShadow : TextMeshBaseRTT
 			if (stapleParent == null)
 			{
 				stapleParent = TextMeshBase.CreateNew(font);
+				stapleParent.Width = textWidth;
+				((TextMeshBase)stapleParent).DefaultColor = textColor;
 			}
 
 			((TextMeshBase)stapleParent).Text = value;
@@ -73,6 +75,8 @@ public class TextMeshBaseRTT_DropShadow : TextMeshBaseRTT
 			Render(RenderManager.GetRenderCamera());
 			
 			// Remove the stapleParent
+			textWidth = stapleParent.Width;
+			textColor = ((TextMeshBase)stapleParent).DefaultColor;
 			stapleParent.Visible = false;
 			stapleParent.Destroy();
 			

@@ -37,6 +37,8 @@ public class TextMeshBaseRTT_Outline : TextMeshBaseRTT
 			if (stapleParent == null)
 			{
 				stapleParent = TextMeshBase.CreateNew(font);
+				stapleParent.Width = textWidth;
+				((TextMeshBase)stapleParent).DefaultColor = textColor;
 			}
 
 			((TextMeshBase)stapleParent).Text = value;
@@ -76,6 +78,8 @@ public class TextMeshBaseRTT_Outline : TextMeshBaseRTT
 			Render(RenderManager.GetRenderCamera());
 			
 			// Remove the stapleParent
+			textWidth = stapleParent.Width;
+			textColor = ((TextMeshBase)stapleParent).DefaultColor;
 			stapleParent.Visible = false;
 			stapleParent.Destroy();
 			
