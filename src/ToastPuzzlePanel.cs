@@ -81,7 +81,9 @@ public class ToastPuzzlePanel : ToastPanelBase
 		image.transform.localPosition = new Vector3(this.Width - 2.2f, 1.1f, -0.1f);
 		
 		// Appended after any cards passed in, so the puzzle card is shown last.
-		childPanels.Add(ToastInfoPuzzlePanel.CreateNew(puzzle));
+		ToastInfoPuzzlePanel puzzleCard = ToastInfoPuzzlePanel.CreateNew(puzzle);
+		puzzleCard.ParentPanel = this;
+		childPanels.Add(puzzleCard);
 		
 		
 	}

@@ -87,7 +87,9 @@ public class ToastQuestPanel : ToastPanelBase
 		// A reward card is added only when the quest has some reward to show.
 		if ((quest.CustomRewardSpriteNum != 0) || (quest.RewardItem != null) || (quest.Reward > 0))
 		{
-			childPanels.Add(ToastInfoQuestPanel.CreateNew(quest));
+			ToastInfoQuestPanel questCard = ToastInfoQuestPanel.CreateNew(quest);
+			questCard.ParentPanel = this;
+			childPanels.Add(questCard);
 		}
 	}
 }

@@ -86,7 +86,9 @@ public class ToastTaskPanel : ToastPanelBase
 		image.transform.localPosition = new Vector3(this.Width - 2.5f, 1.0f, -0.1f);
 		
 		// Appended after the supplied cards, so it is shown last.
-		childPanels.Add(ToastInfoTaskPanel.CreateNew(task));
+		ToastInfoTaskPanel taskCard = ToastInfoTaskPanel.CreateNew(task);
+		taskCard.ParentPanel = this;
+		childPanels.Add(taskCard);
 		
 	}
 }

@@ -78,7 +78,9 @@ public class ToastTrophyPanel : ToastPanelBase
 		image.transform.localPosition = new Vector3(this.Width - 2.2f, 1.1f, -0.1f);
 		
 		// The cap flag is passed through so the detail card can skip the gold award.
-		childPanels.Add(ToastInfoTrophyPanel.CreateNew(head, goldCapReached));
+		ToastInfoTrophyPanel trophyCard = ToastInfoTrophyPanel.CreateNew(head, goldCapReached);
+		trophyCard.ParentPanel = this;
+		childPanels.Add(trophyCard);
 		
 		
 		
