@@ -196,9 +196,8 @@ public class Tutorial01Handler : GameEventHandler {
 			SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign003"), null, ImageAlign.left, new UnityEngine.Vector2 (GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 			killGlow (new GridPos (8, 10));
 		}
-		// The meatman check is separate from the stage check, so one death can advance the counter
-		// twice.
-		if (_event.enemy.GetType () == typeof (MeatMan)) {
+		// The meatman check is gated on stage 4, so one death advances the counter at most once.
+		if (_event.enemy.GetType () == typeof (MeatMan) && messageCount == 4) {
 			messageCount++;
 			SpeechBubblePanel.CreateNew (TextManager.getTextManager ().GetText ("DungeonTutorial_Sign008"), null, ImageAlign.left, new UnityEngine.Vector2 (GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 			
