@@ -30,8 +30,9 @@ public class TutorialDungeon01Generator : GeneratorBase
 		gridLevel.SetGridFlags(new GridPos(8,10), GridFlags.Passable);
 		gridLevel.SetGridFlags(new GridPos(9,10), GridFlags.Passable);
 		gridLevel.SetGridFlags(new GridPos(10,10), GridFlags.Passable);
-		// The hall steps up to y 9 at x 11, not y 10.
+		// The hall runs on along y 10 through x 11, where a nook steps up to y 9.
 		gridLevel.SetGridFlags(new GridPos(11,9), GridFlags.Passable);
+		gridLevel.SetGridFlags(new GridPos(11,10), GridFlags.Passable);
 		gridLevel.SetGridFlags(new GridPos(12,10), GridFlags.Passable);
 		gridLevel.SetGridFlags(new GridPos(13,10), GridFlags.Passable);
 		//goop
