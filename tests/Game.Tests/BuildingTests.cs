@@ -75,4 +75,17 @@ public class BuildingTests
 		Assert.False(Has(typeof(AdventurersGuild_lvl1)));
 		Assert.Equal(0, KingdomManager.kingdom.Gold);
 	}
+
+	[Fact]
+	public void BuildingPanelShownAgainWhileOpenStaysVisible()
+	{
+		Play.AfterTutorial("ktestsB4@mail");
+		BuildingBase guild = KingdomManager.kingdom.Buildings.First(b => b.GetType() == typeof(AdventurersGuild_lvl0));
+		EventManager.AddEvent(new UIShowBuildingPanelEvent(guild));
+		Play.Frames(5);
+		Assert.True(KingdomManager.interfaceManager.BuildingPanel.Visible);
+		EventManager.AddEvent(new UIShowBuildingPanelEvent(guild));
+		Play.Frames(5);
+		Assert.True(KingdomManager.interfaceManager.BuildingPanel != null && KingdomManager.interfaceManager.BuildingPanel.Visible);
+	}
 }

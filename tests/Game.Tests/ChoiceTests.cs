@@ -131,6 +131,31 @@ public class ChoiceTests
 	}
 
 	[Fact]
+	public void MoreThanNinePrepsAreAllListedOnTheCharPanel()
+	{
+		Outpost("ktestsC8@mail", new GameEvent[] {
+			new AddKingdomGoldEvent(1000), new BuildingUpgradeEvent(typeof(AdventurersGuild_lvl1)),
+			new BuildingSpawnEvent(typeof(Alchemist_lvl1)), new BuildingSpawnEvent(typeof(Backpack_Building)), new BuildingSpawnEvent(typeof(Bazaar_lvl2)),
+			new BuildingSpawnEvent(typeof(Church_lvl2)), new BuildingSpawnEvent(typeof(ThiefDen_lvl2)), new BuildingSpawnEvent(typeof(Witch_lvl1)),
+			new BuildingSpawnEvent(typeof(WizardsTower_lvl2)) });
+		EventManager.AddEvent(new AddGodToKingdomEvent(typeof(GodBinlor)));
+		Choose();
+		EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+		Play.Frames(10);
+		List<Type> used = new List<Type>();
+		foreach (BuildingBase b in K.Buildings.ToList())
+		{
+			BuildingSlot slot = b.Slots.FirstOrDefault(sl => !used.Contains(sl.GetType()));
+			if (slot == null) continue;
+			used.Add(slot.GetType());
+			EventManager.AddEvent(new AddPrepEvent(slot, b));
+		}
+		Play.Frames(20);
+		Assert.True(used.Count > 9);
+		Assert.Equal(used.Count, KingdomManager.interfaceManager.GetCurrentCharPanel().prepDictionary.Count);
+	}
+
+	[Fact]
 	public void QuestAndKingdomRestrictionsResetForbiddenChoices()
 	{
 		Outpost("ktestsC5@mail");

@@ -166,6 +166,17 @@ public class DungeonTests
 		Assert.True(Play.Player.ExpNextLevel > needed);
 	}
 
+	/// <summary>The goat tower holds back stairs and every fifth guardian kill restores one; kills past the held-back stairs go on without a crash.</summary>
+	[Fact]
+	public void GoatTowerGuardianKillsPastTheHeldBackStairsDoNotCrash()
+	{
+		EnterNormalDungeon();
+		EventManager.AddHandler(new GoatTowerHandler(1));
+		Play.Frames(3);
+		for (int kill = 0; kill < 5; kill++) Play.Kill(Play.Spawn(typeof(MeatMan), 9));
+		NoCrash();
+	}
+
 	[Fact]
 	public void SteppingOnGoldTakesItAndItemsGoToTheInventory()
 	{
@@ -188,6 +199,35 @@ public class DungeonTests
 		NoCrash();
 		Assert.NotNull(Play.Player.Inventory.GetItemByType(typeof(FireballGlyph)));
 		Assert.Contains("InvItemName_FireballGlyph", Play.Screen());
+	}
+
+	/// <summary>Pressing on the player, dragging off it and releasing on the radial menu's potion drinks one charge.</summary>
+	[Fact]
+	public void RadialMenuDragDrinksOnePotionCharge()
+	{
+		EnterNormalDungeon();
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, new HealthPotionItem()));
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, new HealthPotionItem()));
+		EventManager.AddEvent(new PlayerNonCombatDamageEvent(Play.Player, 5, false));
+		Play.Frames(10);
+		int charges = Play.Player.Inventory.GetItemByType(typeof(HealthPotionItem)).Charges;
+		Vector3 g = Play.Grid.transform.position;
+		GridPos off = FreeNeighbour();
+		EngineHost.SetMousePosition(30f * (g.x + Play.Player.GridPosX + 0.5f) - 0.2f, 30f * (g.y + Play.Player.GridPosY + 0.5f) + 0.9f);
+		Play.Frames(2);
+		EngineHost.SetMouseButton(0, true);
+		Play.Frames(2);
+		EngineHost.SetMousePosition(30f * (g.x + off.x + 0.5f) - 0.2f, 30f * (g.y + off.y + 0.5f) + 0.9f);
+		Play.Frames(3);
+		Match m = Regex.Match(Play.Screen(), @"clickable.*\n.*click (\d+),(\d+)");
+		Assert.NotNull(EventManager.GetHandlerByType(typeof(RadialSelectionHandler)));
+		EngineHost.SetMousePosition(int.Parse(m.Groups[1].Value), int.Parse(m.Groups[2].Value));
+		Play.Frames(3);
+		EngineHost.SetMouseButton(0, false);
+		Play.Frames(10);
+		NoCrash();
+		InventoryItem potion = Play.Player.Inventory.GetItemByType(typeof(HealthPotionItem));
+		Assert.True(potion != null && potion.Charges == charges - 1, "charges left: " + (potion == null ? 0 : potion.Charges));
 	}
 
 	[Fact]
@@ -214,6 +254,70 @@ public class DungeonTests
 		NoCrash();
 		Assert.True(Play.Player.Inventory.GetItemByType(typeof(ManaPotionItem)) == null, Play.Screen());
 		Assert.True(Play.Player.ConversionAmount > points, "no conversion points");
+	}
+
+	[Fact]
+	public void APotionDoesNotTakeAwayOverheal()
+	{
+		EnterNormalDungeon();
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, new HealthPotionItem()));
+		EventManager.AddEvent(new PlayerHealthEvent(Play.Player, Play.Player.HealthMax / 4, true));
+		Play.Frames(3);
+		int over = Play.Player.Health;
+		Assert.True(over > Play.Player.HealthMax, "not overhealed");
+
+		ShowInventory();
+		ClickOn("InvItemName_HealthPotion");
+		NoCrash();
+		Assert.Null(Play.Player.Inventory.GetItemByType(typeof(HealthPotionItem)));
+		Assert.Equal(over, Play.Player.Health);
+	}
+
+	[Fact]
+	public void DroppingTheNagaCauldronTakesItsPotionBonusAway()
+	{
+		EnterNormalDungeon();
+		int power = Play.Player.HealthPotionPower;
+		NagaCauldronItem cauldron = new NagaCauldronItem();
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, cauldron));
+		Play.Frames(3);
+		EventManager.AddEvent(new PlayerTryPoisonEvent(Play.Player, null));
+		Play.Frames(3);
+		Assert.Equal(power + 5, Play.Player.HealthPotionPower);
+
+		EventManager.AddEvent(new InventoryRemoveItemEvent(Play.Player, cauldron));
+		Play.Frames(3);
+		NoCrash();
+		Assert.Equal(power, Play.Player.HealthPotionPower);
+	}
+
+	[Fact]
+	public void TheFirstTutorialHallLeadsOnFootToItsQuestTrigger()
+	{
+		Play.StartLoggedIn(User);
+		Play.EnterDungeon(new TutorialDungeon01(), typeof(RaceHuman), typeof(ClassTutorialFighter));
+		bool[,] seen = new bool[Play.Grid.xBlocks, Play.Grid.yBlocks];
+		var todo = new System.Collections.Generic.Queue<(int x, int y)>();
+		todo.Enqueue((Play.Player.GridPosX, Play.Player.GridPosY));
+		while (todo.Count > 0)
+		{
+			var (x, y) = todo.Dequeue();
+			if (!Play.Grid.IsPassable(x, y) || seen[x, y]) continue;
+			seen[x, y] = true;
+			todo.Enqueue((x + 1, y)); todo.Enqueue((x - 1, y)); todo.Enqueue((x, y + 1)); todo.Enqueue((x, y - 1));
+		}
+		Assert.True(seen[17, 16], "the hall is cut before the quest trigger");
+		Assert.True(seen[11, 9], "the nook that the script's third stage waits on is cut off");
+	}
+
+	[Fact]
+	public void AnOpenAreaLevelWithoutOverlapStillGetsItsRooms()
+	{
+		Play.StartLoggedIn(User);
+		Play.EnterDungeon(new StandardDungeon2(), typeof(RaceHuman), typeof(ClassFighter));
+		int walls = 0;
+		for (int x = 0; x < Play.Grid.xBlocks; x++) for (int y = 0; y < Play.Grid.yBlocks; y++) if (Play.Grid.IsWall(x, y)) walls++;
+		Assert.True(walls > 0, "no room was placed");
 	}
 
 	[Fact]
