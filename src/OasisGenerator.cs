@@ -127,7 +127,7 @@ public class OasisGenerator : GeneratorBase
 			}
 			else
 			{
-				GridPos cell = default(GridPos);
+				GridPos cell = new GridPos();
 				// Overlap mode clears a Passable ring plus interior first, so the Destructible
 				// square filled next keeps a Passable border.
 				for (int x = roomX - 1; x < roomX + roomSize + 1; x++)

@@ -129,7 +129,7 @@ public class OpenAreaGenerator : GeneratorBase
 				}
 				else
 				{
-					GridPos cell = default(GridPos);
+					GridPos cell = new GridPos();
 					// Clears a Passable ring and interior first, so the filled square keeps a
 					// Passable border.
 					for (int x = roomX - 1; x < roomX + roomSize + 1; x++)
