@@ -22,17 +22,17 @@ public class AdvisorTutPuzzlesQuest : AdvisorTutorialBaseQuest
 	{
 		base.DoAdditionToast();
 		QuestCompleteEvent questCompleteEvent = new QuestCompleteEvent(base.GetType());
-		List<Vector4> list = new List<Vector4>();
-		List<Vector3> list2 = new List<Vector3>();
-		UIShowAdvisorHandPanelEvent item = new UIShowAdvisorHandPanelEvent(list, list2, TextManager.getTextManager().GetText("Advisor_Explorer_Intro02"), new Vector3(1f, 1f, -1f), new TypeWrapper(), questCompleteEvent, new TypeWrapper(base.GetType()));
-		List<Vector4> list3 = new List<Vector4>();
-		List<Vector3> list4 = new List<Vector3>();
+		List<Vector4> intro02Boxes = new List<Vector4>();
+		List<Vector3> intro02Hands = new List<Vector3>();
+		UIShowAdvisorHandPanelEvent intro02Toast = new UIShowAdvisorHandPanelEvent(intro02Boxes, intro02Hands, TextManager.getTextManager().GetText("Advisor_Explorer_Intro02"), new Vector3(1f, 1f, -1f), new TypeWrapper(), questCompleteEvent, new TypeWrapper(base.GetType()));
+		List<Vector4> intro01Boxes = new List<Vector4>();
+		List<Vector3> intro01Hands = new List<Vector3>();
 		// Only the middle panel points a hand, and it highlights no region.
-		list4.Add(new Vector3(16f, 8f, -1f));
-		UIShowAdvisorHandPanelEvent item2 = new UIShowAdvisorHandPanelEvent(list3, list4, TextManager.getTextManager().GetText("Advisor_Explorer_Intro01"), new Vector3(1f, 1f, -1f), new TypeWrapper(), item, new TypeWrapper(base.GetType()));
-		List<Vector3> list5 = new List<Vector3>();
-		List<Vector4> list6 = new List<Vector4>();
-		UIShowAdvisorHandPanelEvent e = new UIShowAdvisorHandPanelEvent(list6, list5, TextManager.getTextManager().GetText("Advisor_Explorer_Intro00"), new Vector3(1f, 1f, -1f), new TypeWrapper(), item2, new TypeWrapper(base.GetType()));
+		intro01Hands.Add(new Vector3(16f, 8f, -1f));
+		UIShowAdvisorHandPanelEvent intro01Toast = new UIShowAdvisorHandPanelEvent(intro01Boxes, intro01Hands, TextManager.getTextManager().GetText("Advisor_Explorer_Intro01"), new Vector3(1f, 1f, -1f), new TypeWrapper(), intro02Toast, new TypeWrapper(base.GetType()));
+		List<Vector3> intro00Hands = new List<Vector3>();
+		List<Vector4> intro00Boxes = new List<Vector4>();
+		UIShowAdvisorHandPanelEvent e = new UIShowAdvisorHandPanelEvent(intro00Boxes, intro00Hands, TextManager.getTextManager().GetText("Advisor_Explorer_Intro00"), new Vector3(1f, 1f, -1f), new TypeWrapper(), intro01Toast, new TypeWrapper(base.GetType()));
 		EventManager.AddEvent(e);
 	}
 }

@@ -22,54 +22,54 @@ public class AdvisorTutRaceClassSelectQuest : AdvisorTutorialBaseQuest
 	public override void DoAdditionToast()
 	{
 		base.DoAdditionToast();
-		QuestCompleteEvent item = new QuestCompleteEvent(base.GetType());
-		List<Vector4> list = new List<Vector4>();
-		list.Add(new Vector4(23.7f, 2f, 26f, 5f));
-		List<Vector3> list2 = new List<Vector3>();
-		list2.Add(new Vector3(18f, 1.85f, -1f));
-		UIShowAdvisorHandPanelEvent item2 = new UIShowAdvisorHandPanelEvent(list, list2, TextManager.getTextManager().GetText("Advisor_RaceClass_Message05"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(GoPlayEvent)), item, new TypeWrapper(base.GetType()));
-		UISetPlayButtonGlowEvent item3 = new UISetPlayButtonGlowEvent();
-		List<Vector4> list3 = new List<Vector4>();
-		list3.Add(new Vector4(0f, 0f, 20f, 15f));
-		List<Vector3> list4 = new List<Vector3>();
-		list4.Add(new Vector3(11f, 10.5f, 1f));
+		QuestCompleteEvent questCompleteEvent = new QuestCompleteEvent(base.GetType());
+		List<Vector4> message05Boxes = new List<Vector4>();
+		message05Boxes.Add(new Vector4(23.7f, 2f, 26f, 5f));
+		List<Vector3> message05Hands = new List<Vector3>();
+		message05Hands.Add(new Vector3(18f, 1.85f, -1f));
+		UIShowAdvisorHandPanelEvent message05Toast = new UIShowAdvisorHandPanelEvent(message05Boxes, message05Hands, TextManager.getTextManager().GetText("Advisor_RaceClass_Message05"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(GoPlayEvent)), questCompleteEvent, new TypeWrapper(base.GetType()));
+		UISetPlayButtonGlowEvent playButtonGlow = new UISetPlayButtonGlowEvent();
+		List<Vector4> message04Boxes = new List<Vector4>();
+		message04Boxes.Add(new Vector4(0f, 0f, 20f, 15f));
+		List<Vector3> message04Hands = new List<Vector3>();
+		message04Hands.Add(new Vector3(11f, 10.5f, 1f));
 		// The follow-up list pairs the next panel with a glow event, so the buttons light up as
 		// the next message appears.
-		UIShowAdvisorHandPanelEvent item4 = new UIShowAdvisorHandPanelEvent(list3, list4, TextManager.getTextManager().GetText("Advisor_RaceClass_Message04"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(ClassChoiceEvent)), new List<GameEvent>
+		UIShowAdvisorHandPanelEvent message04Toast = new UIShowAdvisorHandPanelEvent(message04Boxes, message04Hands, TextManager.getTextManager().GetText("Advisor_RaceClass_Message04"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(ClassChoiceEvent)), new List<GameEvent>
 		{
-			item2,
-			item3
+			message05Toast,
+			playButtonGlow
 		}, new TypeWrapper(base.GetType()));
-		UISetClassButtonsGlowEvent item5 = new UISetClassButtonsGlowEvent();
-		List<Vector4> list5 = new List<Vector4>();
-		list5.Add(new Vector4(0f, 15f, 20f, 18f));
-		List<Vector3> list6 = new List<Vector3>();
-		list6.Add(new Vector3(11f, 15f, 1f));
-		UIShowAdvisorHandPanelEvent item6 = new UIShowAdvisorHandPanelEvent(list5, list6, TextManager.getTextManager().GetText("Advisor_RaceClass_Message03"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(RaceChoiceEvent)), new List<GameEvent>
+		UISetClassButtonsGlowEvent classButtonsGlow = new UISetClassButtonsGlowEvent();
+		List<Vector4> message03Boxes = new List<Vector4>();
+		message03Boxes.Add(new Vector4(0f, 15f, 20f, 18f));
+		List<Vector3> message03Hands = new List<Vector3>();
+		message03Hands.Add(new Vector3(11f, 15f, 1f));
+		UIShowAdvisorHandPanelEvent message03Toast = new UIShowAdvisorHandPanelEvent(message03Boxes, message03Hands, TextManager.getTextManager().GetText("Advisor_RaceClass_Message03"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(RaceChoiceEvent)), new List<GameEvent>
 		{
-			item4,
-			item5
+			message04Toast,
+			classButtonsGlow
 		}, new TypeWrapper(base.GetType()));
-		UISetRaceButtonsGlowEvent item7 = new UISetRaceButtonsGlowEvent();
-		List<Vector4> list7 = new List<Vector4>();
-		list7.Add(new Vector4(21f, 2f, 26f, 5f));
-		List<Vector3> list8 = new List<Vector3>();
-		list8.Add(new Vector3(16f, 2f, -1f));
-		UIShowAdvisorHandPanelEvent item8 = new UIShowAdvisorHandPanelEvent(list7, list8, TextManager.getTextManager().GetText("Advisor_RaceClass_Message02"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(SetDungeonEvent)), new List<GameEvent>
+		UISetRaceButtonsGlowEvent raceButtonsGlow = new UISetRaceButtonsGlowEvent();
+		List<Vector4> message02Boxes = new List<Vector4>();
+		message02Boxes.Add(new Vector4(21f, 2f, 26f, 5f));
+		List<Vector3> message02Hands = new List<Vector3>();
+		message02Hands.Add(new Vector3(16f, 2f, -1f));
+		UIShowAdvisorHandPanelEvent message02Toast = new UIShowAdvisorHandPanelEvent(message02Boxes, message02Hands, TextManager.getTextManager().GetText("Advisor_RaceClass_Message02"), new Vector3(1f, 1f, -1f), new TypeWrapper(typeof(SetDungeonEvent)), new List<GameEvent>
 		{
-			item6,
-			item7
+			message03Toast,
+			raceButtonsGlow
 		}, new TypeWrapper(base.GetType()));
-		BuildingSetGlowEvent item9 = new BuildingSetGlowEvent(typeof(StartingDungeon01_Building), false);
-		BuildingSetGlowEvent item10 = new BuildingSetGlowEvent(typeof(StartingDungeon02_Building), false);
-		BuildingSetGlowEvent item11 = new BuildingSetGlowEvent(typeof(StartingDungeon03_Building), false);
+		BuildingSetGlowEvent dungeon01GlowOff = new BuildingSetGlowEvent(typeof(StartingDungeon01_Building), false);
+		BuildingSetGlowEvent dungeon02GlowOff = new BuildingSetGlowEvent(typeof(StartingDungeon02_Building), false);
+		BuildingSetGlowEvent dungeon03GlowOff = new BuildingSetGlowEvent(typeof(StartingDungeon03_Building), false);
 		List<Vector3> list9 = new List<Vector3>();
 		list9.Add(new Vector3(8.5f, 15.1f, 1f));
 		list9.Add(new Vector3(14.2f, 7.1f, 1f));
 		list9.Add(new Vector3(11.5f, 4f, 1f));
 		// Three highlight rectangles pair by index with the three hand positions in list9, one per
 		// starting dungeon.
-		List<Vector4> list10 = new List<Vector4>
+		List<Vector4> dungeonBoxes = new List<Vector4>
 		{
 			new Vector4(6f, 16f, 8.3f, 18f),
 			new Vector4(11.5f, 8f, 14f, 9.5f),
@@ -77,18 +77,18 @@ public class AdvisorTutRaceClassSelectQuest : AdvisorTutorialBaseQuest
 		};
 		// The first panel lights all three dungeons when it shows and clears their glow once a
 		// dungeon's info is opened.
-		UIShowAdvisorHandPanelEvent uIShowAdvisorHandPanelEvent = new UIShowAdvisorHandPanelEvent(list10, list9, TextManager.getTextManager().GetText("Advisor_RaceClass_Message01"), new Vector3(1f, 1f, 1f), new TypeWrapper(typeof(ShowDungeonInfoEvent)), new List<GameEvent>
+		UIShowAdvisorHandPanelEvent uIShowAdvisorHandPanelEvent = new UIShowAdvisorHandPanelEvent(dungeonBoxes, list9, TextManager.getTextManager().GetText("Advisor_RaceClass_Message01"), new Vector3(1f, 1f, 1f), new TypeWrapper(typeof(ShowDungeonInfoEvent)), new List<GameEvent>
 		{
-			item8,
-			item9,
-			item10,
-			item11
+			message02Toast,
+			dungeon01GlowOff,
+			dungeon02GlowOff,
+			dungeon03GlowOff
 		}, new TypeWrapper(base.GetType()));
-		List<GameEvent> list11 = new List<GameEvent>();
-		list11.Add(new BuildingSetGlowEvent(typeof(StartingDungeon01_Building), true));
-		list11.Add(new BuildingSetGlowEvent(typeof(StartingDungeon02_Building), true));
-		list11.Add(new BuildingSetGlowEvent(typeof(StartingDungeon03_Building), true));
-		uIShowAdvisorHandPanelEvent.onShowFireEventList = list11;
+		List<GameEvent> dungeonGlowOnList = new List<GameEvent>();
+		dungeonGlowOnList.Add(new BuildingSetGlowEvent(typeof(StartingDungeon01_Building), true));
+		dungeonGlowOnList.Add(new BuildingSetGlowEvent(typeof(StartingDungeon02_Building), true));
+		dungeonGlowOnList.Add(new BuildingSetGlowEvent(typeof(StartingDungeon03_Building), true));
+		uIShowAdvisorHandPanelEvent.onShowFireEventList = dungeonGlowOnList;
 		EventManager.AddEvent(uIShowAdvisorHandPanelEvent);
 	}
 }

@@ -51,7 +51,7 @@ public class AdvisorTutorial2Quest : AdvisorTutorialBaseQuest
                 new TypeWrapper(GetType()));
 
             // The panel is sent after a 2 second delay through the timer.
-            TimerObject shostOut = TimerObject.CreateNew(2.0f, adventureBoxOpenFirst);
+            TimerObject showTimer = TimerObject.CreateNew(2.0f, adventureBoxOpenFirst);
         }
     }
 

@@ -183,25 +183,25 @@ public class AnimationHandler : GameEventHandler
             _animGeneral.TimeToLive = _num;
             _animGeneral.Play(0f, true);
         }
-        int _num2 = 35;
-        float _num3 = 0f;
+        int _gibBudget = 35;
+        float _gibTotal = 0f;
         // Each gib adds 0.4 to 1.6 to the counter, so the 35 budget gives roughly 22 to 88 gibs.
-        while (_num3 < (float)_num2)
+        while (_gibTotal < (float)_gibBudget)
         {
             Quaternion _quaternion = Quaternion.AngleAxis(Random.Range(0f, 360f), new Vector3(0f, 0f, 1f));
-            float _num4 = Random.Range(0.1f, 0.4f);
-            _num3 += _num4 * 4f;
-            int _num5 = 66560 | Random.Range(4, 7);
-            SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num5, _num4 * 1.5f, _num4 * 1.5f);
-            SpriteBase _spriteBase2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num5, _num4 * 1.5f, _num4 * 1.5f);
-            _spriteBase2.SetColor(new Color(0f, 0f, 0f, 0.2f));
+            float _gibSize = Random.Range(0.1f, 0.4f);
+            _gibTotal += _gibSize * 4f;
+            int _gibSpriteNum = 66560 | Random.Range(4, 7);
+            SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.5f, _gibSize * 1.5f);
+            SpriteBase _shadowSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.5f, _gibSize * 1.5f);
+            _shadowSprite.SetColor(new Color(0f, 0f, 0f, 0.2f));
             // Tilts "down" by 15 to 60 degrees about X. The Y part of this vector scales the
             // outward speed and the Z part scales the pop toward the camera.
             Vector3 _vector = Quaternion.AngleAxis(Random.Range(15f, 60f), new Vector3(1f, 0f, 0f)) * Vector3.down;
-            float _num6 = Random.Range(4.5f, 10f);
-            float _num7 = 0.7f;
-            float _num8 = 8f;
-            AnimGib _animGib = AnimGib.CreateNew(_quaternion * (Vector3.down * (Vector3.Dot(Vector3.down, _vector) * _num6)), Vector3.down * _num8, Vector3.Dot(Vector3.forward, _vector) * _num7, _spriteBase, _spriteBase2, GameManager.gridManager.CurrentGrid, true);
+            float _outSpeed = Random.Range(4.5f, 10f);
+            float _upSpeed = 0.7f;
+            float _gravity = 8f;
+            AnimGib _animGib = AnimGib.CreateNew(_quaternion * (Vector3.down * (Vector3.Dot(Vector3.down, _vector) * _outSpeed)), Vector3.down * _gravity, Vector3.Dot(Vector3.forward, _vector) * _upSpeed, _spriteBase, _shadowSprite, GameManager.gridManager.CurrentGrid, true);
             _animGib.TimeToLive = Random.Range(0.5f, 1f);
             GameManager.gridManager.CurrentGrid.AddChild(_animGib);
             ((Component)_animGib).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2f);
@@ -237,20 +237,20 @@ public class AnimationHandler : GameEventHandler
             _animGeneral.TimeToLive = _num;
             _animGeneral.Play(0f, true);
         }
-        bool _flag = _event.enemy.NoLastHit;
-        bool _flag2 = _event.enemy.Effects.CheckEffect(typeof(CorrosiveEffect));
-        bool _flag3 = _event.enemy.Effects.CheckEffect(typeof(BloodlessEffect));
-        bool _flag4 = _event.enemy.GetType().IsSubclassOf(typeof(PlantBase));
+        bool _noLastHit = _event.enemy.NoLastHit;
+        bool _isCorrosive = _event.enemy.Effects.CheckEffect(typeof(CorrosiveEffect));
+        bool _isBloodless = _event.enemy.Effects.CheckEffect(typeof(BloodlessEffect));
+        bool _isPlant = _event.enemy.GetType().IsSubclassOf(typeof(PlantBase));
         // Gib budget: for example, damageFraction 16 gives sqrt 4. Each gib adds 0.4 to 1.6, so
         // about 3 to 10 gibs. The budget is capped at 20.
-        float _num2 = Mathf.Min(20f, Mathf.Sqrt(_event.damageFraction));
+        float _gibBudget = Mathf.Min(20f, Mathf.Sqrt(_event.damageFraction));
         float _num3 = 0f;
-        while (_num3 < (float)_num2)
+        while (_num3 < (float)_gibBudget)
         {
             Quaternion _quaternion;
             // Enemies with NoLastHit, and plants, scatter in every direction. Others spray along
             // the hit direction.
-            if (_flag || _flag4)
+            if (_noLastHit || _isPlant)
             {
                 _quaternion = Quaternion.AngleAxis(Random.Range(0f, 360f), new Vector3(0f, 0f, 1f));
             }
@@ -258,65 +258,65 @@ public class AnimationHandler : GameEventHandler
             {
                 // The spread narrows as more gibs are spawned, because _num3 squared eats into
                 // damageFraction. It never exceeds 15 degrees either side of the hit.
-                float _num4 = Mathf.Min(15f, (float)(_event.damageFraction - _num3 * _num3) * 2f);
-                _quaternion = _event.enemy.GetHitRotation(false) * Quaternion.AngleAxis(Random.Range(-_num4, _num4), new Vector3(0f, 0f, 1f));
+                float _spread = Mathf.Min(15f, (float)(_event.damageFraction - _num3 * _num3) * 2f);
+                _quaternion = _event.enemy.GetHitRotation(false) * Quaternion.AngleAxis(Random.Range(-_spread, _spread), new Vector3(0f, 0f, 1f));
             }
-            float _num5 = Random.Range(0.1f, 0.4f);
-            _num3 += _num5 * 4f;
+            float _gibSize = Random.Range(0.1f, 0.4f);
+            _num3 += _gibSize * 4f;
             SpriteBase _spriteBase;
-            SpriteBase _spriteBase2;
+            SpriteBase _shadowSprite;
             // Plants are checked first, so a corrosive or bloodless plant still uses plant gibs.
             // Corrosive wins over bloodless.
-            if (_flag4)
+            if (_isPlant)
             {
-                int _num6 = 66560 | Random.Range(0, 3);
-                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num6, _num5 * 1.4f, _num5 * 1.4f, _event.enemy.HueShift);
-                _spriteBase2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num6, _num5 * 1.4f, _num5 * 1.4f);
+                int _gibSpriteNum = 66560 | Random.Range(0, 3);
+                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.4f, _gibSize * 1.4f, _event.enemy.HueShift);
+                _shadowSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.4f, _gibSize * 1.4f);
                 // Gives back three quarters of the step for plants, so each plant gib costs 0.1 to
                 // 0.4 and about four times as many spawn.
-                _num3 -= _num5 * 3f;
+                _num3 -= _gibSize * 3f;
             }
-            else if (_flag2)
+            else if (_isCorrosive)
             {
-                int _num7 = 66560 | Random.Range(8, 11);
-                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num7, _num5 * 1.2f, _num5 * 1.2f);
+                int _gibSpriteNum = 66560 | Random.Range(8, 11);
+                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.2f, _gibSize * 1.2f);
                 _spriteBase.SetColor(new Color(1f, 1f, 0f, 1f));
-                _spriteBase2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num7, _num5 * 1.2f, _num5 * 1.2f);
+                _shadowSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.2f, _gibSize * 1.2f);
             }
-            else if (_flag3)
+            else if (_isBloodless)
             {
-                int _num8 = 66560 | Random.Range(12, 15);
-                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num8, _num5 * 1.2f, _num5 * 1.2f);
-                _spriteBase2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num8, _num5 * 1.2f, _num5 * 1.2f);
+                int _gibSpriteNum = 66560 | Random.Range(12, 15);
+                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.2f, _gibSize * 1.2f);
+                _shadowSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.2f, _gibSize * 1.2f);
             }
             else
             {
-                int _num9 = 66560 | Random.Range(4, 7);
-                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num9, _num5 * 1.2f, _num5 * 1.2f);
-                _spriteBase2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_num9, _num5 * 1.2f, _num5 * 1.2f);
+                int _gibSpriteNum = 66560 | Random.Range(4, 7);
+                _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.2f, _gibSize * 1.2f);
+                _shadowSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(_gibSpriteNum, _gibSize * 1.2f, _gibSize * 1.2f);
             }
             // The second sprite of each gib is a half-transparent black copy.
-            _spriteBase2.SetColor(new Color(0f, 0f, 0f, 0.5f));
+            _shadowSprite.SetColor(new Color(0f, 0f, 0f, 0.5f));
             Vector3 _vector = Quaternion.AngleAxis(Random.Range(15f, 60f), new Vector3(1f, 0f, 0f)) * Vector3.down;
-            float _num10 = Random.Range(5.5f, 8f);
-            float _num11 = 0.4f;
-            float _num12 = 8f;
+            float _outSpeed = Random.Range(5.5f, 8f);
+            float _upSpeed = 0.4f;
+            float _gravity = 8f;
             // Plant gibs are slower, heavier-lifting and barely fall, and so read as drifting
             // leaves rather than a spray.
-            if (_flag4)
+            if (_isPlant)
             {
-                _num10 *= 0.2f;
-                _num11 = Random.Range(0.5f, 0.6f);
-                _num12 = 0.6f;
+                _outSpeed *= 0.2f;
+                _upSpeed = Random.Range(0.5f, 0.6f);
+                _gravity = 0.6f;
             }
-            AnimGib _animGib = AnimGib.CreateNew(_quaternion * (Vector3.down * (Vector3.Dot(Vector3.down, _vector) * _num10)), Vector3.down * _num12, Vector3.Dot(Vector3.forward, _vector) * _num11, _spriteBase, _spriteBase2, _event.enemy.ParentLevel, true);
+            AnimGib _animGib = AnimGib.CreateNew(_quaternion * (Vector3.down * (Vector3.Dot(Vector3.down, _vector) * _outSpeed)), Vector3.down * _gravity, Vector3.Dot(Vector3.forward, _vector) * _upSpeed, _spriteBase, _shadowSprite, _event.enemy.ParentLevel, true);
             _animGib.TimeToLive = Random.Range(0.5f, 1f);
             _event.enemy.ParentLevel.AddChild(_animGib);
             ((Component)_animGib).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -4f);
-            _animGib.isCorrosive = _flag2;
+            _animGib.isCorrosive = _isCorrosive;
             // Bloodless (non-plant) gibs leave no blood and bounce once more, with more
             // restitution.
-            if (_flag3 && !_flag4)
+            if (_isBloodless && !_isPlant)
             {
                 _animGib.hasBlood = false;
                 _animGib.Restitution = 0.8f;
@@ -324,7 +324,7 @@ public class AnimationHandler : GameEventHandler
             }
             // These plant settings are applied after the earlier TimeToLive assignment, so plants
             // always get 2 seconds and one bounce.
-            if (_flag4)
+            if (_isPlant)
             {
                 _animGib.isPlant = true;
                 _animGib.TimeToLive = 2f;
@@ -407,9 +407,9 @@ public class AnimationHandler : GameEventHandler
     /// </summary>
     public virtual void ProcessGameEvent (AnimGodAngerEvent _event)
     {
-        for (float _num = 0f; _num < 20f; _num++)
+        for (float _cellX = 0f; _cellX < 20f; _cellX++)
         {
-            for (float _num2 = 0f; _num2 < 20f; _num2++)
+            for (float _cellY = 0f; _cellY < 20f; _cellY++)
             {
                 AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/square", 1f, 1f, 0f, 0.6f, 0.6f, 0f, 1, new Color[]
                 {
@@ -419,7 +419,7 @@ public class AnimationHandler : GameEventHandler
                     new Color(1f, 0f, 0f, 0.5f),
                     new Color(1f, 0f, 0f, 0f)
                 }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-                ((Component)_animParticles).transform.position = new Vector3(1f * _num + 0.5f, 1f * _num2 + 0.5f, -3.2f);
+                ((Component)_animParticles).transform.position = new Vector3(1f * _cellX + 0.5f, 1f * _cellY + 0.5f, -3.2f);
                 _animParticles.Play(_event.delay, false);
             }
         }
@@ -451,9 +451,9 @@ public class AnimationHandler : GameEventHandler
         }, false, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 0f), new Vector3(0f, 0f, 0f), new Vector3(5f, 10f, 0f), true, ParticleShaderEnum.additive, false, 3.5f, true);
         ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay + 0.001f, false);
-        for (float _num = 0f; _num < 20f; _num++)
+        for (float _cellX = 0f; _cellX < 20f; _cellX++)
         {
-            for (float _num2 = 0f; _num2 < 20f; _num2++)
+            for (float _cellY = 0f; _cellY < 20f; _cellY++)
             {
                 AnimParticles _animParticles3 = AnimParticles.CreateNewOneShot("textures/particles/square", 1f, 1f, 0f, 0.3f, 0.3f, 0f, 1, new Color[]
                 {
@@ -463,7 +463,7 @@ public class AnimationHandler : GameEventHandler
                     new Color(1f, 1f, 1f, 0.5f),
                     new Color(1f, 1f, 1f, 0f)
                 }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-                ((Component)_animParticles3).transform.position = new Vector3(1f * _num + 0.5f, 1f * _num2 + 0.5f, -3.2f);
+                ((Component)_animParticles3).transform.position = new Vector3(1f * _cellX + 0.5f, 1f * _cellY + 0.5f, -3.2f);
                 _animParticles3.Play(_event.delay + 1f, false);
             }
         }
@@ -651,15 +651,15 @@ public class AnimationHandler : GameEventHandler
         if (mouseAnim != null)
         {
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
-            float _num = Random.Range(1.8f, 2f);
-            float _num2 = Random.Range(0f, 360f);
+            float _sparkSpeed = Random.Range(1.8f, 2f);
+            float _angle = Random.Range(0f, 360f);
             ((Component)_animGeneral).transform.position = ((Component)mouseAnim).transform.position;
             _animGeneral.TimeToLive = 0.41f;
-            _animGeneral.Velocity = Quaternion.AngleAxis(_num2, Vector3.forward) * (Vector3.up * _num);
-            float _num3 = Random.Range(0.1f, 0.2f);
+            _animGeneral.Velocity = Quaternion.AngleAxis(_angle, Vector3.forward) * (Vector3.up * _sparkSpeed);
+            float _impulseTime = Random.Range(0.1f, 0.2f);
             // The impulse turns the spark by a multiple of 20 degrees, from -60 to +40, because
             // the integer Random.Range excludes 3.
-            _animGeneral.AddImpulse(_num3, Quaternion.AngleAxis(_num2 + (float)Random.Range(-3, 3) * 20f, Vector3.forward) * (Vector3.up * _num));
+            _animGeneral.AddImpulse(_impulseTime, Quaternion.AngleAxis(_angle + (float)Random.Range(-3, 3) * 20f, Vector3.forward) * (Vector3.up * _sparkSpeed));
             _animGeneral.SetTrail(Random.Range(0.04f, 0.05f), 0.02f, 0.3f);
             _animGeneral.AddColor(new Color(0.145f, 0.788f, 1f, 0.6f), 0f);
             _animGeneral.AddColor(new Color(0.0196f, 0.235f, 0.502f, 0f), 0.4f);
@@ -849,10 +849,10 @@ public class AnimationHandler : GameEventHandler
         _animParticles.Play(_event.delay, true);
         // About 13 hearts, 0.02 seconds apart. Each starts within one cell of the centre and flies
         // outward.
-        for (float _num = 0f; _num < 0.25f; _num += 0.02f)
+        for (float _heartDelay = 0f; _heartDelay < 0.25f; _heartDelay += 0.02f)
         {
-            float _text = (Random.Range(0f, 1f) - 0.5f) * 2f;
-            float _text2 = (Random.Range(0f, 1f) - 0.5f) * 2f;
+            float _offsetX = (Random.Range(0f, 1f) - 0.5f) * 2f;
+            float _offsetY = (Random.Range(0f, 1f) - 0.5f) * 2f;
             Color[] _colorList = new Color[]
             {
                 new Color(1f, 0f, 0f, 1f),
@@ -861,9 +861,9 @@ public class AnimationHandler : GameEventHandler
                 new Color(1f, 0.3f, 0.3f, 1f),
                 new Color(1f, 0.4f, 0.4f, 1f)
             };
-            AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/health", 1.5f, 1.5f, -0.95f, 0.25f, 0.25f, 0f, 1, _colorList, false, new Vector3(-_text * 4f, -_text2 * 4f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive_soft, true);
-            _animParticles2.SetDelay(0.001f + _num, false);
-            ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + 0.5f + _text, _event.position.y + 0.5f + _text2, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
+            AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/health", 1.5f, 1.5f, -0.95f, 0.25f, 0.25f, 0f, 1, _colorList, false, new Vector3(-_offsetX * 4f, -_offsetY * 4f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive_soft, true);
+            _animParticles2.SetDelay(0.001f + _heartDelay, false);
+            ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + 0.5f + _offsetX, _event.position.y + 0.5f + _offsetY, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
             _animParticles2.Play(_event.delay, true);
         }
     }
@@ -872,25 +872,25 @@ public class AnimationHandler : GameEventHandler
     {
         // Afterimages 0.05 seconds apart. Only the first is full brightness and opaque. Later ones
         // are dimmer, bluer and shorter-lived.
-        for (float _num = 0f; _num < 0.25f; _num += 0.05f)
+        for (float _imageDelay = 0f; _imageDelay < 0.25f; _imageDelay += 0.05f)
         {
-            float _num2 = 0f;
-            float _num3 = 0.45f;
-            if (_num == 0f)
+            float _brightness = 0f;
+            float _alpha = 0.45f;
+            if (_imageDelay == 0f)
             {
-                _num2 = 1f;
-                _num3 = 1f;
+                _brightness = 1f;
+                _alpha = 1f;
             }
             Color[] _colorList = new Color[]
             {
-                new Color(_num2, _num2, 1f - _num * 3f, _num3),
-                new Color(_num2, _num2, 1f - _num * 3f, _num3),
-                new Color(_num2, _num2, 1f - _num * 3f, _num3),
-                new Color(_num2, _num2, 1f - _num * 3f, _num3),
-                new Color(_num2, _num2, 1f - _num * 3f, 0f)
+                new Color(_brightness, _brightness, 1f - _imageDelay * 3f, _alpha),
+                new Color(_brightness, _brightness, 1f - _imageDelay * 3f, _alpha),
+                new Color(_brightness, _brightness, 1f - _imageDelay * 3f, _alpha),
+                new Color(_brightness, _brightness, 1f - _imageDelay * 3f, _alpha),
+                new Color(_brightness, _brightness, 1f - _imageDelay * 3f, 0f)
             };
-            AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/stickman1", 1.5f, 1.5f, 0f, 0.45f - _num, 0.45f - _num, 0f, 1, _colorList, false, new Vector3(4.5f, 0f, -0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
-            _animParticles.SetDelay(0.001f + _num, false);
+            AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/stickman1", 1.5f, 1.5f, 0f, 0.45f - _imageDelay, 0.45f - _imageDelay, 0f, 1, _colorList, false, new Vector3(4.5f, 0f, -0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
+            _animParticles.SetDelay(0.001f + _imageDelay, false);
             ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x - 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
             _animParticles.Play(_event.delay, true);
         }
@@ -898,27 +898,27 @@ public class AnimationHandler : GameEventHandler
 
     public virtual void ProcessGameEvent (AnimRetreatEvent _event)
     {
-        for (float _num = 0f; _num < 0.25f; _num += 0.05f)
+        for (float _imageDelay = 0f; _imageDelay < 0.25f; _imageDelay += 0.05f)
         {
-            float _num2 = 0f;
-            float _num3 = 0.45f;
-            float _num4 = 1f - _num * 3f;
-            if (_num == 0f)
+            float _blue = 0f;
+            float _alpha = 0.45f;
+            float _brightness = 1f - _imageDelay * 3f;
+            if (_imageDelay == 0f)
             {
-                _num3 = 1f;
+                _alpha = 1f;
             }
             Color[] _colorList = new Color[]
             {
-                new Color(_num4, _num4, _num2, _num3),
-                new Color(_num4, _num4, _num2, _num3),
-                new Color(_num4, _num4, _num2, _num3),
-                new Color(_num4, _num4, _num2, _num3),
-                new Color(_num4, _num4, _num2, 0f)
+                new Color(_brightness, _brightness, _blue, _alpha),
+                new Color(_brightness, _brightness, _blue, _alpha),
+                new Color(_brightness, _brightness, _blue, _alpha),
+                new Color(_brightness, _brightness, _blue, _alpha),
+                new Color(_brightness, _brightness, _blue, 0f)
             };
             // The velocity is 2.25 times the step from fromPosition to toPosition, so the
             // afterimages slide toward the destination.
-            AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/stickman1", 1.5f, 1.5f, 0f, 0.45f - _num, 0.45f - _num, 0f, 1, _colorList, false, new Vector3(2.25f * (_event.toPosition.x - _event.fromPosition.x), 2.25f * (_event.toPosition.y - _event.fromPosition.y), -0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
-            _animParticles.SetDelay(0.001f + _num, false);
+            AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/stickman1", 1.5f, 1.5f, 0f, 0.45f - _imageDelay, 0.45f - _imageDelay, 0f, 1, _colorList, false, new Vector3(2.25f * (_event.toPosition.x - _event.fromPosition.x), 2.25f * (_event.toPosition.y - _event.fromPosition.y), -0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
+            _animParticles.SetDelay(0.001f + _imageDelay, false);
             ((Component)_animParticles).transform.localPosition = new Vector3(_event.fromPosition.x + 0.5f, _event.fromPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
             _animParticles.Play(_event.delay, true);
         }
@@ -971,7 +971,7 @@ public class AnimationHandler : GameEventHandler
         {
             Vector3 _vector = new Vector3((float)_event.position.x - (float)_playerObject.GridPosX + Random.Range(-0.4f, 0.4f), (float)_event.position.y - (float)_playerObject.GridPosY + Random.Range(-0.2f, 0.2f), 0f);
             _vector.Normalize();
-            Vector3 _vect;
+            Vector3 _axis;
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             _event.parentLevel.AddChild(_animGeneral);
             ((Component)_animGeneral).transform.localPosition = new Vector3((float)_event.position.x + 0.5f, (float)_event.position.y + 0.5f, -2f);
@@ -981,22 +981,22 @@ public class AnimationHandler : GameEventHandler
             }
             _animGeneral.AddChild(_event.revealSprite);
             ((Component)_event.revealSprite).transform.localPosition = new Vector3(0f, 0f, -1f);
-            _vect = Vector3.Cross(_vector, Vector3.back);
-            _animGeneral.AddChildRotation(0f, Quaternion.AngleAxis(0f, _vect));
-            float _num = 1f;
+            _axis = Vector3.Cross(_vector, Vector3.back);
+            _animGeneral.AddChildRotation(0f, Quaternion.AngleAxis(0f, _axis));
+            float _swing = 1f;
             // Rocking keyframes with random spacing. Each swings the other way at 80% of the
             // previous size, ending level at 0.5 seconds.
-            for (float _num2 = 0f; _num2 < 0.45f; _num2 += Random.Range(0.12f, 0.18f))
+            for (float _keyTime = 0f; _keyTime < 0.45f; _keyTime += Random.Range(0.12f, 0.18f))
             {
-                _animGeneral.AddChildRotation(_num2, Quaternion.AngleAxis(_num * Random.Range(45f, 70f), _vect));
-                _num *= -0.8f;
+                _animGeneral.AddChildRotation(_keyTime, Quaternion.AngleAxis(_swing * Random.Range(45f, 70f), _axis));
+                _swing *= -0.8f;
             }
-            _animGeneral.AddChildRotation(0.5f, Quaternion.AngleAxis(0f, _vect));
-            float _num3 = 0.4f + Random.Range(-0.15f, 0.1f);
+            _animGeneral.AddChildRotation(0.5f, Quaternion.AngleAxis(0f, _axis));
+            float _shade = 0.4f + Random.Range(-0.15f, 0.1f);
             _animGeneral.AddColor(new Color(0f, 0f, 0f, 0.75f), 0f);
-            _animGeneral.AddColor(new Color(_num3, _num3, _num3, 0.7f), 0.05f);
-            _animGeneral.AddColor(new Color(_num3, _num3, _num3, 0.6f), 0.15f);
-            _animGeneral.AddColor(new Color(_num3 / 2f, _num3 / 2f, _num3 / 2f, 0f), 0.5f);
+            _animGeneral.AddColor(new Color(_shade, _shade, _shade, 0.7f), 0.05f);
+            _animGeneral.AddColor(new Color(_shade, _shade, _shade, 0.6f), 0.15f);
+            _animGeneral.AddColor(new Color(_shade / 2f, _shade / 2f, _shade / 2f, 0f), 0.5f);
             _animGeneral.TimeToLive = 0.501f;
             _animGeneral.Play(0f, true);
         }
@@ -1004,15 +1004,15 @@ public class AnimationHandler : GameEventHandler
 
     public virtual void ProcessGameEvent (AnimRevealGlyphEvent _event)
     {
-        float _num = 0.25f;
-        float _num2 = 1f;
+        float _shade = 0.25f;
+        float _alpha = 1f;
         Color[] _colorList = new Color[]
         {
-            new Color(_num, _num, 1f, _num2),
-            new Color(_num, _num, 0.75f, _num2),
-            new Color(_num, _num, 0.5f, _num2),
-            new Color(_num, _num, 0.25f, _num2),
-            new Color(_num, _num, 0f, 0f)
+            new Color(_shade, _shade, 1f, _alpha),
+            new Color(_shade, _shade, 0.75f, _alpha),
+            new Color(_shade, _shade, 0.5f, _alpha),
+            new Color(_shade, _shade, 0.25f, _alpha),
+            new Color(_shade, _shade, 0f, 0f)
         };
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/eye", 2f, 2f, 0f, 1f, 1f, 0f, 10, 10, _colorList, false, new Vector3(0f, 0f, 0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, false, 0.2f, true);
         _animParticles.SetDelay(0.001f, false);
@@ -1022,15 +1022,15 @@ public class AnimationHandler : GameEventHandler
 
     public virtual void ProcessGameEvent (AnimRevealBloodPowerGlyphEvent _event)
     {
-        float _num = 0.25f;
-        float _num2 = 1f;
+        float _shade = 0.25f;
+        float _alpha = 1f;
         Color[] _colorList = new Color[]
         {
-            new Color(1f, _num, _num, _num2),
-            new Color(0.75f, _num, _num, _num2),
-            new Color(0.5f, _num, _num, _num2),
-            new Color(0.25f, _num, _num, _num2),
-            new Color(0f, _num, _num, 0f)
+            new Color(1f, _shade, _shade, _alpha),
+            new Color(0.75f, _shade, _shade, _alpha),
+            new Color(0.5f, _shade, _shade, _alpha),
+            new Color(0.25f, _shade, _shade, _alpha),
+            new Color(0f, _shade, _shade, 0f)
         };
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/eye", 2f, 2f, 0f, 1f, 1f, 0f, 10, 10, _colorList, false, new Vector3(0f, 0f, 0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, false, 0.2f, true);
         _animParticles.SetDelay(0.001f, false);
@@ -1048,19 +1048,19 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0f, 0.7f),
             new Color(1f, 1f, 0f, 0.8f)
         };
-        float _text = 0.3f;
-        float _text2 = 3f;
-        float _text3 = 1f;
-        AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _text3, _text3, 0f, _text, _text, 0f, 1, _colorList, false, new Vector3(_text2, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
+        float _partLife = 0.3f;
+        float _flySpeed = 3f;
+        float _partSize = 1f;
+        AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(_flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles).transform.position = new Vector3(_event.position.x - 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
-        _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _text3, _text3, 0f, _text, _text, 0f, 1, _colorList, false, new Vector3(0f - _text2, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
+        _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(0f - _flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 1.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
-        _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _text3, _text3, 0f, _text, _text, 0f, 1, _colorList, false, new Vector3(0f, _text2, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
+        _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(0f, _flySpeed, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y - 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
-        _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _text3, _text3, 0f, _text, _text, 0f, 1, _colorList, false, new Vector3(0f, 0f - _text2, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
+        _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(0f, 0f - _flySpeed, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 1.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/whiteparticle", 0.2f, 0.2f, 0f, 0.3f, 0.6f, 0f, 25, new Color[]
@@ -1072,7 +1072,7 @@ public class AnimationHandler : GameEventHandler
             Color.white
         }, false, new Vector3(0f, 0f, 0f), new Vector3(1.5f, 1.5f, 0f), new Vector3(0f, 0f, 0f), new Vector3(5f, 10f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        _animParticles2.Play(_event.delay + _text, false);
+        _animParticles2.Play(_event.delay + _partLife, false);
         _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", 2f, 2f, 0f, 0.6f, 0.6f, 0f, 1, new Color[]
         {
             new Color(1f, 1f, 0f, 1f),
@@ -1082,12 +1082,12 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        _animParticles.Play(_event.delay + _text, false);
+        _animParticles.Play(_event.delay + _partLife, false);
     }
 
     public virtual void ProcessGameEvent (AnimDeathProtectTriggerEvent _event)
     {
-        float _text2 = 2.5f;
+        float _flySpeed = 2.5f;
         AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection_half1", 2f, 2f, 0f, 0.6f, 0.6f, 0f, 1, new Color[]
         {
             new Color(1f, 1f, 0f, 1f),
@@ -1095,7 +1095,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0f, 0.6f),
             new Color(1f, 1f, 0f, 0.3f),
             new Color(1f, 1f, 0f, 0f)
-        }, false, new Vector3(0f - _text2, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
+        }, false, new Vector3(0f - _flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection_half2", 2f, 2f, 0f, 0.6f, 0.6f, 0f, 1, new Color[]
@@ -1105,7 +1105,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0f, 0.6f),
             new Color(1f, 1f, 0f, 0.3f),
             new Color(1f, 1f, 0f, 0.0f)
-        }, false, new Vector3(_text2, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
+        }, false, new Vector3(_flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
     }
@@ -1268,14 +1268,14 @@ public class AnimationHandler : GameEventHandler
             new Color(0.5f, 0.22f, 0.11f),
             new Color(0.25f, 0.11f, 0.05f)
         }, true, new Vector3(0f, 0.1f, 0f), new Vector3(0.25f, 0.25f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.25f, 0.25f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 2.5f, true);
-        float _num = Random.Range(0.1f, 0.9f);
-        float _num2 = Random.Range(0.1f, 0.9f);
-        ((Component)_animParticles5).transform.position = new Vector3(_event.position.x + _num, _event.position.y + _num2, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles6).transform.position = new Vector3(_event.position.x + _num, _event.position.y + _num2, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        _num = Random.Range(0.1f, 0.9f);
-        _num2 = Random.Range(0.1f, 0.9f);
-        ((Component)_animParticles7).transform.position = new Vector3(_event.position.x + _num, _event.position.y + _num2, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles8).transform.position = new Vector3(_event.position.x + _num, _event.position.y + _num2, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        float _offsetX = Random.Range(0.1f, 0.9f);
+        float _offsetY = Random.Range(0.1f, 0.9f);
+        ((Component)_animParticles5).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        ((Component)_animParticles6).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _offsetX = Random.Range(0.1f, 0.9f);
+        _offsetY = Random.Range(0.1f, 0.9f);
+        ((Component)_animParticles7).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        ((Component)_animParticles8).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles5.Play(_event.delay + 0.2f, false);
         _animParticles6.Play(_event.delay + 0.2f, false);
         _animParticles7.Play(_event.delay + 0.2f, false);
@@ -1360,15 +1360,15 @@ public class AnimationHandler : GameEventHandler
         for (int i = 0; i < 8; i++)
         {
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
-            float _num = Random.Range(0.7f, 1.2f);
+            float _lifetime = Random.Range(0.7f, 1.2f);
             ((Component)_animGeneral).transform.position = new Vector3(_event.position.x + 0.5f + Random.Range(-0.3f, 0.3f), _event.position.y + 0.5f + Random.Range(-0.3f, 0.3f), -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-            _animGeneral.TimeToLive = _num + 0.01f;
+            _animGeneral.TimeToLive = _lifetime + 0.01f;
             _animGeneral.Velocity = new Vector3(Random.Range(-1.5f, 1.5f), Random.Range(-1f, 3f), Random.Range(-0.01f, 0.02f));
             _animGeneral.AddAcceleration(0f, new Vector3(0f, -1.5f, 0f));
             _animGeneral.SetTrail(Random.Range(0.05f, 0.1f), 0f, 0.3f);
-            float _num2 = Random.Range(0f, 1f);
-            _animGeneral.AddColor(new Color(1f, _num2, 0f, 0.6f), 0f);
-            _animGeneral.AddColor(new Color(1f, _num2, 0f, 0f), _num);
+            float _green = Random.Range(0f, 1f);
+            _animGeneral.AddColor(new Color(1f, _green, 0f, 0.6f), 0f);
+            _animGeneral.AddColor(new Color(1f, _green, 0f, 0f), _lifetime);
             _animGeneral.Play(_event.delay, true);
         }
     }
@@ -1631,21 +1631,21 @@ public class AnimationHandler : GameEventHandler
         InterfaceAnchor _interfaceAnchor = GameManager.interfaceManager.GetInterfaceAnchor("PlayerHealthDisplay");
         if (_interfaceAnchor != null)
         {
-            Vector3 _vect;
-            Vector3 _vect2 = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _startPosition;
+            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48128, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
-            _vect = new Vector3((float)_event.revealPos.x + 0.5f + _vect2.x, (float)_event.revealPos.y + 0.5f + _vect2.y, -4.5f);
-            Vector3 _text = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
-            _text = _text - _vect;
-            float _num = _text.magnitude;
+            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
+            Vector3 _toTarget = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
+            _toTarget = _toTarget - _startPosition;
+            float _distance = _toTarget.magnitude;
             // Scales the trail's speeds by distance, so far targets are reached in about the same
             // time as near ones. 15 units away gives a factor of 2.
-            float _num2 = _num / 7.5f;
+            float _speedScale = _distance / 7.5f;
             // The starting push points away from the player.
-            Vector3 _vect3 = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _vect;
-            _vect3.Normalize();
-            _vect3 = _vect3 * -5f * _num2;
-            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_vect, _vect3, 15f * _num2 * 10f * 0.75f, 15f * _num2, 5f * _num2, _interfaceAnchor, _spriteBase, 0.15f, 0.05f, 0.25f, new Color(1f, 0f, 0f, 0.2f));
+            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            _startVelocity.Normalize();
+            _startVelocity = _startVelocity * -5f * _speedScale;
+            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _spriteBase, 0.15f, 0.05f, 0.25f, new Color(1f, 0f, 0f, 0.2f));
             _animVelocityTrail.snapDistance = 3f;
             _animVelocityTrail.Play(_event.delay, false);
             _animVelocityTrail.TimeToLive = 3f;
@@ -1670,8 +1670,8 @@ public class AnimationHandler : GameEventHandler
         InterfaceAnchor _interfaceAnchor = GameManager.interfaceManager.GetInterfaceAnchor("PlayerHealthDisplay");
         if (_interfaceAnchor != null)
         {
-            Vector3 _vect;
-            Vector3 _vect2 = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _startPosition;
+            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48131, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
             _spriteBase.SetColor(new Color(1f, 0f, 0f, 0.99f));
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
@@ -1680,36 +1680,36 @@ public class AnimationHandler : GameEventHandler
             _animGeneral.TimeToLive = 1f;
             _animGeneral.Visible = true;
             _animGeneral.Play(_event.delay, false);
-            _vect = new Vector3((float)_event.revealPos.x + 0.5f + _vect2.x, (float)_event.revealPos.y + 0.5f + _vect2.y, -4.5f);
-            Vector3 _text2 = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
-            _text2 = _text2 - _vect;
-            float _num = _text2.magnitude;
+            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
+            Vector3 _toTarget = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
+            _toTarget = _toTarget - _startPosition;
+            float _distance = _toTarget.magnitude;
             // The random reduction varies the speed of each trail.
-            float _num2 = _num / 7.5f - Random.RandomRange(0f, 0.25f);
-            Vector3 _vect3 = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _vect;
-            _vect3.Normalize();
-            _vect3 = _vect3 * -5f * _num2;
-            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_vect, _vect3, 15f * _num2 * 10f * 0.75f, 15f * _num2, 5f * _num2, _interfaceAnchor, _animGeneral, 0.15f, 0.05f, 0.3f + Random.RandomRange(0f, 0.05f), new Color(1f, 0f, 0f, 0.2f));
-            float _num3 = 0.2f + Random.RandomRange(0f, 0.2f);
-            _animVelocityTrail.AddColorFade(new Color(1f, 0f, 0f, 0.2f), _num3);
-            _animGeneral.AddColor(new Color(1f, 0f, 0f, 0.99f), _num3);
-            _num3 = 0.35f + Random.RandomRange(0f, 0.2f);
-            _animVelocityTrail.AddColorFade(new Color(0f, 1f, 0f, 0.2f), _num3);
-            _animGeneral.AddColor(new Color(0f, 1f, 0f, 0.99f), _num3);
-            _num3 = 0.6f;
-            _animVelocityTrail.AddColorFade(new Color(0f, 1f, 0f, 0f), _num3);
-            _animGeneral.AddColor(new Color(0f, 1f, 0f, 0f), _num3);
+            float _speedScale = _distance / 7.5f - Random.RandomRange(0f, 0.25f);
+            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            _startVelocity.Normalize();
+            _startVelocity = _startVelocity * -5f * _speedScale;
+            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _animGeneral, 0.15f, 0.05f, 0.3f + Random.RandomRange(0f, 0.05f), new Color(1f, 0f, 0f, 0.2f));
+            float _fadeTime = 0.2f + Random.RandomRange(0f, 0.2f);
+            _animVelocityTrail.AddColorFade(new Color(1f, 0f, 0f, 0.2f), _fadeTime);
+            _animGeneral.AddColor(new Color(1f, 0f, 0f, 0.99f), _fadeTime);
+            _fadeTime = 0.35f + Random.RandomRange(0f, 0.2f);
+            _animVelocityTrail.AddColorFade(new Color(0f, 1f, 0f, 0.2f), _fadeTime);
+            _animGeneral.AddColor(new Color(0f, 1f, 0f, 0.99f), _fadeTime);
+            _fadeTime = 0.6f;
+            _animVelocityTrail.AddColorFade(new Color(0f, 1f, 0f, 0f), _fadeTime);
+            _animGeneral.AddColor(new Color(0f, 1f, 0f, 0f), _fadeTime);
             _animVelocityTrail.snapDistance = 0.1f;
             // A sideways wobble, perpendicular to the flight path, on a random side.
-            Vector3 _vect4 = Vector3.Cross(_text2, Vector3.forward) * 2f;
+            Vector3 _wobble = Vector3.Cross(_toTarget, Vector3.forward) * 2f;
             if (Random.Range(0f, 1f) > 0.5f)
             {
-                _vect4 *= -1f;
+                _wobble *= -1f;
             }
-            _animVelocityTrail.DestinationNoise = _vect4;
+            _animVelocityTrail.DestinationNoise = _wobble;
             _animVelocityTrail.Play(_event.delay, false);
             _animVelocityTrail.TimeToLive = 0.6f;
-            _animVelocityTrail.Friction = _num2 * 10f;
+            _animVelocityTrail.Friction = _speedScale * 10f;
         }
     }
 
@@ -1718,20 +1718,20 @@ public class AnimationHandler : GameEventHandler
         InterfaceAnchor _interfaceAnchor = GameManager.interfaceManager.GetInterfaceAnchor("PlayerManaDisplay");
         if (_interfaceAnchor != null)
         {
-            Vector3 _vect;
-            Vector3 _vect2 = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _startPosition;
+            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48129, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
-            _vect = new Vector3((float)_event.revealPos.x + 0.5f + _vect2.x, (float)_event.revealPos.y + 0.5f + _vect2.y, -4.5f);
-            Vector3 _text = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
-            _text = _text - _vect;
-            float _num = _text.magnitude;
+            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
+            Vector3 _toTarget = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
+            _toTarget = _toTarget - _startPosition;
+            float _distance = _toTarget.magnitude;
             // Mana trails scale by distance / 8 instead of 7.5, so they fly slightly slower than
             // health trails.
-            float _num2 = _num / 8f;
-            Vector3 _vect3 = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _vect;
-            _vect3.Normalize();
-            _vect3 = _vect3 * -5f * _num2;
-            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_vect, _vect3, 15f * _num2 * 10f * 0.75f, 15f * _num2, 5f * _num2, _interfaceAnchor, _spriteBase, 0.1f, 0.15f, 0.2f, new Color(0.12f, 0.14f, 1f, 0.2f));
+            float _speedScale = _distance / 8f;
+            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            _startVelocity.Normalize();
+            _startVelocity = _startVelocity * -5f * _speedScale;
+            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _spriteBase, 0.1f, 0.15f, 0.2f, new Color(0.12f, 0.14f, 1f, 0.2f));
             _animVelocityTrail.perpNoiseTime = 0.03f;
             _animVelocityTrail.perpNoiseTimer = Random.Range(0f, _animVelocityTrail.perpNoiseTimer);
             _animVelocityTrail.perpNoiseMin = 0.75f;
@@ -1758,10 +1758,10 @@ public class AnimationHandler : GameEventHandler
         InterfaceAnchor _interfaceAnchor = GameManager.interfaceManager.GetInterfaceAnchor("PlayerManaDisplay");
         if (_interfaceAnchor != null)
         {
-            Vector3 _vect;
-            Vector3 _vect2 = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _startPosition;
+            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48131, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
-            _vect = new Vector3((float)_event.revealPos.x + 0.5f + _vect2.x, (float)_event.revealPos.y + 0.5f + _vect2.y, -4.5f);
+            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
             _spriteBase.SetColor(new Color(0.13f, 0.14f, 1f, 0.99f));
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             _animGeneral.AddChild(_spriteBase);
@@ -1769,33 +1769,33 @@ public class AnimationHandler : GameEventHandler
             _animGeneral.TimeToLive = 1f;
             _animGeneral.Visible = true;
             _animGeneral.Play(_event.delay, false);
-            Vector3 _text = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
-            _text = _text - _vect;
-            float _num = _text.magnitude;
-            float _num2 = _num / 8f - Random.RandomRange(0f, 0.25f);
-            Vector3 _vect3 = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _vect;
-            _vect3.Normalize();
-            _vect3 = _vect3 * -5f * _num2;
-            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_vect, _vect3, 15f * _num2 * 10f * 0.75f, 15f * _num2, 5f * _num2, _interfaceAnchor, _animGeneral, 0.1f, 0.15f, 0.2f, new Color(0.12f, 0.14f, 1f, 0.2f));
+            Vector3 _toTarget = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
+            _toTarget = _toTarget - _startPosition;
+            float _distance = _toTarget.magnitude;
+            float _speedScale = _distance / 8f - Random.RandomRange(0f, 0.25f);
+            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            _startVelocity.Normalize();
+            _startVelocity = _startVelocity * -5f * _speedScale;
+            AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _animGeneral, 0.1f, 0.15f, 0.2f, new Color(0.12f, 0.14f, 1f, 0.2f));
             _animVelocityTrail.perpNoiseTime = 0.03f;
             _animVelocityTrail.perpNoiseTimer = Random.Range(0f, _animVelocityTrail.perpNoiseTimer);
             _animVelocityTrail.perpNoiseMin = 0.75f;
             _animVelocityTrail.perpNoiseMax = 1.5f;
-            float _num3 = 0.2f + Random.RandomRange(0f, 0.2f);
-            _animVelocityTrail.AddColorFade(new Color(0.12f, 0.14f, 1f, 0.2f), _num3);
-            _animGeneral.AddColor(new Color(0.12f, 0.14f, 1f, 0.99f), _num3);
-            _num3 = 0.6f;
-            _animVelocityTrail.AddColorFade(new Color(0.62f, 0.64f, 1f, 0f), _num3);
-            _animGeneral.AddColor(new Color(0.62f, 0.64f, 1f, 0f), _num3);
-            Vector3 _vect4 = Vector3.Cross(_text, Vector3.forward) * 2f;
+            float _fadeTime = 0.2f + Random.RandomRange(0f, 0.2f);
+            _animVelocityTrail.AddColorFade(new Color(0.12f, 0.14f, 1f, 0.2f), _fadeTime);
+            _animGeneral.AddColor(new Color(0.12f, 0.14f, 1f, 0.99f), _fadeTime);
+            _fadeTime = 0.6f;
+            _animVelocityTrail.AddColorFade(new Color(0.62f, 0.64f, 1f, 0f), _fadeTime);
+            _animGeneral.AddColor(new Color(0.62f, 0.64f, 1f, 0f), _fadeTime);
+            Vector3 _wobble = Vector3.Cross(_toTarget, Vector3.forward) * 2f;
             if (Random.Range(0f, 1f) > 0.5f)
             {
-                _vect4 *= -1f;
+                _wobble *= -1f;
             }
-            _animVelocityTrail.DestinationNoise = _vect4;
+            _animVelocityTrail.DestinationNoise = _wobble;
             _animVelocityTrail.Play(_event.delay, false);
             _animVelocityTrail.TimeToLive = 0.6f;
-            _animVelocityTrail.Friction = _num2 * 10f;
+            _animVelocityTrail.Friction = _speedScale * 10f;
             Color[] _colorList5 = new Color[]
             {
                 new Color(0f, 0f, 0.5f),
@@ -1843,16 +1843,16 @@ public class AnimationHandler : GameEventHandler
         }
         // Roughly an 11 by 11 grid of points at 0.1 spacing across the cell. Float steps may drop
         // the last row or column.
-        for (float _num = 0f; _num <= 1f; _num += 0.1f)
+        for (float _pointX = 0f; _pointX <= 1f; _pointX += 0.1f)
         {
-            float _num2 = 0.1f;
-            float _num3 = 1f;
-            while (_num3 >= 0f)
+            float _bubbleDelay = 0.1f;
+            float _pointY = 1f;
+            while (_pointY >= 0f)
             {
                 // The delay grows with each point in a column, so bubbles rise from the top row
                 // down.
-                _num2 += Random.Range(0f, 0.1f);
-                AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/bubbleparticlefilled", 0.2f, 0.2f, 0f, _num2, _num2, 0.05f, 1, new Color[]
+                _bubbleDelay += Random.Range(0f, 0.1f);
+                AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/bubbleparticlefilled", 0.2f, 0.2f, 0f, _bubbleDelay, _bubbleDelay, 0.05f, 1, new Color[]
                 {
                     Color.grey,
                     Color.gray,
@@ -1869,12 +1869,12 @@ public class AnimationHandler : GameEventHandler
                     new Color(1f, 1f, 0f, 0f)
                 }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, -4f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
                 _animParticles.SetDelay(0.001f, false);
-                _animParticles2.SetDelay(_num2, false);
-                ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + _num, _event.position.y + _num3, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
-                ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + _num, _event.position.y + _num3, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+                _animParticles2.SetDelay(_bubbleDelay, false);
+                ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + _pointX, _event.position.y + _pointY, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
+                ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + _pointX, _event.position.y + _pointY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
                 _animParticles.Play(_event.delay, true);
                 _animParticles2.Play(_event.delay, true);
-                _num3 -= 0.1f;
+                _pointY -= 0.1f;
             }
         }
         corrodedThisFrame = true;
@@ -1945,11 +1945,11 @@ public class AnimationHandler : GameEventHandler
         SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().CreateBlankSprite();
         // The part of the bar lost, capped at the full bar. It starts where the new health ends,
         // and negative health is clamped to the bar's start.
-        float _num = Mathf.Min((float)(_event.oldHealth - _event.newHealth) / (float)_event.bar.MaxValue, 1f);
-        float _num2 = System.Math.Max((float)_event.newHealth / (float)_event.bar.MaxValue, 0f);
-        _spriteBase.Width = _num * _event.bar.Width;
+        float _lostFraction = Mathf.Min((float)(_event.oldHealth - _event.newHealth) / (float)_event.bar.MaxValue, 1f);
+        float _newFraction = System.Math.Max((float)_event.newHealth / (float)_event.bar.MaxValue, 0f);
+        _spriteBase.Width = _lostFraction * _event.bar.Width;
         _spriteBase.Height = _event.bar.Height;
-        ((Component)_spriteBase).transform.position = ((Component)_event.bar).transform.position + new Vector3(_num2 * _event.bar.Width, 0f, -1.4f);
+        ((Component)_spriteBase).transform.position = ((Component)_event.bar).transform.position + new Vector3(_newFraction * _event.bar.Width, 0f, -1.4f);
         _spriteBase.SetColor(Color.red);
         _animColor.AddChild(_spriteBase);
         _animTransform.AddChildAnim(_animColor);
@@ -1962,10 +1962,10 @@ public class AnimationHandler : GameEventHandler
     /// </summary>
     public virtual void ProcessGameEvent (AnimLoseManaBarEvent _event)
     {
-        float _num = 0.01f;
-        float _num2 = 0.1f;
+        float _playDelay = 0.01f;
+        float _emitterLifeStep = 0.1f;
         // Example: from 5 to 2 mana gives 4 flames.
-        int _num3 = _event.oldMana - _event.newMana + 1;
+        int _flameCount = _event.oldMana - _event.newMana + 1;
         Color[] _colorList = new Color[]
         {
             new Color(0f, 0f, 1f),
@@ -1975,17 +1975,17 @@ public class AnimationHandler : GameEventHandler
             Color.white
         };
         float num = (float)_event.oldMana / (float)_event.bar.MaxValue;
-        float _num4 = 1f / (float)_event.bar.MaxValue;
-        for (int i = 0; i < _num3; i++)
+        float _pointWidth = 1f / (float)_event.bar.MaxValue;
+        for (int i = 0; i < _flameCount; i++)
         {
             // Each later flame lasts 0.1 seconds longer than the one before.
-            AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/fireParticle01", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + (float)i * _num2, true);
-            AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/fireParticle02", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + (float)i * _num2, true);
+            AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/fireParticle01", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + (float)i * _emitterLifeStep, true);
+            AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/fireParticle02", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + (float)i * _emitterLifeStep, true);
             ((Component)_animParticles).transform.position = ((Component)_event.bar).transform.position + new Vector3(num * _event.bar.Width, _event.bar.Height / 2f, -1.4f);
             ((Component)_animParticles2).transform.position = ((Component)_event.bar).transform.position + new Vector3(num * _event.bar.Width, _event.bar.Height / 2f, -1.4f);
-            _animParticles.Play(_num, false);
-            _animParticles2.Play(_num, false);
-            num -= _num4;
+            _animParticles.Play(_playDelay, false);
+            _animParticles2.Play(_playDelay, false);
+            num -= _pointWidth;
         }
     }
 

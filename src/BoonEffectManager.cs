@@ -67,8 +67,8 @@ public class BoonEffectManager : EffectManager
 		// Rows are paired by index across the sprite and text lists.
 		SpriteBase spriteBase = effectSprites[_spriteNumber];
 		TextMeshBase textMeshBase = effectDescriptions[_spriteNumber];
-		float num = 0f;
-		float num2 = 0f;
+		float totalHeight = 0f;
+		float spriteHeight = 0f;
 		// Total height is the sum of each row's taller part. Rows 0.5 and 0.8 high give 1.3.
 		for (int i = 0; i < effectSprites.Count; i++)
 		{
@@ -76,41 +76,41 @@ public class BoonEffectManager : EffectManager
 			{
 				if (effectSprites[i].Height > effectDescriptions[i].Height)
 				{
-					num += effectSprites[i].Height;
+					totalHeight += effectSprites[i].Height;
 				}
 				else
 				{
-					num += effectDescriptions[i].Height;
+					totalHeight += effectDescriptions[i].Height;
 				}
 			}
 		}
 		// Shifting y by the old height minus the new one keeps the portrait's top edge fixed while
 		// its height changes.
-		portrait.transform.localPosition = new UnityEngine.Vector3(portrait.transform.localPosition.x, portrait.transform.localPosition.y + portrait.Height - num, portrait.transform.localPosition.z);
-		portrait.Height = num;
+		portrait.transform.localPosition = new UnityEngine.Vector3(portrait.transform.localPosition.x, portrait.transform.localPosition.y + portrait.Height - totalHeight, portrait.transform.localPosition.z);
+		portrait.Height = totalHeight;
 		UnityEngine.Vector3 v = default(UnityEngine.Vector3);
 		v.x = 0.05f;
 		if (spriteBase != null)
 		{
-			num2 = spriteBase.Height;
+			spriteHeight = spriteBase.Height;
 		}
 		// Row 0 sits 0.05 below the portrait's top.
-		v.y = portrait.Height - (num2 + 0.05f);
+		v.y = portrait.Height - (spriteHeight + 0.05f);
 		v.z = -0.5f;
-		float num3 = 0f;
+		float prevRowHeight = 0f;
 		// Later rows stack under the previous row, using whichever of its icon or text is taller.
 		if (_spriteNumber > 0 && effectSprites[_spriteNumber - 1] != null && effectDescriptions[_spriteNumber - 1] != null)
 		{
 			if (effectSprites[_spriteNumber - 1].Height > effectDescriptions[_spriteNumber - 1].Height)
 			{
-				num3 = effectSprites[_spriteNumber - 1].Height;
+				prevRowHeight = effectSprites[_spriteNumber - 1].Height;
 				v.y = effectSprites[_spriteNumber - 1].transform.localPosition.y - (spriteBase.Height + 0.05f);
 			}
 			else
 			{
 				// Text taller than its icon: the next row moves down by the extra text height.
-				num3 = effectDescriptions[_spriteNumber - 1].Height - 0.5f;
-				v.y = effectSprites[_spriteNumber - 1].transform.localPosition.y + effectSprites[_spriteNumber - 1].Height - (spriteBase.Height + 0.05f) - num3 - 0.5f;
+				prevRowHeight = effectDescriptions[_spriteNumber - 1].Height - 0.5f;
+				v.y = effectSprites[_spriteNumber - 1].transform.localPosition.y + effectSprites[_spriteNumber - 1].Height - (spriteBase.Height + 0.05f) - prevRowHeight - 0.5f;
 			}
 		}
 		if (spriteBase != null)

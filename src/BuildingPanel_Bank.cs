@@ -182,7 +182,7 @@ public class BuildingPanel_Bank : BuildingPanel_Base
 		}
 		// Locker price by current slot count: below 7 costs 9999, 7 costs 39999, 8 costs 99999,
 		// and 9 or more is sold out.
-		int num = 9999;
+		int lockerCost = 9999;
 		if (adventurersGuild_lvl != null)
 		{
 			lockerCostSprite.Visible = true;
@@ -191,21 +191,21 @@ public class BuildingPanel_Bank : BuildingPanel_Base
 			lockerSlotBribeButton.transform.localPosition = new Vector3(lockerSlotBribeButton.transform.localPosition.x, lockerSlotBribeButton.transform.localPosition.y, -0.2f);
 			if (adventurersGuild_lvl.Slots.Count >= 7)
 			{
-				num = 39999;
+				lockerCost = 39999;
 			}
 			if (adventurersGuild_lvl.Slots.Count >= 8)
 			{
-				num = 99999;
+				lockerCost = 99999;
 			}
 			// Cost text is set before the affordability check so the not-affordable branch can
 			// prefix it.
-			lockerCostText.Text = num + string.Empty;
-			if (KingdomManager.kingdom.Gold >= num)
+			lockerCostText.Text = lockerCost + string.Empty;
+			if (KingdomManager.kingdom.Gold >= lockerCost)
 			{
 				// Events fire in order on release: add the slot, subtract the price, then refresh
 				// this panel so prices and limits update.
 				lockerSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(LockerSlotAddEvent));
-				lockerSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(AddKingdomGoldEvent), -num);
+				lockerSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(AddKingdomGoldEvent), -lockerCost);
 				lockerSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(UIRefreshPanelEvent), this);
 			}
 			else
@@ -231,7 +231,7 @@ public class BuildingPanel_Bank : BuildingPanel_Base
 		}
 		// Veto price by veto item count: 5 costs 59999, 6 costs 79999, any other count below 7
 		// costs 19999, and 7 or more is sold out.
-		int num2 = 19999;
+		int vetoCost = 19999;
 		if (bazaar_lvl != null)
 		{
 			vetoCostSprite.Visible = true;
@@ -240,17 +240,17 @@ public class BuildingPanel_Bank : BuildingPanel_Base
 			vetoSlotBribeButton.transform.localPosition = new Vector3(vetoSlotBribeButton.transform.localPosition.x, vetoSlotBribeButton.transform.localPosition.y, -0.2f);
 			if (KingdomManager.kingdom.VetoItems.Count == 5)
 			{
-				num2 = 59999;
+				vetoCost = 59999;
 			}
 			if (KingdomManager.kingdom.VetoItems.Count == 6)
 			{
-				num2 = 79999;
+				vetoCost = 79999;
 			}
-			vetoCostText.Text = num2 + string.Empty;
-			if (KingdomManager.kingdom.Gold >= num2)
+			vetoCostText.Text = vetoCost + string.Empty;
+			if (KingdomManager.kingdom.Gold >= vetoCost)
 			{
 				vetoSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(AddVetoSlotEvent));
-				vetoSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(AddKingdomGoldEvent), -num2);
+				vetoSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(AddKingdomGoldEvent), -vetoCost);
 				vetoSlotBribeButton.AddEvent(MouseEventType.mouseRelease, typeof(UIRefreshPanelEvent), this);
 			}
 			else

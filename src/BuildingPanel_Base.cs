@@ -62,22 +62,22 @@ public class BuildingPanel_Base : InfoPanelBase
 		if (Mathf.Abs(base.transform.position.y - targetY) > 0.05f)
 		{
 			currentTime += Time.deltaTime;
-			float num = base.transform.position.y;
+			float newY = base.transform.position.y;
 			if (currentTime < targetTime && currentTime > 0f)
 			{
 				// Cubic ease-out: with t = time/duration, y = start + (target - start) * ((t-1)^3
 				// + 1); at t = 0.5 it has covered 87.5% of the distance.
-				float num2 = currentTime / targetTime;
-				num2 -= 1f;
-				float num3 = targetY - startY;
-				num = num3 * (num2 * num2 * num2 + 1f) + startY;
+				float progress = currentTime / targetTime;
+				progress -= 1f;
+				float distanceY = targetY - startY;
+				newY = distanceY * (progress * progress * progress + 1f) + startY;
 			}
 			if (currentTime >= targetTime)
 			{
-				num = targetY;
+				newY = targetY;
 				stoppedMoving = true;
 			}
-			base.transform.position = new Vector3(base.transform.position.x, num, base.transform.position.z);
+			base.transform.position = new Vector3(base.transform.position.x, newY, base.transform.position.z);
 		}
 		else
 		{
@@ -92,19 +92,19 @@ public class BuildingPanel_Base : InfoPanelBase
 		if (subPanel.transform.localPosition.x > 0f - subPanel.Width)
 		{
 			currentTime_sub += Time.deltaTime;
-			float num4 = subPanel.transform.localPosition.x;
+			float newSubX = subPanel.transform.localPosition.x;
 			if (currentTime_sub < targetTime_sub && currentTime_sub > 0f)
 			{
-				float num5 = currentTime_sub / targetTime_sub;
-				num5 -= 1f;
-				float num6 = 0f - subPanel.Width - startX_sub;
-				num4 = num6 * (num5 * num5 * num5 + 1f) + startX_sub;
+				float subProgress = currentTime_sub / targetTime_sub;
+				subProgress -= 1f;
+				float distanceX = 0f - subPanel.Width - startX_sub;
+				newSubX = distanceX * (subProgress * subProgress * subProgress + 1f) + startX_sub;
 			}
 			if (currentTime_sub >= targetTime_sub)
 			{
-				num4 = 0f - subPanel.Width;
+				newSubX = 0f - subPanel.Width;
 			}
-			subPanel.transform.localPosition = new Vector3(num4, subPanel.transform.localPosition.y, subPanel.transform.localPosition.z);
+			subPanel.transform.localPosition = new Vector3(newSubX, subPanel.transform.localPosition.y, subPanel.transform.localPosition.z);
 		}
 		// Keeps the side panel's top edge at or below world y 20.
 		if (subPanel.transform.position.y + subPanel.Height > 20f)

@@ -70,23 +70,23 @@ public class BuildingPanel_Classes : BuildingPanel_Base
 			{
 				prepOverlayButton.OverlayIcon.SetColor(Color.gray);
 			}
-			string[] array = new string[3]
+			string[] challengeTexts = new string[3]
 			{
 				TextManager.getTextManager().GetText("ClassChallenge_Unavailable"),
 				TextManager.getTextManager().GetText("ClassChallenge_Unavailable"),
 				TextManager.getTextManager().GetText("ClassChallenge_Unavailable")
 			};
 			Type[] classQuests = KingdomManager.questManager.GetClassQuests(possibleClassType);
-			QuestBase[] array2 = new QuestBase[3];
+			QuestBase[] challengeQuests = new QuestBase[3];
 			// Sprite offset per challenge: starts at 4..6, minus 4 when the quest is active, minus
 			// another 4 when complete; the value is OR-ed into 63488 to pick the icon.
-			int[] array3 = new int[3]
+			int[] iconOffsets = new int[3]
 			{
 				4,
 				5,
 				6
 			};
-			bool[] array4 = new bool[3];
+			bool[] challengeComplete = new bool[3];
 			// The three-slot loops assume GetClassQuests returns at least three types whenever it
 			// returns any.
 			if (classQuests.Length > 0)
@@ -97,9 +97,9 @@ public class BuildingPanel_Classes : BuildingPanel_Base
 					{
 						if (currentQuest.GetType() == classQuests[i])
 						{
-							array3[i] -= 4;
-							array2[i] = currentQuest;
-							array[i] = currentQuest.Description + "\n" + TextManager.getTextManager().GetText("ClassChallenge_ClickToPlay");
+							iconOffsets[i] -= 4;
+							challengeQuests[i] = currentQuest;
+							challengeTexts[i] = currentQuest.Description + "\n" + TextManager.getTextManager().GetText("ClassChallenge_ClickToPlay");
 						}
 					}
 				}
@@ -107,51 +107,51 @@ public class BuildingPanel_Classes : BuildingPanel_Base
 				{
 					// Challenges not currently active get a fresh instance just to show their
 					// hint.
-					if (array2[j] == null)
+					if (challengeQuests[j] == null)
 					{
-						array2[j] = (QuestBase)InstanceBuilder.Build(classQuests[j]);
-						array[j] = TextManager.getTextManager().GetText("ClassChallenge_Unavailable") + "\n" + array2[j].Hint;
+						challengeQuests[j] = (QuestBase)InstanceBuilder.Build(classQuests[j]);
+						challengeTexts[j] = TextManager.getTextManager().GetText("ClassChallenge_Unavailable") + "\n" + challengeQuests[j].Hint;
 					}
 					if (KingdomManager.questManager.CompleteQuests.Contains(classQuests[j]))
 					{
-						array3[j] -= 4;
-						array4[j] = true;
+						iconOffsets[j] -= 4;
+						challengeComplete[j] = true;
 						// A completed challenge replayed gives no reward and fires no completion
 						// events again.
-						array2[j].Reward = 0;
-						array2[j].ClearCompletionEvents();
-						array[j] = array2[j].Description + "\n" + TextManager.getTextManager().GetText("ClassChallenge_Complete");
+						challengeQuests[j].Reward = 0;
+						challengeQuests[j].ClearCompletionEvents();
+						challengeTexts[j] = challengeQuests[j].Description + "\n" + TextManager.getTextManager().GetText("ClassChallenge_Complete");
 					}
 				}
-				ButtonBase[] array5 = new ButtonBase[3];
+				ButtonBase[] challengeButtons = new ButtonBase[3];
 				for (int k = 0; k < 3; k++)
 				{
-					SpriteBase spriteFromNumber = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(63488 | array3[k], 1f, 1f);
-					array5[k] = ButtonBase.CreateNew(1f, 1f, spriteFromNumber, null, null);
-					if (array4[k])
+					SpriteBase spriteFromNumber = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(63488 | iconOffsets[k], 1f, 1f);
+					challengeButtons[k] = ButtonBase.CreateNew(1f, 1f, spriteFromNumber, null, null);
+					if (challengeComplete[k])
 					{
-						SpriteBase spriteFromNumber2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(63491, 1f, 1f);
-						array5[k].AddChild(spriteFromNumber2);
-						spriteFromNumber2.transform.localPosition = new Vector3(1f / 6f, 1f / 6f, -0.01f);
+						SpriteBase completeMark = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(63491, 1f, 1f);
+						challengeButtons[k].AddChild(completeMark);
+						completeMark.transform.localPosition = new Vector3(1f / 6f, 1f / 6f, -0.01f);
 					}
-					AddChild(array5[k]);
-					array5[k].Visible = true;
-					array5[k].ToolTip = TextManager.getTextManager().GetText("ClassChallenge_" + (k + 1)) + "\n" + array[k];
+					AddChild(challengeButtons[k]);
+					challengeButtons[k].Visible = true;
+					challengeButtons[k].ToolTip = TextManager.getTextManager().GetText("ClassChallenge_" + (k + 1)) + "\n" + challengeTexts[k];
 					// Only active or completed challenges (offset below 4) are clickable, and only
 					// while the kingdom is in the Building state.
-					if (array3[k] < 4 && KingdomManager.kingdom.CurrentState == KingdomState.Building)
+					if (iconOffsets[k] < 4 && KingdomManager.kingdom.CurrentState == KingdomState.Building)
 					{
-						array5[k].AddEvent(MouseEventType.mouseRelease, typeof(SetQuestEvent), array2[k], array2[k].Name);
-						array5[k].AddEvent(MouseEventType.mouseRelease, typeof(UIClosePanelEvent), parent);
-						array5[k].AddEvent(MouseEventType.mouseRelease, typeof(HideExtraInfoEvent));
+						challengeButtons[k].AddEvent(MouseEventType.mouseRelease, typeof(SetQuestEvent), challengeQuests[k], challengeQuests[k].Name);
+						challengeButtons[k].AddEvent(MouseEventType.mouseRelease, typeof(UIClosePanelEvent), parent);
+						challengeButtons[k].AddEvent(MouseEventType.mouseRelease, typeof(HideExtraInfoEvent));
 					}
 				}
 				// Challenge buttons stack upward from the third one, 0.1 apart, with the class
 				// button 0.2 above the first.
-				array5[2].transform.localPosition = new Vector3((float)num * (Width / (float)(parent.Building.PossibleClassTypes.Count + 1)) - array5[2].Width / 2f, 0.3f, -0.2f);
-				array5[1].transform.localPosition = new Vector3(array5[2].transform.localPosition.x, array5[2].transform.localPosition.y + array5[2].Height + 0.1f, -0.2f);
-				array5[0].transform.localPosition = new Vector3(array5[2].transform.localPosition.x, array5[1].transform.localPosition.y + array5[1].Height + 0.1f, -0.2f);
-				prepOverlayButton.transform.localPosition = new Vector3((float)num * (Width / (float)(parent.Building.PossibleClassTypes.Count + 1)) - prepOverlayButton.Width / 2f, array5[0].transform.localPosition.y + array5[0].Height + 0.2f, -0.2f);
+				challengeButtons[2].transform.localPosition = new Vector3((float)num * (Width / (float)(parent.Building.PossibleClassTypes.Count + 1)) - challengeButtons[2].Width / 2f, 0.3f, -0.2f);
+				challengeButtons[1].transform.localPosition = new Vector3(challengeButtons[2].transform.localPosition.x, challengeButtons[2].transform.localPosition.y + challengeButtons[2].Height + 0.1f, -0.2f);
+				challengeButtons[0].transform.localPosition = new Vector3(challengeButtons[2].transform.localPosition.x, challengeButtons[1].transform.localPosition.y + challengeButtons[1].Height + 0.1f, -0.2f);
+				prepOverlayButton.transform.localPosition = new Vector3((float)num * (Width / (float)(parent.Building.PossibleClassTypes.Count + 1)) - prepOverlayButton.Width / 2f, challengeButtons[0].transform.localPosition.y + challengeButtons[0].Height + 0.2f, -0.2f);
 			}
 			else
 			{

@@ -21,59 +21,59 @@ public class CodexBasePanel : InfoPanelBase
 	{
 		// Builds an outlined label: one front copy plus eight copies offset around it.
 		DDGameObject returnObject = DDGameObject.CreateNew( 1, 1 );
-		TextMeshBase text = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text );
+		TextMeshBase frontText = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( frontText );
 		// Front copy sits at z -0.1, nearer than the others at -0.05, so it draws on top; its text
 		// carries an inline markup prefix.
-		text.Text = "!#a#!New!";
-		text.transform.localPosition = new Vector3( 0, 0, -0.1f );
+		frontText.Text = "!#a#!New!";
+		frontText.transform.localPosition = new Vector3( 0, 0, -0.1f );
 		
-		TextMeshBase text1 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text1 );
-		text1.Text = "New!";
+		TextMeshBase outlineBottomLeft = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineBottomLeft );
+		outlineBottomLeft.Text = "New!";
 		// The eight copies sit one step of 0.0333 units away in each direction, corners and sides,
 		// forming the outline around the front text.
-		text1.transform.localPosition = new Vector3( -0.033333335f, -0.033333335f, -0.05f );
+		outlineBottomLeft.transform.localPosition = new Vector3( -0.033333335f, -0.033333335f, -0.05f );
 		
-		TextMeshBase text2 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text2 );
-		text2.Text = "New!";
-		text2.transform.localPosition = new Vector3( -0.033333335f, 0.033333335f, -0.05f );
+		TextMeshBase outlineTopLeft = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineTopLeft );
+		outlineTopLeft.Text = "New!";
+		outlineTopLeft.transform.localPosition = new Vector3( -0.033333335f, 0.033333335f, -0.05f );
 		
-		TextMeshBase text3 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text3 );
-		text3.Text = "New!";
-		text3.transform.localPosition = new Vector3( 0.033333335f, -0.033333335f, -0.05f );
+		TextMeshBase outlineBottomRight = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineBottomRight );
+		outlineBottomRight.Text = "New!";
+		outlineBottomRight.transform.localPosition = new Vector3( 0.033333335f, -0.033333335f, -0.05f );
 		
-		TextMeshBase text4 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text4 );
-		text4.Text = "New!";
-		text4.transform.localPosition = new Vector3( 0.033333335f, 0.033333335f, -0.05f );
+		TextMeshBase outlineTopRight = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineTopRight );
+		outlineTopRight.Text = "New!";
+		outlineTopRight.transform.localPosition = new Vector3( 0.033333335f, 0.033333335f, -0.05f );
 		
-		TextMeshBase text5 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text5 );
-		text5.Text = "New!";
-		text5.transform.localPosition = new Vector3( -0.033333335f, 0, -0.05f );
+		TextMeshBase outlineLeft = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineLeft );
+		outlineLeft.Text = "New!";
+		outlineLeft.transform.localPosition = new Vector3( -0.033333335f, 0, -0.05f );
 		
-		TextMeshBase text6 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text6 );
-		text6.Text = "New!";
-		text6.transform.localPosition = new Vector3( 0.033333335f, 0, -0.05f );
+		TextMeshBase outlineRight = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineRight );
+		outlineRight.Text = "New!";
+		outlineRight.transform.localPosition = new Vector3( 0.033333335f, 0, -0.05f );
 		
-		TextMeshBase text7 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text7 );
-		text7.Text = "New!";
-		text7.transform.localPosition = new Vector3( 0, -0.033333335f, -0.05f );
+		TextMeshBase outlineBottom = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineBottom );
+		outlineBottom.Text = "New!";
+		outlineBottom.transform.localPosition = new Vector3( 0, -0.033333335f, -0.05f );
 		
-		TextMeshBase text8 = TextMeshBase.CreateNew( "fonts/Arial 20" );
-		returnObject.AddChild( text8 );
-		text8.Text = "New!";
-		text8.transform.localPosition = new Vector3( 0, 0.033333335f, -0.05f );
+		TextMeshBase outlineTop = TextMeshBase.CreateNew( "fonts/Arial 20" );
+		returnObject.AddChild( outlineTop );
+		outlineTop.Text = "New!";
+		outlineTop.transform.localPosition = new Vector3( 0, 0.033333335f, -0.05f );
 		
 		// Size comes from one of the offset copies, so the outline's extra 0.0333 on each side is
 		// not counted.
-		returnObject.Width = text1.Width;
-		returnObject.Height = text1.Height;
+		returnObject.Width = outlineBottomLeft.Width;
+		returnObject.Height = outlineBottomLeft.Height;
 		return returnObject;
 	}
 }

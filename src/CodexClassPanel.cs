@@ -176,8 +176,8 @@ public class CodexClassPanel : CodexBasePanel
                 // The button's own background is hidden; only the child icons show.
                 spriteFromNumber.Visible = false;
                 ButtonBase buttonBase = buttonBaseArray[l];
-                object[] text1 = new object[] { TextManager.getTextManager().GetText(string.Concat("ClassChallenge_", (l + 1).ToString())), "\n", text[l] };
-                buttonBase.ToolTip = string.Concat(text1);
+                object[] toolTipParts = new object[] { TextManager.getTextManager().GetText(string.Concat("ClassChallenge_", (l + 1).ToString())), "\n", text[l] };
+                buttonBase.ToolTip = string.Concat(toolTipParts);
             }
             // Buttons are stacked top-down inside the challenge background, 0.1 apart.
             buttonBaseArray[0].transform.localPosition = new Vector3(this.challengeBG.transform.localPosition.x + this.challengeBG.Width / 2f - buttonBaseArray[0].Width / 2f, this.challengeBG.transform.localPosition.y + this.challengeBG.Height - 1f - buttonBaseArray[0].Height, -0.2f);

@@ -79,30 +79,30 @@ public class GoldBerserkerDungeon : DungeonBuilderBase
                     altarFlag = true;
                     // Range(0,2) gives 0 or 1, so the offset is floor(-0.5*4)=-2 or
                     // floor(0.5*4)=+2.
-                    int num = UnityEngine.Random.Range(0, 2);
-                    num = Mathf.FloorToInt((num - 0.5f) * (float)4) + GameManager.player.GridPosX;
-                    int num2 = UnityEngine.Random.Range(0, 2);
-                    num2 = Mathf.FloorToInt((num2 - 0.5f) * (float)4) + GameManager.player.GridPosY;
-                    int num3 = 0;
-                    while (!MyGrid.AllowsItems(num, num2) && num3 < 25)
+                    int altarX = UnityEngine.Random.Range(0, 2);
+                    altarX = Mathf.FloorToInt((altarX - 0.5f) * (float)4) + GameManager.player.GridPosX;
+                    int altarY = UnityEngine.Random.Range(0, 2);
+                    altarY = Mathf.FloorToInt((altarY - 0.5f) * (float)4) + GameManager.player.GridPosY;
+                    int retries = 0;
+                    while (!MyGrid.AllowsItems(altarX, altarY) && retries < 25)
                     {
-                        if (num3 < 25)
+                        if (retries < 25)
                         {
-                            num3++;
+                            retries++;
                         }
-                        num = UnityEngine.Random.Range(0, 2);
-                        num = Mathf.FloorToInt((num - 0.5f) * (float)4) + GameManager.player.GridPosX;
-                        num2 = UnityEngine.Random.Range(0, 2);
-                        num2 = Mathf.FloorToInt((num2 - 0.5f) * (float)4) + GameManager.player.GridPosY;
+                        altarX = UnityEngine.Random.Range(0, 2);
+                        altarX = Mathf.FloorToInt((altarX - 0.5f) * (float)4) + GameManager.player.GridPosX;
+                        altarY = UnityEngine.Random.Range(0, 2);
+                        altarY = Mathf.FloorToInt((altarY - 0.5f) * (float)4) + GameManager.player.GridPosY;
                         // Out-of-bounds tries do not count toward the 25, so only in-bounds misses
                         // use up retries.
-                        if (!MyGrid.InBounds(num, num2))
+                        if (!MyGrid.InBounds(altarX, altarY))
                         {
-                            num3--;
+                            retries--;
                         }
                     }
-                    altarEvent.gridX = num;
-                    altarEvent.gridY = num2;
+                    altarEvent.gridX = altarX;
+                    altarEvent.gridY = altarY;
                 }
             }
         }

@@ -73,26 +73,26 @@ public class GoldPaladinDungeon : ThiefGatewayDungeon
 				{
 					// Random.Range(0, 2) gives 0 or 1, so the offset is -2 or +2 and the altar
 					// lands on one of four diagonal cells two steps from the player.
-					int num = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
-					int num2 = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
-					int num3 = 0;
+					int altarX = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
+					int altarY = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
+					int retries = 0;
 					// Up to 25 counted retries; out-of-bounds tries do not count, and after 25 the
 					// last candidate is used even if it does not allow items.
-					while (!this.MyGrid.AllowsItems(num, num2) && num3 < 25)
+					while (!this.MyGrid.AllowsItems(altarX, altarY) && retries < 25)
 					{
-						if (num3 < 25)
+						if (retries < 25)
 						{
-							num3++;
+							retries++;
 						}
-						num = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
-						num2 = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
-						if (!this.MyGrid.InBounds(num, num2))
+						altarX = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
+						altarY = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
+						if (!this.MyGrid.InBounds(altarX, altarY))
 						{
-							num3--;
+							retries--;
 						}
 					}
-					altarSpawnEvent.gridX = num;
-					altarSpawnEvent.gridY = num2;
+					altarSpawnEvent.gridX = altarX;
+					altarSpawnEvent.gridY = altarY;
 				}
 			}
 		}

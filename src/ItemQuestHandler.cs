@@ -17,31 +17,31 @@ public class ItemQuestHandler : QuestHandlerBase
 		{
 			return;
 		}
-		List<InventoryItem> list = new List<InventoryItem>();
+		List<InventoryItem> lootItems = new List<InventoryItem>();
 		if (InfoCarrier.GetInfoCarrier().LootData.loot != null)
 		{
-			list.AddRange(InfoCarrier.GetInfoCarrier().LootData.loot);
+			lootItems.AddRange(InfoCarrier.GetInfoCarrier().LootData.loot);
 		}
-		List<InventoryItem> list2 = new List<InventoryItem>();
-		bool flag = false;
+		List<InventoryItem> matchedItems = new List<InventoryItem>();
+		bool isGoatMan = false;
 		// A run with ClassGoatMan never completes an item quest.
 		if (InfoCarrier.GetInfoCarrier().DungeonRunData != null && InfoCarrier.GetInfoCarrier().DungeonRunData.Class.GetType() == typeof(ClassGoatMan))
 		{
-			flag = true;
+			isGoatMan = true;
 		}
-		if (parentQuest.Complete || flag)
+		if (parentQuest.Complete || isGoatMan)
 		{
 			return;
 		}
 		if (parentQuest.Item != null)
 		{
-			foreach (InventoryItem item in list)
+			foreach (InventoryItem item in lootItems)
 			{
 				// Any looted item of the quest type or a subclass of it completes the quest.
 				if (item.GetType() == parentQuest.Item || item.GetType().IsSubclassOf(parentQuest.Item))
 				{
 					parentQuest.Complete = true;
-					list2.Add(item);
+					matchedItems.Add(item);
 				}
 			}
 		}

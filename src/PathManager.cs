@@ -462,13 +462,13 @@ public class PathManager
         {
             foreach (PickupBase _pb in _block.Items)
             {
-                DungeonStairsInteraction _dsi = _pb as DungeonStairsInteraction;
+                DungeonStairsInteraction _stairs = _pb as DungeonStairsInteraction;
 
-                if (_dsi != null)
+                if (_stairs != null)
                 {
-                    if (_dsi.destination == _currentGrid)
+                    if (_stairs.destination == _currentGrid)
                     {
-                        GridBlock stairsDest = _currentGrid.terrain[_dsi.destPos.x, _dsi.destPos.y];
+                        GridBlock stairsDest = _currentGrid.terrain[_stairs.destPos.x, _stairs.destPos.y];
                         //don't check against itself if it's got a stairs
                         if (_block != stairsDest)
                         {
@@ -534,8 +534,8 @@ public class PathManager
 
             foreach (PickupBase _pickup in _currentNode.Items)
             {
-                AcidBloodPickup _abp = _pickup as AcidBloodPickup;
-                if (_abp != null)
+                AcidBloodPickup _acidBlood = _pickup as AcidBloodPickup;
+                if (_acidBlood != null)
                 {
                     result += 4f;
                 }
@@ -763,12 +763,12 @@ public class PathManager
         {
             foreach (PickupBase _pb in _currentGrid.GetPickupList(_gridX, _gridY)) //gets arsed after the flail guy switch if we don't do it again
             {
-                DungeonStairsInteraction _dsi = _pb as DungeonStairsInteraction;
-                if (_dsi != null && _dsi.destination == _currentGrid)
+                DungeonStairsInteraction _stairs = _pb as DungeonStairsInteraction;
+                if (_stairs != null && _stairs.destination == _currentGrid)
                 {
-                    if (numGrid[_dsi.destPos.x, _dsi.destPos.y] == pathStep + 1)
+                    if (numGrid[_stairs.destPos.x, _stairs.destPos.y] == pathStep + 1)
                     {
-                        bestNeighbor = new GridPos(_dsi.destPos.x, _dsi.destPos.y);
+                        bestNeighbor = new GridPos(_stairs.destPos.x, _stairs.destPos.y);
                         pathStep ++;
                     }
                 }

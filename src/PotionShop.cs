@@ -71,54 +71,54 @@ public class PotionShopInfoPanel : InfoPanelBase
 		this.AddChild(this.shopRemainingGold);
 		this.shopRemainingGold.transform.localPosition = new Vector3(5.8f, 7.8f, -0.2f);
 		this.itemButtons = new ToggleButtonGroup();
-		int num = 0;
+		int slotIndex = 0;
 		foreach (InventoryItem inventoryItem in this.shop.itemList)
 		{
 			ToggleButton toggleButton = ToggleButton.CreateNew(1.36666667f, 1.36666667f, 30720, 30721, 30722, 30721);
 			SpriteBase spriteBase = inventoryItem.CreateSprite(1f, 1f);
 			toggleButton.AddChild(spriteBase);
 			spriteBase.transform.localPosition = new Vector3(toggleButton.Width / 2f - 0.5f, toggleButton.Height / 2f - 0.5f, -0.2f);
-			float num2 = 0f;
-			float num3 = 0f;
+			float slotX = 0f;
+			float slotY = 0f;
 			// Three-by-three grid, 1.9 apart across and 1.9 down, filled left to right from the
 			// top row. Items past the ninth get no case and all stack at (0, 0).
-			switch (num)
+			switch (slotIndex)
 			{
 			case 0:
-				num2 = 1f;
-				num3 = 4f;
+				slotX = 1f;
+				slotY = 4f;
 				break;
 			case 1:
-				num2 = 2.9f;
-				num3 = 4f;
+				slotX = 2.9f;
+				slotY = 4f;
 				break;
 			case 2:
-				num2 = 4.8f;
-				num3 = 4f;
+				slotX = 4.8f;
+				slotY = 4f;
 				break;
 			case 3:
-				num2 = 1f;
-				num3 = 2.1f;
+				slotX = 1f;
+				slotY = 2.1f;
 				break;
 			case 4:
-				num2 = 2.9f;
-				num3 = 2.1f;
+				slotX = 2.9f;
+				slotY = 2.1f;
 				break;
 			case 5:
-				num2 = 4.8f;
-				num3 = 2.1f;
+				slotX = 4.8f;
+				slotY = 2.1f;
 				break;
 			case 6:
-				num2 = 1f;
-				num3 = 0.2f;
+				slotX = 1f;
+				slotY = 0.2f;
 				break;
 			case 7:
-				num2 = 2.9f;
-				num3 = 0.2f;
+				slotX = 2.9f;
+				slotY = 0.2f;
 				break;
 			case 8:
-				num2 = 4.8f;
-				num3 = 0.2f;
+				slotX = 4.8f;
+				slotY = 0.2f;
 				break;
 			}
 			toggleButton.AddEvent(MouseEventType.mouseRelease, typeof(PotionShopSelectEvent), new object[]
@@ -141,7 +141,7 @@ public class PotionShopInfoPanel : InfoPanelBase
 			// The first button is toggled on and its events are fired by hand, so a current item
 			// is selected, the panel refreshed and the hover state reset before the player clicks
 			// anything.
-			if (num == 0)
+			if (slotIndex == 0)
 			{
 				toggleButton.ToggledOn = true;
 				toggleButton.FireEvent(MouseEventType.mouseRelease);
@@ -152,8 +152,8 @@ public class PotionShopInfoPanel : InfoPanelBase
 			}
 			this.itemButtons.AddButton(toggleButton);
 			this.AddChild(toggleButton);
-			toggleButton.transform.localPosition = new Vector3(num2 + 0.25f, num3 + 1.5f, -1f);
-			num++;
+			toggleButton.transform.localPosition = new Vector3(slotX + 0.25f, slotY + 1.5f, -1f);
+			slotIndex++;
 		}
 		this.buyButton = PaperTextButton.CreateNew(2.8f, 0.8f, this.textManager.GetText("UI_Shop_Buy"), 2, "fonts/DDCalli_18");
 		this.buyButton.AddEvent(MouseEventType.mouseRelease, typeof(PotionShopPickupEvent), new object[]

@@ -52,7 +52,7 @@ public class QuestBuildingBase
 	/// </summary>
 	public virtual void SetupButtons()
 	{
-		bool flag = false;
+		bool hasRace = false;
 		if (Quest.raceList.Count > 0)
 		{
 			foreach (BuildingBase building in KingdomManager.kingdom.Buildings)
@@ -61,14 +61,14 @@ public class QuestBuildingBase
 				{
 					if (building.RaceTypes.Contains(race))
 					{
-						flag = true;
+						hasRace = true;
 						// The break only leaves the race loop. The building loop keeps going, but
 						// the flag stays true once set.
 						break;
 					}
 					if (building.RaceClassTypes.ContainsKey(race))
 					{
-						flag = true;
+						hasRace = true;
 						break;
 					}
 				}
@@ -76,9 +76,9 @@ public class QuestBuildingBase
 		}
 		else
 		{
-			flag = true;
+			hasRace = true;
 		}
-		bool flag2 = false;
+		bool hasClass = false;
 		if (Quest.classList.Count > 0)
 		{
 			List<Type> viableDungeons = KingdomManager.questManager.GetViableDungeons(Quest);
@@ -88,16 +88,16 @@ public class QuestBuildingBase
 			List<Type> list = ((dungeonType == null) ? Quest.classList : KingdomManager.questManager.GetViableClasses(Quest, dungeonType));
 			foreach (BuildingBase building2 in KingdomManager.kingdom.Buildings)
 			{
-				foreach (Type item2 in list)
+				foreach (Type classType in list)
 				{
-					if (building2.ClassTypes.Contains(item2))
+					if (building2.ClassTypes.Contains(classType))
 					{
-						flag2 = true;
+						hasClass = true;
 						break;
 					}
-					if (building2.RaceClassTypes.ContainsValue(item2))
+					if (building2.RaceClassTypes.ContainsValue(classType))
 					{
-						flag2 = true;
+						hasClass = true;
 						break;
 					}
 				}
@@ -105,23 +105,23 @@ public class QuestBuildingBase
 		}
 		else
 		{
-			flag2 = true;
+			hasClass = true;
 		}
 		// Sprites are built only once. Later calls just rewire events, so this method can run
 		// again when buildings change.
 		if (buildingButton == null)
 		{
-			List<Type> list2 = KingdomManager.questManager.GetViableDungeons(Quest);
+			List<Type> viableDungeonTypes = KingdomManager.questManager.GetViableDungeons(Quest);
 			DungeonBuildingBase dungeonBuildingBase = null;
 			// Finds the first existing dungeon whose type is viable, so that dungeon can place its
 			// quest flags instead of using mapPos.
-			if (list2.Count > 0)
+			if (viableDungeonTypes.Count > 0)
 			{
 				foreach (DungeonBuildingBase dungeon in KingdomManager.kingdom.Dungeons)
 				{
-					foreach (Type item3 in list2)
+					foreach (Type viableType in viableDungeonTypes)
 					{
-						if (dungeon.DungeonType == item3)
+						if (dungeon.DungeonType == viableType)
 						{
 							dungeonBuildingBase = dungeon;
 							break;
@@ -136,8 +136,8 @@ public class QuestBuildingBase
 			// Offsets in pixels; dividing by 30 gives units. The animation node is moved by (+12,
 			// +5)/30 and the sprite by the reverse, so the sprite stays in place but pivots about
 			// that point.
-			float num = 12f;
-			float num2 = 5f;
+			float pivotX = 12f;
+			float pivotY = 5f;
 			SpriteBase spriteBase = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/BPanelSheet01", new Vector4(203f, 472f, 271f, 540f), 68f / 60f, 68f / 60f);
 			// The base sprite is made fully transparent. It and its clones act only as invisible
 			// button states, carrying the animated icons as children.
@@ -147,16 +147,16 @@ public class QuestBuildingBase
 			SpriteBase spriteBase4 = SpriteLoader.GetSpriteLoader().CloneSprite(spriteBase, 68f / 60f, 68f / 60f);
 			AnimTransform animTransform = AnimTransform.CreateNew("AnimationClips/IntrestJiggle", true, false, true);
 			spriteBase.AddChild(animTransform);
-			animTransform.transform.localPosition = new Vector3(num / 30f, num2 / 30f, 0f);
+			animTransform.transform.localPosition = new Vector3(pivotX / 30f, pivotY / 30f, 0f);
 			AnimTransform animTransform2 = AnimTransform.CreateNew("AnimationClips/IntrestJiggle", true, false, true);
 			spriteBase2.AddChild(animTransform2);
-			animTransform2.transform.localPosition = new Vector3(num / 30f, num2 / 30f, 0f);
+			animTransform2.transform.localPosition = new Vector3(pivotX / 30f, pivotY / 30f, 0f);
 			AnimTransform animTransform3 = AnimTransform.CreateNew("AnimationClips/IntrestJiggle", true, false, true);
 			spriteBase3.AddChild(animTransform3);
-			animTransform3.transform.localPosition = new Vector3(num / 30f, num2 / 30f, 0f);
+			animTransform3.transform.localPosition = new Vector3(pivotX / 30f, pivotY / 30f, 0f);
 			AnimTransform animTransform4 = AnimTransform.CreateNew("AnimationClips/IntrestJiggle", true, false, true);
 			spriteBase4.AddChild(animTransform4);
-			animTransform4.transform.localPosition = new Vector3(num / 30f, num2 / 30f, 0f);
+			animTransform4.transform.localPosition = new Vector3(pivotX / 30f, pivotY / 30f, 0f);
 			// Four icons from adjacent cells of the same sheet, 71 px apart. Each one is 68 px
 			// square, and 68/60 scales it to about 1.13 units.
 			SpriteBase spriteBase5 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/BPanelSheet01", new Vector4(203f, 472f, 271f, 540f), 68f / 60f, 68f / 60f);
@@ -164,13 +164,13 @@ public class QuestBuildingBase
 			SpriteBase spriteBase7 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/BPanelSheet01", new Vector4(345f, 472f, 413f, 540f), 68f / 60f, 68f / 60f);
 			SpriteBase spriteBase8 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/BPanelSheet01", new Vector4(416f, 472f, 484f, 540f), 68f / 60f, 68f / 60f);
 			animTransform.AddChild(spriteBase5);
-			spriteBase5.transform.localPosition = new Vector3((0f - num) / 30f, (0f - num2) / 30f, 0f);
+			spriteBase5.transform.localPosition = new Vector3((0f - pivotX) / 30f, (0f - pivotY) / 30f, 0f);
 			animTransform2.AddChild(spriteBase6);
-			spriteBase6.transform.localPosition = new Vector3((0f - num) / 30f, (0f - num2) / 30f, 0f);
+			spriteBase6.transform.localPosition = new Vector3((0f - pivotX) / 30f, (0f - pivotY) / 30f, 0f);
 			animTransform3.AddChild(spriteBase7);
-			spriteBase7.transform.localPosition = new Vector3((0f - num) / 30f, (0f - num2) / 30f, 0f);
+			spriteBase7.transform.localPosition = new Vector3((0f - pivotX) / 30f, (0f - pivotY) / 30f, 0f);
 			animTransform4.AddChild(spriteBase8);
-			spriteBase8.transform.localPosition = new Vector3((0f - num) / 30f, (0f - num2) / 30f, 0f);
+			spriteBase8.transform.localPosition = new Vector3((0f - pivotX) / 30f, (0f - pivotY) / 30f, 0f);
 			buildingButton = ToggleButton.CreateNew(68f / 60f, 68f / 60f, spriteBase, spriteBase3, spriteBase2, spriteBase3);
 			buildingButton.AddChild(spriteBase4);
 			spriteBase4.transform.localPosition = new Vector3(0.33333334f, -0.16666667f, 0.3f);
@@ -193,7 +193,7 @@ public class QuestBuildingBase
 		}
 		// Old events are cleared first, so repeated setup never stacks duplicate handlers.
 		buildingButton.ClearAllEvents();
-		if (flag && flag2)
+		if (hasRace && hasClass)
 		{
 			buildingButton.AddEvent(MouseEventType.mouseDoubleClick, typeof(SetQuestEvent), Quest, Quest.Name);
 		}

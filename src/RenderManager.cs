@@ -156,14 +156,14 @@ internal class RenderManager : MonoBehaviour
 	/// </summary>
 	protected Vector3 NormalisePixels(Vector3 value)
 	{
-		float num = 0.033333335f;
-		float num2 = Mathf.Round(value.x / num);
-		num2 *= num;
-		num2 = (float)((int)((num2 + 0.01f) * 100f)) / 100f;
-		float num3 = Mathf.Round(value.y / num);
-		num3 *= num;
-		num3 = (float)((int)((num3 + 0.01f) * 100f)) / 100f;
-		return new Vector3(num2, num3, value.z);
+		float pixel = 0.033333335f;
+		float newX = Mathf.Round(value.x / pixel);
+		newX *= pixel;
+		newX = (float)((int)((newX + 0.01f) * 100f)) / 100f;
+		float newY = Mathf.Round(value.y / pixel);
+		newY *= pixel;
+		newY = (float)((int)((newY + 0.01f) * 100f)) / 100f;
+		return new Vector3(newX, newY, value.z);
 	}
 
 	public static void SetFullSceneRender(bool _renderToTexture)

@@ -51,14 +51,14 @@ public class ShearsClickHandler : ClickHandler
 		int x = _event.mousePos.x;
 		int y = _event.mousePos.y;
 		// A kill needs an in-bounds, revealed cell holding an enemy, with a valid path to it.
-		bool flag = GameManager.gridManager.CurrentGrid.InBounds(x, y) && GameManager.gridManager.CurrentGrid.IsRevealed(x, y) && GameManager.interfaceManager.pathManager.IsValid && GameManager.gridManager.CurrentGrid.IsEnemy(x, y);
-		if (flag)
+		bool validTarget = GameManager.gridManager.CurrentGrid.InBounds(x, y) && GameManager.gridManager.CurrentGrid.IsRevealed(x, y) && GameManager.interfaceManager.pathManager.IsValid && GameManager.gridManager.CurrentGrid.IsEnemy(x, y);
+		if (validTarget)
 		{
 			EnemyBase enemy = GameManager.gridManager.CurrentGrid.GetEnemy(x, y);
-			bool flag2 = enemy.Effects.CheckEffect(typeof(PacifistEffect));
+			bool isPacifist = enemy.Effects.CheckEffect(typeof(PacifistEffect));
 			// Only non-boss plant subclasses without the pacifist effect can be shorn.
-			bool flag3 = !enemy.IsBoss && enemy.GetType().IsSubclassOf(typeof(PlantBase)) && !flag2;
-			if (flag3)
+			bool canShear = !enemy.IsBoss && enemy.GetType().IsSubclassOf(typeof(PlantBase)) && !isPacifist;
+			if (canShear)
 			{
 				// The player first walks to the path destination, then the slay plays.
 				EventManager.AddEvent(new MoveEvent(GameManager.interfaceManager.pathManager.CurrentDestination.x, GameManager.interfaceManager.pathManager.CurrentDestination.y));
@@ -92,8 +92,8 @@ public class ShearsClickHandler : ClickHandler
 			{
 				// A pacifist target is not killed; the player still moves and the effect fires its
 				// own events, which also ends the mode.
-				bool flag4 = flag2;
-				if (flag4)
+				bool pacifistTarget = isPacifist;
+				if (pacifistTarget)
 				{
 					EventManager.AddEvent(new MoveEvent(GameManager.interfaceManager.pathManager.CurrentDestination.x, GameManager.interfaceManager.pathManager.CurrentDestination.y));
 					PacifistEffect pacifistEffect = (PacifistEffect)enemy.Effects.GetEffectInstance(typeof(PacifistEffect));

@@ -21,53 +21,53 @@ public class ShiftingDungeonHandler : GameEventHandler
 	{
 		// Only the changeling boss re-rolls: all possible powers are cleared, then one of six is
 		// chosen.
-		bool flag = _event.enemy.GetType() == typeof(ChangelingBoss);
-		if (flag)
+		bool isChangeling = _event.enemy.GetType() == typeof(ChangelingBoss);
+		if (isChangeling)
 		{
-			bool flag2 = _event.enemy.Effects.CheckEffect(typeof(DeathGazeStrikeEffect));
-			if (flag2)
+			bool hasDeathGaze = _event.enemy.Effects.CheckEffect(typeof(DeathGazeStrikeEffect));
+			if (hasDeathGaze)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(DeathGazeStrikeEffect));
 			}
-			bool flag3 = _event.enemy.Effects.CheckEffect(typeof(PoisonStrikeEffect));
-			if (flag3)
+			bool hasPoisonStrike = _event.enemy.Effects.CheckEffect(typeof(PoisonStrikeEffect));
+			if (hasPoisonStrike)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(PoisonStrikeEffect));
 			}
-			bool flag4 = _event.enemy.Effects.CheckEffect(typeof(MagicRetaliationEffect));
-			if (flag4)
+			bool hasMagicRetaliation = _event.enemy.Effects.CheckEffect(typeof(MagicRetaliationEffect));
+			if (hasMagicRetaliation)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(MagicRetaliationEffect));
 			}
-			bool flag5 = _event.enemy.Effects.CheckEffect(typeof(UndeadEffect));
-			if (flag5)
+			bool isUndead = _event.enemy.Effects.CheckEffect(typeof(UndeadEffect));
+			if (isUndead)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(UndeadEffect));
 			}
-			bool flag6 = _event.enemy.Effects.CheckEffect(typeof(BloodlessEffect));
-			if (flag6)
+			bool isBloodless = _event.enemy.Effects.CheckEffect(typeof(BloodlessEffect));
+			if (isBloodless)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(BloodlessEffect));
 			}
-			bool flag7 = _event.enemy.Effects.CheckEffect(typeof(CurseStrikeEffect));
-			if (flag7)
+			bool hasCurseStrike = _event.enemy.Effects.CheckEffect(typeof(CurseStrikeEffect));
+			if (hasCurseStrike)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(CurseStrikeEffect));
 			}
-			bool flag8 = _event.enemy.Effects.CheckEffect(typeof(PhysicalResistEffect));
-			if (flag8)
+			bool hasPhysicalResist = _event.enemy.Effects.CheckEffect(typeof(PhysicalResistEffect));
+			if (hasPhysicalResist)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(PhysicalResistEffect));
 			}
-			bool flag9 = _event.enemy.Effects.CheckEffect(typeof(MagicDamageEffect));
-			if (flag9)
+			bool hasMagicDamage = _event.enemy.Effects.CheckEffect(typeof(MagicDamageEffect));
+			if (hasMagicDamage)
 			{
 				_event.enemy.Effects.RemoveEffect(typeof(MagicDamageEffect));
 			}
 			// Random.Range with ints excludes the upper bound, giving 0 to 5.
-			int num = UnityEngine.Random.Range(0, 6);
-			int num2 = num;
-			switch (num2)
+			int roll = UnityEngine.Random.Range(0, 6);
+			int powerRoll = roll;
+			switch (powerRoll)
 			{
 			case 0:
 				_event.enemy.Effects.AddEffectInstance(typeof(DeathGazeStrikeEffect), new DeathGazeStrikeEffect(_event.enemy.Effects, 1f));
@@ -91,9 +91,9 @@ public class ShiftingDungeonHandler : GameEventHandler
 				break;
 			}
 			// Independent 50% chance of magic damage on top.
-			num = UnityEngine.Random.Range(0, 2);
-			int num3 = num;
-			if (num3 == 0)
+			roll = UnityEngine.Random.Range(0, 2);
+			int magicRoll = roll;
+			if (magicRoll == 0)
 			{
 				_event.enemy.Effects.AddEffect(typeof(MagicDamageEffect));
 			}
@@ -106,18 +106,18 @@ public class ShiftingDungeonHandler : GameEventHandler
 	/// </summary>
 	public virtual void ProcessGameEvent(ShiftingDungeonEvent _event)
 	{
-		int num = 0;
+		int wallCounter = 0;
 		for (int i = 0; i < _event.grid.xBlocks; i++)
 		{
 			for (int j = 0; j < _event.grid.yBlocks; j++)
 			{
-				bool flag = (_event.grid.terrain[i, j].Flags & GridFlags.WallL) > (GridFlags)0;
-				if (flag)
+				bool isWall = (_event.grid.terrain[i, j].Flags & GridFlags.WallL) > (GridFlags)0;
+				if (isWall)
 				{
-					num++;
+					wallCounter++;
 					// The counter alternates 1,0, so flagged cells 1, 3, 5... are taken.
-					bool flag2 = num == 1;
-					if (flag2)
+					bool takeWall = wallCounter == 1;
+					if (takeWall)
 					{
 						this.walls.Add(new GridPos(i, j));
 						GridLevel grid = _event.grid;
@@ -129,8 +129,8 @@ public class ShiftingDungeonHandler : GameEventHandler
 						{
 							for (int l = j - 1; l < j + 2; l++)
 							{
-								bool flag3 = k >= 0 && k < grid.xBlocks && l >= 0 && l < grid.yBlocks;
-								if (flag3)
+								bool inBounds = k >= 0 && k < grid.xBlocks && l >= 0 && l < grid.yBlocks;
+								if (inBounds)
 								{
 									grid.SetGridFlags(new GridPos(k, l), grid.terrain[k, l].Flags | GridFlags.Dirty);
 								}
@@ -139,7 +139,7 @@ public class ShiftingDungeonHandler : GameEventHandler
 					}
 					else
 					{
-						num = 0;
+						wallCounter = 0;
 					}
 				}
 			}
@@ -158,8 +158,8 @@ public class ShiftingDungeonHandler : GameEventHandler
 	/// </summary>
 	public virtual void ProcessGameEvent(EnemyDeathEvent _event)
 	{
-		bool flag = !_event.enemy.IsBoss && _event.enemy.ParentLevel.IsMainDungeon;
-		if (flag)
+		bool countsDeath = !_event.enemy.IsBoss && _event.enemy.ParentLevel.IsMainDungeon;
+		if (countsDeath)
 		{
 			GridLevel parentLevel = _event.enemy.ParentLevel;
 			GridPos g = new GridPos(GameManager.player.GridPosX, GameManager.player.GridPosY);
@@ -168,8 +168,8 @@ public class ShiftingDungeonHandler : GameEventHandler
 			{
 				for (int j = i + 1; j < this.walls.Count; j++)
 				{
-					bool flag2 = this.CheckDistance(this.walls[i], g) > this.CheckDistance(this.walls[j], g);
-					if (flag2)
+					bool outOfOrder = this.CheckDistance(this.walls[i], g) > this.CheckDistance(this.walls[j], g);
+					if (outOfOrder)
 					{
 						GridPos value = this.walls[i];
 						this.walls[i] = this.walls[j];
@@ -181,12 +181,12 @@ public class ShiftingDungeonHandler : GameEventHandler
 			// it stays, and the remaining passes retry the same cell.
 			for (int k = 0; k < 5; k++)
 			{
-				bool flag3 = this.walls.Count > 0;
-				if (flag3)
+				bool hasWalls = this.walls.Count > 0;
+				if (hasWalls)
 				{
 					int index = 0;
-					bool flag4 = parentLevel.AllowsItems(this.walls[index].x, this.walls[index].y) && !parentLevel.IsPlayer(this.walls[index].x, this.walls[index].y);
-					if (flag4)
+					bool canReopen = parentLevel.AllowsItems(this.walls[index].x, this.walls[index].y) && !parentLevel.IsPlayer(this.walls[index].x, this.walls[index].y);
+					if (canReopen)
 					{
 						parentLevel.SetGridFlags(this.walls[index], parentLevel.terrain[this.walls[index].x, this.walls[index].y].Flags & ~GridFlags.WallD);
 						parentLevel.SetGridFlags(this.walls[index], parentLevel.terrain[this.walls[index].x, this.walls[index].y].Flags | GridFlags.Destructible);
@@ -194,8 +194,8 @@ public class ShiftingDungeonHandler : GameEventHandler
 						{
 							for (int m = this.walls[index].y - 1; m < this.walls[index].y + 2; m++)
 							{
-								bool flag5 = l >= 0 && l < parentLevel.xBlocks && m >= 0 && m < parentLevel.yBlocks;
-								if (flag5)
+								bool inBounds = l >= 0 && l < parentLevel.xBlocks && m >= 0 && m < parentLevel.yBlocks;
+								if (inBounds)
 								{
 									parentLevel.SetGridFlags(new GridPos(l, m), parentLevel.terrain[l, m].Flags | GridFlags.Dirty);
 								}

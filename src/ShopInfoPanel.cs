@@ -107,13 +107,13 @@ public class ShopInfoPanel : InfoPanelBase
 	public override void RefreshPanel()
 	{
 		base.RefreshPanel();
-		bool flag = GameManager.player.Inventory.CanAddItem(this.shop.item) && this.buyingAllowed;
-		bool flag2 = GameManager.player.Gold < this.shop.item.Value;
-		if (flag2)
+		bool canBuy = GameManager.player.Inventory.CanAddItem(this.shop.item) && this.buyingAllowed;
+		bool cantAfford = GameManager.player.Gold < this.shop.item.Value;
+		if (cantAfford)
 		{
-			flag = false;
+			canBuy = false;
 		}
-		this.buyButton.ButtonEnabled = flag;
+		this.buyButton.ButtonEnabled = canBuy;
 		this.itemInfo.RefreshPanel();
 	}
 }

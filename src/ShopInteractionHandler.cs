@@ -23,16 +23,16 @@ public class ShopInteractionHandler : GameEventHandler
 	public virtual void ProcessGameEvent(ShopSpawnEvent _event)
 	{
 		ShopInteraction shopInteraction = new ShopInteraction(_event.item);
-		bool flag = _event.gridX == -1;
-		if (flag)
+		bool noGridPos = _event.gridX == -1;
+		if (noGridPos)
 		{
 			GridPos randomClearGridPos = GameManager.gridManager.CurrentGrid.GetRandomClearGridPos();
 			_event.gridX = randomClearGridPos.x;
 			_event.gridY = randomClearGridPos.y;
 		}
 		GridPos startGridPos = new GridPos(_event.gridX, _event.gridY);
-		bool flag2 = !_event.parentLevel.AllowsItems(_event.gridX, _event.gridY);
-		if (flag2)
+		bool blockedPos = !_event.parentLevel.AllowsItems(_event.gridX, _event.gridY);
+		if (blockedPos)
 		{
 			startGridPos = _event.parentLevel.FindRandomSuitableItemPos(new GridPos(_event.gridX, _event.gridY));
 		}
@@ -49,8 +49,8 @@ public class ShopInteractionHandler : GameEventHandler
 	public virtual void ProcessGameEvent(ShopPickupEvent _event)
 	{
 		PlayerObject player = GameManager.player;
-		bool flag = player.Gold >= _event.shop.item.Value;
-		if (flag)
+		bool canAfford = player.Gold >= _event.shop.item.Value;
+		if (canAfford)
 		{
 			UnityEngine.Debug.Log("You bought: " + _event.shop.item.Name + " for " + _event.shop.item.Value);
 			EventManager.AddEvent(new SpendGoldEvent(player, _event.shop.item.Value));
@@ -75,8 +75,8 @@ public class ShopInteractionHandler : GameEventHandler
 	public virtual void ProcessGameEvent(PotionShopPickupEvent _event)
 	{
 		PlayerObject player = GameManager.player;
-		bool flag = player.Gold >= _event.shop.currentItem.Value;
-		if (flag)
+		bool canAfford = player.Gold >= _event.shop.currentItem.Value;
+		if (canAfford)
 		{
 			UnityEngine.Debug.Log("You bought: " + _event.shop.currentItem.Name + " for " + _event.shop.currentItem.Value);
 			EventManager.AddEvent(new SpendGoldEvent(player, _event.shop.currentItem.Value));
@@ -88,16 +88,16 @@ public class ShopInteractionHandler : GameEventHandler
 			foreach (PotionShopInteraction potionShopInteraction in this.potionShopList)
 			{
 				InventoryItem inventoryItem = null;
-				foreach (InventoryItem inventoryItem2 in potionShopInteraction.itemList)
+				foreach (InventoryItem potionItem in potionShopInteraction.itemList)
 				{
-					bool flag2 = inventoryItem2.GetType() == _event.shop.currentItem.GetType();
-					if (flag2)
+					bool sameType = potionItem.GetType() == _event.shop.currentItem.GetType();
+					if (sameType)
 					{
-						inventoryItem = inventoryItem2;
+						inventoryItem = potionItem;
 					}
 				}
-				bool flag3 = inventoryItem != null;
-				if (flag3)
+				bool foundItem = inventoryItem != null;
+				if (foundItem)
 				{
 					potionShopInteraction.itemList.Remove(inventoryItem);
 				}
@@ -130,16 +130,16 @@ public class ShopInteractionHandler : GameEventHandler
 			list.Add((InventoryItem)constructors[0].Invoke(new object[0]));
 		}
 		PotionShopInteraction potionShopInteraction = new PotionShopInteraction(list);
-		bool flag = _event.gridX == -1;
-		if (flag)
+		bool noGridPos = _event.gridX == -1;
+		if (noGridPos)
 		{
 			GridPos randomClearGridPos = GameManager.gridManager.CurrentGrid.GetRandomClearGridPos();
 			_event.gridX = randomClearGridPos.x;
 			_event.gridY = randomClearGridPos.y;
 		}
 		GridPos startGridPos = new GridPos(_event.gridX, _event.gridY);
-		bool flag2 = !_event.parentLevel.AllowsItems(_event.gridX, _event.gridY);
-		if (flag2)
+		bool blockedPos = !_event.parentLevel.AllowsItems(_event.gridX, _event.gridY);
+		if (blockedPos)
 		{
 			startGridPos = _event.parentLevel.FindRandomSuitableItemPos(new GridPos(_event.gridX, _event.gridY));
 		}

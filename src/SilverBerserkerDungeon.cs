@@ -24,13 +24,13 @@ public class SilverBerserkerDungeon : MinotaurDungeon
 		// Starting kit: 10 BerserkerJuice and 5 WallCrunch.
 		for (int i = 0; i < 10; i++)
 		{
-			InventoryItem item = new BerserkerJuiceItem();
-			EventManager.AddEvent(new InventoryAddItemEvent(PlayerObject.GetPlayer(), item));
+			InventoryItem juiceItem = new BerserkerJuiceItem();
+			EventManager.AddEvent(new InventoryAddItemEvent(PlayerObject.GetPlayer(), juiceItem));
 		}
 		for (int j = 0; j < 5; j++)
 		{
-			InventoryItem item2 = new WallCrunchItem();
-			EventManager.AddEvent(new InventoryAddItemEvent(PlayerObject.GetPlayer(), item2));
+			InventoryItem wallCrunchItem = new WallCrunchItem();
+			EventManager.AddEvent(new InventoryAddItemEvent(PlayerObject.GetPlayer(), wallCrunchItem));
 		}
 		EventManager.AddHandler(new SilverBerserkerHandler());
 		EventManager.AddHandler(new ChallengeRewardHandler());

@@ -86,23 +86,23 @@ public class SilverBerserkerHandler : GameEventHandler
 			// not registered as popups.
 			if (this.blinkProg == 1)
 			{
-				string text = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_01");
-				SpeechBubblePanel poolObject = SpeechBubblePanel.CreateNew(text, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_01");
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (this.blinkProg == 2)
 			{
-				string text2 = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_02");
-				SpeechBubblePanel poolObject2 = SpeechBubblePanel.CreateNew(text2, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_02");
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (this.blinkProg == 3)
 			{
-				string text3 = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_03");
-				SpeechBubblePanel poolObject3 = SpeechBubblePanel.CreateNew(text3, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_03");
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (this.blinkProg == 4)
 			{
-				string text4 = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_04");
-				SpeechBubblePanel poolObject4 = SpeechBubblePanel.CreateNew(text4, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_04");
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 		}
 	}

@@ -37,7 +37,7 @@ public class SilverThiefHandler : GameEventHandler
         // yet revealed.
         if (!_event.parentLevel.IsRevealed(_event.gridX, _event.gridY) && _event.level == 2)
         {
-            GenericEnemyIndicator eindy = new GenericEnemyIndicator(_event.parentLevel, _event.gridX, _event.gridY);
+            GenericEnemyIndicator indicator = new GenericEnemyIndicator(_event.parentLevel, _event.gridX, _event.gridY);
         }       
     }
 

@@ -92,26 +92,26 @@ public class SlideSelector : DDGameObject
 		readout = TextMeshBase.CreateNew("fonts/PortCred_20");
 		AddChild(readout);
 		TextManager textManager = TextManager.getTextManager();
-		string text = string.Empty;
+		string widestLabel = string.Empty;
 		int num = 0;
-		int num2 = 0;
+		int keyIndex = 0;
 		// Finds the widest label so the left brace sits clear of any readout text, and the index
 		// of the current key.
-		foreach (string text2 in settingsList.Keys)
+		foreach (string key in settingsList.Keys)
 		{
-			if ((float)textManager.StringWidth(text, readout.Font) < (float)textManager.StringWidth(text2, readout.Font))
+			if ((float)textManager.StringWidth(widestLabel, readout.Font) < (float)textManager.StringWidth(key, readout.Font))
 			{
-				text = text2;
+				widestLabel = key;
 			}
-			if (text2 == currentKey)
+			if (key == currentKey)
 			{
-				num = num2;
+				num = keyIndex;
 			}
-			num2++;
+			keyIndex++;
 		}
 		// The readout briefly holds the widest label only so that readout.Width can size the
 		// layout below.
-		readout.Text = text;
+		readout.Text = widestLabel;
 		readout.transform.localPosition = new Vector3(0f, readout.Height, -0.1f);
 		SpriteBase spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57344, 0.93333334f, 0.93333334f);
 		SpriteBase spriteBase2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57345, 0.93333334f, 0.93333334f);
@@ -219,30 +219,30 @@ public class SlideSelector : DDGameObject
 		if (clickedDown)
 		{
 			Vector3 vector = Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition);
-			float num = vector.x - base.transform.position.x;
+			float mouseX = vector.x - base.transform.position.x;
 			string text = string.Empty;
-			int num2 = 0;
+			int nearestIndex = 0;
 			// Steps further than 100 units from the mouse are never picked, and text stays empty
 			// if none is nearer.
-			float num3 = 100f;
-			int num4 = settingsList.Count - 1;
-			int num5 = 0;
+			float nearestDist = 100f;
+			int lastIndex = settingsList.Count - 1;
+			int keyIndex = 0;
 			foreach (string current in settingsList.Keys)
 			{
-				float num6 = Mathf.Abs(num - (slideLeftMax + (float)num5 * (slideSpace / (float)num4) + notch.Width / 2f));
-				if (num6 < num3)
+				float keyDist = Mathf.Abs(mouseX - (slideLeftMax + (float)keyIndex * (slideSpace / (float)lastIndex) + notch.Width / 2f));
+				if (keyDist < nearestDist)
 				{
 					text = current;
-					num2 = num5;
-					num3 = num6;
+					nearestIndex = keyIndex;
+					nearestDist = keyDist;
 				}
-				num5++;
+				keyIndex++;
 			}
-			float x = slideLeftMax + (float)num2 * (slideSpace / (float)num4) + shadowOffset;
-			string text2 = text;
-			if (readout.Text != text2)
+			float x = slideLeftMax + (float)nearestIndex * (slideSpace / (float)lastIndex) + shadowOffset;
+			string shownKey = text;
+			if (readout.Text != shownKey)
 			{
-				readout.Text = text2;
+				readout.Text = shownKey;
 			}
 			notch.transform.localPosition = new Vector3(x, notch.transform.localPosition.y, notch.transform.localPosition.z);
 			if (Input.GetMouseButtonUp(0))
@@ -264,43 +264,43 @@ public class SlideSelector : DDGameObject
 	{
 		if (!clickedDown)
 		{
-			int num = -1;
+			int currentIndex = -1;
 			int num2 = -1;
 			string text = currentKey;
-			bool flag = false;
-			int num3 = 0;
-			string text2 = currentKey;
+			bool takeNext = false;
+			int keyIndex = 0;
+			string previousKey = currentKey;
 			foreach (string current in settingsList.Keys)
 			{
 				// Set on the pass after the current key, so the next key becomes the target.
-				if (flag)
+				if (takeNext)
 				{
-					num2 = num3;
+					num2 = keyIndex;
 					text = current;
-					flag = false;
+					takeNext = false;
 				}
 				if (current == currentKey)
 				{
-					num = num3;
-					num2 = num;
+					currentIndex = keyIndex;
+					num2 = currentIndex;
 					// At the first key a left step keeps the current position.
-					if (_diff < 0 && num3 > 0)
+					if (_diff < 0 && keyIndex > 0)
 					{
-						num2 = num - 1;
-						text = text2;
+						num2 = currentIndex - 1;
+						text = previousKey;
 					}
 					if (_diff > 0)
 					{
-						flag = true;
+						takeNext = true;
 					}
 				}
-				num3++;
-				text2 = current;
+				keyIndex++;
+				previousKey = current;
 			}
 			// At the last key a right step has no following key, so num2 and text stay on the
 			// current one.
-			int num4 = settingsList.Count - 1;
-			float x = slideLeftMax + (float)num2 * (slideSpace / (float)num4) + shadowOffset;
+			int lastIndex = settingsList.Count - 1;
+			float x = slideLeftMax + (float)num2 * (slideSpace / (float)lastIndex) + shadowOffset;
 			notch.transform.localPosition = new Vector3(x, notch.transform.localPosition.y, notch.transform.localPosition.z);
 			string text3 = text;
 			if (readout.Text != text)

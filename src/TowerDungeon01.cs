@@ -42,21 +42,21 @@ public class TowerDungeon01 : DungeonBuilderBase {
 
         // Only the first three of the nine shuffled ids are used; each floor gets a fixed stair
         // position and the floor numbers 0, 1, 2.
-        TowerRevisedDungeon trd00;
-        trd00 = new TowerRevisedDungeon(towerLevelID[0], towerBossID[0], 0);
-        trd00.SetStairs(new GridPos(5, 6));
-        childDungeons.Add(trd00);
+        TowerRevisedDungeon floor;
+        floor = new TowerRevisedDungeon(towerLevelID[0], towerBossID[0], 0);
+        floor.SetStairs(new GridPos(5, 6));
+        childDungeons.Add(floor);
 
-        trd00 = new TowerRevisedDungeon(towerLevelID[1], towerBossID[1], 1);
-        trd00.SetStairs(new GridPos(8, 11));
-        childDungeons.Add(trd00);
+        floor = new TowerRevisedDungeon(towerLevelID[1], towerBossID[1], 1);
+        floor.SetStairs(new GridPos(8, 11));
+        childDungeons.Add(floor);
 
-        trd00 = new TowerRevisedDungeon(towerLevelID[2], towerBossID[2], 2);
-        trd00.SetStairs(new GridPos(11, 8));
-        childDungeons.Add(trd00);
+        floor = new TowerRevisedDungeon(towerLevelID[2], towerBossID[2], 2);
+        floor.SetStairs(new GridPos(11, 8));
+        childDungeons.Add(floor);
 
-        Tower_Final tf00 = new Tower_Final();
-        childDungeons.Add(tf00);
+        Tower_Final finalFloor = new Tower_Final();
+        childDungeons.Add(finalFloor);
 
         bossTypeList.Add(typeof(GoatTowerBoss));
         difficultyRating = Difficulty.Hard;

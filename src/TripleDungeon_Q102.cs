@@ -41,31 +41,31 @@ public class TripleDungeon_Q102 : BridgeTrollDungeon
 		// shop.
 		int shopCount = InfoCarrier.GetInfoCarrier().ShopCount;
 		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
-		List<Type> list = new List<Type>();
-		List<Type> list2 = new List<Type>();
+		List<Type> lootTypes = new List<Type>();
+		List<Type> withheldTypes = new List<Type>();
 		// Collects the types of the current loot items.
 		foreach (InventoryItem inventoryItem in InfoCarrier.GetInfoCarrier().LootData.loot)
 		{
-			list.Add(inventoryItem.GetType());
+			lootTypes.Add(inventoryItem.GetType());
 		}
 		// Owned item types that are also loot are taken out of the shop pool for this placement
 		// only.
-		foreach (InventoryItem inventoryItem2 in GameManager.player.Inventory.GetAllItems())
+		foreach (InventoryItem ownedItem in GameManager.player.Inventory.GetAllItems())
 		{
-			if (list.Contains(inventoryItem2.GetType()) && InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(inventoryItem2.GetType()))
+			if (lootTypes.Contains(ownedItem.GetType()) && InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(ownedItem.GetType()))
 			{
 				// List.Remove drops only one occurrence per call, and each removed type is
 				// recorded once so it can be added back.
-				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(inventoryItem2.GetType());
-				list2.Add(inventoryItem2.GetType());
+				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(ownedItem.GetType());
+				withheldTypes.Add(ownedItem.GetType());
 			}
 		}
 		base.PlaceShops();
 		// Puts the removed types back after placement. The restored entries go to the end of the
 		// list.
-		foreach (Type item in list2)
+		foreach (Type withheldType in withheldTypes)
 		{
-			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(item);
+			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(withheldType);
 		}
 		InfoCarrier.GetInfoCarrier().ShopCount = shopCount;
 	}

@@ -43,25 +43,25 @@ public class TripleDungeon_Q103 : SpawnCaveDungeon
 		// Same third-rounded-up shop reduction as in the other triple dungeons, restored
 		// afterwards.
 		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
-		List<Type> list = new List<Type>();
-		List<Type> list2 = new List<Type>();
+		List<Type> lootTypes = new List<Type>();
+		List<Type> withheldTypes = new List<Type>();
 		foreach (InventoryItem inventoryItem in InfoCarrier.GetInfoCarrier().LootData.loot)
 		{
-			list.Add(inventoryItem.GetType());
+			lootTypes.Add(inventoryItem.GetType());
 		}
 		// Only owned items that also appear in the loot are withheld from shops.
-		foreach (InventoryItem inventoryItem2 in GameManager.player.Inventory.GetAllItems())
+		foreach (InventoryItem ownedItem in GameManager.player.Inventory.GetAllItems())
 		{
-			if (list.Contains(inventoryItem2.GetType()) && InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(inventoryItem2.GetType()))
+			if (lootTypes.Contains(ownedItem.GetType()) && InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(ownedItem.GetType()))
 			{
-				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(inventoryItem2.GetType());
-				list2.Add(inventoryItem2.GetType());
+				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(ownedItem.GetType());
+				withheldTypes.Add(ownedItem.GetType());
 			}
 		}
 		base.PlaceShops();
-		foreach (Type item in list2)
+		foreach (Type withheldType in withheldTypes)
 		{
-			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(item);
+			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(withheldType);
 		}
 		InfoCarrier.GetInfoCarrier().ShopCount = shopCount;
 	}

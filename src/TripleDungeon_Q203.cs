@@ -27,25 +27,25 @@ public class TripleDungeon_Q203 : SteelHallDungeon
 	{
 		int shopCount = InfoCarrier.GetInfoCarrier().ShopCount;
 		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
-		List<Type> list = new List<Type>();
-		List<Type> list2 = new List<Type>();
+		List<Type> lootTypes = new List<Type>();
+		List<Type> withheldTypes = new List<Type>();
 		foreach (InventoryItem inventoryItem in InfoCarrier.GetInfoCarrier().LootData.loot)
 		{
-			list.Add(inventoryItem.GetType());
+			lootTypes.Add(inventoryItem.GetType());
 		}
 		// Every loot type is withheld from shops, whether or not the player owns it.
-		foreach (Type item in list)
+		foreach (Type lootType in lootTypes)
 		{
-			if (InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(item))
+			if (InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(lootType))
 			{
-				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(item);
-				list2.Add(item);
+				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(lootType);
+				withheldTypes.Add(lootType);
 			}
 		}
 		base.PlaceShops();
-		foreach (Type item2 in list2)
+		foreach (Type withheldType in withheldTypes)
 		{
-			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(item2);
+			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(withheldType);
 		}
 		// The original shop count is restored after the base call has used the reduced one.
 		InfoCarrier.GetInfoCarrier().ShopCount = shopCount;

@@ -35,24 +35,24 @@ public class TripleDungeon_Q302 : ShiftingDungeon
 	public override void PlaceShops()
 	{
 		// The shop count is not reduced here; only owned loot types are withheld.
-		List<Type> list = new List<Type>();
-		List<Type> list2 = new List<Type>();
+		List<Type> lootTypes = new List<Type>();
+		List<Type> withheldTypes = new List<Type>();
 		foreach (InventoryItem inventoryItem in InfoCarrier.GetInfoCarrier().LootData.loot)
 		{
-			list.Add(inventoryItem.GetType());
+			lootTypes.Add(inventoryItem.GetType());
 		}
-		foreach (InventoryItem inventoryItem2 in GameManager.player.Inventory.GetAllItems())
+		foreach (InventoryItem ownedItem in GameManager.player.Inventory.GetAllItems())
 		{
-			if (list.Contains(inventoryItem2.GetType()) && InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(inventoryItem2.GetType()))
+			if (lootTypes.Contains(ownedItem.GetType()) && InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(ownedItem.GetType()))
 			{
-				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(inventoryItem2.GetType());
-				list2.Add(inventoryItem2.GetType());
+				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(ownedItem.GetType());
+				withheldTypes.Add(ownedItem.GetType());
 			}
 		}
 		base.PlaceShops();
-		foreach (Type item in list2)
+		foreach (Type withheldType in withheldTypes)
 		{
-			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(item);
+			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(withheldType);
 		}
 	}
 

@@ -35,24 +35,24 @@ public class TripleDungeon_Q303 : DemonLibraryDungeon
 	public override void PlaceShops()
 	{
 		// All loot types are withheld from shops, and the shop count is not reduced.
-		List<Type> list = new List<Type>();
-		List<Type> list2 = new List<Type>();
+		List<Type> lootTypes = new List<Type>();
+		List<Type> withheldTypes = new List<Type>();
 		foreach (InventoryItem inventoryItem in InfoCarrier.GetInfoCarrier().LootData.loot)
 		{
-			list.Add(inventoryItem.GetType());
+			lootTypes.Add(inventoryItem.GetType());
 		}
-		foreach (Type item in list)
+		foreach (Type lootType in lootTypes)
 		{
-			if (InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(item))
+			if (InfoCarrier.GetInfoCarrier().ShopItemTypes.Contains(lootType))
 			{
-				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(item);
-				list2.Add(item);
+				InfoCarrier.GetInfoCarrier().ShopItemTypes.Remove(lootType);
+				withheldTypes.Add(lootType);
 			}
 		}
 		base.PlaceShops();
-		foreach (Type item2 in list2)
+		foreach (Type withheldType in withheldTypes)
 		{
-			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(item2);
+			InfoCarrier.GetInfoCarrier().ShopItemTypes.Add(withheldType);
 		}
 	}
 

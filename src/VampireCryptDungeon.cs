@@ -458,14 +458,14 @@ public class VenusHandler : GameEventHandler
 
 		var itemList = new List<ButtonBase>();
 		
-		string text2 = string.Empty;
+		string offerText = string.Empty;
 		
-		text2 = TextManager.getTextManager().GetText("EnemyBossSpeech_Brandonnn");
+		offerText = TextManager.getTextManager().GetText("EnemyBossSpeech_Brandonnn");
 		
-		SpriteBase portrait2 = _event.actor.GetPortrait(2, 2);
+		SpriteBase offerPortrait = _event.actor.GetPortrait(2, 2);
 		// The first bubble is placed by hand at the tile centre (+0.5) offset by the grid's world
 		// position, where later bubbles use ConvertGridPos.
-		Vector2 pos2 = new Vector2(_event.actor.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.actor.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+		Vector2 offerPos = new Vector2(_event.actor.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.actor.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 		
 		// The first button has no event attached, so choosing it just closes the bubble with no
 		// trade.
@@ -495,9 +495,9 @@ public class VenusHandler : GameEventHandler
 			itemList.Add(button4);
 		}
 		
-		SpeechBubblePanel panel2 = SpeechBubblePanel.CreateNew(text2, itemList, portrait2, ImageAlign.left, pos2, SpeechBubbleAlign.none, SpeechBubbleType.speech);
+		SpeechBubblePanel offerPanel = SpeechBubblePanel.CreateNew(offerText, itemList, offerPortrait, ImageAlign.left, offerPos, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 		
-		EventManager.AddEvent(new UIRegisterPopupPanelEvent(panel2));
+		EventManager.AddEvent(new UIRegisterPopupPanelEvent(offerPanel));
 	}
 		
 	public virtual void ProcessGameEvent(VenusEvent_Reply01 _event)

@@ -103,11 +103,11 @@ public class ViciousTowerDungeon01 : DungeonBuilderBase
         BuildLevel(_gridManager, new TowerSetPieceGenerator(), new DesertTileset(), _isRoot);
 
         // Reveals the 9x9 block from 4 to 12 inclusive on both axes.
-        for (int num = 4; num < 13; num += 1)
+        for (int revealX = 4; revealX < 13; revealX += 1)
         {
-            for (int num2 = 4; num2 < 13; num2 += 1)
+            for (int revealY = 4; revealY < 13; revealY += 1)
             {
-                myGrid.RevealGrid(num, num2);
+                myGrid.RevealGrid(revealX, revealY);
             }
         }
 

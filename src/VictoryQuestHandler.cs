@@ -43,12 +43,12 @@ public class VictoryQuestHandler : QuestHandlerBase
                     if(tempDic.ContainsKey(dbb.Dungeon.GetType()))
                         tempOldRunsList.AddRange(dbb.DungeonRuns);
                 }
-                foreach (DungeonRunSaveData drsd in KingdomManager.kingdom.UnattachedRuns)
+                foreach (DungeonRunSaveData runData in KingdomManager.kingdom.UnattachedRuns)
                 {
                     // Runs whose saved dungeon type no longer resolves are skipped.
-                    if(drsd.DungeonType.Type != null)
-                        if(tempDic.ContainsKey(drsd.DungeonType.Type))
-                            tempOldRunsList.Add(drsd);
+                    if(runData.DungeonType.Type != null)
+                        if(tempDic.ContainsKey(runData.DungeonType.Type))
+                            tempOldRunsList.Add(runData);
                 }
 
                 List<Type> classesWithVictoriesList = new List<Type>();
