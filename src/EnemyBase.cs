@@ -565,22 +565,22 @@ public class EnemyBase
 		graphic.AddChild(healthBar);
 		healthBar.SetColor(Color.green);
 		healthBar.Height = 1f;
-		healthBar.Width = 0.06f;
+		healthBar.Width = miniHealthBarWidth;
 		// Every bar sits at the right edge, 0.06 wide; z order puts yellow overflow in front, then
 		// green, then red behind.
-		healthBar.transform.localPosition = new Vector3(1f - 0.06f, 0f, -0.3f);
+		healthBar.transform.localPosition = new Vector3(1f - miniHealthBarWidth, 0f, -0.3f);
 		healthBarBack = SpriteLoader.GetSpriteLoader().CreateBlankSprite();
 		graphic.AddChild(healthBarBack);
 		healthBarBack.SetColor(Color.red);
 		healthBarBack.Height = 1f;
-		healthBarBack.Width = 0.06f;
-		healthBarBack.transform.localPosition = new Vector3(1f - 0.06f, 0f, -0.2f);
+		healthBarBack.Width = miniHealthBarWidth;
+		healthBarBack.transform.localPosition = new Vector3(1f - miniHealthBarWidth, 0f, -0.2f);
 		healthBarOver = SpriteLoader.GetSpriteLoader().CreateBlankSprite();
 		graphic.AddChild(healthBarOver);
 		healthBarOver.SetColor(Color.yellow);
 		healthBarOver.Height = 1f;
-		healthBarOver.Width = 0.06f;
-		healthBarOver.transform.localPosition = new Vector3(1f - 0.06f, 0f, -0.4f);
+		healthBarOver.Width = miniHealthBarWidth;
+		healthBarOver.transform.localPosition = new Vector3(1f - miniHealthBarWidth, 0f, -0.4f);
 		healthBarOver.Visible = false;
 		SetMiniHealthBar();
 	}
@@ -898,62 +898,62 @@ public class EnemyBase
 
 	public int CheckAdditionalDamage(int _damage)
 	{
-		int num = 0;
+		int bonusDamage = 0;
 		if (Effects.CheckEffect(typeof(CorrodedEffect)))
 		{
 			int effectCount = ((CorrodedEffect)Effects.GetEffectInstance(typeof(CorrodedEffect))).EffectCount;
-			num += effectCount;
+			bonusDamage += effectCount;
 		}
 		if (Effects.CheckEffect(typeof(DamageReductionEffect)))
 		{
-			int num2 = ((DamageReductionEffect)Effects.GetEffectInstance(typeof(DamageReductionEffect))).EffectCount;
+			int reductionCount = ((DamageReductionEffect)Effects.GetEffectInstance(typeof(DamageReductionEffect))).EffectCount;
 			// Reduction is capped at damage plus corrosion, so the total never goes below zero.
 			// Damage 2, corrosion 1, reduction 5 gives 1 - 3 = -2, a total of 1.
-			if (num2 > _damage + num)
+			if (reductionCount > _damage + bonusDamage)
 			{
-				num2 = _damage + num;
+				reductionCount = _damage + bonusDamage;
 			}
-			num -= num2;
+			bonusDamage -= reductionCount;
 		}
-		return num;
+		return bonusDamage;
 	}
 
 	public int CalcDamage(AttackInfoObject _attackInfo, int _customDamage = -1)
 	{
-		int num = 0;
+		int resistPercent = 0;
 		if (Effects.CheckEffect(typeof(MagicDamageEffect)))
 		{
-			num = _attackInfo.playerMagicResist;
-			if (num > _attackInfo.playerMagicResistCap)
+			resistPercent = _attackInfo.playerMagicResist;
+			if (resistPercent > _attackInfo.playerMagicResistCap)
 			{
-				num = _attackInfo.playerMagicResistCap;
+				resistPercent = _attackInfo.playerMagicResistCap;
 			}
 		}
 		else
 		{
-			num = _attackInfo.playerPhysicalResist;
-			if (num > _attackInfo.playerPhysicalResistCap)
+			resistPercent = _attackInfo.playerPhysicalResist;
+			if (resistPercent > _attackInfo.playerPhysicalResistCap)
 			{
-				num = _attackInfo.playerPhysicalResistCap;
+				resistPercent = _attackInfo.playerPhysicalResistCap;
 			}
 		}
-		int num2 = _attackInfo.enemyBaseDamage;
+		int finalDamage = _attackInfo.enemyBaseDamage;
 		// -1 means use the enemy's base damage.
 		if (_customDamage != -1)
 		{
-			num2 = _customDamage;
+			finalDamage = _customDamage;
 		}
-		num2 = Mathf.Max(0, num2 - _attackInfo.playerDamageReduction);
+		finalDamage = Mathf.Max(0, finalDamage - _attackInfo.playerDamageReduction);
 		// Flat reduction comes before the percentage. 10 damage, reduction 2, 25% resist: 8 -
 		// floor(2) = 6.
-		num2 = Mathf.Max(0, num2 - (int)Mathf.Floor((float)num2 * ((float)num / 100f)));
+		finalDamage = Mathf.Max(0, finalDamage - (int)Mathf.Floor((float)finalDamage * ((float)resistPercent / 100f)));
 		// Extra damage is added only if something got through, or a positive custom damage was
 		// given.
-		if (num2 > 0 || _customDamage > 0)
+		if (finalDamage > 0 || _customDamage > 0)
 		{
-			num2 += _attackInfo.enemyExtraDamage;
+			finalDamage += _attackInfo.enemyExtraDamage;
 		}
-		return num2;
+		return finalDamage;
 	}
 
 	public InfoPanelBase CreateInfoPanel()
