@@ -59,7 +59,7 @@ public class FakeIllusionOrbItem : InventoryItem
                 _x++;
             }
             _gridPos = new GridPos(owner.GridPosX + _x, owner.GridPosY + _y);
-            if (GameManager.gridManager.CurrentGrid.InBounds(_gridPos) && !GameManager.gridManager.CurrentGrid.IsEnemy(_gridPos.x, _gridPos.y) && ((GridFlags)(int)(GameManager.gridManager.CurrentGrid.GetGridFlags(_gridPos)) & GridFlags.Passable) > 0)
+            if (GameManager.gridManager.CurrentGrid.InBounds(_gridPos) && !GameManager.gridManager.CurrentGrid.IsEnemy(_gridPos.x, _gridPos.y) && (GameManager.gridManager.CurrentGrid.GetGridFlags(_gridPos) & GridFlags.Passable) > 0)
             {
                 spawn = true;
             }

@@ -13,7 +13,7 @@ public class PuzzleBoss01 : EnemyBoss
     protected override void SetupLife()
     {
         base.SetupLife();
-        HealthMax = (int)(HealthMax * 2);
+        HealthMax = HealthMax * 2;
         Health = HealthMax;
     }
 }

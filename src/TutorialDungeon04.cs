@@ -54,7 +54,7 @@ public class TutorialDungeon04 : DungeonBuilderBase {
 		RemoveItemEventType(typeof(DungeonExitSpawnEvent));
 		// Removes one health potion and one mana potion from the player's starting inventory,
 		// leaving only the potions placed on the map.
-		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), (InventoryItem)PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(HealthPotionItem))));
-		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), (InventoryItem)PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(ManaPotionItem))));
+		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(HealthPotionItem))));
+		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(ManaPotionItem))));
 	}
 }

@@ -108,7 +108,7 @@ public class TutorialDungeonLiveFire : DungeonBuilderBase {
 		RemoveItemEventType(typeof(DungeonExitSpawnEvent));
 		// Removes one starting health potion and one starting mana potion, so the player relies on
 		// the potions placed along the route.
-		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), (InventoryItem)PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(HealthPotionItem))));
-		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), (InventoryItem)PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(ManaPotionItem))));
+		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(HealthPotionItem))));
+		EventManager.AddEvent(new InventoryRemoveItemEvent(PlayerObject.GetPlayer(), PlayerObject.GetPlayer().Inventory.GetItemByType( typeof(ManaPotionItem))));
 	}
 }

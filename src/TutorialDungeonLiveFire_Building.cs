@@ -26,7 +26,7 @@ public class TutorialDungeonLiveFire_Building : DungeonBuildingBase {
 		// Click events are queued in this order: choose the dungeon, then human race, then the
 		// tutorial fighter class, then start play. The player therefore enters without making any
 		// choice.
-		buildingButton.AddEvent(MouseEventType.mouseClick, typeof(SetDungeonEvent), new System.Object[] { (DungeonBuilderBase)Dungeon, string.Empty, false } );
+		buildingButton.AddEvent(MouseEventType.mouseClick, typeof(SetDungeonEvent), new System.Object[] { Dungeon, string.Empty, false } );
 		buildingButton.AddEvent(MouseEventType.mouseClick, typeof(RaceChoiceEvent), new System.Object[] { typeof(RaceHuman), TextManager.getTextManager().GetText("RaceName_Human") } );
 		buildingButton.AddEvent(MouseEventType.mouseClick, typeof(ClassChoiceEvent), new System.Object[] { typeof(ClassTutorialFighter), TextManager.getTextManager().GetText("ClassName_TutorialFighter") } );
 		buildingButton.AddEvent(MouseEventType.mouseClick, typeof(GoPlayEvent), new System.Object[]{} );

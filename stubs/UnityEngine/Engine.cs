@@ -380,8 +380,7 @@ namespace UnityEngine
 
 		static void MousePass()
 		{
-			float z;
-			Collider hit = Raycast(mouse, out z);
+			Collider hit = Raycast(mouse, out _);
 			GameObject hitGo = hit == null ? null : hit.gameObject;
 			if (GetButtonDown0())
 			{

@@ -185,11 +185,9 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
 		static Task queue = Task.CompletedTask;
-		readonly Task task;
 		volatile bool m_Done;
 		string m_Text = string.Empty;
 		string m_Error;
-		byte[] m_Bytes = new byte[0];
 		public readonly string url;
 
 		public WWW(string url) : this(url, null) { }
@@ -204,7 +202,7 @@ namespace UnityEngine
 				return;
 			}
 			// Requests reach the service one at a time, in the order they were made.
-			lock (client) task = queue = queue.ContinueWith(async _ =>
+			lock (client) queue = queue.ContinueWith(async _ =>
 			{
 				try
 				{
@@ -212,7 +210,6 @@ namespace UnityEngine
 					if (form != null) resp = await client.PostAsync(target, new FormUrlEncodedContent(form.fields));
 					else resp = await client.GetAsync(target);
 					byte[] body = await resp.Content.ReadAsByteArrayAsync();
-					m_Bytes = body;
 					m_Text = System.Text.Encoding.UTF8.GetString(body);
 					if (!resp.IsSuccessStatusCode) m_Error = ((int)resp.StatusCode) + " " + resp.ReasonPhrase;
 				}

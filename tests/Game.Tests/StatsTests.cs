@@ -197,7 +197,7 @@ public class StatsTests
 		RunWithKills(2);
 		Assert.DoesNotContain("\"UI_Exit\"", Play.Screen());
 		ToScoreScreenAndBack();
-		Assert.Equal(2, (int)Play.IC.EncouragementValues["totalMonsterKills"]);
+		Assert.Equal(2, Play.IC.EncouragementValues["totalMonsterKills"]);
 
 		// a run one kill short of the best: the bubble holds the exit until its button is clicked
 		RunWithKills(1);
@@ -206,7 +206,7 @@ public class StatsTests
 		Assert.Equal("GameplayScene", EngineHost.CurrentScene);
 		Play.ClickText("UI_Exit");
 		ToScoreScreenAndBack();
-		Assert.Equal(2, (int)Play.IC.EncouragementValues["totalMonsterKills"]);
+		Assert.Equal(2, Play.IC.EncouragementValues["totalMonsterKills"]);
 		Assert.Equal("", Play.Crashes());
 	}
 }
