@@ -103,7 +103,7 @@ static class Program
 
 	static void Frames(int n) { for (int i = 0; i < n; i++) EngineHost.Frame(Step); }
 
-	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+	static float ParseFloat(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
 	static void Press(int button, float x, float y)
 	{
@@ -127,7 +127,7 @@ static class Program
 				case "rightclick":
 				case "doubleclick":
 					{
-						float x = F(p[1]), y = F(p[2]);
+						float x = ParseFloat(p[1]), y = ParseFloat(p[2]);
 						EngineHost.SetMousePosition(x, y);
 						Frames(1);
 						Press(cmd == "rightclick" ? 1 : 0, x, y);
@@ -137,7 +137,7 @@ static class Program
 					}
 				case "drag":
 					{
-						float x1 = F(p[1]), y1 = F(p[2]), x2 = F(p[3]), y2 = F(p[4]);
+						float x1 = ParseFloat(p[1]), y1 = ParseFloat(p[2]), x2 = ParseFloat(p[3]), y2 = ParseFloat(p[4]);
 						EngineHost.SetMousePosition(x1, y1);
 						Frames(1);
 						EngineHost.SetMouseButton(0, true);
@@ -167,7 +167,7 @@ static class Program
 					break;
 				case "wait":
 					{
-						Wait(F(p[1]));
+						Wait(ParseFloat(p[1]));
 						break;
 					}
 				case "screen":

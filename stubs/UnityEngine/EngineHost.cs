@@ -27,7 +27,7 @@ namespace UnityEngine
 		/// <summary>Where Debug.Log lines go (standard error by default); a new sink gets each exception's first prints again.</summary>
 		public static Action<string> LogSink { get { return Engine.logSink; } set { Engine.logSink = value ?? (s => Console.Error.WriteLine(s)); Engine.exceptionCounts.Clear(); } }
 
-		static string F(float v) { return v.ToString("0", CultureInfo.InvariantCulture); }
+		static string Pixels(float v) { return v.ToString("0", CultureInfo.InvariantCulture); }
 
 		class Reach
 		{
@@ -112,7 +112,7 @@ namespace UnityEngine
 			sb.Append("texts:\n");
 			foreach (var t in texts)
 			{
-				sb.Append("  \"").Append(OneLine(t.Value)).Append("\" at ").Append(F(t.Key.x)).Append(',').Append(F(t.Key.y));
+				sb.Append("  \"").Append(OneLine(t.Value)).Append("\" at ").Append(Pixels(t.Key.x)).Append(',').Append(Pixels(t.Key.y));
 				// a collider nearer than the text at its point (e.g. a panel laid over it)
 				float cz;
 				Collider cover = Engine.Raycast(t.Key, out cz);
@@ -128,8 +128,8 @@ namespace UnityEngine
 					float x0 = it.rect.x, x1 = it.rect.x + it.rect.width;
 					float y0 = Screen.height - it.rect.y - it.rect.height, y1 = Screen.height - it.rect.y;
 					sb.Append("  ").Append(it.kind).Append(" \"").Append(OneLine(it.text ?? "")).Append("\" rect ")
-					  .Append(F(x0)).Append(',').Append(F(y0)).Append(" - ").Append(F(x1)).Append(',').Append(F(y1))
-					  .Append(" click ").Append(F((x0 + x1) / 2)).Append(',').Append(F((y0 + y1) / 2));
+					  .Append(Pixels(x0)).Append(',').Append(Pixels(y0)).Append(" - ").Append(Pixels(x1)).Append(',').Append(Pixels(y1))
+					  .Append(" click ").Append(Pixels((x0 + x1) / 2)).Append(',').Append(Pixels((y0 + y1) / 2));
 					if (it.focused) sb.Append(" (focused)");
 					sb.Append('\n');
 				}
@@ -148,9 +148,9 @@ namespace UnityEngine
 					if (d < bd) { bd = d; bestP = p; }
 				}
 				sb.Append("  ").Append(Describe(r.c)).Append(" rect ")
-				  .Append(F(Math.Max(0f, r.minX - step / 2f))).Append(',').Append(F(Math.Max(0f, r.minY - step / 2f))).Append(" - ")
-				  .Append(F(Math.Min(Screen.width, r.maxX + step / 2f))).Append(',').Append(F(Math.Min(Screen.height, r.maxY + step / 2f)))
-				  .Append(" click ").Append(F(bestP.x)).Append(',').Append(F(bestP.y))
+				  .Append(Pixels(Math.Max(0f, r.minX - step / 2f))).Append(',').Append(Pixels(Math.Max(0f, r.minY - step / 2f))).Append(" - ")
+				  .Append(Pixels(Math.Min(Screen.width, r.maxX + step / 2f))).Append(',').Append(Pixels(Math.Min(Screen.height, r.maxY + step / 2f)))
+				  .Append(" click ").Append(Pixels(bestP.x)).Append(',').Append(Pixels(bestP.y))
 				  .Append(" z ").Append(r.z.ToString("0.##", CultureInfo.InvariantCulture));
 				if (r.texts.Count > 0) sb.Append(" texts \"").Append(string.Join("\" \"", r.texts)).Append('"');
 				sb.Append('\n');

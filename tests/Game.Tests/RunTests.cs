@@ -7,7 +7,6 @@ using Xunit;
 public class RunTests
 {
 
-	/// <summary>Clicks the clickable that shows the text key, or else the text's own point.</summary>
 	/// <summary>
 	/// Clicks the button whose label is the text key: the button under the label, or, when the label
 	/// (a text longer than the button) starts left of it, the first button on its row right of where
