@@ -14,7 +14,7 @@ public class AcidBlob : EnemyBase
     {
         base.SetupLife();
         // Blobs have 85% of base health, truncated: 20 base gives 17.
-        HealthMax = (int)((float)HealthMax * 0.85f);
+        HealthMax = (int)(HealthMax * 0.85f);
         Health = HealthMax;
     }
 }

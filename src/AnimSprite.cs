@@ -120,7 +120,7 @@ public class AnimSprite : AnimBase {
 					}
 				} else {
 					//calculate the new mainTextureOffset to move along the frames of the animation strip
-					Vector2 uvOffset = new Vector2(startingUV.x + xFrameOffset * (float)currentFrame, startingUV.y);
+					Vector2 uvOffset = new Vector2(startingUV.x + xFrameOffset * currentFrame, startingUV.y);
 					
 					
 					//assign the new UV
@@ -139,7 +139,7 @@ public class AnimSprite : AnimBase {
 		currentFrame = UnityEngine.Random.Range(0, numFrames-1);
 		
 		//calculate the new mainTextureOffset
-		Vector2 uvOffset = new Vector2(startingUV.x + xFrameOffset * (float)currentFrame, startingUV.y);
+		Vector2 uvOffset = new Vector2(startingUV.x + xFrameOffset * currentFrame, startingUV.y);
 		
 		
 		//assign the new UV
@@ -170,7 +170,7 @@ public class AnimSprite : AnimBase {
 		currentFrame = 0;
 		
 		//calculate the new mainTextureOffset
-		Vector2 uvOffset = new Vector2(startingUV.x + xFrameOffset * (float)currentFrame, startingUV.y);
+		Vector2 uvOffset = new Vector2(startingUV.x + xFrameOffset * currentFrame, startingUV.y);
 		
 		//jump back to the first frame
 		Material material = animatedSprite.Material;

@@ -177,16 +177,16 @@ public class AnimationHandler : GameEventHandler
             SpriteBase _spriteBase = _event.player.Class.GetSprite();
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             _animGeneral.AddChild(_spriteBase);
-            ((Component)_spriteBase).transform.localPosition = new Vector3(0f, 0f, 0f);
+            _spriteBase.transform.localPosition = new Vector3(0f, 0f, 0f);
             GameManager.gridManager.CurrentGrid.AddChild(_animGeneral);
-            ((Component)_animGeneral).transform.localPosition = new Vector3((float)_event.player.GridPosX, (float)_event.player.GridPosY, -1f);
+            _animGeneral.transform.localPosition = new Vector3(_event.player.GridPosX, _event.player.GridPosY, -1f);
             _animGeneral.TimeToLive = _num;
             _animGeneral.Play(0f, true);
         }
         int _gibBudget = 35;
         float _gibTotal = 0f;
         // Each gib adds 0.4 to 1.6 to the counter, so the 35 budget gives roughly 22 to 88 gibs.
-        while (_gibTotal < (float)_gibBudget)
+        while (_gibTotal < _gibBudget)
         {
             Quaternion _quaternion = Quaternion.AngleAxis(Random.Range(0f, 360f), new Vector3(0f, 0f, 1f));
             float _gibSize = Random.Range(0.1f, 0.4f);
@@ -204,7 +204,7 @@ public class AnimationHandler : GameEventHandler
             AnimGib _animGib = AnimGib.CreateNew(_quaternion * (Vector3.down * (Vector3.Dot(Vector3.down, _vector) * _outSpeed)), Vector3.down * _gravity, Vector3.Dot(Vector3.forward, _vector) * _upSpeed, _spriteBase, _shadowSprite, GameManager.gridManager.CurrentGrid, true);
             _animGib.TimeToLive = Random.Range(0.5f, 1f);
             GameManager.gridManager.CurrentGrid.AddChild(_animGib);
-            ((Component)_animGib).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2f);
+            _animGib.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2f);
             _animGib.Play(_num, true);
         }
     }
@@ -231,9 +231,9 @@ public class AnimationHandler : GameEventHandler
             SpriteBase _spriteBase = _event.enemy.GetSprite(1f, 1f);
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             _animGeneral.AddChild(_spriteBase);
-            ((Component)_spriteBase).transform.localPosition = new Vector3(0f, 0f, 0f);
+            _spriteBase.transform.localPosition = new Vector3(0f, 0f, 0f);
             _event.enemy.ParentLevel.AddChild(_animGeneral);
-            ((Component)_animGeneral).transform.localPosition = new Vector3((float)_event.enemy.GridPosX, (float)_event.enemy.GridPosY, -1f);
+            _animGeneral.transform.localPosition = new Vector3(_event.enemy.GridPosX, _event.enemy.GridPosY, -1f);
             _animGeneral.TimeToLive = _num;
             _animGeneral.Play(0f, true);
         }
@@ -312,7 +312,7 @@ public class AnimationHandler : GameEventHandler
             AnimGib _animGib = AnimGib.CreateNew(_quaternion * (Vector3.down * (Vector3.Dot(Vector3.down, _vector) * _outSpeed)), Vector3.down * _gravity, Vector3.Dot(Vector3.forward, _vector) * _upSpeed, _spriteBase, _shadowSprite, _event.enemy.ParentLevel, true);
             _animGib.TimeToLive = Random.Range(0.5f, 1f);
             _event.enemy.ParentLevel.AddChild(_animGib);
-            ((Component)_animGib).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -4f);
+            _animGib.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -4f);
             _animGib.isCorrosive = _isCorrosive;
             // Bloodless (non-plant) gibs leave no blood and bounce once more, with more
             // restitution.
@@ -386,8 +386,8 @@ public class AnimationHandler : GameEventHandler
             _autoFrameEnabled = false;
         }
         AnimSprite _animSprite = AnimSprite.CreateNew(_text, new Vector4(0f, 0f, 64f, 64f), 20, _num, 1.5f, 1.5f, false, _autoFrameEnabled, true);
-        ((Component)_animSprite).transform.position = _vector;
-        ((Component)_animSprite).transform.localRotation = _event.randomRotation;
+        _animSprite.transform.position = _vector;
+        _animSprite.transform.localRotation = _event.randomRotation;
         AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/whiteparticle", 0.2f, 0.2f, 0f, 0.2f, 0.3f, 0f, 25, new Color[]
         {
             Color.red,
@@ -398,7 +398,7 @@ public class AnimationHandler : GameEventHandler
         }, false, new Vector3(7f, 2f, 0f), new Vector3(3f, 2f, 0f), new Vector3(0f, 0f, 0f), new Vector3(5f, 10f, 0f), true, ParticleShaderEnum.additive, true);
         _animParticles.SetDelay(0.001f, false);
         _animSprite.AddChildAnim(_animParticles);
-        ((Component)_animParticles).transform.localPosition = new Vector3(0.2f, 0f, 0f);
+        _animParticles.transform.localPosition = new Vector3(0.2f, 0f, 0f);
         _animSprite.Play(_event.delay, true);
     }
 
@@ -419,7 +419,7 @@ public class AnimationHandler : GameEventHandler
                     new Color(1f, 0f, 0f, 0.5f),
                     new Color(1f, 0f, 0f, 0f)
                 }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-                ((Component)_animParticles).transform.position = new Vector3(1f * _cellX + 0.5f, 1f * _cellY + 0.5f, -3.2f);
+                _animParticles.transform.position = new Vector3(1f * _cellX + 0.5f, 1f * _cellY + 0.5f, -3.2f);
                 _animParticles.Play(_event.delay, false);
             }
         }
@@ -439,7 +439,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 1f, 0.2f),
             new Color(1f, 1f, 1f, 0f)
         }, false, new Vector3(0f, 10f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 20f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive_soft, false, 2.5f, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay + 1f, false);
         AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/whiteparticle", 0.2f, 0.2f, 0f, 0.9f, 1.5f, 0.5f, 200, 200, new Color[]
         {
@@ -449,7 +449,7 @@ public class AnimationHandler : GameEventHandler
             Color.yellow,
             new Color(1f, 1f, 1f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 0f), new Vector3(0f, 0f, 0f), new Vector3(5f, 10f, 0f), true, ParticleShaderEnum.additive, false, 3.5f, true);
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay + 0.001f, false);
         for (float _cellX = 0f; _cellX < 20f; _cellX++)
         {
@@ -463,7 +463,7 @@ public class AnimationHandler : GameEventHandler
                     new Color(1f, 1f, 1f, 0.5f),
                     new Color(1f, 1f, 1f, 0f)
                 }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-                ((Component)_animParticles3).transform.position = new Vector3(1f * _cellX + 0.5f, 1f * _cellY + 0.5f, -3.2f);
+                _animParticles3.transform.position = new Vector3(1f * _cellX + 0.5f, 1f * _cellY + 0.5f, -3.2f);
                 _animParticles3.Play(_event.delay + 1f, false);
             }
         }
@@ -475,7 +475,7 @@ public class AnimationHandler : GameEventHandler
             new Color(0.5f, 0.5f, 0.5f, 0.5f),
             new Color(0f, 0f, 0f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles4).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles4.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles4.Play(_event.delay + 3.5f, false);
     }
 
@@ -487,12 +487,12 @@ public class AnimationHandler : GameEventHandler
     {
         // Column height in cells. The level is centred in 20 rows. Example: yBlocks 14 and y 3
         // give ceil(3) + 14 - 3 - 2 = 12.
-        float _num = (float)Mathf.CeilToInt((20f - _event.level.yBlocks) / 2) + _event.level.yBlocks - (float)_event.position.y - 2f;
+        float _num = (float)Mathf.CeilToInt((20f - _event.level.yBlocks) / 2) + _event.level.yBlocks - _event.position.y - 2f;
         SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().CreateBlankSprite(0.6f, _num, false);
         _spriteBase.SetColor(new Color(1f, 0.92f, 0.016f, 0.2f));
         _spriteBase.Material.shader = Shader.Find("Custom/Unlit/AlphaSelfIllum");
         _event.level.AddChild(_spriteBase);
-        ((Component)_spriteBase).transform.localPosition = new Vector3((float)_event.position.x + 0.2f, (float)(_event.position.y + 2), -2.1f);
+        _spriteBase.transform.localPosition = new Vector3(_event.position.x + 0.2f, _event.position.y + 2, -2.1f);
         // Skips the cap only when the level fills all 20 rows and the trophy is on the top row.
         if (_event.level.yBlocks < 20 || _event.position.y < 19)
         {
@@ -500,13 +500,13 @@ public class AnimationHandler : GameEventHandler
             _spriteBase2.SetColor(new Color(1f, 0.92f, 0.016f, 0.2f));
             _spriteBase2.Material.shader = Shader.Find("Custom/Unlit/AlphaSelfIllum");
             _event.level.AddChild(_spriteBase2);
-            ((Component)_spriteBase2).transform.localPosition = new Vector3((float)_event.position.x + 0.2f, (float)(_event.position.y + 1), -2.1f);
+            _spriteBase2.transform.localPosition = new Vector3(_event.position.x + 0.2f, _event.position.y + 1, -2.1f);
         }
         SpriteBase _spriteBase3 = SpriteLoader.GetSpriteLoader().CreateSprite("textures/Effects/lightPool_white", new Vector4(0f, 0f, 43f, 30f), 1.4333333f, 1f);
         _spriteBase3.SetColor(new Color(1f, 0.92f, 0.016f, 0.2f));
         _spriteBase3.Material.shader = Shader.Find("Custom/Unlit/AlphaSelfIllum");
         _event.level.AddChild(_spriteBase3);
-        ((Component)_spriteBase3).transform.localPosition = new Vector3((float)_event.position.x - 0.21666667f, (float)_event.position.y, 1f);
+        _spriteBase3.transform.localPosition = new Vector3(_event.position.x - 0.21666667f, _event.position.y, 1f);
         Color _color = new Color(1f, 0.92f, 0.016f, 1f);
         Color[] _colorList = new Color[]
         {
@@ -522,7 +522,7 @@ public class AnimationHandler : GameEventHandler
         {
             _animParticles = AnimParticles.CreateNew("textures/particles/sparkleParticle", 0.1f, 0.1f, 0f, 0.4f, 0.8f, 0.5f, 1, 2, _colorList, true, new Vector3(0f, 0f, 0f), new Vector3(0.3f, 0.3f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive, true, 1f, true);
             _event.level.AddChild(_animParticles);
-            ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f + (float)i, -2.15f);
+            _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f + i, -2.15f);
             _animParticles.Play(_event.delay + 1f, false);
         }
     }
@@ -537,7 +537,7 @@ public class AnimationHandler : GameEventHandler
             new Color(0.5f, 0.5f, 0.5f, 0.5f),
             new Color(0f, 0f, 0f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -10f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -10f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
     }
 
@@ -551,7 +551,7 @@ public class AnimationHandler : GameEventHandler
             Color.white,
             Color.white
         }, false, new Vector3(0f, 0f, 0f), new Vector3(1.5f, 1.5f, 0f), new Vector3(0f, 0f, 0f), new Vector3(5f, 10f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
     }
 
@@ -565,7 +565,7 @@ public class AnimationHandler : GameEventHandler
             Color.green,
             Color.green
         }, false, new Vector3(0f, 0f, 0f), new Vector3(3f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
     }
 
@@ -577,13 +577,13 @@ public class AnimationHandler : GameEventHandler
     {
         AnimColor _animColor = AnimColor.CreateNew(4f, 0f, 0.5f, false, true, true);
         AnimTransform _animTransform = AnimTransform.CreateNew("AnimationCLips/Rising", false, true, false);
-        ((Object)_animColor).name = "TextFadeAnime_" + _event.text;
+        _animColor.name = "TextFadeAnime_" + _event.text;
         _animColor.AddChildAnim(_animTransform);
-        ((Component)_animColor).transform.RotateAround(Vector3.forward, 3.1415926535897931f * _event.angle / 180f);
+        _animColor.transform.RotateAround(Vector3.forward, 3.1415926535897931f * _event.angle / 180f);
         TextMeshBase _textMeshBase = TextMeshBase.CreateNew("fonts/Arial 32");
         _textMeshBase.Text = _event.text;
         _animTransform.AddChild(_textMeshBase);
-        ((Component)_animColor).transform.position = new Vector3(_event.position.x - _textMeshBase.Width / 2f, _event.position.y + _textMeshBase.Height / 2f, _event.position.z);
+        _animColor.transform.position = new Vector3(_event.position.x - _textMeshBase.Width / 2f, _event.position.y + _textMeshBase.Height / 2f, _event.position.z);
         _animColor.Play(_event.delay, true);
     }
 
@@ -624,7 +624,7 @@ public class AnimationHandler : GameEventHandler
         _animParticles3.SimulateInWorldSpace = true;
         _animParticles.AddChildAnim(_animParticles2);
         _animParticles.AddChildAnim(_animParticles3);
-        ((Component)_animParticles3).transform.localPosition = new Vector3(0f, 0f, 0.02f);
+        _animParticles3.transform.localPosition = new Vector3(0f, 0f, 0.02f);
         EventManager.AddEvent(new AnimSpellLoadEvent(_animParticles));
     }
 
@@ -653,13 +653,13 @@ public class AnimationHandler : GameEventHandler
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             float _sparkSpeed = Random.Range(1.8f, 2f);
             float _angle = Random.Range(0f, 360f);
-            ((Component)_animGeneral).transform.position = ((Component)mouseAnim).transform.position;
+            _animGeneral.transform.position = mouseAnim.transform.position;
             _animGeneral.TimeToLive = 0.41f;
             _animGeneral.Velocity = Quaternion.AngleAxis(_angle, Vector3.forward) * (Vector3.up * _sparkSpeed);
             float _impulseTime = Random.Range(0.1f, 0.2f);
             // The impulse turns the spark by a multiple of 20 degrees, from -60 to +40, because
             // the integer Random.Range excludes 3.
-            _animGeneral.AddImpulse(_impulseTime, Quaternion.AngleAxis(_angle + (float)Random.Range(-3, 3) * 20f, Vector3.forward) * (Vector3.up * _sparkSpeed));
+            _animGeneral.AddImpulse(_impulseTime, Quaternion.AngleAxis(_angle + Random.Range(-3, 3) * 20f, Vector3.forward) * (Vector3.up * _sparkSpeed));
             _animGeneral.SetTrail(Random.Range(0.04f, 0.05f), 0.02f, 0.3f);
             _animGeneral.AddColor(new Color(0.145f, 0.788f, 1f, 0.6f), 0f);
             _animGeneral.AddColor(new Color(0.0196f, 0.235f, 0.502f, 0f), 0.4f);
@@ -679,7 +679,7 @@ public class AnimationHandler : GameEventHandler
         }
         mouseAnim = _event.anim;
         GameManager.mouseFollower.AddChild(mouseAnim);
-        ((Component)mouseAnim).transform.localPosition = (Vector3)new Vector4(0f, 0f, 0f);
+        mouseAnim.transform.localPosition = (Vector3)new Vector4(0f, 0f, 0f);
         mouseAnim.Play(0.1f, true);
     }
 
@@ -718,8 +718,8 @@ public class AnimationHandler : GameEventHandler
         }, false, new Vector3(0f, 0.5f, 0f), new Vector3(0f, 0.4f, 0f), new Vector3(0f, 0f, 0f), Vector3.zero, false, ParticleShaderEnum.alpha_blended, false, 1f, true);
         _animParticles.SetDelay(0.001f, false);
         _animParticles2.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         _animParticles2.Play(_event.delay, true);
     }
@@ -744,8 +744,8 @@ public class AnimationHandler : GameEventHandler
         }, false, new Vector3(0f, 0.5f, 0f), new Vector3(0f, 0.4f, 0f), new Vector3(0f, 0f, 0f), Vector3.zero, false, ParticleShaderEnum.alpha_blended, false, 1f, true);
         _animParticles.SetDelay(0.001f, false);
         _animParticles2.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         _animParticles2.Play(_event.delay, true);
     }
@@ -762,7 +762,7 @@ public class AnimationHandler : GameEventHandler
         };
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/bubbleparticlehihole", 0.3f, 0.3f, 1f, 0.5f, 0.8f, 0.5f, 50, 100, _colorList, true, Vector3.zero, new Vector3(0.1f, 0.1f, 0f), new Vector3(0f, 2f, 0f), Vector3.zero, true, ParticleShaderEnum.alpha_blended, false, 0.5f, true);
         _animParticles.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
     }
 
@@ -777,7 +777,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0.5f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         _animParticles.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         Color[] _colorList = new Color[]
         {
@@ -789,7 +789,7 @@ public class AnimationHandler : GameEventHandler
         };
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/sparkleParticle", 0.2f, 0.5f, 0f, 0.4f, 0.5f, 0.5f, 50, _colorList, false, new Vector3(0f, 0f, 0f), new Vector3(0.75f, 0.5f, 0f), new Vector3(0f, -4f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         _animParticles2.SetDelay(0.001f, false);
-        ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay, true);
     }
 
@@ -804,7 +804,7 @@ public class AnimationHandler : GameEventHandler
             new Color(0.6f, 0f, 0f, 0f)
         }, false, new Vector3(-0.3f, -0.75f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.alpha_blended, true);
         _animParticles.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.8f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.8f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/protection_half2", 2f, 2f, 0f, 0.85f, 0.85f, 0f, 1, new Color[]
         {
@@ -815,7 +815,7 @@ public class AnimationHandler : GameEventHandler
             new Color(0.6f, 0f, 0f, 0f)
         }, false, new Vector3(0.3f, -0.75f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.alpha_blended, true);
         _animParticles2.SetDelay(0.001f, false);
-        ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.8f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.8f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay, true);
     }
 
@@ -830,7 +830,7 @@ public class AnimationHandler : GameEventHandler
             new Color(0.6f, 0f, 0f, 0f)
         }, false, new Vector3(0f, -0.75f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.alpha_blended, true);
         _animParticles.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.8f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.8f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
     }
 
@@ -845,7 +845,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 1f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         _animParticles.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         // About 13 hearts, 0.02 seconds apart. Each starts within one cell of the centre and flies
         // outward.
@@ -863,7 +863,7 @@ public class AnimationHandler : GameEventHandler
             };
             AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/health", 1.5f, 1.5f, -0.95f, 0.25f, 0.25f, 0f, 1, _colorList, false, new Vector3(-_offsetX * 4f, -_offsetY * 4f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive_soft, true);
             _animParticles2.SetDelay(0.001f + _heartDelay, false);
-            ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + 0.5f + _offsetX, _event.position.y + 0.5f + _offsetY, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
+            _animParticles2.transform.localPosition = new Vector3(_event.position.x + 0.5f + _offsetX, _event.position.y + 0.5f + _offsetY, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
             _animParticles2.Play(_event.delay, true);
         }
     }
@@ -891,7 +891,7 @@ public class AnimationHandler : GameEventHandler
             };
             AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/stickman1", 1.5f, 1.5f, 0f, 0.45f - _imageDelay, 0.45f - _imageDelay, 0f, 1, _colorList, false, new Vector3(4.5f, 0f, -0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
             _animParticles.SetDelay(0.001f + _imageDelay, false);
-            ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x - 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+            _animParticles.transform.localPosition = new Vector3(_event.position.x - 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
             _animParticles.Play(_event.delay, true);
         }
     }
@@ -919,7 +919,7 @@ public class AnimationHandler : GameEventHandler
             // afterimages slide toward the destination.
             AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/stickman1", 1.5f, 1.5f, 0f, 0.45f - _imageDelay, 0.45f - _imageDelay, 0f, 1, _colorList, false, new Vector3(2.25f * (_event.toPosition.x - _event.fromPosition.x), 2.25f * (_event.toPosition.y - _event.fromPosition.y), -0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
             _animParticles.SetDelay(0.001f + _imageDelay, false);
-            ((Component)_animParticles).transform.localPosition = new Vector3(_event.fromPosition.x + 0.5f, _event.fromPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+            _animParticles.transform.localPosition = new Vector3(_event.fromPosition.x + 0.5f, _event.fromPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
             _animParticles.Play(_event.delay, true);
         }
     }
@@ -934,11 +934,11 @@ public class AnimationHandler : GameEventHandler
         // off-grid.
         if (_event.revealSprite != null && _playerObject != null && _playerObject.GridPosX > -1)
         {
-            Vector3 _vector = new Vector3((float)_event.position.x - (float)_playerObject.GridPosX + Random.Range(-0.4f, 0.4f), (float)_event.position.y - (float)_playerObject.GridPosY + Random.Range(-0.2f, 0.2f), 0f);
+            Vector3 _vector = new Vector3(_event.position.x - (float)_playerObject.GridPosX + Random.Range(-0.4f, 0.4f), _event.position.y - (float)_playerObject.GridPosY + Random.Range(-0.2f, 0.2f), 0f);
             _vector.Normalize();
             Vector3 _vect;
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
-            ((Component)_animGeneral).transform.position = ((Component)_event.revealSprite).transform.position;
+            _animGeneral.transform.position = _event.revealSprite.transform.position;
             // Detaches the sprite from its current parent before it is adopted, so it is owned
             // only by the animation.
             if (_event.revealSprite.Parent != null)
@@ -946,7 +946,7 @@ public class AnimationHandler : GameEventHandler
                 _event.revealSprite.Parent.RemoveChild(_event.revealSprite);
             }
             _animGeneral.AddChild(_event.revealSprite);
-            ((Component)_event.revealSprite).transform.localPosition = new Vector3(0f, 0f, -1f);
+            _event.revealSprite.transform.localPosition = new Vector3(0f, 0f, -1f);
             // The flip axis is perpendicular to the direction from the player, so the tile turns
             // over away from them.
             _vect = Vector3.Cross(_vector, Vector3.back);
@@ -969,18 +969,18 @@ public class AnimationHandler : GameEventHandler
         PlayerObject _playerObject = GameManager.player;
         if (_event.revealSprite != null && _playerObject != null && _playerObject.GridPosX > -1)
         {
-            Vector3 _vector = new Vector3((float)_event.position.x - (float)_playerObject.GridPosX + Random.Range(-0.4f, 0.4f), (float)_event.position.y - (float)_playerObject.GridPosY + Random.Range(-0.2f, 0.2f), 0f);
+            Vector3 _vector = new Vector3(_event.position.x - (float)_playerObject.GridPosX + Random.Range(-0.4f, 0.4f), _event.position.y - (float)_playerObject.GridPosY + Random.Range(-0.2f, 0.2f), 0f);
             _vector.Normalize();
             Vector3 _axis;
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             _event.parentLevel.AddChild(_animGeneral);
-            ((Component)_animGeneral).transform.localPosition = new Vector3((float)_event.position.x + 0.5f, (float)_event.position.y + 0.5f, -2f);
+            _animGeneral.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2f);
             if (_event.revealSprite.Parent != null)
             {
                 _event.revealSprite.Parent.RemoveChild(_event.revealSprite);
             }
             _animGeneral.AddChild(_event.revealSprite);
-            ((Component)_event.revealSprite).transform.localPosition = new Vector3(0f, 0f, -1f);
+            _event.revealSprite.transform.localPosition = new Vector3(0f, 0f, -1f);
             _axis = Vector3.Cross(_vector, Vector3.back);
             _animGeneral.AddChildRotation(0f, Quaternion.AngleAxis(0f, _axis));
             float _swing = 1f;
@@ -1016,7 +1016,7 @@ public class AnimationHandler : GameEventHandler
         };
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/eye", 2f, 2f, 0f, 1f, 1f, 0f, 10, 10, _colorList, false, new Vector3(0f, 0f, 0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, false, 0.2f, true);
         _animParticles.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
     }
 
@@ -1034,7 +1034,7 @@ public class AnimationHandler : GameEventHandler
         };
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/eye", 2f, 2f, 0f, 1f, 1f, 0f, 10, 10, _colorList, false, new Vector3(0f, 0f, 0.1f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, false, 0.2f, true);
         _animParticles.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
     }
 
@@ -1052,16 +1052,16 @@ public class AnimationHandler : GameEventHandler
         float _flySpeed = 3f;
         float _partSize = 1f;
         AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(_flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x - 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x - 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(0f - _flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 1.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 1.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(0f, _flySpeed, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y - 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y - 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", _partSize, _partSize, 0f, _partLife, _partLife, 0f, 1, _colorList, false, new Vector3(0f, 0f - _flySpeed, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 1.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 1.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/whiteparticle", 0.2f, 0.2f, 0f, 0.3f, 0.6f, 0f, 25, new Color[]
         {
@@ -1071,7 +1071,7 @@ public class AnimationHandler : GameEventHandler
             Color.white,
             Color.white
         }, false, new Vector3(0f, 0f, 0f), new Vector3(1.5f, 1.5f, 0f), new Vector3(0f, 0f, 0f), new Vector3(5f, 10f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay + _partLife, false);
         _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection", 2f, 2f, 0f, 0.6f, 0.6f, 0f, 1, new Color[]
         {
@@ -1081,7 +1081,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0f, 0.3f),
             new Color(1f, 1f, 0f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay + _partLife, false);
     }
 
@@ -1096,7 +1096,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0f, 0.3f),
             new Color(1f, 1f, 0f, 0f)
         }, false, new Vector3(0f - _flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles = AnimParticles.CreateNewOneShot("textures/particles/protection_half2", 2f, 2f, 0f, 0.6f, 0.6f, 0f, 1, new Color[]
         {
@@ -1106,7 +1106,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 0f, 0.3f),
             new Color(1f, 1f, 0f, 0.0f)
         }, false, new Vector3(_flySpeed, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
     }
 
@@ -1130,8 +1130,8 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 1f, 0f)
         };
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/offRing", 0.2f, 0.5f, 2f, 0.4f, 1f, 0.25f, 40, _colorList, false, new Vector3(0f, 0f, 0f), new Vector3(1.5f, 1.5f, 0f), default(Vector3), new Vector3(3f, 3f, 0f), true, true, 0f, 0.3f, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles2.Play(_event.delay, false);
     }
@@ -1171,9 +1171,9 @@ public class AnimationHandler : GameEventHandler
             _event.enemy.ParentLevel.AddChild(_animParticles);
             _event.enemy.ParentLevel.AddChild(_animParticles2);
             _event.enemy.ParentLevel.AddChild(_animParticles3);
-            ((Component)_animParticles).transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3.2f);
-            ((Component)_animParticles2).transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3.2f);
-            ((Component)_animParticles3).transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3.19f);
+            _animParticles.transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3.2f);
+            _animParticles2.transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3.2f);
+            _animParticles3.transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3.19f);
             _animParticles.Play(_event.delay, false);
             _animParticles2.Play(_event.delay, false);
             _animParticles3.Play(_event.delay, false);
@@ -1189,7 +1189,7 @@ public class AnimationHandler : GameEventHandler
                 new Color(0f, 0f, 0f, 0f)
             }, true, new Vector3(0f, 1f, 0f), new Vector3(0.05f, 0.05f, 0f), new Vector3(0f, -0.2f, 0f), new Vector3(0.12f, 0.12f, 0f), true, true, 0f, 10f, ParticleShaderEnum.alpha_blended, true);
             _event.enemy.ParentLevel.AddChild(_animParticles4);
-            ((Component)_animParticles4).transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -2.9f);
+            _animParticles4.transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -2.9f);
             _animParticles4.Play(_event.delay, false);
         }
     }
@@ -1228,10 +1228,10 @@ public class AnimationHandler : GameEventHandler
             new Color(0.35f, 0.35f, 0.35f, 0.2f),
             new Color(0.2f, 0.2f, 0.2f, 0f)
         }, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 0.5f, 0f), new Vector3(0f, -1f, 0f), new Vector3(3f, 3f, 0f), true, true, 0f, 10f, ParticleShaderEnum.alpha_blended, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles3).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles4).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2.99f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles3.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles4.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2.99f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles2.Play(_event.delay, false);
         _animParticles3.Play(_event.delay + 0.3f, false);
@@ -1270,12 +1270,12 @@ public class AnimationHandler : GameEventHandler
         }, true, new Vector3(0f, 0.1f, 0f), new Vector3(0.25f, 0.25f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.25f, 0.25f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 2.5f, true);
         float _offsetX = Random.Range(0.1f, 0.9f);
         float _offsetY = Random.Range(0.1f, 0.9f);
-        ((Component)_animParticles5).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles6).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles5.transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles6.transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _offsetX = Random.Range(0.1f, 0.9f);
         _offsetY = Random.Range(0.1f, 0.9f);
-        ((Component)_animParticles7).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles8).transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles7.transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles8.transform.position = new Vector3(_event.position.x + _offsetX, _event.position.y + _offsetY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles5.Play(_event.delay + 0.2f, false);
         _animParticles6.Play(_event.delay + 0.2f, false);
         _animParticles7.Play(_event.delay + 0.2f, false);
@@ -1297,10 +1297,10 @@ public class AnimationHandler : GameEventHandler
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/stoneParticle", 0.5f, 1f, -0.8f, 0.2f, 1f, 0.5f, 15, _colorList, true, new Vector3(-1.2f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0f, 0f), new Vector3(0f, 0f, 0f), false, true, 0f, 100f, ParticleShaderEnum.alpha_blended, true);
         AnimParticles _animParticles3 = AnimParticles.CreateNewOneShot("textures/particles/stoneParticle", 0.5f, 1f, -0.8f, 0.2f, 1f, 0.5f, 15, _colorList, true, new Vector3(0f, 1.2f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, -0.5f, 0f), new Vector3(0f, 0f, 0f), false, true, 0f, 100f, ParticleShaderEnum.alpha_blended, true);
         AnimParticles _animParticles4 = AnimParticles.CreateNewOneShot("textures/particles/stoneParticle", 0.5f, 1f, -0.8f, 0.2f, 1f, 0.5f, 15, _colorList, true, new Vector3(0f, -1.2f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0.5f, 0f), new Vector3(0f, 0f, 0f), false, true, 0f, 100f, ParticleShaderEnum.alpha_blended, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles3).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles4).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles3.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles4.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         _animParticles2.Play(_event.delay, true);
         _animParticles3.Play(_event.delay, true);
@@ -1349,10 +1349,10 @@ public class AnimationHandler : GameEventHandler
             color
         };
         AnimParticles _animParticles4 = AnimParticles.CreateNewOneShot("textures/particles/smoke4", 0.7f, 1f, -0.8f, 0.2f, 0.6f, 0.5f, 5, _colorList, true, new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0f), new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 0f), true, true, 0f, 100f, ParticleShaderEnum.alpha_blended, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles3).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles4).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles3.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles4.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         _animParticles2.Play(_event.delay, true);
         _animParticles3.Play(_event.delay, true);
@@ -1361,7 +1361,7 @@ public class AnimationHandler : GameEventHandler
         {
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             float _lifetime = Random.Range(0.7f, 1.2f);
-            ((Component)_animGeneral).transform.position = new Vector3(_event.position.x + 0.5f + Random.Range(-0.3f, 0.3f), _event.position.y + 0.5f + Random.Range(-0.3f, 0.3f), -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+            _animGeneral.transform.position = new Vector3(_event.position.x + 0.5f + Random.Range(-0.3f, 0.3f), _event.position.y + 0.5f + Random.Range(-0.3f, 0.3f), -3f) + GameManager.gridManager.CurrentGrid.transform.position;
             _animGeneral.TimeToLive = _lifetime + 0.01f;
             _animGeneral.Velocity = new Vector3(Random.Range(-1.5f, 1.5f), Random.Range(-1f, 3f), Random.Range(-0.01f, 0.02f));
             _animGeneral.AddAcceleration(0f, new Vector3(0f, -1.5f, 0f));
@@ -1383,7 +1383,7 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 0f, 0f, 0.4f),
             new Color(1f, 0f, 0f, 0f)
         }, false, new Vector3(0f, 1.4f, 0f), new Vector3(0.2f, 0.2f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.alpha_blended, false, 0.75f, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3.5f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3.5f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
     }
 
@@ -1416,9 +1416,9 @@ public class AnimationHandler : GameEventHandler
         AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/stoneParticle", 0.5f, 1f, -0.8f, 2f, 2f, 0.5f, 15, _colorList, true, new Vector3(1.2f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(-0.5f, 0f, 0f), new Vector3(0f, 0f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, true);
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/stoneParticle", 0.5f, 1f, -0.8f, 2f, 2f, 0.5f, 15, _colorList2, true, new Vector3(-1.2f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0f, 0f), new Vector3(0f, 0f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, true);
         AnimParticles _animParticles3 = AnimParticles.CreateNewOneShot("textures/particles/stoneParticle", 0.5f, 1f, -0.8f, 2f, 2f, 0.5f, 15, _colorList3, true, new Vector3(0f, 1.2f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, -0.5f, 0f), new Vector3(0f, 0f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles3).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles3.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, 1f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, true);
         _animParticles2.Play(_event.delay, true);
         _animParticles3.Play(_event.delay, true);
@@ -1438,10 +1438,10 @@ public class AnimationHandler : GameEventHandler
         AnimParticles _animParticles2 = AnimParticles.CreateNewOneShot("textures/particles/teleportParticle", 0.8f, 1f, 0f, 0.4f, 0.8f, 0.01f, 12, _colorList, true, new Vector3(0f, 0f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
         AnimParticles _animParticles3 = AnimParticles.CreateNewOneShot("textures/particles/sparkleParticle", 0.2f, 0.5f, 0f, 0.4f, 0.8f, 1f, 15, _colorList, true, new Vector3(0f, 0f, 0f), new Vector3(0.2f, 0.2f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive, true);
         AnimParticles _animParticles4 = AnimParticles.CreateNewOneShot("textures/particles/sparkleParticle", 0.2f, 0.5f, 0f, 0.4f, 0.8f, 1f, 15, _colorList, true, new Vector3(0f, 0f, 0f), new Vector3(0.2f, 0.2f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.toPosition.x + 0.5f, _event.toPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.fromPosition.x + 0.5f, _event.fromPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles3).transform.position = new Vector3(_event.toPosition.x + 0.5f, _event.toPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles4).transform.position = new Vector3(_event.fromPosition.x + 0.5f, _event.fromPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.toPosition.x + 0.5f, _event.toPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.fromPosition.x + 0.5f, _event.fromPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles3.transform.position = new Vector3(_event.toPosition.x + 0.5f, _event.toPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles4.transform.position = new Vector3(_event.fromPosition.x + 0.5f, _event.fromPosition.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles2.Play(_event.delay, false);
         _animParticles3.Play(_event.delay, false);
@@ -1460,7 +1460,7 @@ public class AnimationHandler : GameEventHandler
         };
         AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/sparkleParticle", 0.1f, 0.3f, -0.5f, 0.4f, 0.8f, 0.8f, 25, _colorList, true, new Vector3(0f, 0.5f, 0f), new Vector3(0f, 0.2f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.1f, 0.2f, 0f), false, ParticleShaderEnum.additive, true);
         _event.parentLevel.AddChild(_animParticles);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f);
+        _animParticles.transform.localPosition = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f);
         _animParticles.Play(_event.delay, false);
     }
 
@@ -1482,10 +1482,10 @@ public class AnimationHandler : GameEventHandler
             new Color(1f, 1f, 1f, 0.2f),
             new Color(1f, 1f, 1f, 0f)
         }, false, new Vector3(0f, 10f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 20f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.additive_soft, false, 0.8f, true);
-        ((Component)_animParticles).transform.position = new Vector3( _event.gridPosX + 0.5f, _event.gridPosY + 0.5f, -3f ) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3( _event.gridPosX + 0.5f, _event.gridPosY + 0.5f, -3f ) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay + 0.01f, false);
         AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/whiteparticle", 0.2f, 0.2f, 0f, 0.9f, 1.2f, 0.5f, 200, 200, _colorList, false, new Vector3(0f, 0f, 0f), new Vector3(1f, 1f, 0f), new Vector3(0f, 0f, 0f), new Vector3(5f, 10f, 0f), true, ParticleShaderEnum.additive, false, 0.6f, true);
-        ((Component)_animParticles2).transform.position = new Vector3(_event.gridPosX + 0.5f, _event.gridPosY + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.gridPosX + 0.5f, _event.gridPosY + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay + 0.001f, false);
     }
 
@@ -1501,19 +1501,19 @@ public class AnimationHandler : GameEventHandler
         };
         Vector3 _vector = new Vector3(0f, -6f, 0f);
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f + 2f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f + 2f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         Vector3 _vector2 = new Vector3(0f, 6f, 0f);
         AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector2, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f - 2f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f - 2f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay, false);
         Vector3 _vector3 = new Vector3(-6f, 0f, 0f);
         AnimParticles _animParticles3 = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector3, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles3).transform.position = new Vector3(_event.position.x + 0.5f + 2f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles3.transform.position = new Vector3(_event.position.x + 0.5f + 2f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles3.Play(_event.delay, false);
         Vector3 _vector4 = new Vector3(6f, 0f, 0f);
         AnimParticles _animParticles4 = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector4, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles4).transform.position = new Vector3(_event.position.x + 0.5f - 2f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles4.transform.position = new Vector3(_event.position.x + 0.5f - 2f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles4.Play(_event.delay, false);
     }
 
@@ -1529,19 +1529,19 @@ public class AnimationHandler : GameEventHandler
         };
         Vector3 _vector = new Vector3(0f, 6f, 0f);
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         Vector3 _vector2 = new Vector3(0f, -6f, 0f);
         AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector2, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles2.Play(_event.delay, false);
         Vector3 _vector3 = new Vector3(6f, 0f, 0f);
         AnimParticles _animParticles3 = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector3, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles3).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles3.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles3.Play(_event.delay, false);
         Vector3 _vector4 = new Vector3(-6f, 0f, 0f);
         AnimParticles _animParticles4 = AnimParticles.CreateNew("textures/particles/bubbleparticlefilled", 0.3f, 0.4f, 0.2f, 0.3f, 0.3f, 0.4f, 40, 40, _colorList, true, _vector4, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.multiply_double, false, 0.2f, true);
-        ((Component)_animParticles4).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles4.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles4.Play(_event.delay, false);
     }
 
@@ -1557,8 +1557,8 @@ public class AnimationHandler : GameEventHandler
         };
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/fireParticle01", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 30, 30, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 1f, true);
         AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/fireParticle02", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 30, 30, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 1f, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles2.Play(_event.delay, false);
     }
@@ -1575,8 +1575,8 @@ public class AnimationHandler : GameEventHandler
         };
         AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/fireParticle01", 0.5f, 1f, -0.5f, 0.4f, 0.5f, 0.2f, 60, 60, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 2f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.multiply_double, false, 0.5f, true);
         AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/fireParticle02", 0.5f, 1f, -0.5f, 0.4f, 0.5f, 0.2f, 60, 60, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 2f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.multiply_double, false, 0.5f, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
-        ((Component)_animParticles2).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles2.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay, false);
         _animParticles2.Play(_event.delay, false);
     }
@@ -1615,10 +1615,10 @@ public class AnimationHandler : GameEventHandler
         }
         // Heart size follows healing relative to the enemy's level. Example: 5 health on a level 3
         // enemy gives 0.6 * 5/3 = 1.0.
-        float _text = 0.6f * ((float)_event.healthRegened / (float)_event.enemy.Level);
+        float _text = 0.6f * (_event.healthRegened / (float)_event.enemy.Level);
         AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/health", _text, _text, 0f, 0.8f, 1.1f, 0.5f, 1, _colorList, false, new Vector3(0f, 1f, 0f), new Vector3(0.2f, 0.2f, 0f), new Vector3(0f, 0.1f, 0f), default(Vector3), false, ParticleShaderEnum.alpha_blended, true);
         _event.enemy.ParentLevel.AddChild(_animParticles);
-        ((Component)_animParticles).transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3f);
+        _animParticles.transform.localPosition = new Vector3(_event.enemyPos.x + 0.5f, _event.enemyPos.y + 0.5f, -3f);
         _animParticles.Play(_event.delay, false);
     }
 
@@ -1632,9 +1632,9 @@ public class AnimationHandler : GameEventHandler
         if (_interfaceAnchor != null)
         {
             Vector3 _startPosition;
-            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _gridOrigin = GameManager.gridManager.CurrentGrid.transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48128, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
-            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
+            _startPosition = new Vector3(_event.revealPos.x + 0.5f + _gridOrigin.x, _event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
             Vector3 _toTarget = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
             _toTarget = _toTarget - _startPosition;
             float _distance = _toTarget.magnitude;
@@ -1642,7 +1642,7 @@ public class AnimationHandler : GameEventHandler
             // time as near ones. 15 units away gives a factor of 2.
             float _speedScale = _distance / 7.5f;
             // The starting push points away from the player.
-            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            Vector3 _startVelocity = new Vector3(_event.playerPos.x + 0.5f, _event.playerPos.y + 0.5f, -4f) - _startPosition;
             _startVelocity.Normalize();
             _startVelocity = _startVelocity * -5f * _speedScale;
             AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _spriteBase, 0.15f, 0.05f, 0.25f, new Color(1f, 0f, 0f, 0.2f));
@@ -1660,7 +1660,7 @@ public class AnimationHandler : GameEventHandler
             // One burst heart per point of health regained. It fires when the trail ends.
             AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/healthheart", 0.15f, 0.15f, 6f, 0.3f, 0.35f, 0f, _event.healthRegened, _colorList4, false, default(Vector3), new Vector3(1.5f, 1.5f, 1.5f), default(Vector3), default(Vector3), true, ParticleShaderEnum.alpha_blended, true);
             _animVelocityTrail.AddChild(_animParticles);
-            ((Component)_animParticles).transform.localPosition = default(Vector3);
+            _animParticles.transform.localPosition = default(Vector3);
             _animVelocityTrail.AddEndFiringAnim(_animParticles);
         }
     }
@@ -1671,7 +1671,7 @@ public class AnimationHandler : GameEventHandler
         if (_interfaceAnchor != null)
         {
             Vector3 _startPosition;
-            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _gridOrigin = GameManager.gridManager.CurrentGrid.transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48131, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
             _spriteBase.SetColor(new Color(1f, 0f, 0f, 0.99f));
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
@@ -1680,13 +1680,13 @@ public class AnimationHandler : GameEventHandler
             _animGeneral.TimeToLive = 1f;
             _animGeneral.Visible = true;
             _animGeneral.Play(_event.delay, false);
-            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
+            _startPosition = new Vector3(_event.revealPos.x + 0.5f + _gridOrigin.x, _event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
             Vector3 _toTarget = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
             _toTarget = _toTarget - _startPosition;
             float _distance = _toTarget.magnitude;
             // The random reduction varies the speed of each trail.
             float _speedScale = _distance / 7.5f - Random.RandomRange(0f, 0.25f);
-            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            Vector3 _startVelocity = new Vector3(_event.playerPos.x + 0.5f, _event.playerPos.y + 0.5f, -4f) - _startPosition;
             _startVelocity.Normalize();
             _startVelocity = _startVelocity * -5f * _speedScale;
             AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _animGeneral, 0.15f, 0.05f, 0.3f + Random.RandomRange(0f, 0.05f), new Color(1f, 0f, 0f, 0.2f));
@@ -1719,16 +1719,16 @@ public class AnimationHandler : GameEventHandler
         if (_interfaceAnchor != null)
         {
             Vector3 _startPosition;
-            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _gridOrigin = GameManager.gridManager.CurrentGrid.transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48129, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
-            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
+            _startPosition = new Vector3(_event.revealPos.x + 0.5f + _gridOrigin.x, _event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
             Vector3 _toTarget = new Vector3(_interfaceAnchor.CenterPointWorld.x, _interfaceAnchor.CenterPointWorld.y, -4.5f);
             _toTarget = _toTarget - _startPosition;
             float _distance = _toTarget.magnitude;
             // Mana trails scale by distance / 8 instead of 7.5, so they fly slightly slower than
             // health trails.
             float _speedScale = _distance / 8f;
-            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            Vector3 _startVelocity = new Vector3(_event.playerPos.x + 0.5f, _event.playerPos.y + 0.5f, -4f) - _startPosition;
             _startVelocity.Normalize();
             _startVelocity = _startVelocity * -5f * _speedScale;
             AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _spriteBase, 0.1f, 0.15f, 0.2f, new Color(0.12f, 0.14f, 1f, 0.2f));
@@ -1748,7 +1748,7 @@ public class AnimationHandler : GameEventHandler
             };
             AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/manasymbol", 0.35f, 0.35f, 12f, 0.3f, 0.35f, 0f, _event.manaRegened, _colorList3, false, default(Vector3), new Vector3(1.5f, 1.5f, 1.5f), default(Vector3), default(Vector3), true, ParticleShaderEnum.alpha_blended, true);
             _animVelocityTrail.AddChild(_animParticles);
-            ((Component)_animParticles).transform.localPosition = default(Vector3);
+            _animParticles.transform.localPosition = default(Vector3);
             _animVelocityTrail.AddEndFiringAnim(_animParticles);
         }
     }
@@ -1759,9 +1759,9 @@ public class AnimationHandler : GameEventHandler
         if (_interfaceAnchor != null)
         {
             Vector3 _startPosition;
-            Vector3 _gridOrigin = ((Component)GameManager.gridManager.CurrentGrid).transform.position;
+            Vector3 _gridOrigin = GameManager.gridManager.CurrentGrid.transform.position;
             SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(48131, 0.2f + Random.RandomRange(-0.02f, 0.04f), 0.2f + Random.RandomRange(-0.02f, 0.04f));
-            _startPosition = new Vector3((float)_event.revealPos.x + 0.5f + _gridOrigin.x, (float)_event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
+            _startPosition = new Vector3(_event.revealPos.x + 0.5f + _gridOrigin.x, _event.revealPos.y + 0.5f + _gridOrigin.y, -4.5f);
             _spriteBase.SetColor(new Color(0.13f, 0.14f, 1f, 0.99f));
             AnimGeneral _animGeneral = AnimGeneral.CreateNew(true);
             _animGeneral.AddChild(_spriteBase);
@@ -1773,7 +1773,7 @@ public class AnimationHandler : GameEventHandler
             _toTarget = _toTarget - _startPosition;
             float _distance = _toTarget.magnitude;
             float _speedScale = _distance / 8f - Random.RandomRange(0f, 0.25f);
-            Vector3 _startVelocity = new Vector3((float)_event.playerPos.x + 0.5f, (float)_event.playerPos.y + 0.5f, -4f) - _startPosition;
+            Vector3 _startVelocity = new Vector3(_event.playerPos.x + 0.5f, _event.playerPos.y + 0.5f, -4f) - _startPosition;
             _startVelocity.Normalize();
             _startVelocity = _startVelocity * -5f * _speedScale;
             AnimVelocityTrail _animVelocityTrail = AnimVelocityTrail.CreateNew(_startPosition, _startVelocity, 15f * _speedScale * 10f * 0.75f, 15f * _speedScale, 5f * _speedScale, _interfaceAnchor, _animGeneral, 0.1f, 0.15f, 0.2f, new Color(0.12f, 0.14f, 1f, 0.2f));
@@ -1808,8 +1808,8 @@ public class AnimationHandler : GameEventHandler
             AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/fireParticle02", 0.1f, 0.5f, -0.5f, 0.3f, 0.5f, 0.15f, 60, 60, _colorList5, true, new Vector3(0f, 0f, 0f), new Vector3(0.5f, 0.5f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0.15f, 0.15f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive_soft, false, 0.55f, true);
             _animGeneral.AddChild(_animParticles);
             _animGeneral.AddChild(_animParticles2);
-            ((Component)_animParticles).transform.localPosition = new Vector3(0f, 0f, -0.5f);
-            ((Component)_animParticles2).transform.localPosition = new Vector3(0f, 0f, -0.05f);
+            _animParticles.transform.localPosition = new Vector3(0f, 0f, -0.5f);
+            _animParticles2.transform.localPosition = new Vector3(0f, 0f, -0.05f);
             _animParticles.SimulateInWorldSpace = true;
             _animParticles2.SimulateInWorldSpace = true;
             _animParticles.Play(_event.delay, false);
@@ -1827,7 +1827,7 @@ public class AnimationHandler : GameEventHandler
             Color.yellow,
             new Color(1f, 1f, 1f, 0f)
         }, false, new Vector3(0f, 0f, 0f), new Vector3(3f, 3f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, true);
-        ((Component)_animParticles).transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2.8f) + GameManager.gridManager.CurrentGrid.transform.position;
+        _animParticles.transform.position = new Vector3(_event.position.x + 0.5f, _event.position.y + 0.5f, -2.8f) + GameManager.gridManager.CurrentGrid.transform.position;
         _animParticles.Play(_event.delay + 0.001f, false);
     }
 
@@ -1870,8 +1870,8 @@ public class AnimationHandler : GameEventHandler
                 }, false, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, -4f, 0f), new Vector3(0f, 0f, 0f), false, ParticleShaderEnum.alpha_blended, true);
                 _animParticles.SetDelay(0.001f, false);
                 _animParticles2.SetDelay(_bubbleDelay, false);
-                ((Component)_animParticles).transform.localPosition = new Vector3(_event.position.x + _pointX, _event.position.y + _pointY, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
-                ((Component)_animParticles2).transform.localPosition = new Vector3(_event.position.x + _pointX, _event.position.y + _pointY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
+                _animParticles.transform.localPosition = new Vector3(_event.position.x + _pointX, _event.position.y + _pointY, -2.9f) + GameManager.gridManager.CurrentGrid.transform.position;
+                _animParticles2.transform.localPosition = new Vector3(_event.position.x + _pointX, _event.position.y + _pointY, -3f) + GameManager.gridManager.CurrentGrid.transform.position;
                 _animParticles.Play(_event.delay, true);
                 _animParticles2.Play(_event.delay, true);
                 _pointY -= 0.1f;
@@ -1928,10 +1928,10 @@ public class AnimationHandler : GameEventHandler
         _animParticles2.SetDelay(0.001f, false);
         _animParticles3.SetDelay(0.001f, false);
         _animParticles4.SetDelay(0.001f, false);
-        ((Component)_animParticles).transform.localPosition = _vector;
-        ((Component)_animParticles2).transform.localPosition = _vector;
-        ((Component)_animParticles3).transform.localPosition = _vector;
-        ((Component)_animParticles4).transform.localPosition = _vector;
+        _animParticles.transform.localPosition = _vector;
+        _animParticles2.transform.localPosition = _vector;
+        _animParticles3.transform.localPosition = _vector;
+        _animParticles4.transform.localPosition = _vector;
         _animParticles.Play(_event.delay, true);
         _animParticles2.Play(_event.delay, true);
         _animParticles3.Play(_event.delay, true);
@@ -1945,11 +1945,11 @@ public class AnimationHandler : GameEventHandler
         SpriteBase _spriteBase = SpriteLoader.GetSpriteLoader().CreateBlankSprite();
         // The part of the bar lost, capped at the full bar. It starts where the new health ends,
         // and negative health is clamped to the bar's start.
-        float _lostFraction = Mathf.Min((float)(_event.oldHealth - _event.newHealth) / (float)_event.bar.MaxValue, 1f);
-        float _newFraction = System.Math.Max((float)_event.newHealth / (float)_event.bar.MaxValue, 0f);
+        float _lostFraction = Mathf.Min((_event.oldHealth - _event.newHealth) / (float)_event.bar.MaxValue, 1f);
+        float _newFraction = System.Math.Max(_event.newHealth / (float)_event.bar.MaxValue, 0f);
         _spriteBase.Width = _lostFraction * _event.bar.Width;
         _spriteBase.Height = _event.bar.Height;
-        ((Component)_spriteBase).transform.position = ((Component)_event.bar).transform.position + new Vector3(_newFraction * _event.bar.Width, 0f, -1.4f);
+        _spriteBase.transform.position = _event.bar.transform.position + new Vector3(_newFraction * _event.bar.Width, 0f, -1.4f);
         _spriteBase.SetColor(Color.red);
         _animColor.AddChild(_spriteBase);
         _animTransform.AddChildAnim(_animColor);
@@ -1974,15 +1974,15 @@ public class AnimationHandler : GameEventHandler
             Color.white,
             Color.white
         };
-        float num = (float)_event.oldMana / (float)_event.bar.MaxValue;
-        float _pointWidth = 1f / (float)_event.bar.MaxValue;
+        float num = _event.oldMana / (float)_event.bar.MaxValue;
+        float _pointWidth = 1f / _event.bar.MaxValue;
         for (int i = 0; i < _flameCount; i++)
         {
             // Each later flame lasts 0.1 seconds longer than the one before.
-            AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/fireParticle01", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + (float)i * _emitterLifeStep, true);
-            AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/fireParticle02", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + (float)i * _emitterLifeStep, true);
-            ((Component)_animParticles).transform.position = ((Component)_event.bar).transform.position + new Vector3(num * _event.bar.Width, _event.bar.Height / 2f, -1.4f);
-            ((Component)_animParticles2).transform.position = ((Component)_event.bar).transform.position + new Vector3(num * _event.bar.Width, _event.bar.Height / 2f, -1.4f);
+            AnimParticles _animParticles = AnimParticles.CreateNew("textures/particles/fireParticle01", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + i * _emitterLifeStep, true);
+            AnimParticles _animParticles2 = AnimParticles.CreateNew("textures/particles/fireParticle02", 0.5f, 1f, -0.5f, 0.6f, 0.8f, 0.2f, 15, 15, _colorList, true, new Vector3(0f, 1.5f, 0f), new Vector3(0.5f, 1f, 0f), new Vector3(0f, 1f, 0f), new Vector3(0.5f, 0.5f, 0f), false, true, 0f, 100f, ParticleShaderEnum.additive, false, 0.2f + i * _emitterLifeStep, true);
+            _animParticles.transform.position = _event.bar.transform.position + new Vector3(num * _event.bar.Width, _event.bar.Height / 2f, -1.4f);
+            _animParticles2.transform.position = _event.bar.transform.position + new Vector3(num * _event.bar.Width, _event.bar.Height / 2f, -1.4f);
             _animParticles.Play(_playDelay, false);
             _animParticles2.Play(_playDelay, false);
             num -= _pointWidth;
@@ -2001,7 +2001,7 @@ public class AnimationHandler : GameEventHandler
             _color,
             _color
         }, true, _vector, new Vector3(0.1f, 0.1f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.additive, false, 1f, true);
-        ((Component)_animParticles).transform.position = _event.positionFrom + new Vector3(0.5f, 0.5f);
+        _animParticles.transform.position = _event.positionFrom + new Vector3(0.5f, 0.5f);
         _animParticles.Play(0.01f, true);
     }
 
@@ -2036,7 +2036,7 @@ public class AnimationHandler : GameEventHandler
                 new Color(0.6f, 0f, 0f, 0f)
             };
             AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/healthheart", 0.3f, 0.3f, 5f, 0.5f, 0.5f, 0f, 1, _colorList, false, default(Vector3), default(Vector3), default(Vector3), default(Vector3), false, ParticleShaderEnum.additive, true);
-            ((Component)_animParticles).transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(-0.06666667f, 0.033333335f, -5.05f);
+            _animParticles.transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(-0.06666667f, 0.033333335f, -5.05f);
             _animParticles.Play(_event.delay + this.statDelay, false);
             // The ring, icon and text share the same delay, including this popup's share of
             // statDelay.
@@ -2065,7 +2065,7 @@ public class AnimationHandler : GameEventHandler
                 new Color(0f, 0f, 0.6f, 0f)
             };
             AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/manasymbol", 0.7f, 0.7f, 5f, 0.5f, 0.5f, 0f, 1, _colorList, false, default(Vector3), default(Vector3), default(Vector3), default(Vector3), false, ParticleShaderEnum.additive, true);
-            ((Component)_animParticles).transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(-0.033333335f, 0.06666667f, -5.05f);
+            _animParticles.transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(-0.033333335f, 0.06666667f, -5.05f);
             _animParticles.Play(_event.delay + this.statDelay, false);
             this.PlayStatText(_interfaceAnchor, _text, true, _event.delay + this.statDelay);
         }
@@ -2097,7 +2097,7 @@ public class AnimationHandler : GameEventHandler
                 new Color(0f, 0.6f, 0f, 0f)
             };
             AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/attacksymbol", 0.7f, 0.7f, 5f, 0.5f, 0.5f, 0f, 1, _colorList, false, default(Vector3), default(Vector3), default(Vector3), default(Vector3), false, ParticleShaderEnum.additive, true);
-            ((Component)_animParticles).transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(0f, -0.033333335f, -5.05f);
+            _animParticles.transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(0f, -0.033333335f, -5.05f);
             _animParticles.Play(_event.delay + this.statDelay, false);
             this.PlayStatText(_interfaceAnchor, _text, true, _event.delay + this.statDelay);
         }
@@ -2179,7 +2179,7 @@ public class AnimationHandler : GameEventHandler
                 };
                 AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/ring64", 0.15f, 0.15f, 6f, 0.3f, 0.35f, 0f, 1, _colorList, false, default(Vector3), new Vector3(1.5f, 1.5f, 1.5f), default(Vector3), default(Vector3), true, ParticleShaderEnum.alpha_blended, true);
                 _animVelocityTrail.AddChild(_animParticles);
-                ((Component)_animParticles).transform.localPosition = default(Vector3);
+                _animParticles.transform.localPosition = default(Vector3);
                 _animVelocityTrail.AddEndFiringAnim(_animParticles);
             }
         }
@@ -2233,7 +2233,7 @@ public class AnimationHandler : GameEventHandler
             };
         }
         AnimParticles _animParticles = AnimParticles.CreateNewOneShot("textures/particles/ring64", 0.5f, 0.6f, 15f, 0.4f, 0.5f, 0f, 1, _colorList, false, default(Vector3), default(Vector3), default(Vector3), default(Vector3), false, ParticleShaderEnum.alpha_blended, true);
-        ((Component)_animParticles).transform.position = _interfaceAnchor.CenterPointWorld + _offset;
+        _animParticles.transform.position = _interfaceAnchor.CenterPointWorld + _offset;
         _animParticles.Play(_delay, false);
     }
 
@@ -2262,7 +2262,7 @@ public class AnimationHandler : GameEventHandler
         {
             _animGeneral.AddChild(_outlineText);
         }
-        ((Component)_mainText).transform.localPosition = new Vector3(_shiftByWidth ? _mainText.Width / 2f : 0f, _mainText.Height / 2f, 0f);
+        _mainText.transform.localPosition = new Vector3(_shiftByWidth ? _mainText.Width / 2f : 0f, _mainText.Height / 2f, 0f);
         // The four diagonal copies sit one pixel-step away and slightly behind the main text,
         // giving the outline.
         Vector3[] _outlineOffsets = new Vector3[]
@@ -2274,7 +2274,7 @@ public class AnimationHandler : GameEventHandler
         };
         for (int i = 0; i < _outlineTexts.Length; i++)
         {
-            ((Component)_outlineTexts[i]).transform.localPosition = ((Component)_mainText).transform.localPosition + _outlineOffsets[i];
+            _outlineTexts[i].transform.localPosition = _mainText.transform.localPosition + _outlineOffsets[i];
         }
         // Quick rise at first, then a weaker pull back from 0.4 seconds.
         _animGeneral.AddAcceleration(0f, new Vector3(0f, 1.3f, 0f));
@@ -2283,6 +2283,6 @@ public class AnimationHandler : GameEventHandler
         // in world space.
         _animGeneral.Visible = false;
         _animGeneral.Play(_delay, true);
-        ((Component)_animGeneral).transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(-0.13333334f, -0.033333335f, -5.1f);
+        _animGeneral.transform.position = _interfaceAnchor.CenterPointWorld + new Vector3(-0.13333334f, -0.033333335f, -5.1f);
     }
 }

@@ -447,7 +447,7 @@ public class AttackHandler : GameEventHandler
                 simulateAttack = true;
                 lastAttack.enemyDeathProtectionStacksMod = -1;
                 // For example, base damage 20 gives RoundToInt(17.0) - 20 = -3.
-                lastAttack.enemyBaseDamageMod = Mathf.RoundToInt((float)lastAttack.enemyBaseDamage * 0.85f) - lastAttack.enemyBaseDamage;
+                lastAttack.enemyBaseDamageMod = Mathf.RoundToInt(lastAttack.enemyBaseDamage * 0.85f) - lastAttack.enemyBaseDamage;
             }
         }
 

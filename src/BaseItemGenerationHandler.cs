@@ -72,8 +72,8 @@ public class BaseItemGenerationHandler : GameEventHandler
                         _theChosenGlyph = glyph;
 
                         //Determine X and Y. Will favor using lower levels and a safe Y
-                        int startY = Mathf.FloorToInt((builderBase.EnemyLowerBound * ((float)builderBase.MaxDistance / (float)builderBase.BossLevel))
-                                                        * 1f - builderBase.EnemyLowerBound * ((float)builderBase.MaxDistance / (float)builderBase.BossLevel));
+                        int startY = Mathf.FloorToInt((builderBase.EnemyLowerBound * (builderBase.MaxDistance / (float)builderBase.BossLevel))
+                                                        * 1f - builderBase.EnemyLowerBound * (builderBase.MaxDistance / (float)builderBase.BossLevel));
                         startY++;
 
                         GridPos pos = builderBase.MyGrid.GetRandomClearGridPos();

@@ -35,7 +35,7 @@ public class BloodPickupHandler : GameEventHandler
 			SanguineEffect tempEffect = (SanguineEffect)_event.player.Effects.GetEffectInstance(typeof(SanguineEffect));
 			// Heal amount is max health times bloodPercent, cut down to a whole number; 50 max at
 			// 0.02 gives 1.
-			EventManager.AddEvent(new PlayerHealthEvent(_event.player, (int)((float)_event.player.HealthMax * tempEffect.bloodPercent)));
+			EventManager.AddEvent(new PlayerHealthEvent(_event.player, (int)(_event.player.HealthMax * tempEffect.bloodPercent)));
 		} 
 	} 
 	

@@ -18,7 +18,7 @@ public class BridgeTroll : EnemyBase
 	{
 		base.SetupLife();
 		// Scales after the base sets the value: 40 becomes 50, with fractions truncated.
-		HealthMax = (int)((float)HealthMax * 1.25f);
+		HealthMax = (int)(HealthMax * 1.25f);
 		// Refills health so the troll starts at its raised maximum.
 		Health = HealthMax;
 	}
@@ -26,6 +26,6 @@ public class BridgeTroll : EnemyBase
 	{
 		base.SetupDamage();
 		// Truncates: 10 becomes 7, and 1 becomes 0.
-		Damage = (int)((float)Damage * 0.75f);
+		Damage = (int)(Damage * 0.75f);
 	}
 }

@@ -7,10 +7,10 @@ public class BridgeTrollDungeon : DungeonBuilderBase
 		regionPool.Add(typeof(GlobalRegion01));
 		regionPool.Add(typeof(ForestRegion01));
 		regionPool.Add(typeof(ForestRegion02));
-		enemyLowerBound = ((float)0.65f);
-		enemyUpperBound = ((float)0.5f);
-		enemyHealthToughness = ((float)1.050f);
-		enemyDamageToughness = ((float)1.050f);
+		enemyLowerBound = 0.65f;
+		enemyUpperBound = 0.5f;
+		enemyHealthToughness = 1.050f;
+		enemyDamageToughness = 1.050f;
 		bossTypeList.Add(typeof(WaterSpiritBoss));
 		addRandom = true;
 		difficultyRating = Difficulty.Hard;

@@ -42,20 +42,20 @@ public class BridgeTrollHandler : GameEventHandler
 		if (GameManager.player.Gold >= 20)
 		{
 			EventManager.AddEvent(new SpendGoldEvent(GameManager.player, 20));
-			Vector2 bubblePos = new Vector2((float)bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+			Vector2 bubblePos = new Vector2(bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("SubDungeonSign_BridgeTroll_Paid"), bridgeTroll.GetPortrait(2.00f, 2.00f), ImageAlign.left, bubblePos, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			// Paying removes the troll quietly instead of killing it.
 			EventManager.AddEvent(new EnemyQuietRemoveEvent(bridgeTroll));
 		}
 		else
 		{
-			Vector2 bubblePos = new Vector2((float)bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+			Vector2 bubblePos = new Vector2(bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("SubDungeonSign_BridgeTroll_FailPaid"), bridgeTroll.GetPortrait(2.00f, 2.00f), ImageAlign.left, bubblePos, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 		}
 	}
 	public virtual void ProcessGameEvent(BridgeTrollFightEvent _event)
 	{
-		Vector2 bubblePos = new Vector2((float)bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+		Vector2 bubblePos = new Vector2(bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 		SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("SubDungeonSign_BridgeTroll_Fight"), bridgeTroll.GetPortrait(2.00f, 2.00f), ImageAlign.left, bubblePos, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 		// Dropping the pacifist effect is what turns the troll hostile.
 		bridgeTroll.Effects.RemoveEffect(typeof(PacifistEffect));
@@ -73,7 +73,7 @@ public class BridgeTrollHandler : GameEventHandler
 		button = PaperTextButton.CreateNew((float)2.800, (float)0.8000, TextManager.getTextManager().GetText("SubDungeonSign_BridgeTroll_PayButton"), 2, "fonts/DDCalli_18");
 		button.AddEvent(MouseEventType.mouseRelease, typeof(BridgeTrollPaidEvent), new object[0]);
 		buttons.Add(button);
-		Vector2 bubblePos = new Vector2((float)bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+		Vector2 bubblePos = new Vector2(bridgeTroll.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, bridgeTroll.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 		SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("SubDungeonSign_BridgeTroll"), buttons, bridgeTroll.GetPortrait(2.00f, 2.00f), ImageAlign.left, bubblePos, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 	}
 }

@@ -11,20 +11,20 @@ public class BridgeTrollTriple : EnemyBase
 		Effects.AddEffect(typeof(FastRegenEffect));
 		// Both resists use the same two arguments, 50 and 100, so physical and magic hits are
 		// resisted alike.
-		Effects.AddEffectInstance(typeof(PhysicalResistEffect), new PhysicalResistEffect(Effects, (float)50, 100));
-		Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(Effects, (float)50, 100));
+		Effects.AddEffectInstance(typeof(PhysicalResistEffect), new PhysicalResistEffect(Effects, 50, 100));
+		Effects.AddEffectInstance(typeof(MagicResistEffect), new MagicResistEffect(Effects, 50, 100));
 	}
 	protected override void SetupLife()
 	{
 		base.SetupLife();
 		// Health is refilled after scaling so the troll starts at full; e.g. 200 max becomes 250.
-		HealthMax = (int)((float)HealthMax * 1.250f);
+		HealthMax = (int)(HealthMax * 1.250f);
 		Health = HealthMax;
 	}
 	protected override void SetupDamage()
 	{
 		base.SetupDamage();
 		// Integer cast truncates: 10 damage becomes 7.
-		Damage = (int)((float)Damage * 0.750f);
+		Damage = (int)(Damage * 0.750f);
 	}
 }

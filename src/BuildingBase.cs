@@ -363,7 +363,7 @@ public class BuildingBase
     {
         if (layerButtonName != null)
         {
-            buildingButton = parentPanel.LayerSet.GetButton(layerButtonName) as ButtonBase;
+            buildingButton = parentPanel.LayerSet.GetButton(layerButtonName);
             //names the layer button!
             buildingButton.name = "LayerButton_" + layerButtonName;
             // set the tool tip
@@ -452,7 +452,7 @@ public class BuildingBase
         // numberOfCols2 is the width of the widest row and drives centring. numberOfCols is the
         // wrap width. For example, 5 races give 3 columns and CeilToInt(5/3) = 2 rows.
         int numberOfCols2 = Mathf.Min(raceTypes.Count, numberOfCols);
-        int numberOfRows = Mathf.CeilToInt((float)raceTypes.Count / (float)numberOfCols);
+        int numberOfRows = Mathf.CeilToInt(raceTypes.Count / (float)numberOfCols);
 
         // work out direction of center from building to overlay
         Vector3 offset = overlayCenterPoint - buildingButton.transform.localPosition;
@@ -739,7 +739,7 @@ public class BuildingBase
             numberOfCols = 2;
         }
 
-        int numberOfRows = Mathf.CeilToInt((float)numPrepSlots / (float)numberOfCols);
+        int numberOfRows = Mathf.CeilToInt(numPrepSlots / (float)numberOfCols);
 
         // work out direction of center from building to overlay
         Vector3 offset = overlayCenterPoint - buildingButton.transform.localPosition;

@@ -148,14 +148,14 @@ public class BuildingPanel_Classes : BuildingPanel_Base
 				}
 				// Challenge buttons stack upward from the third one, 0.1 apart, with the class
 				// button 0.2 above the first.
-				challengeButtons[2].transform.localPosition = new Vector3((float)num * (Width / (float)(parent.Building.PossibleClassTypes.Count + 1)) - challengeButtons[2].Width / 2f, 0.3f, -0.2f);
+				challengeButtons[2].transform.localPosition = new Vector3(num * (Width / (parent.Building.PossibleClassTypes.Count + 1)) - challengeButtons[2].Width / 2f, 0.3f, -0.2f);
 				challengeButtons[1].transform.localPosition = new Vector3(challengeButtons[2].transform.localPosition.x, challengeButtons[2].transform.localPosition.y + challengeButtons[2].Height + 0.1f, -0.2f);
 				challengeButtons[0].transform.localPosition = new Vector3(challengeButtons[2].transform.localPosition.x, challengeButtons[1].transform.localPosition.y + challengeButtons[1].Height + 0.1f, -0.2f);
-				prepOverlayButton.transform.localPosition = new Vector3((float)num * (Width / (float)(parent.Building.PossibleClassTypes.Count + 1)) - prepOverlayButton.Width / 2f, challengeButtons[0].transform.localPosition.y + challengeButtons[0].Height + 0.2f, -0.2f);
+				prepOverlayButton.transform.localPosition = new Vector3(num * (Width / (parent.Building.PossibleClassTypes.Count + 1)) - prepOverlayButton.Width / 2f, challengeButtons[0].transform.localPosition.y + challengeButtons[0].Height + 0.2f, -0.2f);
 			}
 			else
 			{
-				prepOverlayButton.transform.localPosition = new Vector3((float)num * (Width / (float)(parent.Building.PossibleClassTypes.Count + 1)) - prepOverlayButton.Width / 2f, 0.5f, -0.2f);
+				prepOverlayButton.transform.localPosition = new Vector3(num * (Width / (parent.Building.PossibleClassTypes.Count + 1)) - prepOverlayButton.Width / 2f, 0.5f, -0.2f);
 			}
 			// Mouse over then out appears to settle the button's visual state after setup.
 			prepOverlayButton.MouseOver();

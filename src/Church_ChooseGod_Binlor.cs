@@ -49,7 +49,7 @@ public class Church_ChooseGod_Binlor : Church_ChooseGod {
         }
 
         // Opens thirty percent of the walls, rounded up; for example, 25 walls give 8.
-        int numToMake = Mathf.CeilToInt(((float)walls.Count / 10f) * 3f);
+        int numToMake = Mathf.CeilToInt((walls.Count / 10f) * 3f);
 
         for (int i = 0; i < numToMake; i++)
         {

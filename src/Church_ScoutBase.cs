@@ -13,6 +13,6 @@ public class Church_ScoutBase : OccupiedSlot
     /// </summary>
     protected float CheckDistance(int x1, int y1, int x2, int y2)
     {
-        return Mathf.Sqrt((float)((x1 - x2) * (x1 - x2) + (y1 - y2) * (y1 - y2)));
+        return Mathf.Sqrt((x1 - x2) * (x1 - x2) + (y1 - y2) * (y1 - y2));
     }
 }

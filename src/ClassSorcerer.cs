@@ -83,7 +83,7 @@ public class ClassSorcererHandler : GameEventHandler
 
         if (_event.dealsDamage)
         {
-            EventManager.AddEvent(new PlayerDealSpellDamageEvent(_event.player, (EnemyBase)_event.enemy, finalDamage, false, _event.attackInfo));
+            EventManager.AddEvent(new PlayerDealSpellDamageEvent(_event.player, _event.enemy, finalDamage, false, _event.attackInfo));
         }
     }
 
@@ -98,7 +98,7 @@ public class ClassSorcererHandler : GameEventHandler
             // The preview also adds this damage to playerOutOfOrderDamage, which the live handler
             // never does.
             _event.attackInfo.playerOutOfOrderDamage += finalDamage;
-            EventManager.AddSimulatedEvent(new PlayerDealSpellDamageEvent(_event.player, (EnemyBase)_event.enemy, finalDamage, false, _event.attackInfo));
+            EventManager.AddSimulatedEvent(new PlayerDealSpellDamageEvent(_event.player, _event.enemy, finalDamage, false, _event.attackInfo));
         }
     }
 }

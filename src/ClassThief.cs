@@ -218,35 +218,35 @@ public class ClassThiefHandler : GameEventHandler
             }
 
             //Now that the events have been counted, adds new events to make 1/3rd of each event type for the thief
-            builder.AddMultipleItemEvents(Mathf.FloorToInt((float)(numAttack/3)), typeof(AttackSpawnEvent), null);
+            builder.AddMultipleItemEvents(Mathf.FloorToInt(numAttack / 3), typeof(AttackSpawnEvent), null);
 
-            builder.AddMultipleItemEvents(Mathf.FloorToInt((float)(numHealth/3)), typeof(HealthSpawnEvent), null);
+            builder.AddMultipleItemEvents(Mathf.FloorToInt(numHealth / 3), typeof(HealthSpawnEvent), null);
 
-            builder.AddMultipleItemEvents(Mathf.FloorToInt((float)(numMana/3)), typeof(ManaSpawnEvent), null);
+            builder.AddMultipleItemEvents(Mathf.FloorToInt(numMana / 3), typeof(ManaSpawnEvent), null);
 
             // Each extra gold pickup draws its amount from 1, 2 or 3.
             Chooser choice = new Chooser(new object[] { 1, 2, 3 }, true);
 
-            builder.AddMultipleItemEvents(Mathf.FloorToInt((float)(numGold/3)), typeof(GoldSpawnEvent), new object[] { choice });
+            builder.AddMultipleItemEvents(Mathf.FloorToInt(numGold / 3), typeof(GoldSpawnEvent), new object[] { choice });
 
             //Creates a typed chooser of Health Potions
-            builder.AddMultipleItemEvents(Mathf.FloorToInt((float)(numHealthPotion/3)), typeof(ItemSpawnEvent), new object[] { builder.MakeTypeChooser(typeof(HealthPotionItem)) });
+            builder.AddMultipleItemEvents(Mathf.FloorToInt(numHealthPotion / 3), typeof(ItemSpawnEvent), new object[] { builder.MakeTypeChooser(typeof(HealthPotionItem)) });
 
             //Creates a typed chooser of Mana Potions
-            builder.AddMultipleItemEvents(Mathf.FloorToInt((float)(numManaPotion/3)), typeof(ItemSpawnEvent), new object[] { builder.MakeTypeChooser(typeof(ManaPotionItem)) });
+            builder.AddMultipleItemEvents(Mathf.FloorToInt(numManaPotion / 3), typeof(ItemSpawnEvent), new object[] { builder.MakeTypeChooser(typeof(ManaPotionItem)) });
 
             //If there is a shop item chooser, creates X new spawners with the Shop Item chooser
             if (builder.ShopItemChooser != null)
             {
                 // Capped at the number of shop items still on offer, so no more shop spawns are
                 // added than items exist.
-                int numToSpawn = Mathf.Min(builder.ShopItemChooser.Count, Mathf.FloorToInt((float)(numShop/3)));
+                int numToSpawn = Mathf.Min(builder.ShopItemChooser.Count, Mathf.FloorToInt(numShop / 3));
 
                 builder.AddMultipleItemEvents(numToSpawn, typeof(ShopSpawnEvent), new object[] { builder.ShopItemChooser });
             }
 
             //Creates a typed chooser of Glyphs
-            builder.AddMultipleItemEvents(Mathf.FloorToInt((float)(numGlyph/3)), typeof(ItemSpawnEvent), new object[] { builder.GlyphChooser });
+            builder.AddMultipleItemEvents(Mathf.FloorToInt(numGlyph / 3), typeof(ItemSpawnEvent), new object[] { builder.GlyphChooser });
 
         }
     }

@@ -35,7 +35,7 @@ public class ClassWizard : PlayerClass
         _player.ManaCostModifier = -1;
 
         // give the player a single fireball glyph at the start
-        InventoryItem glyph = (InventoryItem)new FireballGlyph();
+        InventoryItem glyph = new FireballGlyph();
         // Zero value so the starting glyph is worth nothing when sold or converted.
         glyph.Value = 0;
 

@@ -122,7 +122,7 @@ public class CodexBossPanel : CodexBasePanel
         this.boss.Effects.SetPortrait(this.effectObj, false);
         // Effects are right-aligned in the slot: 0.7333 per effect plus two margins from the right
         // edge. With 3 effects that is 2.2 + 0.4 = 2.6 left of the slot's right edge.
-        this.effectObj.transform.localPosition = new Vector3(this.spriteBG.transform.localPosition.x + this.spriteBG.Width - (float)this.boss.Effects.Count * 0.73333335f - single * 2f, this.spriteBG.transform.localPosition.y + this.spriteBG.Height / 2f - this.effectObj.Height / 2f - single / 2f, -0.6f);
+        this.effectObj.transform.localPosition = new Vector3(this.spriteBG.transform.localPosition.x + this.spriteBG.Width - boss.Effects.Count * 0.73333335f - single * 2f, this.spriteBG.transform.localPosition.y + this.spriteBG.Height / 2f - this.effectObj.Height / 2f - single / 2f, -0.6f);
         this.name = TextMeshBase.CreateNew("fonts/PortCred_20");
         this.name.DefaultColor = new Color(0.24f, 0.12f, 0f);
         this.name.Text = this.boss.CodexName;

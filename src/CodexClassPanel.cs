@@ -74,7 +74,7 @@ public class CodexClassPanel : CodexBasePanel
             textMeshBase.transform.localPosition = new Vector3(sprite.Width + single + 0.01f, sprite.transform.localPosition.y + sprite.Height, -0.1f);
             // Each trait's background is a separate 44-pixel row in the atlas picked by its index,
             // e.g. index 2 uses rows 89 to 131.
-            Vector4 vector4 = new Vector4(268f, (float)(1 + i * 44), 557f, (float)(43 + i * 44));
+            Vector4 vector4 = new Vector4(268f, 1 + i * 44, 557f, 43 + i * 44);
             SpriteBase spriteBase = SpriteLoader.GetSpriteLoader().CreateSprite("textures/CodexAtlas", vector4, 9.633333f, 1.4333333f);
             base.AddChild(spriteBase);
             spriteBase.transform.localPosition = sprite.transform.localPosition + new Vector3(-0.3f, -0.55f, 0.01f);

@@ -27,7 +27,7 @@ public class ConversionBonusHandler : GameEventHandler
 		}
 
         // Rounded down, for example a value of 15 at 50 percent gives 7.
-        _conversionBonus = (int)System.Math.Floor((double)(_event.item.ConversionValue * ((float)this.bonusPercent / 100f)));
+        _conversionBonus = (int)System.Math.Floor((double)(_event.item.ConversionValue * (bonusPercent / 100f)));
 
         _event.conversionAmount += _conversionBonus;
 
@@ -47,7 +47,7 @@ public class ConversionBonusHandler : GameEventHandler
             this.bonusPercent = conversionEffect.bonusPercent;
         }
 
-        _conversionBonus = (int)System.Math.Floor((double)(_event.item.ConversionValue * ((float)this.bonusPercent / 100f)));
+        _conversionBonus = (int)System.Math.Floor((double)(_event.item.ConversionValue * (bonusPercent / 100f)));
 
         _event.conversionAmount += _conversionBonus;
     }

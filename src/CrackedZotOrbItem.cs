@@ -30,7 +30,7 @@ public class CrackedZotOrbItem : InventoryItem
 					EnemyBase enemy = currentGrid.GetEnemy(i, j);
 					// Example: 25 max health becomes floor(22.5) = 22; 1 stays 1 because of the
 					// Max floor.
-					enemy.HealthMax = Mathf.Max(1, Mathf.FloorToInt((float)enemy.HealthMax * 0.9f));
+					enemy.HealthMax = Mathf.Max(1, Mathf.FloorToInt(enemy.HealthMax * 0.9f));
 					EventManager.AddEvent(new AnimFireballEvent(new GridPos(i, j), 0.01f));
 				}
 			}

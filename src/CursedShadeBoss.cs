@@ -31,6 +31,6 @@ public class CursedShadeBoss : EnemyBoss
 		
 		// Cut by 20% after the base setup, truncated to int: 50 becomes 40, and 37 becomes 29
 		// (29.6 truncated).
-		Damage = (int) ((float) Damage * 0.8f);	// I feel they got too tough to beat the last round of the dungeon
+		Damage = (int) (Damage * 0.8f);	// I feel they got too tough to beat the last round of the dungeon
 	}
 }

@@ -77,7 +77,7 @@ public class DemonLibraryHandler: GameEventHandler
 		String speech = String.Empty;
 		speech = TextManager.getTextManager().GetText("EnemyBossSpeech_AvatarWatcher");
 		SpriteBase portrait = _event.actor.GetPortrait(2f, 2f);
-		Vector2 bubblePos = new Vector2((float)_event.actor.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.actor.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+		Vector2 bubblePos = new Vector2(_event.actor.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.actor.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 		Int32 iD = 2;
 		PaperTextButton okButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("System_Button_OK"), iD, "fonts/DDCalli_18");
 		buttons.Add(okButton);
@@ -117,8 +117,8 @@ public class DemonLibraryHandler: GameEventHandler
 				// Fades music track 0 out and track 1 in over 2 seconds.
 				EventManager.AddEvent(new MusicSlideVolumeEvent(0, 0f, 2f));
 				EventManager.AddEvent(new MusicSlideVolumeEvent(1, 1f, 2f));
-				SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_DemonLibrary_02"), (SpriteBase)null, ImageAlign.left, new Vector2(10.5f + GameManager.gridManager.CurrentGrid.transform.position.x, 10.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
-				SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_DemonLibrary_01"), (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+				SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_DemonLibrary_02"), null, ImageAlign.left, new Vector2(10.5f + GameManager.gridManager.CurrentGrid.transform.position.x, 10.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+				SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_DemonLibrary_01"), null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 				for (int x = 0; x < _event.enemy.ParentLevel.xBlocks; x++)
 				{
 					for (int y = 0; y < _event.enemy.ParentLevel.yBlocks; y++)

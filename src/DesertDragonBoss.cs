@@ -27,7 +27,7 @@ public class DesertDragonBoss: EnemyBoss
 	{
 		base.SetupLife();
 		// Triples the base health, e.g. 200 becomes 600; the cast truncates any fraction.
-		this.HealthMax = (Int32)((float)this.HealthMax * 3f);
+		this.HealthMax = (Int32)(HealthMax * 3f);
 		// Health is reset to the new maximum so the boss starts at full life.
 		this.Health = this.HealthMax;
 		return;

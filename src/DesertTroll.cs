@@ -19,7 +19,7 @@ public class DesertTroll : EnemyBase {
 		base.SetupLife();
 		// Health is scaled after the base setup and Health is reset to the new maximum; for
 		// example 100 becomes 140. The cast truncates.
-		HealthMax = (int)((float)HealthMax * 1.4f);
+		HealthMax = (int)(HealthMax * 1.4f);
 		Health = HealthMax;
 	}
 
@@ -27,6 +27,6 @@ public class DesertTroll : EnemyBase {
 	{
 		base.SetupDamage();
 		// Damage is scaled down and truncated; for example 20 becomes 17.
-		Damage = (int)((float)Damage * 0.85f);
+		Damage = (int)(Damage * 0.85f);
 	}
 }

@@ -18,7 +18,7 @@ public class Djinn : EnemyBase {
 	{
 		base.SetupLife();
 		// The multiply is done in double and truncated; 50 becomes 55.
-		HealthMax = (int)((double)HealthMax * 1.1);
+		HealthMax = (int)(HealthMax * 1.1);
 		Health = HealthMax;
 	}
 }

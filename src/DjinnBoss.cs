@@ -22,7 +22,7 @@ public class DjinnBoss : EnemyBoss {
 	{
 		base.SetupLife();
 		// Two and a half times the base health, truncated; 100 becomes 250.
-		HealthMax = (int)((float)HealthMax * 2.5f);
+		HealthMax = (int)(HealthMax * 2.5f);
 		Health = HealthMax;
 	}
 }

@@ -21,7 +21,7 @@ public class DoomArmour : EnemyBase {
 	{
 		base.SetupLife();
 		// Low base health, offset by the level-scaled death protection; 100 becomes 65.
-		HealthMax = (int)((float)HealthMax * 0.65f);
+		HealthMax = (int)(HealthMax * 0.65f);
 		Health = HealthMax;
 	}
 }

@@ -810,7 +810,7 @@ public class DungeonBuilderBase {
                 // Minimum distance for enemies of tier i is
                 // placeWeight*(maxDistance/bossLevel)*(i-1), floored, plus 1. For example, with
                 // weight 0.5, maxDistance 40 and bossLevel 10, tier 3 needs distance 5.
-                int level = Mathf.FloorToInt(_placeWeight * ((float)maxDistance / (float)bossLevel) * (float)i - _placeWeight * ((float)maxDistance / (float)bossLevel));
+                int level = Mathf.FloorToInt(_placeWeight * (maxDistance / (float)bossLevel) * i - _placeWeight * (maxDistance / (float)bossLevel));
                 level++;
                 // Tiers get 5 minus i/3 (integer division) enemies each, so tiers 1-2 get 5, 3-5
                 // get 4 and 6-8 get 3. Tier 1 gets 5 extra, for 10 in all.
@@ -895,7 +895,7 @@ public class DungeonBuilderBase {
             foreach (Type t in bossTypeList) {
                 // Bosses use the tier bossLevel-3 minimum distance and are never placed closer
                 // than 2 steps from the start.
-                int level = Mathf.FloorToInt(_placeWeight * ((float)maxDistance / (float)bossLevel) * ((float)bossLevel - 3) - _placeWeight * ((float)maxDistance / (float)bossLevel));
+                int level = Mathf.FloorToInt(_placeWeight * (maxDistance / (float)bossLevel) * ((float)bossLevel - 3) - _placeWeight * (maxDistance / (float)bossLevel));
                 level++;
                 GridPos g = myGrid.GetRandomClearGridPos();
                 for (; myGrid.terrain[g.x, g.y].PlacementLevel < level || myGrid.terrain[g.x, g.y].PlacementLevel > level + maxDistance * _upperBound || myGrid.terrain[g.x, g.y].PlacementLevel < 2; g = myGrid.GetRandomClearGridPos()) {

@@ -471,7 +471,7 @@ public class DungeonBuildingBase
         totalDoneFlags += classVictories.Count;
         int lastPercentComplete = totalPercentage;
         // Floor of done over total; for example 7 done of 20 gives 35.
-        totalPercentage = Mathf.FloorToInt((float)totalDoneFlags / (float)totalFlags * 100f);
+        totalPercentage = Mathf.FloorToInt(totalDoneFlags / (float)totalFlags * 100f);
 
         // Banners change only when the percentage crosses 50 (silver) or 100 (gold); exceeding the
         // total shows both.

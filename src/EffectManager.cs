@@ -196,7 +196,7 @@ public class EffectManager
     {
         if (effects.ContainsKey(_effectType))
         {
-            AppliedEffect effectStored = (AppliedEffect)GetEffectInstance(_effectType);
+            AppliedEffect effectStored = GetEffectInstance(_effectType);
             // Duplicates merge into the stored instance, and the passed object is not stored.
             effectStored.CombineEffect(_effect);
         }

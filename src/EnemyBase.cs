@@ -317,7 +317,7 @@ public class EnemyBase
 		{
 			// Keep the health fraction so it survives the new maximum. With 10 of 20 before and 40
 			// after, health becomes floor(0.5 * 40) = 20. HealthMax must be above zero here.
-			float num = (float)Health / (float)healthMax;
+			float num = Health / (float)healthMax;
 			if (levelIndicator != null)
 			{
 				levelIndicator.Destroy();
@@ -345,7 +345,7 @@ public class EnemyBase
 			PlaceInGrid(parentLevel, GridPosX, gridPosY);
 			// SetupLife refilled health, so it is zeroed and the saved fraction added back.
 			Health = 0;
-			AddHealth(Mathf.FloorToInt(num * (float)healthMax));
+			AddHealth(Mathf.FloorToInt(num * healthMax));
 			AddRegenHandler();
 			// Poison stacks do not carry over to the new level.
 			Effects.RemoveEffectInstance(typeof(PoisonStackEnemyEffect), new PoisonStackEnemyEffect(Effects, 0, this));
@@ -371,7 +371,7 @@ public class EnemyBase
 			}
 		}
 		Damage = num;
-		Damage = Mathf.FloorToInt((float)Damage * toughnessDamage);
+		Damage = Mathf.FloorToInt(Damage * toughnessDamage);
 	}
 
 	protected virtual void SetupLife()
@@ -386,7 +386,7 @@ public class EnemyBase
 				num += 5 + i * 2;
 			}
 		}
-		num = Mathf.FloorToInt((float)num * toughnessHealth);
+		num = Mathf.FloorToInt(num * toughnessHealth);
 		Health = num;
 		HealthMax = num;
 	}
@@ -658,7 +658,7 @@ public class EnemyBase
 				// even).
 				AddHealth(1);
 				isAlive = true;
-				Damage = (int)Mathf.Round((float)Damage * 0.85f);
+				Damage = (int)Mathf.Round(Damage * 0.85f);
 				EventManager.AddEvent(new UIRefreshTabPanelsEvent());
 			}
 			else if (Effects.CheckEffect(typeof(ReviveEffect)))
@@ -848,7 +848,7 @@ public class EnemyBase
 		// the same percentage.
 		if (Effects.CheckEffect(typeof(BerserkerEnragedEffect)) && Health > HealthMax * ((BerserkerEnragedEffect)Effects.GetEffectInstance(typeof(BerserkerEnragedEffect))).berserkPercentage && Effects.CheckEffect(typeof(BerserkerEnragedEffect)))
 		{
-			Damage = Mathf.CeilToInt((float)Damage / 1.5f);
+			Damage = Mathf.CeilToInt(Damage / 1.5f);
 			BerserkerEnragedEffect _effect = (BerserkerEnragedEffect)Effects.GetEffectInstance(typeof(BerserkerEnragedEffect));
 			Effects.AddEffectInstance(typeof(BerserkerEffect), new BerserkerEffect(Effects, _effect.berserkPercentage));
 			Effects.RemoveEffect(typeof(BerserkerEnragedEffect));
@@ -865,7 +865,7 @@ public class EnemyBase
 		}
 		parentLevel = _parentLevel;
 		_parentLevel.AddChild(graphic);
-		graphic.transform.localPosition = new Vector3((float)_gridX, (float)_gridY, -1f);
+		graphic.transform.localPosition = new Vector3(_gridX, _gridY, -1f);
 		gridPosX = _gridX;
 		gridPosY = _gridY;
 		_parentLevel.PlaceEnemy(_gridX, _gridY, this);
@@ -887,7 +887,7 @@ public class EnemyBase
 		gridPosX = _gridX;
 		gridPosY = _gridY;
 		parentLevel.SetOccupied(new GridPos(gridPosX, gridPosY));
-		graphic.transform.localPosition = new Vector3((float)gridPosX, (float)gridPosY, -1f);
+		graphic.transform.localPosition = new Vector3(gridPosX, gridPosY, -1f);
 		parentLevel.terrain[gridPosX, gridPosY].Enemy = this;
 		Show();
 		if (parentLevel.terrain[gridPosX, gridPosY].RevealLevel == 1)
@@ -946,7 +946,7 @@ public class EnemyBase
 		finalDamage = Mathf.Max(0, finalDamage - _attackInfo.playerDamageReduction);
 		// Flat reduction comes before the percentage. 10 damage, reduction 2, 25% resist: 8 -
 		// floor(2) = 6.
-		finalDamage = Mathf.Max(0, finalDamage - (int)Mathf.Floor((float)finalDamage * ((float)resistPercent / 100f)));
+		finalDamage = Mathf.Max(0, finalDamage - (int)Mathf.Floor(finalDamage * (resistPercent / 100f)));
 		// Extra damage is added only if something got through, or a positive custom damage was
 		// given.
 		if (finalDamage > 0 || _customDamage > 0)
@@ -988,12 +988,12 @@ public class EnemyBase
 		}
 		if (healthMax > 0)
 		{
-			healthBar.Height = Mathf.Max((float)health, 0f) / (float)healthMax;
+			healthBar.Height = Mathf.Max(health, 0f) / healthMax;
 			if (Health > HealthMax)
 			{
 				healthBar.Height = 1f;
 				// Overflow health is drawn in yellow, capped at one full bar: 30 of 20 shows half.
-				healthBarOver.Height = (float)Mathf.Min(health - healthMax, healthMax) / (float)healthMax;
+				healthBarOver.Height = Mathf.Min(health - healthMax, healthMax) / (float)healthMax;
 			}
 		}
 	}
@@ -1003,7 +1003,7 @@ public class EnemyBase
 		if (_recalc)
 		{
 			PlayerObject player = GameManager.player;
-			Vector3 lhs = new Vector3((float)(player.GridPosX - gridPosX), (float)(player.GridPosY - gridPosY), 0f);
+			Vector3 lhs = new Vector3(player.GridPosX - gridPosX, player.GridPosY - gridPosY, 0f);
 			if (lhs.x > 0f)
 			{
 				// The crossed vector is perpendicular to the direction to the player; the sign

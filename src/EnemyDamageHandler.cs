@@ -224,7 +224,7 @@ public class EnemyDamageHandler : GameEventHandler
             // Sound choice by share of max health: under 10% uses the soft sound and, if delayed,
             // plays 0.2 to 0.4 s later; over 75% on a kill with more than 25 damage uses the hard
             // sound.
-            float _percentDamage = (float) _event.damage / (float) _event.enemy.HealthMax;
+            float _percentDamage = _event.damage / (float) _event.enemy.HealthMax;
             if (_percentDamage < 0.1f) //If its a low damage hit play a low damage sound
             {
                 _soundEffect = 0;

@@ -40,7 +40,7 @@ public class ExperienceHandler : GameEventHandler
       if (_event.player.Effects.CheckEffect(typeof (PetrifyExperienceEffect)))
       {
         // The petrify bonus adds half the running total, rounded down. For example, 13 becomes 19.
-        _experience_1 += (int) Math.Floor((double) _experience_1 / 2.0);
+        _experience_1 += (int) Math.Floor(_experience_1 / 2.0);
         // The petrify bonus is only used up on an enemy that actually grants experience.
         if (!_event.enemy.Effects.CheckEffect(typeof (NoExperienceEffect)))
           _event.player.Effects.RemoveEffect(typeof (PetrifyExperienceEffect));
@@ -54,7 +54,7 @@ public class ExperienceHandler : GameEventHandler
         ++_experience_1;
       // Overkill is the amount awarded above the enemy's own level.
       int _overkillExperience = _experience_1 - _event.enemy.Level;
-      EventManager.AddEvent((GameEvent) new ExperienceEvent(_event.player, _event.enemy, _experience_1, _overkillExperience));
+      EventManager.AddEvent(new ExperienceEvent(_event.player, _event.enemy, _experience_1, _overkillExperience));
     }
 
     /// <summary>
@@ -70,7 +70,7 @@ public class ExperienceHandler : GameEventHandler
         _remaingExperience += 2 + _extraLevels * (_extraLevels - 1);
       }
       if (_event.player.Effects.CheckEffect(typeof (PetrifyExperienceEffect)))
-        _remaingExperience += (int) Math.Floor((double) _remaingExperience / 2.0);
+        _remaingExperience += (int) Math.Floor(_remaingExperience / 2.0);
       if (_event.player.Effects.CheckEffect(typeof (LearningEffect)))
       {
         LearningEffect _learningEffect = _event.player.Effects.GetEffectInstance(typeof (LearningEffect)) as LearningEffect;
@@ -82,17 +82,17 @@ public class ExperienceHandler : GameEventHandler
       if (_event.enemy.Effects.CheckEffect(typeof (NoExperienceEffect)) || _event.enemy.Effects.CheckEffect(typeof (ReviveEffect)))
         return;
       _event.predictedExperience += _remaingExperience;
-      EventManager.AddSimulatedEvent((GameEvent) new ExperienceEvent(_event.player, _event.enemy, _event.predictedExperience));
+      EventManager.AddSimulatedEvent(new ExperienceEvent(_event.player, _event.enemy, _event.predictedExperience));
     }
 
     public virtual void ProcessGameEvent(EnemyPetrifyEvent _event)
     {
-      _event.player.Effects.AddEffectInstance(typeof (PetrifyExperienceEffect), (AppliedEffect) new PetrifyExperienceEffect(_event.player.Effects, 1));
+      _event.player.Effects.AddEffectInstance(typeof (PetrifyExperienceEffect), new PetrifyExperienceEffect(_event.player.Effects, 1));
       // A petrified enemy only gives 1 flat experience when it is slowed and not marked as giving
       // no experience.
       if (!_event.enemy.Effects.CheckEffect(typeof (SlowedEffect)) || _event.enemy.Effects.CheckEffect(typeof (NoExperienceEffect)))
         return;
-      EventManager.AddEvent((GameEvent) new ExperienceEvent(_event.player, _event.enemy, 1, 1));
+      EventManager.AddEvent(new ExperienceEvent(_event.player, _event.enemy, 1, 1));
     }
 
     public virtual void ProcessGameEvent(ExperienceEvent _event)
@@ -114,7 +114,7 @@ public class ExperienceHandler : GameEventHandler
       int _num = _event.player.Experience - _event.player.ExpNextLevel;
       _event.player.Experience = 0;
       _event.player.TotalExperience = _event.player.TotalExperience - _num;
-      EventManager.AddEventAtEndOfQueue((GameEvent) new LevelUpEvent(_event.player, _event.player.Level + 1, _num));
+      EventManager.AddEventAtEndOfQueue(new LevelUpEvent(_event.player, _event.player.Level + 1, _num));
       this.levelupPending = true;
     }
 
@@ -139,16 +139,16 @@ public class ExperienceHandler : GameEventHandler
         this.nextLevelExperience += 5;
         _player.ExpNextLevel = this.nextLevelExperience;
         if (_player.Class.GetType() == typeof (ClassFighter))
-          _player.ExpNextLevel = Mathf.FloorToInt((float) _player.ExpNextLevel - (float) _player.ExpNextLevel * 0.1f);
+          _player.ExpNextLevel = Mathf.FloorToInt(_player.ExpNextLevel - _player.ExpNextLevel * 0.1f);
         if (_event.player.Effects.CheckEffect(typeof (PoisonPlayerEffect)))
-          EventManager.AddEvent((GameEvent) new PlayerPoisonCureEvent(_event.player, CureTypeEnum.LevelUp));
-        EventManager.AddEvent((GameEvent) new PlayerManaBurnCureEvent(_event.player));
-        EventManager.AddEvent((GameEvent) new PlayerFullRegenEvent(_player));
-        EventManager.AddEvent((GameEvent) new AnimLevelUpEvent(_player.GridPosX, _player.GridPosY, 0.1f));
-        EventManager.AddEvent((GameEvent) new AudioLevelUpEvent(0.0f));
+          EventManager.AddEvent(new PlayerPoisonCureEvent(_event.player, CureTypeEnum.LevelUp));
+        EventManager.AddEvent(new PlayerManaBurnCureEvent(_event.player));
+        EventManager.AddEvent(new PlayerFullRegenEvent(_player));
+        EventManager.AddEvent(new AnimLevelUpEvent(_player.GridPosX, _player.GridPosY, 0.1f));
+        EventManager.AddEvent(new AudioLevelUpEvent(0.0f));
         // Re-awards the carried-over surplus, which can trigger the next level-up in a chain.
-        EventManager.AddEvent((GameEvent) new ExperienceEvent(_player, (EnemyBase) null, _event.extraExperience));
-        EventManager.AddEventAtEndOfQueue((GameEvent) new RefreshMouseOverGridEvent());
+        EventManager.AddEvent(new ExperienceEvent(_player, null, _event.extraExperience));
+        EventManager.AddEventAtEndOfQueue(new RefreshMouseOverGridEvent());
       }
       this.levelupPending = false;
     }
@@ -162,8 +162,8 @@ public class ExperienceHandler : GameEventHandler
       _event.player.Level = _event.level;
       _event.player.ExpNextLevel = this.nextLevelExperience;
       if (_event.player.Class.GetType() == typeof (ClassFighter))
-        _event.player.ExpNextLevel = Mathf.FloorToInt((float) _event.player.ExpNextLevel - (float) _event.player.ExpNextLevel * 0.1f);
+        _event.player.ExpNextLevel = Mathf.FloorToInt(_event.player.ExpNextLevel - _event.player.ExpNextLevel * 0.1f);
       // A zero award re-runs the threshold check against the new requirement.
-      EventManager.AddEvent((GameEvent) new ExperienceEvent(GameManager.player, (EnemyBase) null, 0));
+      EventManager.AddEvent(new ExperienceEvent(GameManager.player, null, 0));
     }
 }

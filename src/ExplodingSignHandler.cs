@@ -24,21 +24,21 @@ public class ExplodingSignHandler : GameEventHandler
     string _contentText = string.Empty;
     _contentText = TextManager.getTextManager().GetText("DungeonSign_Exploding");
     SpriteBase _image = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3082, 1f, 1f);
-    UnityEngine.Vector2 _position = new UnityEngine.Vector2((float) ((double) _event.item.gridX + 0.5 + (double) GameManager.gridManager.CurrentGrid.transform.position.x), (float) ((double) _event.item.gridY + 0.5 + (double) GameManager.gridManager.CurrentGrid.transform.position.y));
+    UnityEngine.Vector2 _position = new UnityEngine.Vector2((float) (_event.item.gridX + 0.5 + GameManager.gridManager.CurrentGrid.transform.position.x), (float) (_event.item.gridY + 0.5 + GameManager.gridManager.CurrentGrid.transform.position.y));
     PaperTextButton _button1 = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("DungeonSign_Exploding_Confirm"), 1);
     _button1.AddEvent(MouseEventType.mouseRelease, typeof (ExplodingSignConfirmEvent), _event.item);
-    _buttons1.Add((ButtonBase) _button1);
+    _buttons1.Add(_button1);
     SpeechBubblePanel _panel1 = SpeechBubblePanel.CreateNew(_contentText, _buttons1, _image, ImageAlign.left, _position, SpeechBubbleAlign.none, SpeechBubbleType.speech);
-    EventManager.AddEvent((GameEvent) new UIRegisterPopupPanelEvent((InfoPanelBase) _panel1));
+    EventManager.AddEvent(new UIRegisterPopupPanelEvent(_panel1));
     // Both rewards drop on the sign's tile whether or not the player confirms.
-    EventManager.AddEvent((GameEvent) new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.item.gridX, _event.item.gridY), (InventoryItem) new DamageToManaPotionItem()));
-    EventManager.AddEvent((GameEvent) new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.item.gridX, _event.item.gridY), (InventoryItem) new CompressionSealItem()));
+    EventManager.AddEvent(new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.item.gridX, _event.item.gridY), new DamageToManaPotionItem()));
+    EventManager.AddEvent(new ItemSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.item.gridX, _event.item.gridY), new CompressionSealItem()));
   }
 
   public virtual void ProcessGameEvent(ExplodingSignConfirmEvent _event)
   {
-    EventManager.AddEvent((GameEvent) new AnimFireballEvent(new GridPos(GameManager.player.GridPosX, GameManager.player.GridPosY), 0.1f));
-    EventManager.AddEvent((GameEvent) new AudioFireballHitEvent(0.0f));
+    EventManager.AddEvent(new AnimFireballEvent(new GridPos(GameManager.player.GridPosX, GameManager.player.GridPosY), 0.1f));
+    EventManager.AddEvent(new AudioFireballHitEvent(0.0f));
     // Non-lethal damage, so the blast drains the player's health without killing them.
     GameManager.player.TakeNonLethalDamage(9999);
     _event.item.Kill();

@@ -17,7 +17,7 @@ public class FakeBeardItem : InventoryItem
   public override void AddedToInventory(PlayerObject _player)
   {
     // A null enemy makes this award always apply.
-    EventManager.AddEvent((GameEvent) new ExperienceEvent(GameManager.player, (EnemyBase) null, 5, 5));
+    EventManager.AddEvent(new ExperienceEvent(GameManager.player, null, 5, 5));
     base.AddedToInventory(_player);
   }
 }

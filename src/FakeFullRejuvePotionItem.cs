@@ -19,7 +19,7 @@ public class FakeFullRejuvePotionItem : InventoryItem
     /// </summary>
     public override void AddedToInventory(PlayerObject _player)
     {
-        EventManager.AddEvent((GameEvent)new FindGlowingGuardianPotionEvent());
-        EventManager.AddEvent((GameEvent)new InventoryRemoveItemEvent(GameManager.player, this));
+        EventManager.AddEvent(new FindGlowingGuardianPotionEvent());
+        EventManager.AddEvent(new InventoryRemoveItemEvent(GameManager.player, this));
     }
 }

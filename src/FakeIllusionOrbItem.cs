@@ -39,7 +39,7 @@ public class FakeIllusionOrbItem : InventoryItem
     /// </summary>
     public override void UseItem()
     {
-        EventManager.AddEvent((GameEvent)new InventoryRemoveItemEvent(owner, this));
+        EventManager.AddEvent(new InventoryRemoveItemEvent(owner, this));
         Type _enemyType = typeof(IllusionNaga);
         GridPos _gridPos = new GridPos();
         int _x = -2;
@@ -70,8 +70,8 @@ public class FakeIllusionOrbItem : InventoryItem
             _gridPos = new GridPos();
         }
         // The enemy gets the owner's level.
-        EventManager.AddEvent((GameEvent)new EnemySpawnEvent(_enemyType, owner.Level, GameManager.gridManager.CurrentGrid, _gridPos, null));
-        EventManager.AddEvent((GameEvent)new AnimBlinkEvent(_gridPos, 0.001f));
+        EventManager.AddEvent(new EnemySpawnEvent(_enemyType, owner.Level, GameManager.gridManager.CurrentGrid, _gridPos, null));
+        EventManager.AddEvent(new AnimBlinkEvent(_gridPos, 0.001f));
         Vector2 _position = new Vector2((float)(_gridPos.x + 0.5 + GameManager.gridManager.CurrentGrid.transform.position.x), (float)(_gridPos.y + 0.5 + GameManager.gridManager.CurrentGrid.transform.position.y));
         SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("InvItemDescription_FakeIllusionOrb_use"), graphic, ImageAlign.left, _position, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
         base.UseItem();

@@ -166,7 +166,7 @@ public class FindElvesQuestHandler : QuestHandlerBase
             parentQuest.Complete = true;
 
             //spawn main dungeon exit
-            GridPos exitPos = ((GridLevel)_event.actor.ParentLevel).GetRandomNearbyClearGridPos( new GridPos( _event.actor.GridPosX, _event.actor.GridPosY ), false );
+            GridPos exitPos = _event.actor.ParentLevel.GetRandomNearbyClearGridPos( new GridPos( _event.actor.GridPosX, _event.actor.GridPosY ), false );
 
             EventManager.AddEvent( new DungeonExitSpawnEvent( _event.actor.ParentLevel, exitPos ) );
             EventManager.AddEvent( new GlowSpawnEvent( _event.actor.ParentLevel, exitPos, true ) );

@@ -37,7 +37,7 @@ public class FindPactmakerQuestHandler01 : QuestHandlerBase
 				item.Kill();
 				GameManager.gridManager.CurrentGrid.RemovePickup(9, 9, item);
 			}
-			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindPactmaker_Part01"), null, ImageAlign.left, new Vector2((float)_event.item.gridX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.item.gridY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
+			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindPactmaker_Part01"), null, ImageAlign.left, new Vector2(_event.item.gridX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.item.gridY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
 			// The move targets (9, 9), so that tile is cleared of pickups first.
 			EventManager.AddEvent(new MoveEvent(9, 9));
 			EventManager.AddHandler(new PactmakerHandler(god));

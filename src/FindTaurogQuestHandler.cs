@@ -51,7 +51,7 @@ public class FindTaurogQuestHandler : QuestHandlerBase
 			}
 		}
 		EventManager.AddEvent(new AnimGodDiscoveryEvent(new GridPos(_event.item.gridX, _event.item.gridY), 0.01f));
-		SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTaurog_Released"), null, ImageAlign.left, new Vector2((float)_event.item.gridX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.item.gridY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
+		SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTaurog_Released"), null, ImageAlign.left, new Vector2(_event.item.gridX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.item.gridY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
 		// Removing floor at (7, 1) and adding a wall at (7, 2) seal the way out; both are undone
 		// when the trial is passed.
 		EventManager.AddEvent(new FloorRemoveEvent(new GridPos(7, 1)));

@@ -51,7 +51,7 @@ public class FindTikkiTookiQuestHandler : QuestHandlerBase
 			string filename = "textures/Portraits/Enemy/Goblin";
 			// Takes a 128x128 region from the goblin portrait texture, drawn at scale 2.
 			SpriteBase portrait = SpriteLoader.GetSpriteLoader().CreateSprite(filename, new Vector4(0f, 0f, 128f, 128f), 2f, 2f);
-			Vector2 pos = new Vector2((float)_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+			Vector2 pos = new Vector2(_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 			SpeechBubblePanel panel = SpeechBubblePanel.CreateNew(text, portrait, ImageAlign.left, pos);
 			// Registered as a popup so the UI manages the panel.
 			EventManager.AddEvent(new UIRegisterPopupPanelEvent(panel));
@@ -66,7 +66,7 @@ public class FindTikkiTookiQuestHandler : QuestHandlerBase
 			parentQuest.Complete = true;
 			parentQuest.LockCompletion = true;
 			EventManager.AddEvent(new AnimGodDiscoveryEvent(new GridPos(_event.item.gridX, _event.item.gridY), 0.01f));
-			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Released"), null, ImageAlign.left, new Vector2((float)_event.item.gridX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.item.gridY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
+			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Released"), null, ImageAlign.left, new Vector2(_event.item.gridX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.item.gridY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
 			EventManager.AddEvent(new ConvertGodEvent(typeof(TikkiTookiHandler), god, 0));
 		}
 	}
@@ -79,7 +79,7 @@ public class FindTikkiTookiQuestHandler : QuestHandlerBase
 			tookDamage = true;
 			// This bubble can repeat on every damaging hit, because nothing here checks tookDamage
 			// first.
-			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Failed"), null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
+			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Failed"), null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
 		}
 	}
 
@@ -88,7 +88,7 @@ public class FindTikkiTookiQuestHandler : QuestHandlerBase
 		// Petrifying any listed type releases the god at once, whether or not damage was taken.
 		if (enemyTypes.Contains(_event.enemy.GetType()))
 		{
-			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Petrify"), null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
+			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Petrify"), null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
 			// The wall at the enemy's tile is removed so the trigger and altar can be placed
 			// there.
 			EventManager.AddEvent(new WallRemoveEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY)));
@@ -102,7 +102,7 @@ public class FindTikkiTookiQuestHandler : QuestHandlerBase
 		// Same release path as petrify, for a wand slay.
 		if (enemyTypes.Contains(_event.enemy.GetType()))
 		{
-			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Petrify"), null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
+			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("Quest_FindTikkiTooki_Petrify"), null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y));
 			EventManager.AddEvent(new WallRemoveEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY)));
 			EventManager.AddEvent(new QuestTriggerSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY), typeof(FindTikkiTookiEvent), "textures/Blank"));
 			EventManager.AddEvent(new AltarSpawnEvent(GameManager.gridManager.CurrentGrid, new GridPos(_event.enemy.GridPosX, _event.enemy.GridPosY), god));

@@ -26,7 +26,7 @@ public class ForestTroll : EnemyBase
 
         // A 1.0 multiplier leaves health unchanged; it keeps the same shape as other enemies that
         // scale it. Health is then reset so the troll starts at full health.
-        HealthMax = (int)((float)HealthMax * 1.0f);
+        HealthMax = (int)(HealthMax * 1.0f);
         Health = HealthMax;
     }
 
@@ -34,7 +34,7 @@ public class ForestTroll : EnemyBase
     {
         base.SetupDamage();
         // 15% less than the base damage, truncated: 20 becomes 17.
-        Damage = (int)((float)Damage * 0.85f);
+        Damage = (int)(Damage * 0.85f);
     }
 
 }

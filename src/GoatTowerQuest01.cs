@@ -13,8 +13,8 @@ public class GoatTowerQuest01 : VictoryQuestBase
 		hidden = false;
 		anyOneDungeon = false;
 		minClassCount = 1;
-		AddCompletionEvent(typeof(DungeonBuildingSpawnEvent), (object)typeof(ViciousTowerDungeon_Building));
-		AddCompletionEvent(typeof(QuestQueueEvent), (object)typeof(GoatTowerQuest02));
+		AddCompletionEvent(typeof(DungeonBuildingSpawnEvent), typeof(ViciousTowerDungeon_Building));
+		AddCompletionEvent(typeof(QuestQueueEvent), typeof(GoatTowerQuest02));
 		// 150 is passed as the only argument to SetEntireEconomyEvent.
 		AddCompletionEvent(typeof(SetEntireEconomyEvent), 150);
 		AddCompletionEvent(typeof(SetupMultiplierDungeon));

@@ -107,7 +107,7 @@ public class GoatManExperienceHandler : ExperienceHandler
       if (_event.player.Level < _event.level)
       {
          //## Player Component
-         PlayerObject player = (PlayerObject) ( _event.player );
+         PlayerObject player = _event.player;
          // Stats are capped at level 10. Past it the level and stats stay fixed, but the
          // experience threshold still rises.
          if (player.Level < 10)
@@ -127,7 +127,7 @@ public class GoatManExperienceHandler : ExperienceHandler
          // Fighters need 10 percent less, floored. For example, 25 becomes 22. The stored
          // nextLevelExperience is not discounted.
          if (player.Class.GetType() == typeof(ClassFighter))
-				player.ExpNextLevel = (int) Mathf.FloorToInt(player.ExpNextLevel - (player.ExpNextLevel * 0.1f));
+				player.ExpNextLevel = Mathf.FloorToInt(player.ExpNextLevel - (player.ExpNextLevel * 0.1f));
 
          EventManager.AddEvent(new AnimLevelUpEvent(player.GridPosX, player.GridPosY, 0.1f));
          EventManager.AddEvent(new AudioLevelUpEvent(0));

@@ -80,9 +80,9 @@ public class GoldBerserkerDungeon : DungeonBuilderBase
                     // Range(0,2) gives 0 or 1, so the offset is floor(-0.5*4)=-2 or
                     // floor(0.5*4)=+2.
                     int altarX = UnityEngine.Random.Range(0, 2);
-                    altarX = Mathf.FloorToInt((altarX - 0.5f) * (float)4) + GameManager.player.GridPosX;
+                    altarX = Mathf.FloorToInt((altarX - 0.5f) * 4) + GameManager.player.GridPosX;
                     int altarY = UnityEngine.Random.Range(0, 2);
-                    altarY = Mathf.FloorToInt((altarY - 0.5f) * (float)4) + GameManager.player.GridPosY;
+                    altarY = Mathf.FloorToInt((altarY - 0.5f) * 4) + GameManager.player.GridPosY;
                     int retries = 0;
                     while (!MyGrid.AllowsItems(altarX, altarY) && retries < 25)
                     {
@@ -91,9 +91,9 @@ public class GoldBerserkerDungeon : DungeonBuilderBase
                             retries++;
                         }
                         altarX = UnityEngine.Random.Range(0, 2);
-                        altarX = Mathf.FloorToInt((altarX - 0.5f) * (float)4) + GameManager.player.GridPosX;
+                        altarX = Mathf.FloorToInt((altarX - 0.5f) * 4) + GameManager.player.GridPosX;
                         altarY = UnityEngine.Random.Range(0, 2);
-                        altarY = Mathf.FloorToInt((altarY - 0.5f) * (float)4) + GameManager.player.GridPosY;
+                        altarY = Mathf.FloorToInt((altarY - 0.5f) * 4) + GameManager.player.GridPosY;
                         // Out-of-bounds tries do not count toward the 25, so only in-bounds misses
                         // use up retries.
                         if (!MyGrid.InBounds(altarX, altarY))

@@ -24,7 +24,7 @@ public class GoldCrusaderHandler : GameEventHandler
 		{
 			if (_boss.Health > 0)
 			{
-				SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_GoldCrusader_BossStrike"), (SpriteBase)null, ImageAlign.left, new Vector2((float)_boss.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_boss.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+				SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_GoldCrusader_BossStrike"), null, ImageAlign.left, new Vector2(_boss.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _boss.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 				// Checked first so that repeated hits add the protection only once.
 				if (!_boss.Effects.CheckEffect(typeof(DeathProtectionEffect)))
 				{

@@ -73,8 +73,8 @@ public class GoldPaladinDungeon : ThiefGatewayDungeon
 				{
 					// Random.Range(0, 2) gives 0 or 1, so the offset is -2 or +2 and the altar
 					// lands on one of four diagonal cells two steps from the player.
-					int altarX = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
-					int altarY = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
+					int altarX = Mathf.FloorToInt((Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
+					int altarY = Mathf.FloorToInt((Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
 					int retries = 0;
 					// Up to 25 counted retries; out-of-bounds tries do not count, and after 25 the
 					// last candidate is used even if it does not allow items.
@@ -84,8 +84,8 @@ public class GoldPaladinDungeon : ThiefGatewayDungeon
 						{
 							retries++;
 						}
-						altarX = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
-						altarY = Mathf.FloorToInt(((float)Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
+						altarX = Mathf.FloorToInt((Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosX;
+						altarY = Mathf.FloorToInt((Random.Range(0, 2) - 0.5f) * 4f) + GameManager.player.GridPosY;
 						if (!this.MyGrid.InBounds(altarX, altarY))
 						{
 							retries--;

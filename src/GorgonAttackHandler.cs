@@ -39,7 +39,7 @@ public class GorgonAttackHandler : AttackHandler
         {
             // Compares health as a percentage: 20 of 200 is 10, so it triggers when
             // deathGazePercentage is 10 or more.
-            if (((float)_event.enemy.Health / (float)_event.enemy.HealthMax * 100f) <= deathGazeEffect.deathGazePercentage)
+            if ((_event.enemy.Health / (float)_event.enemy.HealthMax * 100f) <= deathGazeEffect.deathGazePercentage)
             {
                 _event.enemy.TakeDamage(_event.player.BaseDamage);
             }
@@ -111,7 +111,7 @@ public class GorgonAttackHandler : AttackHandler
             {
                 // Uses the health at the start of the attack, the same value the real attack
                 // tests.
-                if (((float)_event.attackInfo.enemyHealthStart / (float)_event.enemy.HealthMax * 100f) <= deathGazeEffect.deathGazePercentage)
+                if ((_event.attackInfo.enemyHealthStart / (float)_event.enemy.HealthMax * 100f) <= deathGazeEffect.deathGazePercentage)
                 {
                     damage = _event.player.BaseDamage;
                 }

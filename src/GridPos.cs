@@ -31,14 +31,14 @@ public class GridPos
 	/// </summary>
 	public static bool operator ==(GridPos _a, GridPos _b)
 	{
-		if ((object)_a == null || (object)_b == null) return (object)_a == (object)_b;
+		if ((object)_a == null || (object)_b == null) return _a == (object)_b;
 		if (_a.x == _b.x && _a.y == _b.y) return true;
 		return false;
 	}
 	
 	public static bool operator !=(GridPos _a, GridPos _b)
 	{
-		if ((object)_a == null || (object)_b == null) return (object)_a != (object)_b;
+		if ((object)_a == null || (object)_b == null) return _a != (object)_b;
 		if (_a.x != _b.x || _a.y != _b.y) return true;
 		return false;
 	}

@@ -121,7 +121,7 @@ public class InterfaceHandler : GameEventHandler
             // The 16/15 scale makes the sprite 1/15 of a cell larger than the cell. Shifting it by
             // half of that, 1/30 ≈ 0.0333, on each axis spreads the overhang evenly on both sides
             // of the cell.
-            gridSelectorSprite.transform.localPosition = new Vector3((float)_gridPos.x - 0.033333335f, (float)_gridPos.y - 0.033333335f, -2.81f);
+            gridSelectorSprite.transform.localPosition = new Vector3(_gridPos.x - 0.033333335f, _gridPos.y - 0.033333335f, -2.81f);
         }
     }
 

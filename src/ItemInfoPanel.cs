@@ -266,7 +266,7 @@ public class ItemInfoPanel : InfoPanelBase
 			{
 				smallness = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/smallness", new Vector4(0f, 0f, 16f, 16f), 0.53333336f, 0.53333336f);
 				AddChild(smallness);
-				smallness.transform.localPosition = new Vector3((float)maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height + 0.033333335f, -0.1f);
+				smallness.transform.localPosition = new Vector3(maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height + 0.033333335f, -0.1f);
 				smallness.Visible = true;
 				smallness.name = "SMALL";
 				smallness.SetColor(new Color(1f, 1f, 1f, 0.6f));
@@ -275,7 +275,7 @@ public class ItemInfoPanel : InfoPanelBase
 			{
 				smallness = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/vicious", new Vector4(0f, 0f, 16f, 16f), 0.53333336f, 0.53333336f);
 				AddChild(smallness);
-				smallness.transform.localPosition = new Vector3((float)maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height * 2f + 0.1f, -0.1f);
+				smallness.transform.localPosition = new Vector3(maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height * 2f + 0.1f, -0.1f);
 				smallness.Visible = true;
 				smallness.name = "VICIOUS";
 				smallness.SetColor(new Color(1f, 1f, 1f, 0.6f));
@@ -284,7 +284,7 @@ public class ItemInfoPanel : InfoPanelBase
 			{
 				smallness = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/elite", new Vector4(0f, 0f, 16f, 16f), 0.53333336f, 0.53333336f);
 				AddChild(smallness);
-				smallness.transform.localPosition = new Vector3((float)maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height * 2f + 0.1f, -0.1f);
+				smallness.transform.localPosition = new Vector3(maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height * 2f + 0.1f, -0.1f);
 				smallness.Visible = true;
 				smallness.name = "ELITE";
 				smallness.SetColor(new Color(1f, 1f, 1f, 0.6f));
@@ -293,7 +293,7 @@ public class ItemInfoPanel : InfoPanelBase
 			{
 				smallness = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/quest", new Vector4(0f, 0f, 16f, 16f), 0.53333336f, 0.53333336f);
 				AddChild(smallness);
-				smallness.transform.localPosition = new Vector3((float)maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height * 2f + 0.1f, -0.1f);
+				smallness.transform.localPosition = new Vector3(maxWidth - smallness.Width - spacer, portrait.transform.localPosition.y + (float)portrait.Height - smallness.Height * 2f + 0.1f, -0.1f);
 				smallness.Visible = true;
 				smallness.name = "QUEST";
 				smallness.SetColor(new Color(1f, 1f, 1f, 0.6f));
@@ -432,7 +432,7 @@ public class ItemInfoPanel : InfoPanelBase
 	{
 		if (!(_key == string.Empty))
 		{
-			Vector3 vector = new Vector3(spacer, (float)maxHeight - 1f - spacer, -0.1f);
+			Vector3 vector = new Vector3(spacer, maxHeight - 1f - spacer, -0.1f);
 			string text = descLong.Text;
 			descLong.Text = "!#0.24,0.12,0#!" + item.Description + "\n" + "!#0.24,0.12,0#!" + "Hotkey: " + "!#a#!" + _key;
 			float num = 1.6f;
@@ -442,7 +442,7 @@ public class ItemInfoPanel : InfoPanelBase
 			}
 			// Each pass restores the previous trimmed text before cutting one more word, so the
 			// hotkey line is always kept and only the description shrinks.
-			while (descLong.Height > (float)maxHeight - num - 1f - spacer)
+			while (descLong.Height > maxHeight - num - 1f - spacer)
 			{
 				descLong.Text = text;
 				int num2 = descLong.Text.LastIndexOf(" ");

@@ -25,6 +25,6 @@ public class JehoraGuardian : EnemyBase
 	{
 		base.SetupDamage();
 		// Half the base damage, truncated; 7 becomes 3.
-		Damage = (int)((float)Damage * 0.5f);
+		Damage = (int)(Damage * 0.5f);
 	}
 }

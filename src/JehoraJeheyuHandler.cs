@@ -200,7 +200,7 @@ public class JehoraJeheyuHandler : BaseGodHandler
                     if (prediction >= 9 && prediction <= 10 && maxValue >= this.curseReroll)
                     {
                         this.curseReroll++;
-                        EventManager.AddEvent(new PlayerTryCurseEvent(GameManager.player, (EnemyBase)null));
+                        EventManager.AddEvent(new PlayerTryCurseEvent(GameManager.player, null));
                         doPunish = true;
                         this.LogPietyEffect(new JehoraCursePiety());
                     }
@@ -367,7 +367,7 @@ public class JehoraJeheyuHandler : BaseGodHandler
         }
         else
         {
-            EventManager.AddEvent(new ExperienceEvent(GameManager.player, (EnemyBase)null, (GameManager.player.ExpNextLevel - GameManager.player.Experience)));
+            EventManager.AddEvent(new ExperienceEvent(GameManager.player, null, (GameManager.player.ExpNextLevel - GameManager.player.Experience)));
         }
         if (GameManager.player.Effects.CheckEffect(typeof(PoisonPlayerEffect)))
         {

@@ -74,7 +74,7 @@ public class KingdomSideInfoPanel : InfoPanelBase
         {
             // Each panel starts just below zero by its own height and 0.4 further forward in z per
             // index, so later panels draw in front.
-            panel.transform.localPosition = new Vector3(-1f / 3f, 0f - panel.Height, (float)-index * 0.4f);
+            panel.transform.localPosition = new Vector3(-1f / 3f, 0f - panel.Height, -index * 0.4f);
             panel.TargetY = 0 + 0;
             index += 1;
         }

@@ -421,7 +421,7 @@ public class MainStatPanel : InfoPanelBase
 
         // With no counted enemies this is 0/0 in float math, which is NaN. The check below
         // replaces it with 0 so the display shows a number.
-        averageLevel = (float)totals / (float)numCounted;
+        averageLevel = totals / (float)numCounted;
 
         if (numCounted == 0) {
             averageLevel = 0;

@@ -16,7 +16,7 @@ public class ManaSpendTask : TaskBase
 	{
 		// The gold reward is one twentieth of the target, rounded down by integer division, so a
 		// target of 100 gives 5 gold.
-		return (int) targetNum/20;
+		return targetNum / 20;
 	}
 
 	override public string GetTaskString(bool _verbose = false)

@@ -26,7 +26,7 @@ public class MineGoblinBoss : EnemyBoss
     {
         base.SetupLife();
         // Health is 2.5 times the base, truncated: 100 becomes 250.
-        HealthMax = (int)((float) HealthMax * 2.5f);
+        HealthMax = (int)(HealthMax * 2.5f);
         Health = HealthMax;
     }
 

@@ -24,7 +24,7 @@ public class MineGoblinBoss1 : EnemyBoss
     {
         base.SetupLife();
         // A multiplier of 1 keeps the base health.
-        HealthMax = (int)((float) HealthMax * 1f);
+        HealthMax = (int)(HealthMax * 1f);
         Health = HealthMax;
     }
 

@@ -22,7 +22,7 @@ public class MineGoblinBoss2 : EnemyBoss
 	protected override void SetupLife()
 	{
 		base.SetupLife();
-		HealthMax = (int)((float)HealthMax * 1f);
+		HealthMax = (int)(HealthMax * 1f);
 		Health = HealthMax;
 	}
 

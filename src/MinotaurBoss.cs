@@ -29,7 +29,7 @@ public class MinotaurBoss : EnemyBoss
 	{
 		base.SetupLife();
 		// 100 base health becomes 200.
-		HealthMax = (int)((float)HealthMax * 2f);
+		HealthMax = (int)(HealthMax * 2f);
 		Health = HealthMax;
 	}
 

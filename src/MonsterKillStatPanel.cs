@@ -119,16 +119,16 @@ public class MonsterKillStatPanel : InfoPanelBase {
                             // rounded down, so a value of 7 gives 3 and a value of 1 gives 0 and
                             // no row.
                             if (!lootItem.FromLocker) {
-                                bonusGold += Mathf.FloorToInt((float)lootItem.Value / 2f);
-                                if (Mathf.FloorToInt((float)lootItem.Value / 2f) > 0) {
+                                bonusGold += Mathf.FloorToInt(lootItem.Value / 2f);
+                                if (Mathf.FloorToInt(lootItem.Value / 2f) > 0) {
                                     SpriteBase soldSprite = lootItem.CreateSprite(1f, 1f);
                                     SpriteBase soldFrame = SpriteLoader.GetSpriteLoader().CreateSprite("textures/UI/panels/ScoreAtlas", new Vector4(922f, 178f, 952f, 208f), 1f, 1f);
                                     soldFrame.AddChild(soldSprite);
                                     soldSprite.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-                                    this.lootList.AddItem(soldFrame, string.Format(this.textManager.GetText("ScoreScreen_itemSold"), lootItem.Name, Mathf.FloorToInt((float)lootItem.Value / 2f)), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), new object[]
+                                    this.lootList.AddItem(soldFrame, string.Format(this.textManager.GetText("ScoreScreen_itemSold"), lootItem.Name, Mathf.FloorToInt(lootItem.Value / 2f)), AnimatedListAnimTypeEnum.gold, typeof(UIIncreaseGoldTextValue), new object[]
                                     {
                                         this.goldText,
-                                        Mathf.FloorToInt((float)lootItem.Value / 2f)
+                                        Mathf.FloorToInt(lootItem.Value / 2f)
                                     });
                                 }
                             }
@@ -305,7 +305,7 @@ public class MonsterKillStatPanel : InfoPanelBase {
             // The filler height is snapped to whole rows of 1.1 plus 1.4 for the border and title;
             // a gap of 4 gives 2 rows and a height of 3.6.
             int rowCount = Mathf.FloorToInt((gapHeight - 1.4f) / rowHeight);
-            gapHeight = (float)rowCount * rowHeight + 1.4f;
+            gapHeight = rowCount * rowHeight + 1.4f;
             SpriteBase adminPanel = SpriteLoader.GetSpriteLoader().CreateStretchedBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(202f, 1f, 230f, 55f), eventLogPanel.Width, gapHeight, 12, 12, 26, 26);
             this.AddChild(adminPanel);
             adminPanel.SetColor(new Color(1f, 1f, 1f, 0.5f));
@@ -333,7 +333,7 @@ public class MonsterKillStatPanel : InfoPanelBase {
                         gapPlaced = true;
                     }
                     symbol.SetColor(new Color(1f, 1f, 1f, alpha));
-                    symbol.transform.localPosition = new Vector3(0.3f + (float)j * rowHeight, adminPanel.Height - 1f - rowHeight - (float)i * rowHeight, -0.1f);
+                    symbol.transform.localPosition = new Vector3(0.3f + j * rowHeight, adminPanel.Height - 1f - rowHeight - i * rowHeight, -0.1f);
                 }
             }
         }

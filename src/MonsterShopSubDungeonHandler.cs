@@ -24,7 +24,7 @@ public class MonsterShopSubDungeonHandler : GameEventHandler
 		if (this.enemy == null) {
 			List<ButtonBase> list = new List<ButtonBase>();
 			// Picks one of seven sign texts, indices 0 to 6.
-			string signIndex = Mathf.FloorToInt((float)UnityEngine.Random.Range(0, 7)).ToString();
+			string signIndex = Mathf.FloorToInt(UnityEngine.Random.Range(0, 7)).ToString();
 			string stringKey = "DungeonSign_MonsterShop0" + signIndex;
 			string signText = TextManager.getTextManager().GetText(stringKey);
 			SpriteBase face = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3078, 1f, 1f);

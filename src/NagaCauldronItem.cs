@@ -72,7 +72,7 @@ public class NagaCauldronItem : InventoryItem
     public void UpdateExplanation()
     {
         // CalcTotal returns a whole multiple of 5, so flooring does not change it.
-        int _total = (int) Mathf.FloorToInt(CalcTotal());
+        int _total = Mathf.FloorToInt(CalcTotal());
 
         explanation = string.Format(TextManager.getTextManager().GetText("InvItemExplanation_NagaCauldron"), _total);
     }

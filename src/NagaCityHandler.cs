@@ -211,7 +211,7 @@ public class NagaCityHandler : GameEventHandler
         string _message = TextManager.getTextManager().GetText("SubDungeonSign_NagaCityArena_Part01");
 
         Vector2 position = new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
-        SpeechBubblePanel.CreateNew(_message, (SpriteBase) null, ImageAlign.left, position, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+        SpeechBubblePanel.CreateNew(_message, null, ImageAlign.left, position, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 
         // Champions go in the middle row, and the four escorts at levels 1, 3, 5 and 7 take the
         // corners.
@@ -393,7 +393,7 @@ public class NagaCityHandler : GameEventHandler
             string _message = TextManager.getTextManager().GetText("SubDungeonSign_NagaCityArena_Part08");
 
             Vector2 position = new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
-            SpeechBubblePanel.CreateNew(_message, (SpriteBase) null, ImageAlign.left, position, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+            SpeechBubblePanel.CreateNew(_message, null, ImageAlign.left, position, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 
             // When the prince dies, each monster head in the level turns into 25 gold on its tile.
             for (int x = 0; x < _event.enemy.ParentLevel.xBlocks; x++)

@@ -39,6 +39,6 @@ public class NagaPrinceBoss01 : EnemyBoss
     base.SetupDamage();
 
     // For example, base 10 damage becomes 7 once the fraction is truncated.
-    Damage = (int)((float)Damage * 0.75f);
+    Damage = (int)(Damage * 0.75f);
   }
 }

@@ -46,7 +46,7 @@ public class OasisGenerator : GeneratorBase
 		}
 		int dirtCount;
 		// Dirt threshold, e.g. a 20x20 grid gives floor(400 / 2.1) = 190.
-		int minDirt = UnityEngine.Mathf.FloorToInt((float)(xBlocks * yBlocks) / 2.1f);
+		int minDirt = UnityEngine.Mathf.FloorToInt(xBlocks * yBlocks / 2.1f);
 		for (int room = 0; room < roomNumber; room++)
 		{
 			dirtCount = gridLevel.CountDirt();

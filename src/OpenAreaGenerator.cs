@@ -46,12 +46,12 @@ public class OpenAreaGenerator : GeneratorBase
 				}
 			}
 			int dirtCount;
-			int minDirt = UnityEngine.Mathf.FloorToInt((float)(xBlocks * yBlocks) / 2.1f);
+			int minDirt = UnityEngine.Mathf.FloorToInt(xBlocks * yBlocks / 2.1f);
 			// Grids over 10 on both sides use a lower threshold, e.g. 20x20 gives floor(400 / 5) =
 			// 80 instead of 190.
 			if (xBlocks > 10 && yBlocks > 10)
 			{
-				minDirt = UnityEngine.Mathf.FloorToInt((float)(xBlocks * yBlocks) / 5f);
+				minDirt = UnityEngine.Mathf.FloorToInt(xBlocks * yBlocks / 5f);
 			}
 			for (int room = 0; room < roomNumber; room++)
 			{

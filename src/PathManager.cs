@@ -169,7 +169,7 @@ public class PathManager
                         {
                             // Fade timing grows with position along the path; for example with 8
                             // cells the third print (count 2) starts fading at 2/16 of fadeTime.
-                            leftFadeStart = ((float)count / (float)(path.Count * 2f));
+                            leftFadeStart = (count / (float)(path.Count * 2f));
                         }
 
                         rightFadeStart = 1f - leftFadeStart;
@@ -183,7 +183,7 @@ public class PathManager
 
                         // The right print's fade start is recomputed from the incremented count,
                         // so the earlier assignment from 1 - leftFadeStart has no effect.
-                        rightFadeStart = ((float)count / (float)(path.Count));
+                        rightFadeStart = (count / (float)(path.Count));
 
                         rightFoot.AddColor(new Color(0f, 0f, 0f, 0.7f), 0f);
                         rightFoot.AddColor(new Color(0f, 0f, 0f, 0.0f), rightFadeStart * fadeTime);
@@ -313,7 +313,7 @@ public class PathManager
                 return false;
             }
         }
-        else if ((current.terrain[_goalX, _goalY].Flags & GridFlags.Passable) == (GridFlags)0)
+        else if ((current.terrain[_goalX, _goalY].Flags & GridFlags.Passable) == 0)
         {
             return false;
         }

@@ -382,7 +382,7 @@ public class PentagramGenerator : GeneratorBase
         List<GridPos> currentIsland = new List<GridPos>();
         currentIsland.Add(_centre);
 
-        Vector2 centreF = new Vector2((float)_centre.x, (float)_centre.y);
+        Vector2 centreF = new Vector2(_centre.x, _centre.y);
         // With derpIslands off one radius is used for the whole island; with it on a new radius is
         // drawn per tile, giving ragged edges.
         float actualRadius = UnityEngine.Random.Range(_radiusMin, _radiusMax);

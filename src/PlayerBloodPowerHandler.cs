@@ -81,8 +81,8 @@ public class PlayerBloodPowerHandler : PlayerManaRegenHandler
 				
 				if(player.HealthRegen > 0.0f)
 				{
-					int amountRegained2 = (int)Mathf.Max(1f, player.HealthRegen * ((float)player.Level) + player.HealthRegenBonus);
-					amountRegained2 = (int)Mathf.Max(0f, (float)(Mathf.Min(amountRegained2, player.HealthMax - player.Health)));
+					int amountRegained2 = (int)Mathf.Max(1f, player.HealthRegen * player.Level + player.HealthRegenBonus);
+					amountRegained2 = (int)Mathf.Max(0f, Mathf.Min(amountRegained2, player.HealthMax - player.Health));
 					EventManager.AddEvent(new AnimHealthRegenEvent(new GridPos(player.GridPosX, player.GridPosY), new GridPos(_event.xGridPos, _event.yGridPos), amountRegained2, 0.1f));
 				}
 			}

@@ -14,7 +14,7 @@ public class PlayerDeathGazeHandler : GameEventHandler
 	{
 		// The ratio uses health at the start of the attack, e.g. 20 of 100 is 0.2, which petrifies
 		// against a gaze percentage of 0.25.
-		if (!_event.player.Effects.CheckEffect(typeof(ImmuneDeathGazeEffect_player)) && (float)_event.attackInfo.playerHealthStart / (float)_event.player.HealthMax < ((DeathGazeStrikeEffect)_event.enemy.Effects.GetEffectInstance(typeof(DeathGazeStrikeEffect))).deathGazePercentage)
+		if (!_event.player.Effects.CheckEffect(typeof(ImmuneDeathGazeEffect_player)) && _event.attackInfo.playerHealthStart / (float)_event.player.HealthMax < ((DeathGazeStrikeEffect)_event.enemy.Effects.GetEffectInstance(typeof(DeathGazeStrikeEffect))).deathGazePercentage)
 		{
 			EventManager.AddEvent(new PlayerPetrificationEvent(_event.player, _event.enemy));
 			_event.attackInfo.playerDied = true;
@@ -24,7 +24,7 @@ public class PlayerDeathGazeHandler : GameEventHandler
 
 	public virtual void ProcessSimulatedGameEvent(PlayerDeathGazeEvent _event)
 	{
-		if (!_event.player.Effects.CheckEffect(typeof(ImmuneDeathGazeEffect_player)) && (float)_event.attackInfo.playerHealthStart / (float)_event.player.HealthMax < ((DeathGazeStrikeEffect)_event.enemy.Effects.GetEffectInstance(typeof(DeathGazeStrikeEffect))).deathGazePercentage)
+		if (!_event.player.Effects.CheckEffect(typeof(ImmuneDeathGazeEffect_player)) && _event.attackInfo.playerHealthStart / (float)_event.player.HealthMax < ((DeathGazeStrikeEffect)_event.enemy.Effects.GetEffectInstance(typeof(DeathGazeStrikeEffect))).deathGazePercentage)
 		{
 			// Only the first simulated attack queues a petrification, so one preview doesn't
 			// produce several.

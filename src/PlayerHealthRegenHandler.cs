@@ -21,13 +21,13 @@ public class PlayerHealthRegenHandler : GameEventHandler
 		{
 			// Heal is floor(level * regen) plus the bonus, e.g. level 3, regen 0.5, bonus 1 gives
 			// 2.
-			EventManager.AddEvent(new PlayerHealthEvent(player, (int)Mathf.Floor((float)player.Level * player.HealthRegen) + player.HealthRegenBonus));
+			EventManager.AddEvent(new PlayerHealthEvent(player, (int)Mathf.Floor(player.Level * player.HealthRegen) + player.HealthRegenBonus));
 			if (player.HealthRegen > 0f)
 			{
 				// The animation number is at least 1 and capped at missing health, and it rounds
 				// differently from the real heal.
-				int regenAmount = (int)Mathf.Max(1f, player.HealthRegen * (float)player.Level + (float)player.HealthRegenBonus);
-				regenAmount = (int)Mathf.Max(0f, (float)Mathf.Min(regenAmount, player.HealthMax - player.Health));
+				int regenAmount = (int)Mathf.Max(1f, player.HealthRegen * player.Level + player.HealthRegenBonus);
+				regenAmount = (int)Mathf.Max(0f, Mathf.Min(regenAmount, player.HealthMax - player.Health));
 				EventManager.AddEvent(new AnimHealthRegenEvent(new GridPos(player.GridPosX, player.GridPosY), new GridPos(_event.xGridPos, _event.yGridPos), regenAmount, 0.1f));
 			}
 		}

@@ -649,7 +649,7 @@ public class PlayerInfoPanelHandler : GameEventHandler {
 		// Only clears when the grid x is in the range (-999, 19] and the current panel is not the
 		// enemy panel. Outside those cases the attack preview stays on the bar. The unwrapped
 		// (object) cast relies on CurrentPanel not being null.
-		if (_event.gridPos.x > -999 && _event.gridPos.x <= 19 && ((object)GameManager.interfaceManager.PanelStack.CurrentPanel).GetType() != typeof(EnemySelectedInfoPanel)) {
+		if (_event.gridPos.x > -999 && _event.gridPos.x <= 19 && GameManager.interfaceManager.PanelStack.CurrentPanel.GetType() != typeof(EnemySelectedInfoPanel)) {
 			ClearPreview();
 		}
 	}

@@ -91,10 +91,10 @@ public class PlayerInventoryPanel : InfoPanelBase
 		// null and every later use checks the bar for null first.
 		if (usable)
 		{
-			SpriteBase normalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(1039, (float)1, (float)1);
-			SpriteBase downSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(2063, (float)1, (float)1);
-			SpriteBase overSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(2063, (float)1, (float)1);
-			convertButton = ButtonBase.CreateNew((float)1, (float)1, normalSprite, downSprite, overSprite);
+			SpriteBase normalSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(1039, 1, 1);
+			SpriteBase downSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(2063, 1, 1);
+			SpriteBase overSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(2063, 1, 1);
+			convertButton = ButtonBase.CreateNew(1, 1, normalSprite, downSprite, overSprite);
 			// Each mouse event receives the button itself as its argument, so handlers can tell
 			// which convert button fired.
 			convertButton.AddEvent(MouseEventType.mouseClick, typeof(ConvertButtonClickEvent), new object[]{convertButton});
@@ -102,7 +102,7 @@ public class PlayerInventoryPanel : InfoPanelBase
 			convertButton.AddEvent(MouseEventType.mouseOver, typeof(ConvertButtonEnterEvent), new object[]{convertButton});
 			convertButton.AddEvent(MouseEventType.mouseOut, typeof(ConvertButtonExitEvent), new object[]{convertButton});
 			AddChild(convertButton);
-			convertButton.transform.localPosition = new Vector3((float)5.63999987, 0.844f, (float)1);
+			convertButton.transform.localPosition = new Vector3((float)5.63999987, 0.844f, 1);
 			convertButton.PlaySounds = false;
 			Color convBarColor = new Color(0.2f, 0.2f, 0.2f);
 			SpriteBase noImage = null;

@@ -35,7 +35,7 @@ public class PlayerInventoryPanelHandler : GameEventHandler
 				// Integer division happens before Floor, so for example 25 / 10 gives 2 bonuses. A
 				// value exactly equal to the threshold does not pass the strict check, so it gets
 				// no bonus.
-				EventManager.AddSimulatedEvent(new PlayerConvertBonusEvent(_event.player, (int)Mathf.Floor((float)(value / _event.player.ConversionThreshold))));
+				EventManager.AddSimulatedEvent(new PlayerConvertBonusEvent(_event.player, (int)Mathf.Floor(value / _event.player.ConversionThreshold)));
 			}
 			panel.ConversionBar.CurrentValue = value;
 			panel.ConversionBar.PreviewValue = _event.player.ConversionAmount;

@@ -26,7 +26,7 @@ public class PlayerKnockBackHandler : GameEventHandler
 		if (_event.enemy.Health > 0 && _event.player.Effects.CheckEffect(typeof(KnockBackEffect)))
 		{
 			KnockBackEffect effect = (KnockBackEffect)_event.player.Effects.GetEffectInstance(typeof(KnockBackEffect));
-			EventManager.AddEvent(new EnemyKnockBackEvent(_event.enemy, new GridPos(_event.player.GridPosX, _event.player.GridPosY), (int)((float)_event.player.AdjustedBaseDamage / 100f * effect.knockBackPercent), _event.attackInfo));
+			EventManager.AddEvent(new EnemyKnockBackEvent(_event.enemy, new GridPos(_event.player.GridPosX, _event.player.GridPosY), (int)(_event.player.AdjustedBaseDamage / 100f * effect.knockBackPercent), _event.attackInfo));
 		}
 	}
 
@@ -36,7 +36,7 @@ public class PlayerKnockBackHandler : GameEventHandler
 		if (_event.dealsDamage && _event.enemy.Effects.CheckEffect(typeof(KnockBackEffect)))
 		{
 			KnockBackEffect effect = (KnockBackEffect)_event.enemy.Effects.GetEffectInstance(typeof(KnockBackEffect));
-			EventManager.AddEvent(new EnemyDealKnockBackEvent(_event.enemy, _event.player, (int)((float)_event.enemy.Damage / 100f * effect.knockBackPercent), _event.attackInfo));
+			EventManager.AddEvent(new EnemyDealKnockBackEvent(_event.enemy, _event.player, (int)(_event.enemy.Damage / 100f * effect.knockBackPercent), _event.attackInfo));
 		}
 	}
 
@@ -54,7 +54,7 @@ public class PlayerKnockBackHandler : GameEventHandler
 			{
 				lastPosition = new GridPos(_event.player.GridPosX, _event.player.GridPosY);
 			}
-			EventManager.AddSimulatedEvent(new EnemyKnockBackEvent(_event.enemy, lastPosition, (int)((float)_event.attackInfo.playerBaseDamage / 100f * effect.knockBackPercent), _event.attackInfo));
+			EventManager.AddSimulatedEvent(new EnemyKnockBackEvent(_event.enemy, lastPosition, (int)(_event.attackInfo.playerBaseDamage / 100f * effect.knockBackPercent), _event.attackInfo));
 		}
 	}
 
@@ -65,7 +65,7 @@ public class PlayerKnockBackHandler : GameEventHandler
 		if (_event.dealsDamage && _event.enemy.Effects.CheckEffect(typeof(KnockBackEffect)) && _event.attackInfo.attackCount == 0 && (_event.attackInfo.playerHealthEnd > 0 || _event.attackInfo.playerDeathProtectionStacksMod < 0))
 		{
 			KnockBackEffect effect = (KnockBackEffect)_event.enemy.Effects.GetEffectInstance(typeof(KnockBackEffect));
-			EventManager.AddSimulatedEvent(new EnemyDealKnockBackEvent(_event.enemy, _event.player, (int)((float)_event.attackInfo.enemyBaseDamage / 100f * effect.knockBackPercent), _event.attackInfo));
+			EventManager.AddSimulatedEvent(new EnemyDealKnockBackEvent(_event.enemy, _event.player, (int)(_event.attackInfo.enemyBaseDamage / 100f * effect.knockBackPercent), _event.attackInfo));
 		}
 	}
 }

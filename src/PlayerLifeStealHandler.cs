@@ -36,7 +36,7 @@ public class PlayerLifeStealHandler : GameEventHandler
 				}
 				if (_event.damage < lifeStealAmount * _event.player.Level)
 				{
-					lifeStealAmount = (int)Mathf.Round((float)(_event.damage / _event.player.Level));
+					lifeStealAmount = (int)Mathf.Round(_event.damage / _event.player.Level);
 				}
 				if (lifeStealAmount <= 0 && _event.damage > 0)
 				{

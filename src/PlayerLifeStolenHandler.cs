@@ -36,7 +36,7 @@ public class PlayerLifeStolenHandler : GameEventHandler
 		int num = _event.player.Health - 1;
 		if (num > 0)
 		{
-			num = (int)Mathf.Floor((float)num * effect.lifeStealRatio);
+			num = (int)Mathf.Floor(num * effect.lifeStealRatio);
 		}
 		if (num > 0)
 		{
@@ -44,7 +44,7 @@ public class PlayerLifeStolenHandler : GameEventHandler
 			_event.enemy.Health += num;
 			_event.player.TakeDamage(num);
 			_event.enemy.SetMiniHealthBar();
-			Vector3 startDistance = new Vector3((float)(_event.enemy.GridPosX - _event.player.GridPosX), (float)(_event.enemy.GridPosY - _event.player.GridPosY), 0f);
+			Vector3 startDistance = new Vector3(_event.enemy.GridPosX - _event.player.GridPosX, _event.enemy.GridPosY - _event.player.GridPosY, 0f);
 			Color partColor = new Color(1f, 0f, 0f);
 			EventManager.AddEvent(new AudioLifestealEvent(0f, true));
 			AnimParticles anim = AnimParticles.CreateNewOneShot("textures/particles/whiteparticle", 0.2f, 0.2f, 0f, 0.9f, 1.5f, 0.5f, 50, new Color[]{partColor, partColor, partColor, partColor, partColor}, true, startDistance, new Vector3(0.1f, 0.1f, 0f), new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), true, ParticleShaderEnum.alpha_blended, true);

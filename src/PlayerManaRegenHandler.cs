@@ -55,11 +55,11 @@ public class PlayerManaRegenHandler : GameEventHandler
 	{
 		// Grants a quarter of maximum mana, or half under GodMysteraAnnur: for example ManaMax 30
 		// gives 7, or 15.
-		int num = (int)Math.Floor((double)((float)_event.player.ManaMax * 0.25f));
+		int num = (int)Math.Floor((double)(_event.player.ManaMax * 0.25f));
 		GodHandler godHandler = (GodHandler)EventManager.GetHandlerByType(typeof(GodHandler));
 		if (godHandler != null && godHandler.currentGod.GetType() == typeof(GodMysteraAnnur))
 		{
-			num = (int)Math.Floor((double)((float)_event.player.ManaMax * 0.5f));
+			num = (int)Math.Floor((double)(_event.player.ManaMax * 0.5f));
 		}
 		EventManager.AddEvent(new PlayerManaEvent(_event.player, num));
 	}

@@ -145,7 +145,7 @@ public class PoisonStackEnemyEffect : AppliedEffect
             {
                 // Integer division rounds down, and a negative factor, such as level 0 while
                 // burning, gives a negative count.
-                numTiles = (int)poisonStacks/poisonFactor;
+                numTiles = poisonStacks / poisonFactor;
             }
 
         }

@@ -20,8 +20,8 @@ public class PrayerBeadItem : InventoryItem
 		// Random.Range excludes its upper bound of 2.
 		this.hueShift = Random.Range(-0.05f, 0.05f);
 		this.randomPositionOffset = default(Vector3);
-		this.randomPositionOffset.x = (float)Random.Range(-1, 2) / 30f;
-		this.randomPositionOffset.y = (float)Random.Range(-1, 2) / 30f;
+		this.randomPositionOffset.x = Random.Range(-1, 2) / 30f;
+		this.randomPositionOffset.y = Random.Range(-1, 2) / 30f;
 	}
 	public void Enchant()
 	{

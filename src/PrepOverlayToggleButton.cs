@@ -209,7 +209,7 @@ public class PrepOverlayToggleButton : ToggleButton
         coords.Add((new Vector3(0.5f, 0, 0)) * baseCapUp);
         coords.Add((new Vector3(0.1f, 0.1f, 0)) * baseCapUp);
 
-        Mesh mesh = (Mesh)SpriteLoader.GetSpriteLoader().CreateClockwisePlane(coords);
+        Mesh mesh = SpriteLoader.GetSpriteLoader().CreateClockwisePlane(coords);
 
         collider.sharedMesh = mesh;
 

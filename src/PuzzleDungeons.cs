@@ -245,7 +245,7 @@ public class AdvancedPuzzleDungeon09 : PuzzleDungeonBase
             // floor stays visible.
             for (int y = 8; y < myGrid.yBlocks; y++)
             {
-                if ((myGrid.GetGridFlags(new GridPos(x, y)) & GridFlags.Passable) == (GridFlags)0)
+                if ((myGrid.GetGridFlags(new GridPos(x, y)) & GridFlags.Passable) == 0)
                 {
                     // (9,8) and (5,8) are kept visible even though they are not passable.
                     if (x != 9 || y != 8)

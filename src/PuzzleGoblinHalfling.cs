@@ -13,6 +13,6 @@ public class PuzzleGoblinHalfling : EnemyBase
 	{
 		base.SetupDamage();
 		// Scales the base damage by 1.2 and truncates, e.g. 7 becomes 8.
-		Damage = (int)((float)Damage * 1.2f);
+		Damage = (int)(Damage * 1.2f);
 	}
 }

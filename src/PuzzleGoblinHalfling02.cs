@@ -12,7 +12,7 @@ public class PuzzleGoblinHalfling02 : EnemyBase
 	{
 		base.SetupDamage();
 		// Truncating cast: base damage 4 gives 4, not 4.8.
-		Damage = (int)((float)Damage * 1.2f);
+		Damage = (int)(Damage * 1.2f);
 	}
 
 	protected override void SetupLife()

@@ -14,7 +14,7 @@ public class PuzzleGorgon01 : EnemyBase
 	{
 		base.SetupLife();
 		// Keeps 70 percent of base health, truncated, e.g. 15 becomes 10.
-		HealthMax = (int)((float)HealthMax * 0.7f);
+		HealthMax = (int)(HealthMax * 0.7f);
 		Health = HealthMax;
 	}
 }

@@ -13,7 +13,7 @@ public class PuzzleGorgonGG : EnemyBase
 	{
 		base.SetupLife();
 		// Same 70 percent health cut as the other gorgon, e.g. 20 becomes 14.
-		HealthMax = (int)((float)HealthMax * 0.7f);
+		HealthMax = (int)(HealthMax * 0.7f);
 		Health = HealthMax;
 	}
 

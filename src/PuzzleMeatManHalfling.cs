@@ -12,13 +12,13 @@ public class PuzzleMeatManHalfling : EnemyBase
 	{
 		base.SetupLife();
 		// Doubles base health; damage is cut to 65 percent, truncated, e.g. 10 becomes 6.
-		HealthMax = (int)((float)HealthMax * 2f);
+		HealthMax = (int)(HealthMax * 2f);
 		Health = HealthMax;
 	}
 
 	protected override void SetupDamage()
 	{
 		base.SetupDamage();
-		Damage = (int)((float)Damage * 0.65f);
+		Damage = (int)(Damage * 0.65f);
 	}
 }

@@ -12,7 +12,7 @@ public class PuzzleNagaGnome : EnemyBase
 	{
 		base.SetupLife();
 		// Keeps 85 percent of base health, truncated, e.g. 20 becomes 17.
-		HealthMax = (int)((float)HealthMax * 0.85f);
+		HealthMax = (int)(HealthMax * 0.85f);
 		Health = HealthMax;
 	}
 

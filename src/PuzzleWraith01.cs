@@ -17,7 +17,7 @@ public class PuzzleWraith01 : EnemyBase
 	{
 		base.SetupLife();
 		// Keeps 75 percent, truncated, e.g. 10 becomes 7.
-		HealthMax = (int)((double)HealthMax * 0.75);
+		HealthMax = (int)(HealthMax * 0.75);
 		Health = HealthMax;
 	}
 }

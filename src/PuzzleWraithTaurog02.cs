@@ -15,7 +15,7 @@ public class PuzzleWraithTaurog02 : EnemyBase
 	protected override void SetupLife()
 	{
 		base.SetupLife();
-		HealthMax = (int)((double)HealthMax * 0.75);
+		HealthMax = (int)(HealthMax * 0.75);
 		// Health cut to 75 percent, truncated.
 		Health = HealthMax;
 	}

@@ -14,7 +14,7 @@ public class PuzzleZombie01 : EnemyBase
 	{
 		base.SetupLife();
 		// One and a half times base health, truncated, e.g. 9 becomes 13.
-		HealthMax = (int)((double)HealthMax * 1.5);
+		HealthMax = (int)(HealthMax * 1.5);
 		Health = HealthMax;
 	}
 

@@ -14,7 +14,7 @@ public class PuzzleZombieHalfling : EnemyBase
 	{
 		base.SetupLife();
 		// One and a half times base health, truncated, plus magic immunity.
-		HealthMax = (int)((double)HealthMax * 1.5);
+		HealthMax = (int)(HealthMax * 1.5);
 		Health = HealthMax;
 	}
 }

@@ -315,7 +315,7 @@ public class QuestManager : MonoBehaviour
     /// </summary>
     public List<Type> GetViableDungeons(QuestBase _quest)
     {
-        QuestBase quest = _quest as QuestBase;
+        QuestBase quest = _quest;
 
         List<Type> ret = new List<Type>();
 
@@ -471,7 +471,7 @@ public class QuestManager : MonoBehaviour
                 ret.AddRange(building.ClassTypes);
 
                 // Race-specific classes are added along with the plain class types.
-                ret.AddRange((IEnumerable<Type>)building.RaceClassTypes.Values);
+                ret.AddRange(building.RaceClassTypes.Values);
             }
         }
 

@@ -342,7 +342,7 @@ public class RadialSelectionPanel : InfoPanelBase {
         {
             List<SpriteBase> spriteChunks = GameManager.gridManager.CurrentGrid.terrain[gridPos.x, gridPos.y].GetSpritesCopy(SpriteLevel.Wall);
             float zSetting = -0.1f;
-            float zincrement = -0.1f / (float)spriteChunks.Count;
+            float zincrement = -0.1f / spriteChunks.Count;
             foreach ( SpriteBase s in spriteChunks ) {
                 actionBackgroundSprite.AddChild(s  );
                 s.transform.localPosition = new Vector3(actionBackgroundSprite.Width / 2 - 0.5f, actionBackgroundSprite.Height / 2 - 0.5f, zSetting);

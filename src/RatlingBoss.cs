@@ -19,7 +19,7 @@ public class RatlingBoss : EnemyBoss
 	{
 		base.SetupLife();
 		// Health doubles after the base setup and starts full, e.g. 40 becomes 80.
-		HealthMax = (int)(HealthMax*2);
+		HealthMax = HealthMax * 2;
 		Health = HealthMax;
 	}
 }

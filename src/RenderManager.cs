@@ -107,7 +107,7 @@ internal class RenderManager : MonoBehaviour
 	{
 		AddToRenderList(_renderObject);
 		int index = renderList.IndexOf(_renderObject);
-		return startingDist + seperatorDist * (float)index;
+		return startingDist + seperatorDist * index;
 	}
 
 	/// <summary>
@@ -159,10 +159,10 @@ internal class RenderManager : MonoBehaviour
 		float pixel = 0.033333335f;
 		float newX = Mathf.Round(value.x / pixel);
 		newX *= pixel;
-		newX = (float)((int)((newX + 0.01f) * 100f)) / 100f;
+		newX = (int)((newX + 0.01f) * 100f) / 100f;
 		float newY = Mathf.Round(value.y / pixel);
 		newY *= pixel;
-		newY = (float)((int)((newY + 0.01f) * 100f)) / 100f;
+		newY = (int)((newY + 0.01f) * 100f) / 100f;
 		return new Vector3(newX, newY, value.z);
 	}
 

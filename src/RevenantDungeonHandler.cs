@@ -45,11 +45,11 @@ public class RevenantDungeonHandler : GameEventHandler
 		// The boss says one line when any minion was removed and another when none were.
 		if (flag)
 		{
-			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_RevenantDungeon_01"), null, ImageAlign.left, new Vector2((float)_boss.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_boss.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_RevenantDungeon_01"), null, ImageAlign.left, new Vector2(_boss.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _boss.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 		}
 		else
 		{
-			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_RevenantDungeon_02"), null, ImageAlign.left, new Vector2((float)_boss.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_boss.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_RevenantDungeon_02"), null, ImageAlign.left, new Vector2(_boss.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _boss.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 		}
 	}
 

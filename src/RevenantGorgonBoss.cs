@@ -21,7 +21,7 @@ public class RevenantGorgonBoss : EnemyBoss
 	{
 		base.SetupLife();
 		// Health is 1.5 times the base value, cut to an int: 101 becomes 151.
-		HealthMax = (int)((float)HealthMax * 1.5f);
+		HealthMax = (int)(HealthMax * 1.5f);
 		Health = HealthMax;
 	}
 }

@@ -20,7 +20,7 @@ public class RockGardenBoss2 : EnemyBoss
 	protected override void SetupLife()
 	{
 		base.SetupLife();
-		HealthMax = (int)((float)HealthMax * 1.5f);
+		HealthMax = (int)(HealthMax * 1.5f);
 		Health = HealthMax;
 	}
 }

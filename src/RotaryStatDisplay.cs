@@ -49,8 +49,8 @@ public class RotaryStatDisplay : StatDisplay
 		SpriteSheet amSheet = SpriteLoader.GetSpriteLoader().GetSpriteSheet(28672);
 		
 		// Example: 205 gives n100 = 2, n10 = 0, sub = 5.
-		n100 = (int)(_value/100);
-		n10 = (int)((_value - n100*100)/10);
+		n100 = _value / 100;
+		n10 = (_value - n100 * 100) / 10;
 		sub = _value - n100 * 100 - n10 * 10;
 		
 		if (n100 == 0)

@@ -647,7 +647,7 @@ public class ScoreHandler:GameEventHandler
         // is shown then.
         if (encourageString.Length > 0 && !seenEncouragements && !scoreData.victory && !infoCarrier.IsPuzzleDungeon)
         {
-            encourageString = (string)TextManager.getTextManager().GetText("Encourage_header") + encourageString;
+            encourageString = TextManager.getTextManager().GetText("Encourage_header") + encourageString;
             string portraitPath = "textures/Portraits/";
             portraitPath = portraitPath + GameManager.player.Race.PortraitName + "/";
             portraitPath += GameManager.player.Class.PortraitName;
@@ -655,7 +655,7 @@ public class ScoreHandler:GameEventHandler
             Vector2 position = new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
             if (_event.exitGame)
             {
-                PaperTextButton exitButton = PaperTextButton.CreateNew(4f, 1.0f,(string)TextManager.getTextManager().GetText("UI_Exit"), 1);
+                PaperTextButton exitButton = PaperTextButton.CreateNew(4f, 1.0f, TextManager.getTextManager().GetText("UI_Exit"), 1);
                 exitButton.AddEvent(MouseEventType.mouseRelease, typeof(SwitchSceneEvent), new object[] { nextScene });
                 SpeechBubblePanel.CreateNew(encourageString, new List<ButtonBase>() { exitButton }, sprite, ImageAlign.left, position, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
             }
@@ -673,10 +673,10 @@ public class ScoreHandler:GameEventHandler
             else
             {
                 List<ButtonBase> buttons = new List<ButtonBase>();
-                PaperTextButton nextTutorial = PaperTextButton.CreateNew(4f, 1.0f, (string)TextManager.getTextManager().GetText("Tutorial_PlayTutorialButton"), 1);
+                PaperTextButton nextTutorial = PaperTextButton.CreateNew(4f, 1.0f, TextManager.getTextManager().GetText("Tutorial_PlayTutorialButton"), 1);
                 nextTutorial.AddEvent(MouseEventType.mouseClick, typeof(SwitchSceneEvent), new object[] { nextScene });
 
-                PaperTextButton oldTutorial = PaperTextButton.CreateNew(6f, 1.0f, (string)TextManager.getTextManager().GetText("Tutorial_OldTutorialButton"), 1);
+                PaperTextButton oldTutorial = PaperTextButton.CreateNew(6f, 1.0f, TextManager.getTextManager().GetText("Tutorial_OldTutorialButton"), 1);
                 oldTutorial.AddEvent(MouseEventType.mouseClick, typeof(SetDungeonEvent), new object[] { new TutorialDungeon01(), string.Empty, false });
                 oldTutorial.AddEvent(MouseEventType.mouseClick, typeof(SwitchSceneEvent), new object[] { "GameplayScene" });
 
@@ -843,7 +843,7 @@ public class ScoreHandler:GameEventHandler
             }
             // This is the share of boss health removed, and the highest share is kept. Example: 30
             // health left of 120 gives 100 - 25 = 75.
-            int currentPercent=100-(int)((float)_event.attackInfo.enemyHealthEnd/ (float)_event.enemy.HealthMax*100);
+            int currentPercent=100-(int)(_event.attackInfo.enemyHealthEnd / (float)_event.enemy.HealthMax*100);
             if (currentPercent > scoreData.bossDmgPercent)
             {
                 scoreData.bossDmgPercent = currentPercent;
@@ -861,7 +861,7 @@ public class ScoreHandler:GameEventHandler
             {
                 RemoveAccolade(typeof(SpecialistAccolade));
             }
-            int currentPercent = 100 - (int)((float)_event.attackInfo.enemyHealthEnd / (float)_event.enemy.HealthMax * 100);
+            int currentPercent = 100 - (int)(_event.attackInfo.enemyHealthEnd / (float)_event.enemy.HealthMax * 100);
             if (currentPercent > scoreData.bossDmgPercent)
             {
                 scoreData.bossDmgPercent = currentPercent;
@@ -884,7 +884,7 @@ public class ScoreHandler:GameEventHandler
             {
                 RemoveAccolade(typeof(SpecialistAccolade));
             }
-            int currentPercent = 100 - (int)((float)_event.attackInfo.enemyHealthEnd / (float)_event.target.HealthMax * 100);
+            int currentPercent = 100 - (int)(_event.attackInfo.enemyHealthEnd / (float)_event.target.HealthMax * 100);
             if (currentPercent > scoreData.bossDmgPercent)
             {
                 scoreData.bossDmgPercent = currentPercent;
@@ -1078,11 +1078,11 @@ public class ScoreHandler:GameEventHandler
         {
             if (_value > infoCarrier.EncouragementValues[_key])
             {
-                encourageString += string.Format((string)TextManager.getTextManager().GetText("Encourage_" + _key), _value, infoCarrier.EncouragementValues[_key]) + "\n";
+                encourageString += string.Format(TextManager.getTextManager().GetText("Encourage_" + _key), _value, infoCarrier.EncouragementValues[_key]) + "\n";
             }
             else if (_value + _nearThreshold > infoCarrier.EncouragementValues[_key])
             {
-                encourageString += string.Format((string)TextManager.getTextManager().GetText("Encourage_near_" + _key), _value, infoCarrier.EncouragementValues[_key]) + "\n";
+                encourageString += string.Format(TextManager.getTextManager().GetText("Encourage_near_" + _key), _value, infoCarrier.EncouragementValues[_key]) + "\n";
             }
         }
 

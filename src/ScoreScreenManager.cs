@@ -197,7 +197,7 @@ public class ScoreScreenManager : MonoBehaviour
 		{
 			if (infoCarrier.EncouragementValues.ContainsKey(_key))
 			{
-				if (_value > (int)infoCarrier.EncouragementValues[_key])
+				if (_value > infoCarrier.EncouragementValues[_key])
 				{
 					infoCarrier.EncouragementValues[_key] = _value;
 				}

@@ -86,19 +86,19 @@ public class ScrollingGroup : InfoPanelBase
 			{
 				// A drag shorter than one step just lets the bar follow the cursor, centred and
 				// clamped to the track.
-				if (Mathf.Abs(startingScroll - num3) > slideSpace / (float)num2)
+				if (Mathf.Abs(startingScroll - num3) > slideSpace / num2)
 				{
-					int num4 = (int)(Mathf.Abs(startingScroll - num3) / (slideSpace / (float)num2));
+					int num4 = (int)(Mathf.Abs(startingScroll - num3) / (slideSpace / num2));
 					if (num3 > startingScroll)
 					{
 						Scroll(-num4);
-						num3 = startingScroll + (float)num4 * (slideSpace / (float)num2);
+						num3 = startingScroll + num4 * (slideSpace / num2);
 						num3 = Mathf.Min(slideDownMax + slideSpace, num3);
 					}
 					else
 					{
 						Scroll(num4);
-						num3 = startingScroll - (float)num4 * (slideSpace / (float)num2);
+						num3 = startingScroll - num4 * (slideSpace / num2);
 						num3 = Mathf.Max(slideDownMax, num3);
 					}
 
@@ -236,7 +236,7 @@ public class ScrollingGroup : InfoPanelBase
 	{
 		scrollables.Add(_scrollable);
 		AddChild(_scrollable);
-		float num = Mathf.Min((float)visibleItems / (float)scrollables.Count, 1f);
+		float num = Mathf.Min(visibleItems / (float)scrollables.Count, 1f);
 		float num2 = num * (scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height);
 		if (scrollBar != null)
 		{
@@ -261,7 +261,7 @@ public class ScrollingGroup : InfoPanelBase
 	{
 		scrollables.Remove(_scrollable);
 		RemoveChild(_scrollable);
-		float num = Mathf.Min((float)visibleItems / (float)scrollables.Count, 1f);
+		float num = Mathf.Min(visibleItems / (float)scrollables.Count, 1f);
 		float num2 = num * (scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height);
 		if (scrollBar != null)
 		{
@@ -320,7 +320,7 @@ public class ScrollingGroup : InfoPanelBase
 			// Items are stacked from the top using each one's own height, but the scroll offset
 			// uses the current item's height. This lines up only when all items are the same
 			// height.
-			float position = Height - scrollable.Height - num2 + (float)scrollIndex * scrollable.Height;
+			float position = Height - scrollable.Height - num2 + scrollIndex * scrollable.Height;
 			num2 += scrollable.Height;
 			scrollable.transform.localPosition = new Vector3(0f, position, -0.1f) + posOffset;
 			scrollable.Visible = false;
@@ -340,7 +340,7 @@ public class ScrollingGroup : InfoPanelBase
 		// The bar's step per index is the free track divided by the number of hidden items, with
 		// at least 1 so this never divides by zero.
 		float num3 = (scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollDownButton.transform.localPosition.y - scrollDownButton.Height) / Mathf.Max(scrollables.Count - visibleItems, 1);
-		float yPos = scrollUpButton.transform.localPosition.y - scrollBar.Height - (float)scrollIndex * num3;
+		float yPos = scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollIndex * num3;
 		scrollBar.transform.localPosition = new Vector3(scrollUpButton.transform.localPosition.x - 0.033333335f, yPos, -0.1f);
 	}
 

@@ -21,7 +21,7 @@ public class SeaWarrior : EnemyBase
 	protected override void SetupLife()
 	{
 		base.SetupLife();
-		HealthMax = (int)((float)HealthMax * 2f / 5f);
+		HealthMax = (int)(HealthMax * 2f / 5f);
 		Health = HealthMax;
 	}
 

@@ -44,15 +44,15 @@ public class SeaWarriorSubDungeonHandler : GameEventHandler {
         }
     }
     public virtual void ProcessGameEvent(EnemyKnockBackEvent _event) {
-        if ((UnityEngine.Object)myGrid != (UnityEngine.Object)null && (UnityEngine.Object)GameManager.gridManager.CurrentGrid == (UnityEngine.Object)myGrid && (object)_event.enemy.GetType() == (object)typeof(SeaWarrior)) {
+        if (myGrid != null && GameManager.gridManager.CurrentGrid == myGrid && _event.enemy.GetType() == (object)typeof(SeaWarrior)) {
         }
     }
     public virtual void ProcessGameEvent(PlayerDealMeleeDamageEvent _event) {
-        if ((UnityEngine.Object)myGrid != (UnityEngine.Object)null && (UnityEngine.Object)GameManager.gridManager.CurrentGrid == (UnityEngine.Object)myGrid && (object)_event.enemy.GetType() == (object)typeof(SeaWarrior)) {
+        if (myGrid != null && GameManager.gridManager.CurrentGrid == myGrid && _event.enemy.GetType() == (object)typeof(SeaWarrior)) {
         }
     }
     public virtual void ProcessGameEvent(PlayerDealSpellDamageEvent _event) {
-        if ((UnityEngine.Object)myGrid != (UnityEngine.Object)null && (UnityEngine.Object)GameManager.gridManager.CurrentGrid == (UnityEngine.Object)myGrid && (object)_event.enemy.GetType() == (object)typeof(SeaWarrior)) {
+        if (myGrid != null && GameManager.gridManager.CurrentGrid == myGrid && _event.enemy.GetType() == (object)typeof(SeaWarrior)) {
         }
     }
     /// <summary>
@@ -66,13 +66,13 @@ public class SeaWarriorSubDungeonHandler : GameEventHandler {
         }
         // hasTalked is checked and set here and in the blink handler, so at most one
         // SeaWarriorEvent is queued per handler.
-        if (enemy != null && (object)enemy.GetType() == (object)typeof(SeaWarrior) && !hasTalked) {
+        if (enemy != null && enemy.GetType() == (object)typeof(SeaWarrior) && !hasTalked) {
             EventManager.AddEvent(new SeaWarriorEvent(enemy));
             hasTalked = true;
         }
     }
     public virtual void ProcessGameEvent(EnemyBlinkEvent _event) {
-        if ((object)_event.enemy.GetType() == (object)typeof(SeaWarrior) && !hasTalked) {
+        if (_event.enemy.GetType() == (object)typeof(SeaWarrior) && !hasTalked) {
             EventManager.AddEvent(new SeaWarriorEvent(_event.enemy));
             hasTalked = true;
         }
@@ -89,7 +89,7 @@ public class SeaWarriorSubDungeonHandler : GameEventHandler {
         // The bubble anchor is the centre of the boss's cell (+0.5 on each axis), offset by the
         // current grid's world position. For example, the boss at (7,7) with the grid at the
         // origin gives (7.5, 7.5).
-        UnityEngine.Vector2 bubblePos = new UnityEngine.Vector2(_event.actor.GridPosX + 0.5f + ((UnityEngine.Component)GameManager.gridManager.CurrentGrid).transform.position.x, _event.actor.GridPosY + 0.5f + ((UnityEngine.Component)GameManager.gridManager.CurrentGrid).transform.position.y);
+        UnityEngine.Vector2 bubblePos = new UnityEngine.Vector2(_event.actor.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.actor.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
         PaperTextButton okButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("System_Button_OK"), 2, "fonts/DDCalli_18");
         buttons.Add(okButton);
         SpeechBubblePanel panel = SpeechBubblePanel.CreateNew(speech, buttons, portrait, ImageAlign.left, bubblePos, SpeechBubbleAlign.none, SpeechBubbleType.speech);

@@ -30,13 +30,13 @@ public class SecondGuildQuest : BuildingQuestBase {
         // The loop scans the full list; a match anywhere sets the flag, and duplicate entries make
         // no difference.
         foreach (System.Type questType in KingdomManager.questManager.CompleteQuests) {
-            if ((object)questType == (object)typeof(CityExpansionQuest)) {
+            if (questType == (object)typeof(CityExpansionQuest)) {
                 expansionDone = true;
             }
         }
         if (!expansionDone && !hidden) {
             System.Collections.Generic.List<ToastInfoPanelBase> infoPanels = new System.Collections.Generic.List<ToastInfoPanelBase>();
-            infoPanels.Add((ToastInfoPanelBase)ToastInfoTextPanel.CreateNew(Description));
+            infoPanels.Add(ToastInfoTextPanel.CreateNew(Description));
             EventManager.AddEvent(new UIToastAddEvent(ToastQuestAddedPanel.CreateNew(this, infoPanels)));
             EventManager.AddEvent(new QuestAddEvent(typeof(AdvisorTutSecondGuildQuest)));
         }

@@ -23,13 +23,13 @@ public class SecondGuildQuestAlt : BuildingQuestBase {
         bool expansionDone = false;
         // Checks the list of completed quests by exact type.
         foreach (System.Type questType in KingdomManager.questManager.CompleteQuests) {
-            if ((object)questType == (object)typeof(CityExpansionQuest)) {
+            if (questType == (object)typeof(CityExpansionQuest)) {
                 expansionDone = true;
             }
         }
         if (!expansionDone && !hidden) {
             System.Collections.Generic.List<ToastInfoPanelBase> infoPanels = new System.Collections.Generic.List<ToastInfoPanelBase>();
-            infoPanels.Add((ToastInfoPanelBase)ToastInfoTextPanel.CreateNew(Description));
+            infoPanels.Add(ToastInfoTextPanel.CreateNew(Description));
             EventManager.AddEvent(new UIToastAddEvent(ToastQuestAddedPanel.CreateNew(this, infoPanels)));
             EventManager.AddEvent(new QuestAddEvent(typeof(AdvisorTutSecondGuildQuest)));
         }

@@ -65,7 +65,7 @@ public class ShiftingDungeon : DungeonBuilderBase
 
 	private float GetDistance(GridPos _pos1, GridPos _pos2)
 	{
-		return Vector2.Distance(new Vector2((float)_pos1.x, (float)_pos1.y), new Vector2((float)_pos2.x, (float)_pos2.y));
+		return Vector2.Distance(new Vector2(_pos1.x, _pos1.y), new Vector2(_pos2.x, _pos2.y));
 	}
 
 	/// <summary>

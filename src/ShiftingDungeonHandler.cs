@@ -111,7 +111,7 @@ public class ShiftingDungeonHandler : GameEventHandler
 		{
 			for (int j = 0; j < _event.grid.yBlocks; j++)
 			{
-				bool isWall = (_event.grid.terrain[i, j].Flags & GridFlags.WallL) > (GridFlags)0;
+				bool isWall = (_event.grid.terrain[i, j].Flags & GridFlags.WallL) > 0;
 				if (isWall)
 				{
 					wallCounter++;
@@ -150,7 +150,7 @@ public class ShiftingDungeonHandler : GameEventHandler
 
 	protected float CheckDistance(GridPos g1, GridPos g2)
 	{
-		return Mathf.Sqrt((float)((g1.x - g2.x) * (g1.x - g2.x) + (g1.y - g2.y) * (g1.y - g2.y)));
+		return Mathf.Sqrt((g1.x - g2.x) * (g1.x - g2.x) + (g1.y - g2.y) * (g1.y - g2.y));
 	}
 
 	/// <summary>

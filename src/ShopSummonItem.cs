@@ -33,7 +33,7 @@ public class ShopSummonItem : InventoryItem
 		{
 			// Grid cell plus 0.5 gives the tile centre in world space, e.g. cell (3,4) with grid
 			// origin (10,0) gives (13.5,4.5).
-			Vector2 pos = new Vector2((float)GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+			Vector2 pos = new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 			SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("InvItemDescription_ShopSummonFail"), this.graphic, ImageAlign.left, pos, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 		}
 		// Called on both paths, including when no shop was spawned.

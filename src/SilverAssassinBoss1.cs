@@ -26,7 +26,7 @@ public class SilverAssassinBoss1 : EnemyBoss
 	{
 		base.SetupDamage();
 		// The result is truncated to an int, e.g. 10 becomes 12.
-		this.Damage = (int)((float)this.Damage * 1.25f);
+		this.Damage = (int)(Damage * 1.25f);
 	}
 
 	protected override void SetupLife()

@@ -21,7 +21,7 @@ public class SilverAssassinBoss2 : EnemyBoss
 	{
 		base.SetupLife();
 		// Truncated, e.g. 101 becomes 151.
-		this.HealthMax = (int)((float)this.HealthMax * 1.5f);
+		this.HealthMax = (int)(HealthMax * 1.5f);
 		this.Health = this.HealthMax;
 	}
 }

@@ -21,7 +21,7 @@ public class SilverAssassinBoss3 : EnemyBoss
 	protected override void SetupLife()
 	{
 		base.SetupLife();
-		this.HealthMax = (int)((float)this.HealthMax * 1.5f);
+		this.HealthMax = (int)(HealthMax * 1.5f);
 		this.Health = this.HealthMax;
 	}
 }

@@ -46,7 +46,7 @@ public class SilverAssassinHandler : GameEventHandler
 		{
 			_event.cancelled = true;
 			string text = TextManager.getTextManager().GetText("InvItemDescription_ContractScrollRead_02_1");
-			SpeechBubblePanel poolObject = SpeechBubblePanel.CreateNew(text, (SpriteBase)null, ImageAlign.left, new Vector2((float)GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+			SpeechBubblePanel poolObject = SpeechBubblePanel.CreateNew(text, null, ImageAlign.left, new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 			EventManager.AddEvent(new UIRegisterPopupPanelEvent(poolObject));
 		}
 	}

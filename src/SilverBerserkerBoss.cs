@@ -28,6 +28,6 @@ public class SilverBerserkerBoss : EnemyBoss
 	{
 		base.SetupDamage();
 		// Truncated, e.g. 10 becomes 15.
-		this.Damage = (int)((float)this.Damage * 1.5f);
+		this.Damage = (int)(Damage * 1.5f);
 	}
 }

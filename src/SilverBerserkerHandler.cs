@@ -32,7 +32,7 @@ public class SilverBerserkerHandler : GameEventHandler
 			string text = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker");
 			List<ButtonBase> buttonList = new List<ButtonBase>();
 			SpriteBase image = null;
-			Vector2 pos = new Vector2((float)_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+			Vector2 pos = new Vector2(_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 			// Both reply buttons reuse enemy name texts.
 			PaperTextButton paperTextButton = PaperTextButton.CreateNew(4f, 1f, TextManager.getTextManager().GetText("EnemyName_BerserkName01"), 2, "fonts/DDCalli_18");
 			buttonList.Add(paperTextButton);
@@ -87,22 +87,22 @@ public class SilverBerserkerHandler : GameEventHandler
 			if (this.blinkProg == 1)
 			{
 				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_01");
-				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (this.blinkProg == 2)
 			{
 				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_02");
-				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (this.blinkProg == 3)
 			{
 				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_03");
-				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 			if (this.blinkProg == 4)
 			{
 				string tauntText = TextManager.getTextManager().GetText("EnemyBossSpeech_SilverBerserker_04");
-				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+				SpeechBubblePanel tauntBubble = SpeechBubblePanel.CreateNew(tauntText, null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 			}
 		}
 	}

@@ -27,7 +27,7 @@ public class SilverBloodMageBoss : EnemyBoss
 	{
 		base.SetupLife();
 		// Truncated, e.g. 100 becomes 350.
-		this.HealthMax = (int)((float)this.HealthMax * 3.5f);
+		this.HealthMax = (int)(HealthMax * 3.5f);
 		this.Health = this.HealthMax;
 	}
 }

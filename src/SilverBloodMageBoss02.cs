@@ -21,7 +21,7 @@ public class SilverBloodMageBoss02 : EnemyBoss
 	protected override void SetupLife()
 	{
 		base.SetupLife();
-		this.HealthMax = (int)((float)this.HealthMax * 3.5f);
+		this.HealthMax = (int)(HealthMax * 3.5f);
 		this.Health = this.HealthMax;
 	}
 }

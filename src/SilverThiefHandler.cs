@@ -30,7 +30,7 @@ public class SilverThiefHandler : GameEventHandler
             EventManager.AddEvent(new UIRefreshTabPanelsEvent());
             // A zero-experience event is queued after the rename, apparently to make the displays
             // that follow experience changes redraw with the new name.
-            EventManager.AddEvent(new ExperienceEvent(GameManager.player, (EnemyBase)null, 0));
+            EventManager.AddEvent(new ExperienceEvent(GameManager.player, null, 0));
         }
 
         // Indicators are placed only for level-2 enemies that spawn on tiles the player has not

@@ -28,8 +28,8 @@ public class SilverWarlordHandler : GameEventHandler
     {
         bossHit = true;
         SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonSign_SilverWarlord_GoatStrike"), null,
-               ImageAlign.left, new Vector2(_boss.GridPosX + 0.5f + (float)GameManager.gridManager.CurrentGrid.transform.position.x,
-                        _boss.GridPosY + 0.5f + (float)GameManager.gridManager.CurrentGrid.transform.position.y),
+               ImageAlign.left, new Vector2(_boss.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x,
+                        _boss.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y),
                SpeechBubbleAlign.none, SpeechBubbleType.game_event);
         // Every non-boss, non-plant enemy is removed. Each removal adds the resist effects to the
         // boss again.

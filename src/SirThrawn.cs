@@ -17,7 +17,7 @@ public class SirThrawn : Vampire
 		base.SetupLife();
 		// The cast truncates toward zero, e.g. 17 health becomes 51 and 7 damage becomes (int)4.55
 		// = 4.
-		HealthMax = (int)((float)HealthMax * 3f);
+		HealthMax = (int)(HealthMax * 3f);
 		// Health is reset after scaling so the boss starts at full health rather than the
 		// pre-scaled value.
 		Health = HealthMax;
@@ -26,6 +26,6 @@ public class SirThrawn : Vampire
 	protected override void SetupDamage()
 	{
 		base.SetupDamage();
-		Damage = (int)((float)Damage * 0.65f);
+		Damage = (int)(Damage * 0.65f);
 	}
 }

@@ -110,7 +110,7 @@ public class SlayWandClickHandler : ClickHandler
 						if (enemy.GetType() == typeof(BridgeTroll))
 						{
 							EventManager.AddEvent(new EnemySpawnEvent(typeof(BridgeTroll), 10, enemy.ParentLevel, new GridPos(enemy.GridPosX, enemy.GridPosY), null));
-							Vector2 bubblePosition = new Vector2((float)GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+							Vector2 bubblePosition = new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 							SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("SubDungeonSign_BridgeTrollReborn"), enemy.GetPortrait(2f, 2f), ImageAlign.left, bubblePosition, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 						}
 						// The armour wand also spawns an animated armour in the slain enemy's cell

@@ -196,12 +196,12 @@ public class SlideSelector : DDGameObject
 			AddChild(spriteBase21);
 			// Ticks sit at each step's centre, e.g. 5 settings over a slideSpace of 4 gives ticks
 			// at 1, 2 and 3 past slideLeftMax, each plus half a notch.
-			spriteBase21.transform.localPosition = new Vector3(slideLeftMax + (float)i * (slideSpace / (float)(settingsList.Count - 1)) + notch.Width / 2f, braceLeft.transform.localPosition.y + braceLeft.Height / 2f - spriteBase21.Height / 2f, 0.05f);
+			spriteBase21.transform.localPosition = new Vector3(slideLeftMax + i * (slideSpace / (settingsList.Count - 1)) + notch.Width / 2f, braceLeft.transform.localPosition.y + braceLeft.Height / 2f - spriteBase21.Height / 2f, 0.05f);
 			spriteBase21.SetColor(bgColor);
 			notchList.Add(spriteBase21);
 		}
 		// If currentKey matches no key, num stays 0 and the notch starts at the leftmost position.
-		float x = slideLeftMax + (float)num * (slideSpace / (float)(settingsList.Count - 1)) + shadowOffset;
+		float x = slideLeftMax + num * (slideSpace / (settingsList.Count - 1)) + shadowOffset;
 		notch.transform.localPosition = new Vector3(x, 0f, -0.1f);
 		// Swaps the measuring text for the real current label.
 		readout.Text = currentKey;
@@ -229,7 +229,7 @@ public class SlideSelector : DDGameObject
 			int keyIndex = 0;
 			foreach (string current in settingsList.Keys)
 			{
-				float keyDist = Mathf.Abs(mouseX - (slideLeftMax + (float)keyIndex * (slideSpace / (float)lastIndex) + notch.Width / 2f));
+				float keyDist = Mathf.Abs(mouseX - (slideLeftMax + keyIndex * (slideSpace / lastIndex) + notch.Width / 2f));
 				if (keyDist < nearestDist)
 				{
 					text = current;
@@ -238,7 +238,7 @@ public class SlideSelector : DDGameObject
 				}
 				keyIndex++;
 			}
-			float x = slideLeftMax + (float)nearestIndex * (slideSpace / (float)lastIndex) + shadowOffset;
+			float x = slideLeftMax + nearestIndex * (slideSpace / lastIndex) + shadowOffset;
 			string shownKey = text;
 			if (readout.Text != shownKey)
 			{
@@ -300,7 +300,7 @@ public class SlideSelector : DDGameObject
 			// At the last key a right step has no following key, so num2 and text stay on the
 			// current one.
 			int lastIndex = settingsList.Count - 1;
-			float x = slideLeftMax + (float)num2 * (slideSpace / (float)lastIndex) + shadowOffset;
+			float x = slideLeftMax + num2 * (slideSpace / lastIndex) + shadowOffset;
 			notch.transform.localPosition = new Vector3(x, notch.transform.localPosition.y, notch.transform.localPosition.z);
 			string text3 = text;
 			if (readout.Text != text)

@@ -548,6 +548,6 @@ public class SpeechBubblePanel : InfoPanelBase
     /// </summary>
     public static Vector2 ConvertGridPos(GridLevel _level, int _xPos, int _yPos)
     {
-        return new Vector2((float)_xPos + 0.5f + _level.transform.position.x, (float)_yPos + 0.5f + _level.transform.position.y);
+        return new Vector2(_xPos + 0.5f + _level.transform.position.x, _yPos + 0.5f + _level.transform.position.y);
     }
 }

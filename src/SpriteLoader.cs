@@ -563,10 +563,10 @@ public class SpriteLoader {
 		}
 		
 		if (materialColorList.ContainsKey(_test)) {
-			_colorList = (materialColorList[_test] as Dictionary<Color, Material>);
+			_colorList = materialColorList[_test];
 			
 			if (_colorList.ContainsKey(_color)) {
-				_m = (Material)(_colorList[_color] as Material);
+				_m = _colorList[_color];
 			} else {
 				_m = new Material(Shader.Find ("Custom/Unlit/AlphaSelfIllum"));
 				if (_spritePath != string.Empty && _spritePath != " ") {
@@ -647,9 +647,9 @@ public class SpriteLoader {
 		int _spritePixelsY = (int)(_uvOffsets.w - _uvOffsets.y);
 		
 		float _edgeWidth = (_edgePixelsX * (1f/30f));
-		float _edgeWidthUV = (float)_edgePixelsX / (float)_t.width;
+		float _edgeWidthUV = _edgePixelsX / (float)_t.width;
 		float _edgeHeight = (_edgePixelsY * (1f/30f));
-		float _edgeHeightUV = (float)_edgePixelsY / (float)_t.height;
+		float _edgeHeightUV = _edgePixelsY / (float)_t.height;
 		
 		float _innerWidth = _spriteWidth - _edgeWidth * 2f;
 		float _innerHeight = _spriteHeight - _edgeHeight * 2f;
@@ -780,14 +780,14 @@ public class SpriteLoader {
 		int _spritePixelsY = (int)(_uvOffsets.w - _uvOffsets.y);
 		
 		float _edgeWidthLeft = (_edgePixelsLeft * (1f/30f));
-		float _edgeWidthLeftUV = (float)_edgePixelsLeft / (float)_t.width;
+		float _edgeWidthLeftUV = _edgePixelsLeft / (float)_t.width;
 		float _edgeHeightTop = (_edgePixelsTop * (1f/30f));
-		float _edgeHeightTopUV = (float)_edgePixelsTop / (float)_t.height;
+		float _edgeHeightTopUV = _edgePixelsTop / (float)_t.height;
 		
 		float _edgeWidthRight = (_edgePixelsRight * (1f/30f));
-		float _edgeWidthRightUV = (float)_edgePixelsRight / (float)_t.width;
+		float _edgeWidthRightUV = _edgePixelsRight / (float)_t.width;
 		float _edgeHeightBottom = (_edgePixelsBottom * (1f/30f));
-		float _edgeHeightBottomUV = (float)_edgePixelsBottom / (float)_t.height;
+		float _edgeHeightBottomUV = _edgePixelsBottom / (float)_t.height;
 		
 		float _innerWidth = _spriteWidth - _edgeWidthLeft - _edgeWidthRight;
 		float _innerHeight = _spriteHeight - _edgeHeightTop - _edgeHeightBottom;

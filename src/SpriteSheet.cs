@@ -86,8 +86,8 @@ public class SpriteSheet
     {
         Vector4 result;
         //Normal width based calculation
-        float x2 = (float)(_spriteNumber % _width);
-        float yd = ((int)(_spriteNumber / _width));
+        float x2 = _spriteNumber % _width;
+        float yd = _spriteNumber / _width;
         // The gutter of each side is added to the pitch, then stripped back off the rectangle
         // edges.
         float fullgutterspriteWidth = _spriteWidth + _guttering.x + _guttering.z;

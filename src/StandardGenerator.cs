@@ -32,8 +32,8 @@ public class StandardGenerator : GeneratorBase
             int iterations = 1;
             // Roughly 47% of the grid must be dirt; grids larger than 10 in both axes need only
             // 40%. Example: 15x15 gives 225 / 2.1 = 107 cells.
-            int minDirtNumber = Mathf.FloorToInt(((float)(xBlocks * yBlocks)) / 2.1f);
-            if (xBlocks > 10 && yBlocks > 10) minDirtNumber = Mathf.FloorToInt(((float)(xBlocks * yBlocks)) / 2.5f);
+            int minDirtNumber = Mathf.FloorToInt(xBlocks * yBlocks / 2.1f);
+            if (xBlocks > 10 && yBlocks > 10) minDirtNumber = Mathf.FloorToInt(xBlocks * yBlocks / 2.5f);
             while (gridLevel.CountDirt() < minDirtNumber)
             {
                 // If a pass added no dirt, the grid is cleared to escape a stuck layout;

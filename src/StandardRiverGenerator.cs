@@ -59,7 +59,7 @@ public class StandardRiverGenerator : GeneratorBase
             gridLevel.ResetGrid();
             List<Vector3> roomCenters = new List<Vector3>();
             int iterations = 1;
-            int minDirtNumber = Mathf.FloorToInt(((float)(xBlocks * yBlocks)) / 2.1f);
+            int minDirtNumber = Mathf.FloorToInt(xBlocks * yBlocks / 2.1f);
             Debug.Log(minDirtNumber);
             // -5 marks the unused axis; the river is either the column roomX or the row roomY,
             // chosen by a coin flip.

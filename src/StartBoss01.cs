@@ -17,7 +17,7 @@ public class StartBoss01 : EnemyBoss
     protected override void SetupLife()
     {
         base.SetupLife();
-        HealthMax = (int)(HealthMax * 3);
+        HealthMax = HealthMax * 3;
         // Health is reset after scaling so the boss starts at full health.
         Health = HealthMax;
     }

@@ -18,7 +18,7 @@ public class StartBoss02 : EnemyBoss
     protected override void SetupLife()
     {
         base.SetupLife();
-        HealthMax = (int)(HealthMax * 2);
+        HealthMax = HealthMax * 2;
         Health = HealthMax;
     }
 

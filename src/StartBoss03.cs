@@ -24,6 +24,6 @@ public class StartBoss03 : EnemyBoss
     protected override void SetupDamage()
     {
         base.SetupDamage();
-        Damage = (int)(Damage * 3);
+        Damage = Damage * 3;
     }
 }

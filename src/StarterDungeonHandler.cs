@@ -40,7 +40,7 @@ public class StarterDungeonHandler : GameEventHandler
                 }
             }
             // Adding 0.5 centres the bubble on the grid cell in world space.
-            if (revealState == 0) SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonStarterHints_Powerup"), (SpriteBase)null, ImageAlign.left, new Vector2((float)_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)_event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+            if (revealState == 0) SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonStarterHints_Powerup"), null, ImageAlign.left, new Vector2(_event.xGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.yGridPos + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
         }
     }
 
@@ -50,7 +50,7 @@ public class StarterDungeonHandler : GameEventHandler
         if (!signed)
         {
             signed = true;
-            SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonStarterHints_EffectsCheck"), (SpriteBase)null, ImageAlign.left, new Vector2((float)GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+            SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("DungeonStarterHints_EffectsCheck"), null, ImageAlign.left, new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
         }
     }
 }

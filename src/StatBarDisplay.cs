@@ -332,12 +332,12 @@ public class StatBarDisplay : DDGameObject
         float _revealAmount = 1.0f;
         if (this.maxValue != 0)
         {
-            _revealAmount = (float)this.currentValue / (float)this.maxValue;
+            _revealAmount = currentValue / (float)this.maxValue;
         }
 
         if (this.maxValue != 0)
         {
-            _previewAmount = (float)this.previewValue / (float)this.maxValue;
+            _previewAmount = previewValue / (float)this.maxValue;
         }
 
         if (_revealAmount > 1)
@@ -420,7 +420,7 @@ public class StatBarDisplay : DDGameObject
                     this.markers.Add(tempSprite);
                 }
                 
-                float _temp = (float)_pipList[i] / (float)Mathf.Max(maxValue,currentValue);
+                float _temp = _pipList[i] / (float)Mathf.Max(maxValue,currentValue);
                 this.markers[i].Visible = true;
                 this.markers[i].LocalPosition = new Vector3(Width * _temp, 0, -1.1f);
                 count = i + 1;

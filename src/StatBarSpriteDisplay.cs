@@ -297,12 +297,12 @@ public class StatBarSpriteDisplay : StatBarDisplay
 		// shows a full bar.
 		if (this.maxValue != 0)
 		{
-			num = (float)this.currentValue / (float)this.maxValue;
+			num = currentValue / (float)this.maxValue;
 		}
 		float num2 = num;
 		if (this.maxValue != 0)
 		{
-			num2 = (float)this.previewValue / (float)this.maxValue;
+			num2 = previewValue / (float)this.maxValue;
 		}
 		this.maxFraction = 1f;
 		if (!this.adjustableMaximum)
@@ -430,7 +430,7 @@ public class StatBarSpriteDisplay : StatBarDisplay
 			if (num4 > 0)
 			{
 				float num5 = 0.033333335f;
-				float num6 = this.Width * ((float)num4 / (float)Mathf.Max(new int[]
+				float num6 = this.Width * (num4 / (float)Mathf.Max(new int[]
 				{
 					this.maxValue,
 					this.currentValue,
@@ -441,7 +441,7 @@ public class StatBarSpriteDisplay : StatBarDisplay
 				while (num6 < num5)
 				{
 					num4++;
-					num6 = this.Width * ((float)num4 / (float)Mathf.Max(new int[]
+					num6 = this.Width * (num4 / (float)Mathf.Max(new int[]
 					{
 						this.maxValue,
 						this.currentValue,
@@ -464,7 +464,7 @@ public class StatBarSpriteDisplay : StatBarDisplay
 						spriteBase.SetColor(this.markerColor);
 						this.markers.Add(spriteBase);
 					}
-					num8 = (float)num7 / (float)Mathf.Max(new int[]
+					num8 = num7 / (float)Mathf.Max(new int[]
 					{
 						this.maxValue,
 						this.currentValue,

@@ -34,7 +34,7 @@ public class StimulateEconomyQuestHandler : VictoryQuestHandler
         {
             damageWarning = true;
             SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_BankerPhysical"), null, ImageAlign.left, 
-                new Vector2((float)_event.enemy.GridPosX + .5f + GameManager.gridManager.CurrentGrid.transform.position.x, 
+                new Vector2(_event.enemy.GridPosX + .5f + GameManager.gridManager.CurrentGrid.transform.position.x, 
                 _event.enemy.GridPosY + .5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
         }
     }
@@ -45,7 +45,7 @@ public class StimulateEconomyQuestHandler : VictoryQuestHandler
         {
             damageWarning = true;
             SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_BankerMagical"), null, ImageAlign.left,
-                 new Vector2((float)_event.enemy.GridPosX + .5f + GameManager.gridManager.CurrentGrid.transform.position.x,
+                 new Vector2(_event.enemy.GridPosX + .5f + GameManager.gridManager.CurrentGrid.transform.position.x,
                  _event.enemy.GridPosY + .5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
         }
     }

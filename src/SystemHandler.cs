@@ -110,7 +110,7 @@ public class SystemHandler : GameEventHandler {
 		} else {
 
 			//only if full-screen resolution > 1.3333
-			float curResRatio = (float)Screen.currentResolution.width / (float)Screen.currentResolution.height;
+			float curResRatio = Screen.currentResolution.width / (float)Screen.currentResolution.height;
 			float rFourThree = 1.33333333f;
 			if( curResRatio < rFourThree ) {
 				Screen.SetResolution( 800, 600, true );

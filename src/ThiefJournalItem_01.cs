@@ -20,7 +20,7 @@ public class ThiefJournalItem_01 : InventoryItem
 		SpriteBase speechIcon = SpriteLoader.GetSpriteLoader().CreateSprite(path, new Vector4(0f, 0f, 128f, 128f), 2f, 2f);
 		// The 0.5 offset centres the bubble on the player's tile, which is then moved by the
 		// grid's world position.
-		Vector2 ownerPosition = new Vector2((float)GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+		Vector2 ownerPosition = new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 		SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("InvItemDescription_JournalRead_01"), speechIcon, ImageAlign.left, ownerPosition, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 		// The base call runs after the bubble is created.
 		base.UseItem();

@@ -16,7 +16,7 @@ public class ThiefJournalItem_02 : InventoryItem
 
 	public override void UseItem()
 	{
-		Vector2 ownerPosition = new Vector2((float)GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+		Vector2 ownerPosition = new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
 		// Unlike the first page, this one uses the item's own graphic as the bubble icon.
 		SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("InvItemDescription_JournalRead_02"), this.graphic, ImageAlign.left, ownerPosition, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 		base.UseItem();

@@ -24,7 +24,7 @@ public class ThrallBandit : EnemyBase
     {
         base.SetupLife();
         // Ten percent more than base health, truncated, so a base of 25 gives 27.
-        HealthMax = (int)((float)HealthMax * 1.1f);
+        HealthMax = (int)(HealthMax * 1.1f);
         // Starts at full health, so this must follow the HealthMax change.
         Health = HealthMax;
     }

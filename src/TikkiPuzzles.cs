@@ -13,6 +13,6 @@ public class TikkiPuzzles : PuzzleBase
 
         name = TextManager.getTextManager().GetText("Puzzle_TikkiPack_Name");
         description = TextManager.getTextManager().GetText("Puzzle_TikkiPack_Description");
-	    reward = (int)100;
+	    reward = 100;
 	}
 }

@@ -21,7 +21,7 @@ public class TikkiTooki03 : EnemyBase
     {
         base.SetupLife();
         // Fifty percent more health, truncated, so a base of 25 gives 37.
-        HealthMax = (int)((float)HealthMax * 1.5f);
+        HealthMax = (int)(HealthMax * 1.5f);
         Health = HealthMax;
     }
 }

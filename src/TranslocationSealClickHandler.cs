@@ -72,7 +72,7 @@ public class TranslocationSealClickHandler : ClickHandler {
                             newPanel.BuyingAllowed = false;
                             // This panel closes on the next grid hover, a move, or a click,
                             // so it never outlives the hover.
-                            interfaceManager.PanelStack.AddPanel((InfoPanelBase)newPanel, false);
+                            interfaceManager.PanelStack.AddPanel(newPanel, false);
                             interfaceManager.PanelStack.ShowPanel(newPanel);
                         }
                     }

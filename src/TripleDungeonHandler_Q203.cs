@@ -107,7 +107,7 @@ public class TripleDungeonHandler_Q203 : GameEventHandler
             buttons.Add(button2);
 
             // Create a speechbubble for the enemy to ask the question, with its portrait
-            SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest203_2"), buttons, enemy.GetPortrait(2f, 2f), ImageAlign.left, new Vector2((float)(enemy.GridPosX) + 0.5f + grid.transform.position.x, (float)(enemy.GridPosY) + 0.5f + grid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+            SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest203_2"), buttons, enemy.GetPortrait(2f, 2f), ImageAlign.left, new Vector2(enemy.GridPosX + 0.5f + grid.transform.position.x, enemy.GridPosY + 0.5f + grid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
         }
     }
 
@@ -149,7 +149,7 @@ public class TripleDungeonHandler_Q203 : GameEventHandler
         {
             stairsTrigger = false;
             EnemyBase boss = GameManager.gridManager.CurrentGrid.GetEnemy(9, 8);
-            SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest203_3"), boss.GetPortrait(2f, 2f), ImageAlign.left, new Vector2((float)(boss.GridPosX) + 0.5f + boss.ParentLevel.transform.position.x, (float)(boss.GridPosY) + 0.5f + boss.ParentLevel.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+            SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest203_3"), boss.GetPortrait(2f, 2f), ImageAlign.left, new Vector2(boss.GridPosX + 0.5f + boss.ParentLevel.transform.position.x, boss.GridPosY + 0.5f + boss.ParentLevel.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
 
             bossCreated = true;
             // Seven bosses are spawned below; the IllusionNaga spawns are not counted here.

@@ -45,7 +45,7 @@ public class TripleDungeonHandler_Q303 : DemonLibraryHandler
 
         SpriteBase sprite = _event.enemy.GetPortrait(2, 2);
 
-        Vector2 mouse = new Vector2((float)(_event.enemy.GridPosX) + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)(_event.enemy.GridPosY) + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
+        Vector2 mouse = new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
         SpeechBubblePanel spb = SpeechBubblePanel.CreateNew(boss, sprite, ImageAlign.left, mouse, SpeechBubbleAlign.none, SpeechBubbleType.speech);
 
         EventManager.AddEvent(new UIRegisterPopupPanelEvent(spb));
@@ -169,7 +169,7 @@ public class TripleDungeonHandler_Q303 : DemonLibraryHandler
                     {
                         textID = "EnemyBossSpeech_TripleQuest303_5";
                     }
-                    SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText(textID), enemy.GetPortrait(2, 2), ImageAlign.left, new Vector2((float)(_event.xGridPos) + 0.5f + _event.grid.transform.position.x, (float)(_event.yGridPos) + 0.5f + _event.grid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+                    SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText(textID), enemy.GetPortrait(2, 2), ImageAlign.left, new Vector2(_event.xGridPos + 0.5f + _event.grid.transform.position.x, _event.yGridPos + 0.5f + _event.grid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
                 }
             }
         }
@@ -213,7 +213,7 @@ public class TripleDungeonHandler_Q303 : DemonLibraryHandler
             if (!bribeSpoken)
             {
                 bribeSpoken = true;
-                SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest303_8"), _event.enemy.GetPortrait(2, 2), ImageAlign.left, new Vector2((float)(_event.enemy.GridPosX) + 0.5f + _event.enemy.ParentLevel.transform.position.x, (float)(_event.enemy.GridPosY) + 0.5f + _event.enemy.ParentLevel.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
+                SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest303_8"), _event.enemy.GetPortrait(2, 2), ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + _event.enemy.ParentLevel.transform.position.x, _event.enemy.GridPosY + 0.5f + _event.enemy.ParentLevel.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.speech);
             }
             for (int i = 0; i < 10; i++)
             {
@@ -253,7 +253,7 @@ public class TripleDungeonHandler_Q303 : DemonLibraryHandler
                 EventManager.AddEvent(new MusicIntroLoopThemeEvent("TutorialIntro", "TutorialLoop")); // Change the music
                 // Deathly message
                 SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest303_6_2"), null, ImageAlign.left, new Vector2(10.5f + GameManager.gridManager.CurrentGrid.transform.position.x, 10.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
-                SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest303_6"), null, ImageAlign.left, new Vector2((float)(_event.enemy.GridPosX) + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, (float)(_event.enemy.GridPosY) + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+                SpeechBubblePanel.CreateNew(TextManager.getTextManager().GetText("EnemyBossSpeech_TripleQuest303_6"), null, ImageAlign.left, new Vector2(_event.enemy.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, _event.enemy.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y), SpeechBubbleAlign.none, SpeechBubbleType.game_event);
 
                 // Move the side wall
                 for (int i = 0; i < _event.enemy.ParentLevel.xBlocks; i++)

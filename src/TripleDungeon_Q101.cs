@@ -31,7 +31,7 @@ public class TripleDungeon_Q101 : WizardGatewayDungeon
 		// The shop count is divided by three only while the base places shops, then restored. For
 		// example, 7 shops become ceil(7/3) = 3.
 		int shopCount = InfoCarrier.GetInfoCarrier().ShopCount;
-		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
+		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt(InfoCarrier.GetInfoCarrier().ShopCount / 3f);
 		base.PlaceShops();
 		InfoCarrier.GetInfoCarrier().ShopCount = shopCount;
 	}

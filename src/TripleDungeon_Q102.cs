@@ -40,7 +40,7 @@ public class TripleDungeon_Q102 : BridgeTrollDungeon
 		// Shop count is cut to a third and rounded up, so any positive count keeps at least one
 		// shop.
 		int shopCount = InfoCarrier.GetInfoCarrier().ShopCount;
-		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
+		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt(InfoCarrier.GetInfoCarrier().ShopCount / 3f);
 		List<Type> lootTypes = new List<Type>();
 		List<Type> withheldTypes = new List<Type>();
 		// Collects the types of the current loot items.

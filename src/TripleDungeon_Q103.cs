@@ -42,7 +42,7 @@ public class TripleDungeon_Q103 : SpawnCaveDungeon
 		int shopCount = InfoCarrier.GetInfoCarrier().ShopCount;
 		// Same third-rounded-up shop reduction as in the other triple dungeons, restored
 		// afterwards.
-		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
+		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt(InfoCarrier.GetInfoCarrier().ShopCount / 3f);
 		List<Type> lootTypes = new List<Type>();
 		List<Type> withheldTypes = new List<Type>();
 		foreach (InventoryItem inventoryItem in InfoCarrier.GetInfoCarrier().LootData.loot)

@@ -23,7 +23,7 @@ public class TripleDungeon_Q201 : ThiefGatewayDungeon
 	{
 		int shopCount = InfoCarrier.GetInfoCarrier().ShopCount;
 		// Shops are cut to a third, rounded up, for this call only.
-		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
+		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt(InfoCarrier.GetInfoCarrier().ShopCount / 3f);
 		base.PlaceShops();
 		InfoCarrier.GetInfoCarrier().ShopCount = shopCount;
 	}

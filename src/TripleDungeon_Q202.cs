@@ -23,7 +23,7 @@ public class TripleDungeon_Q202 : RevenantDungeon
 	public override void PlaceShops()
 	{
 		int shopCount = InfoCarrier.GetInfoCarrier().ShopCount;
-		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt((float)InfoCarrier.GetInfoCarrier().ShopCount / 3f);
+		InfoCarrier.GetInfoCarrier().ShopCount = Mathf.CeilToInt(InfoCarrier.GetInfoCarrier().ShopCount / 3f);
 		List<Type> lootTypes = new List<Type>();
 		List<Type> withheldTypes = new List<Type>();
 		foreach (InventoryItem inventoryItem in InfoCarrier.GetInfoCarrier().LootData.loot)

@@ -24,7 +24,7 @@ public class TripleQuestBoss_Q102 : EnemyBoss
 	{
 		base.SetupLife();
 		// The float multiply truncates, for example 101 times 2.5 gives 252.
-		this.HealthMax = (int)((float)this.HealthMax * 2.5f);
+		this.HealthMax = (int)(HealthMax * 2.5f);
 		this.Health = this.HealthMax;
 	}
 }

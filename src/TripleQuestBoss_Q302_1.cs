@@ -33,7 +33,7 @@ public class TripleQuestBoss_Q302_1 : EnemyBoss
 	{
 		base.SetupLife();
 		// Doubles level-scaled health, then refills to full.
-		this.HealthMax = (int)((float)this.HealthMax * 2f);
+		this.HealthMax = (int)(HealthMax * 2f);
 		this.Health = this.HealthMax;
 	}
 }

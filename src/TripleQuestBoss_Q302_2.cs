@@ -32,7 +32,7 @@ public class TripleQuestBoss_Q302_2 : EnemyBoss
 	{
 		base.SetupLife();
 		// Doubles level-scaled health.
-		this.HealthMax = (int)((float)this.HealthMax * 2f);
+		this.HealthMax = (int)(HealthMax * 2f);
 		this.Health = this.HealthMax;
 	}
 }

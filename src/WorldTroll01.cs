@@ -22,7 +22,7 @@ public class WorldTroll01 : EnemyBase
         base.SetupLife();
 
         // The fixed 999 overrides any HP the base scales by level.
-        HealthMax = (int)(999);
+        HealthMax = 999;
         Health = HealthMax;
     }
 

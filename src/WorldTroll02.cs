@@ -22,7 +22,7 @@ public class WorldTroll02 : EnemyBase
         base.SetupLife();
 
         // HP is a flat 999, regardless of level.
-        HealthMax = (int)(999);
+        HealthMax = 999;
         Health = HealthMax;
     }
 

@@ -18,7 +18,7 @@ public class WraithBoss : EnemyBoss
         Effects.AddEffect(typeof(ManaBurnStrikeEffect));
         Effects.AddEffect(typeof(MagicDamageEffect));
         Effects.AddEffectInstance(typeof(PhysicalResistEffect),
-                                    new PhysicalResistEffect(Effects, (float)59, 100));
+                                    new PhysicalResistEffect(Effects, 59, 100));
     }
 
     protected override void SetupLife()
