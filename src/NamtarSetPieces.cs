@@ -118,8 +118,8 @@ public class NamtarSetPiece04 : DungeonBuilderBase
             for (int j = 0; j < myGrid.yBlocks; j++)
                 EventManager.AddEvent(new PartiallyRevealEvent(myGrid, i, j));
 
-        // This pit uses the 5 by 5 generator, so (2,14) lies outside its grid, whose rows only run
-        // from 0 to 4.
+        // sourcePos is the stairs cell in the parent's grid, the 5 by 15 pit of set piece 03, so
+        // (2,14) lies inside it, as for pieces 02 and 03, though this pit itself is 5 by 5.
         sourcePos = new GridPos(2, 14);
     }
 
