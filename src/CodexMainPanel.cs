@@ -109,7 +109,7 @@ public class CodexMainPanel : InfoPanelBase {
         UnityEngine.Font font = textManager.GetFont("fonts/Arial 24");
         string indexOne = string.Empty;
         string indexZero = string.Empty;
-        float num = 1f;
+        float buttonOffset = 1f;
         int num2 = 0;
         ToggleButtonGroup group = new ToggleButtonGroup();
         // The label splits at '{': the text before it becomes the tooltip, and the count part from
@@ -156,8 +156,8 @@ public class CodexMainPanel : InfoPanelBase {
             newSymbol.LockVisibility = true;
             newSymbol.Visible = false;
             categoryButtonsNew.Add(key, newSymbol);
-            button.transform.localPosition = new UnityEngine.Vector3(Width - 0.4f, Height - button.Height - num, -0.8f);
-            num += button.Height + 0.2f;
+            button.transform.localPosition = new UnityEngine.Vector3(Width - 0.4f, Height - button.Height - buttonOffset, -0.8f);
+            buttonOffset += button.Height + 0.2f;
             categoryButtons.Add(key, button);
             group.AddButton(button);
             // num2 cycles 0–2 and does not affect layout.
@@ -186,10 +186,10 @@ public class CodexMainPanel : InfoPanelBase {
     }
 
     public void SeekItem(string _codexEntry) {
-        string[] array = _codexEntry.Split(new char[] {
+        string[] entryParts = _codexEntry.Split(new char[] {
             '|'
         });
-        CodexCategoryEnum key = (CodexCategoryEnum)int.Parse(array[0]);
+        CodexCategoryEnum key = (CodexCategoryEnum)int.Parse(entryParts[0]);
         if (entryLists.ContainsKey(key)) {
             currentCategory = key;
             seekEntry = _codexEntry;
@@ -221,9 +221,9 @@ public class CodexMainPanel : InfoPanelBase {
         AddChild(rightPage);
         rightPage.transform.localPosition = new UnityEngine.Vector3(Width - rightPage.Width - 0.5f, 0f, -0.6f);
         float height = leftPage.Height;
-        float num2 = 0f;
+        float usedHeight = 0f;
         int num3 = 2;
-        int num4 = 0;
+        int pageIndex = 0;
         int num5 = -1;
         int num6 = 1000;
         int num7 = 0;
@@ -247,29 +247,29 @@ public class CodexMainPanel : InfoPanelBase {
         headerRightPage.transform.localPosition = rightPage.transform.localPosition + new UnityEngine.Vector3(rightPage.Width / 2f - headerRightPage.Width / 2f, rightPage.Height + headerRightPage.Height, -0.6f);
         headerRightSprite1.transform.localPosition = new UnityEngine.Vector3(headerRightPage.transform.localPosition.x - headerRightSprite1.Width - 0.1f, headerRightPage.transform.localPosition.y - headerRightPage.Height / 2f - headerRightSprite1.Height / 2f, -0.6f);
         headerRightSprite2.transform.localPosition = new UnityEngine.Vector3(headerRightPage.transform.localPosition.x + headerRightPage.Width + 0.1f, headerRightPage.transform.localPosition.y - headerRightPage.Height / 2f - headerRightSprite2.Height / 2f, -0.6f);
-        bool flag2 = false;
-        System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+        bool measuredNew = false;
+        System.Collections.Generic.List<string> unusableKeys = new System.Collections.Generic.List<string>();
         // Entries not yet measured are built once only to fill entryData with their height and
         // name, then destroyed. Keys that give no panel are dropped from this category's list.
-        foreach (string text in entryLists[currentCategory]) {
-            if (!entryData.ContainsKey(text)) {
-                CodexBasePanel codexPanel = GetCodexPanel(text, this);
+        foreach (string entryKey in entryLists[currentCategory]) {
+            if (!entryData.ContainsKey(entryKey)) {
+                CodexBasePanel codexPanel = GetCodexPanel(entryKey, this);
                 if (codexPanel != null) {
                     codexPanel.Destroy();
-                    flag2 = true;
+                    measuredNew = true;
                 }
                 else {
-                    list.Add(text);
+                    unusableKeys.Add(entryKey);
                 }
             }
         }
         // Removal happens after the loop because removing from a List while enumerating it with
         // foreach throws.
-        foreach (string item in list) {
-            entryLists[currentCategory].Remove(item);
+        foreach (string unusableKey in unusableKeys) {
+            entryLists[currentCategory].Remove(unusableKey);
         }
         // Only a newly measured entry can change the order, so the list is re-sorted only then.
-        if (flag2) {
+        if (measuredNew) {
             CodexComparer comparer = new CodexComparer();
             if (entryLists.ContainsKey(currentCategory)) {
                 entryLists[currentCategory].Sort(comparer);
@@ -292,111 +292,111 @@ public class CodexMainPanel : InfoPanelBase {
         while (num7 < entryLists[currentCategory].Count) {
             // An entry always goes onto an empty page even if it is taller than the page, so an
             // oversized entry cannot stall the loop.
-            if (num2 == 0f || num2 + entryData[entryLists[currentCategory][num7]].height < height) {
+            if (usedHeight == 0f || usedHeight + entryData[entryLists[currentCategory][num7]].height < height) {
                 if (flag) {
-                    CodexBasePanel codexPanel2 = GetCodexPanel(entryLists[currentCategory][num7], this);
+                    CodexBasePanel entryPanel = GetCodexPanel(entryLists[currentCategory][num7], this);
                     DDGameObject parent;
-                    if (num4 == 0) {
+                    if (pageIndex == 0) {
                         parent = leftPage;
                     }
                     else {
                         parent = rightPage;
                     }
-                    parent.AddChild(codexPanel2);
+                    parent.AddChild(entryPanel);
                     // Pages grow downward from the top: with a page height of 17, 4 units already
                     // used and a 3-unit panel, the panel's bottom sits at 17 - 4 - 3 = 10.
-                    codexPanel2.transform.localPosition = new UnityEngine.Vector3(0f, height - num2 - codexPanel2.Height, -0.1f);
-                    codexPanel2.MarkAsRead(entryLists[currentCategory][num7]);
+                    entryPanel.transform.localPosition = new UnityEngine.Vector3(0f, height - usedHeight - entryPanel.Height, -0.1f);
+                    entryPanel.MarkAsRead(entryLists[currentCategory][num7]);
                 }
-                num2 += entryData[entryLists[currentCategory][num7]].height;
+                usedHeight += entryData[entryLists[currentCategory][num7]].height;
                 num7++;
                 // In the gods category each "main" entry starts a new page. Filling the current
                 // page forces the next iteration into the else branch, which moves on to the next
                 // page.
                 if (num7 < entryLists[currentCategory].Count && currentCategory == CodexCategoryEnum.gods && entryLists[currentCategory][num7].Contains((int)CodexCategoryEnum.gods + "|main|")) {
-                    num2 = height;
+                    usedHeight = height;
                 }
                 // The check uses num7 - 1 because num7 has already been advanced past the entry
                 // just measured. It fires once the entry at currentOffset has been measured, and
                 // the pass restarts at num8.
                 if (num7 - 1 == currentOffset && !flag) {
                     flag = true;
-                    num4 = 0;
+                    pageIndex = 0;
                     num7 = num8;
-                    num2 = 0f;
+                    usedHeight = 0f;
                 }
             }
             else {
-                num4++;
-                num2 = 0f;
+                pageIndex++;
+                usedHeight = 0f;
             }
             // After both pages of a pair are full: in the drawing pass, num6 records the first
             // entry of the next pair and the loop stops; in the measuring pass, the pair start
             // moves forward and the previous start is kept in num5 for page-back.
-            if (num4 >= num3) {
+            if (pageIndex >= num3) {
                 if (flag) {
                     num6 = num7;
                     break;
                 }
                 num5 = num8;
-                num4 = 0;
+                pageIndex = 0;
                 num8 = num7;
-                num2 = 0f;
+                usedHeight = 0f;
             }
         }
-        CodexCategoryEnum codexCategoryEnum = currentCategory;
+        CodexCategoryEnum prevCategory = currentCategory;
         // num5 stays -1 when the shown pair is the first in the category, so page-back steps to
         // the previous category that has entries and targets its last entry. The loop assumes at
         // least one category has entries, or it never ends.
         if (num5 < 0) {
-            codexCategoryEnum = GetNextCategory(codexCategoryEnum, -1);
-            while (!entryLists.ContainsKey(codexCategoryEnum)) {
-                codexCategoryEnum = GetNextCategory(codexCategoryEnum, -1);
+            prevCategory = GetNextCategory(prevCategory, -1);
+            while (!entryLists.ContainsKey(prevCategory)) {
+                prevCategory = GetNextCategory(prevCategory, -1);
             }
-            num5 = entryLists[codexCategoryEnum].Count - 1;
+            num5 = entryLists[prevCategory].Count - 1;
         }
         pageMinus.ClearAllEvents();
         // On the contents category page-back gets no handler, so it does nothing.
         if (currentCategory != CodexCategoryEnum.contents) {
             pageMinus.AddEvent(MouseEventType.mouseRelease, typeof(CodexSetPageEvent), new System.Object[] {
                 this,
-                codexCategoryEnum,
+                prevCategory,
                 num5
             });
         }
-        CodexCategoryEnum codexCategoryEnum2 = currentCategory;
+        CodexCategoryEnum nextCategory = currentCategory;
         // When the pass ran off the end of the list (num6 still 1000 or equal to Count),
         // page-forward goes to the first entry of the next category that has entries.
-        if (num6 >= entryLists[codexCategoryEnum2].Count) {
-            codexCategoryEnum2 = GetNextCategory(currentCategory, 1);
-            while (!entryLists.ContainsKey(codexCategoryEnum2)) {
-                codexCategoryEnum2 = GetNextCategory(codexCategoryEnum2, 1);
+        if (num6 >= entryLists[nextCategory].Count) {
+            nextCategory = GetNextCategory(currentCategory, 1);
+            while (!entryLists.ContainsKey(nextCategory)) {
+                nextCategory = GetNextCategory(nextCategory, 1);
             }
             num6 = 0;
         }
         pagePlus.ClearAllEvents();
         pagePlus.AddEvent(MouseEventType.mouseRelease, typeof(CodexSetPageEvent), new System.Object[] {
             this,
-            codexCategoryEnum2,
+            nextCategory,
             num6
         });
         foreach (CodexCategoryEnum key in categoryOrder) {
             if (categoryButtonsNew[key] != null) {
                 categoryButtonsNew[key].Visible = false;
             }
-            string text2 = categoryButtonsNames[key];
+            string buttonLabel = categoryButtonsNames[key];
             if (key == CodexCategoryEnum.credits) {
-                text2 = TextManager.getTextManager().GetText("Codex_Menu_Credits");
+                buttonLabel = TextManager.getTextManager().GetText("Codex_Menu_Credits");
             }
-            else if (text2.IndexOf(" ") < 0) {
-                text2 = TextManager.getTextManager().GetText("System_Menu");
+            else if (buttonLabel.IndexOf(" ") < 0) {
+                buttonLabel = TextManager.getTextManager().GetText("System_Menu");
             }
             else {
-                text2 = text2.Substring(text2.IndexOf("{"), text2.Length - text2.IndexOf("{"));
+                buttonLabel = buttonLabel.Substring(buttonLabel.IndexOf("{"), buttonLabel.Length - buttonLabel.IndexOf("{"));
             }
             // Category labels are format strings with a {0} slot for the discovered count.
             // Categories with no entries show 0.
-            categoryButtonText[key].Text = string.Format(text2, 0);
+            categoryButtonText[key].Text = string.Format(buttonLabel, 0);
             ((ToggleButton)categoryButtons[key]).ToggledOn = false;
             if (currentCategory == key) {
                 ((ToggleButton)categoryButtons[key]).ToggledOn = true;
@@ -405,16 +405,16 @@ public class CodexMainPanel : InfoPanelBase {
             categoryButtons[key].MouseOut();
             if (entryLists.ContainsKey(key)) {
                 if (key != CodexCategoryEnum.gods) {
-                    categoryButtonText[key].Text = string.Format(text2, entryLists[key].Count);
+                    categoryButtonText[key].Text = string.Format(buttonLabel, entryLists[key].Count);
                 }
                 else {
-                    int num9 = 0;
-                    foreach (string text3 in entryLists[key]) {
-                        if (text3.Contains("|main|")) {
-                            num9++;
+                    int mainEntryCount = 0;
+                    foreach (string entry in entryLists[key]) {
+                        if (entry.Contains("|main|")) {
+                            mainEntryCount++;
                         }
                     }
-                    categoryButtonText[key].Text = string.Format(text2, num9);
+                    categoryButtonText[key].Text = string.Format(buttonLabel, mainEntryCount);
                 }
                 categoryButtons[key].ClearAllEvents();
                 categoryButtons[key].AddEvent(MouseEventType.mouseRelease, typeof(CodexSetPageEvent), new System.Object[] {
@@ -430,23 +430,23 @@ public class CodexMainPanel : InfoPanelBase {
         }
         // Each new entry re-targets its category button to seek that entry, so the last new entry
         // per category wins. Entries no longer in the discovered list are queued for removal.
-        foreach (string text4 in InfoCarrier.GetInfoCarrier().CodexEntriesNew) {
-            if (InfoCarrier.GetInfoCarrier().CodexEntries.Contains(text4)) {
-                string[] array = text4.Split(new char[] {
+        foreach (string newEntry in InfoCarrier.GetInfoCarrier().CodexEntriesNew) {
+            if (InfoCarrier.GetInfoCarrier().CodexEntries.Contains(newEntry)) {
+                string[] entryParts = newEntry.Split(new char[] {
                     '|'
                 });
-                CodexCategoryEnum key2 = (CodexCategoryEnum)int.Parse(array[0]);
-                if (entryLists.ContainsKey(key2) && categoryButtons.ContainsKey(key2)) {
-                    categoryButtons[key2].ClearAllEvents();
-                    categoryButtons[key2].AddEvent(MouseEventType.mouseRelease, typeof(CodexSeekItemEvent), new System.Object[] {
+                CodexCategoryEnum entryCategory = (CodexCategoryEnum)int.Parse(entryParts[0]);
+                if (entryLists.ContainsKey(entryCategory) && categoryButtons.ContainsKey(entryCategory)) {
+                    categoryButtons[entryCategory].ClearAllEvents();
+                    categoryButtons[entryCategory].AddEvent(MouseEventType.mouseRelease, typeof(CodexSeekItemEvent), new System.Object[] {
                         this,
-                        GodLikesDislikesMask(text4)
+                        GodLikesDislikesMask(newEntry)
                     });
-                    categoryButtonsNew[key2].Visible = true;
+                    categoryButtonsNew[entryCategory].Visible = true;
                 }
             }
             else {
-                EventManager.AddEvent(new CodexRemoveEntryEvent(text4));
+                EventManager.AddEvent(new CodexRemoveEntryEvent(newEntry));
             }
         }
         Visible = true;
@@ -459,22 +459,22 @@ public class CodexMainPanel : InfoPanelBase {
     /// </summary>
     public static string GodLikesDislikesMask(string _entry) {
         if (_entry.Contains("GodHappy")) {
-            string[] array = _entry.Split(new char[] {
+            string[] happyParts = _entry.Split(new char[] {
                 '|'
             });
-            string[] array2 = array[2].Split(new char[] {
+            string[] happyNameParts = happyParts[2].Split(new char[] {
                 '_'
             });
-            return array[0] + "|good_main|God" + array2[1];
+            return happyParts[0] + "|good_main|God" + happyNameParts[1];
         }
         if (_entry.Contains("GodAngry")) {
-            string[] array3 = _entry.Split(new char[] {
+            string[] angryParts = _entry.Split(new char[] {
                 '|'
             });
-            string[] array4 = array3[2].Split(new char[] {
+            string[] angryNameParts = angryParts[2].Split(new char[] {
                 '_'
             });
-            return array3[0] + "|bad_main|God" + array4[1];
+            return angryParts[0] + "|bad_main|God" + angryNameParts[1];
         }
         return _entry;
     }
@@ -485,19 +485,19 @@ public class CodexMainPanel : InfoPanelBase {
     /// category falls through with index -1 and throws.
     /// </summary>
     private CodexCategoryEnum GetNextCategory(CodexCategoryEnum _currentCategory, int _diff) {
-        int num = categoryOrder.IndexOf(_currentCategory);
-        if (num >= 0) {
-            if (num + _diff < 0) {
-                num = categoryOrder.Count - 1;
+        int index = categoryOrder.IndexOf(_currentCategory);
+        if (index >= 0) {
+            if (index + _diff < 0) {
+                index = categoryOrder.Count - 1;
             }
-            else if (num + _diff >= categoryOrder.Count) {
-                num = 0;
+            else if (index + _diff >= categoryOrder.Count) {
+                index = 0;
             }
             else {
-                num += _diff;
+                index += _diff;
             }
         }
-        return categoryOrder[num];
+        return categoryOrder[index];
     }
 
     /// <summary>
@@ -508,97 +508,97 @@ public class CodexMainPanel : InfoPanelBase {
         seekEntry = string.Empty;
         godGoodStrings = new System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<string>>();
         godBadStrings = new System.Collections.Generic.Dictionary<System.Type, System.Collections.Generic.List<string>>();
-        System.Type type = typeof(GodGlowingGuardian);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_GlowingGuardian_01");
-        godGoodStrings[type].Add("GodHappy_GlowingGuardian_04");
-        godGoodStrings[type].Add("GodHappy_GlowingGuardian_05");
-        godGoodStrings[type].Add("GodHappy_GlowingGuardian_06");
-        godGoodStrings[type].Add("GodHappy_GlowingGuardian_07");
-        godGoodStrings[type].Add("GodHappy_GlowingGuardian_08");
-        godGoodStrings[type].Add("GodHappy_GlowingGuardian_09");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_GlowingGuardian_02");
-        godBadStrings[type].Add("GodAngry_GlowingGuardian_03");
-        godBadStrings[type].Add("GodAngry_GlowingGuardian_04");
-        godBadStrings[type].Add("GodAngry_GlowingGuardian_05");
-        godBadStrings[type].Add("GodAngry_GlowingGuardian_06");
-        godBadStrings[type].Add("GodAngry_GlowingGuardian_07");
-        type = typeof(GodBinlor);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_Binlor_01");
-        godGoodStrings[type].Add("GodHappy_Binlor_02");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_Binlor_01");
-        godBadStrings[type].Add("GodAngry_Binlor_02");
-        type = typeof(GodEarthmother);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_Earthmother_01");
-        godGoodStrings[type].Add("GodHappy_Earthmother_02");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_Earthmother_01");
-        godBadStrings[type].Add("GodAngry_Earthmother_03");
-        type = typeof(GodTikkiTooki);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_TikkiTooki_01");
-        godGoodStrings[type].Add("GodHappy_TikkiTooki_02");
-        godGoodStrings[type].Add("GodHappy_TikkiTooki_03");
-        godGoodStrings[type].Add("GodHappy_TikkiTooki_04");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_TikkiTooki_01");
-        godBadStrings[type].Add("GodAngry_TikkiTooki_02");
-        type = typeof(GodMysteraAnnur);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_MysteraAnnur_02");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_MysteraAnnur_02");
-        godBadStrings[type].Add("GodAngry_MysteraAnnur_03");
-        type = typeof(GodTaurog);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_Taurog_01");
-        godGoodStrings[type].Add("GodHappy_Taurog_02");
-        godGoodStrings[type].Add("GodHappy_Taurog_03");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_Taurog_01");
-        type = typeof(GodJehoraJeheyu);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_JehoraJeheyu");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_JehoraJeheyu");
-        type = typeof(GodDracul);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godGoodStrings[type].Add("GodHappy_Dracul_01");
-        godGoodStrings[type].Add("GodHappy_Dracul_02");
-        godGoodStrings[type].Add("GodHappy_Dracul_03");
-        godGoodStrings[type].Add("GodHappy_Dracul_04");
-        godGoodStrings[type].Add("GodHappy_Dracul_05");
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings[type].Add("GodAngry_Dracul_01");
-        godBadStrings[type].Add("GodAngry_Dracul_02");
-        godBadStrings[type].Add("GodAngry_Dracul_03");
+        System.Type godType = typeof(GodGlowingGuardian);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_GlowingGuardian_01");
+        godGoodStrings[godType].Add("GodHappy_GlowingGuardian_04");
+        godGoodStrings[godType].Add("GodHappy_GlowingGuardian_05");
+        godGoodStrings[godType].Add("GodHappy_GlowingGuardian_06");
+        godGoodStrings[godType].Add("GodHappy_GlowingGuardian_07");
+        godGoodStrings[godType].Add("GodHappy_GlowingGuardian_08");
+        godGoodStrings[godType].Add("GodHappy_GlowingGuardian_09");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_GlowingGuardian_02");
+        godBadStrings[godType].Add("GodAngry_GlowingGuardian_03");
+        godBadStrings[godType].Add("GodAngry_GlowingGuardian_04");
+        godBadStrings[godType].Add("GodAngry_GlowingGuardian_05");
+        godBadStrings[godType].Add("GodAngry_GlowingGuardian_06");
+        godBadStrings[godType].Add("GodAngry_GlowingGuardian_07");
+        godType = typeof(GodBinlor);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_Binlor_01");
+        godGoodStrings[godType].Add("GodHappy_Binlor_02");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_Binlor_01");
+        godBadStrings[godType].Add("GodAngry_Binlor_02");
+        godType = typeof(GodEarthmother);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_Earthmother_01");
+        godGoodStrings[godType].Add("GodHappy_Earthmother_02");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_Earthmother_01");
+        godBadStrings[godType].Add("GodAngry_Earthmother_03");
+        godType = typeof(GodTikkiTooki);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_TikkiTooki_01");
+        godGoodStrings[godType].Add("GodHappy_TikkiTooki_02");
+        godGoodStrings[godType].Add("GodHappy_TikkiTooki_03");
+        godGoodStrings[godType].Add("GodHappy_TikkiTooki_04");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_TikkiTooki_01");
+        godBadStrings[godType].Add("GodAngry_TikkiTooki_02");
+        godType = typeof(GodMysteraAnnur);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_MysteraAnnur_02");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_MysteraAnnur_02");
+        godBadStrings[godType].Add("GodAngry_MysteraAnnur_03");
+        godType = typeof(GodTaurog);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_Taurog_01");
+        godGoodStrings[godType].Add("GodHappy_Taurog_02");
+        godGoodStrings[godType].Add("GodHappy_Taurog_03");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_Taurog_01");
+        godType = typeof(GodJehoraJeheyu);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_JehoraJeheyu");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_JehoraJeheyu");
+        godType = typeof(GodDracul);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godGoodStrings[godType].Add("GodHappy_Dracul_01");
+        godGoodStrings[godType].Add("GodHappy_Dracul_02");
+        godGoodStrings[godType].Add("GodHappy_Dracul_03");
+        godGoodStrings[godType].Add("GodHappy_Dracul_04");
+        godGoodStrings[godType].Add("GodHappy_Dracul_05");
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings[godType].Add("GodAngry_Dracul_01");
+        godBadStrings[godType].Add("GodAngry_Dracul_02");
+        godBadStrings[godType].Add("GodAngry_Dracul_03");
         // This god has empty like and dislike lists, so its like/dislike pages are built from
         // empty lists.
-        type = typeof(GodPactmaker);
-        godGoodStrings.Add(type, new System.Collections.Generic.List<string>());
-        godBadStrings.Add(type, new System.Collections.Generic.List<string>());
+        godType = typeof(GodPactmaker);
+        godGoodStrings.Add(godType, new System.Collections.Generic.List<string>());
+        godBadStrings.Add(godType, new System.Collections.Generic.List<string>());
         entryLists = new System.Collections.Generic.Dictionary<CodexCategoryEnum, System.Collections.Generic.List<string>>();
         entryData = new System.Collections.Generic.Dictionary<string, CodexEntryStruct>();
         effectManager = new EffectManager(Affects.None);
-        foreach (string text in InfoCarrier.GetInfoCarrier().CodexEntries) {
-            if (text.IndexOf('|') >= 0) {
-                string[] array = text.Split(new char[] {
+        foreach (string entry in InfoCarrier.GetInfoCarrier().CodexEntries) {
+            if (entry.IndexOf('|') >= 0) {
+                string[] entryParts = entry.Split(new char[] {
                     '|'
                 });
                 // The category here is parsed with Enum.Parse, which accepts names or digits.
                 // Elsewhere int.Parse is used, so stored keys must begin with the numeric value.
-                CodexCategoryEnum codexCategoryEnum = (CodexCategoryEnum)System.Enum.Parse(typeof(CodexCategoryEnum), array[0]);
-                if (!entryLists.ContainsKey(codexCategoryEnum)) {
-                    entryLists.Add(codexCategoryEnum, new System.Collections.Generic.List<string>());
+                CodexCategoryEnum entryCategory = (CodexCategoryEnum)System.Enum.Parse(typeof(CodexCategoryEnum), entryParts[0]);
+                if (!entryLists.ContainsKey(entryCategory)) {
+                    entryLists.Add(entryCategory, new System.Collections.Generic.List<string>());
                 }
-                entryLists[codexCategoryEnum].Add(text);
+                entryLists[entryCategory].Add(entry);
             }
             else {
-                EventManager.AddEvent(new CodexRemoveEntryEvent(text));
+                EventManager.AddEvent(new CodexRemoveEntryEvent(entry));
             }
         }
         categoryOrder = new System.Collections.Generic.List<CodexCategoryEnum>();
@@ -654,14 +654,14 @@ public class CodexMainPanel : InfoPanelBase {
     /// </summary>
     private static CodexBasePanel GetCodexPanel(string _codexKey, InfoPanelBase _codex) {
         float width = 9f;
-        string[] array = _codexKey.Split(new char[] {
+        string[] keyParts = _codexKey.Split(new char[] {
             '|'
         });
-        int num = int.Parse(array[0]);
+        int category = int.Parse(keyParts[0]);
         CodexBasePanel codexBasePanel = null;
         CodexEntryStruct codexEntryStruct = new CodexEntryStruct();
         codexEntryStruct.height = 0f;
-        switch (num) {
+        switch (category) {
             case 0:
                 // The contents and quest pages are built with a flag that is set only while a
                 // player exists.
@@ -669,20 +669,20 @@ public class CodexMainPanel : InfoPanelBase {
                 if (GameManager.player != null) {
                     castleNapkinFlag = true;
                 }
-                if (array[1] == "codexContentsPage") {
+                if (keyParts[1] == "codexContentsPage") {
                     codexBasePanel = CodexMenuPanel.CreateNew(castleNapkinFlag, width, _codex);
                     codexEntryStruct.height = codexBasePanel.Height;
                     codexEntryStruct.name = "Menu";
                 }
-                if (array[1] == "codexQuestsPage") {
+                if (keyParts[1] == "codexQuestsPage") {
                     codexBasePanel = CodexQuestPanel.CreateNew(castleNapkinFlag, width);
                     codexEntryStruct.height = codexBasePanel.Height;
                     codexEntryStruct.name = "Quests";
                 }
                 break;
             case 1:
-                System.Type type = System.Type.GetType(array[1]);
-                GlyphItem glyphItem = (GlyphItem)InstanceBuilder.Build(type);
+                System.Type glyphType = System.Type.GetType(keyParts[1]);
+                GlyphItem glyphItem = (GlyphItem)InstanceBuilder.Build(glyphType);
                 if (glyphItem == null) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
@@ -696,12 +696,12 @@ public class CodexMainPanel : InfoPanelBase {
                 codexEntryStruct.name = glyphItem.Name;
                 break;
             case 9:
-                System.Type type2 = System.Type.GetType(array[1]);
-                if (type2 == null) {
+                System.Type itemType = System.Type.GetType(keyParts[1]);
+                if (itemType == null) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
                 }
-                InventoryItem inventoryItem = (InventoryItem)InstanceBuilder.Build(type2);
+                InventoryItem inventoryItem = (InventoryItem)InstanceBuilder.Build(itemType);
                 if (inventoryItem == null) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
@@ -715,9 +715,9 @@ public class CodexMainPanel : InfoPanelBase {
                 codexEntryStruct.name = inventoryItem.Name;
                 break;
             case 2:
-                System.Type type3 = System.Type.GetType(array[1]);
+                System.Type bossType = System.Type.GetType(keyParts[1]);
                 // Bosses are built with the constructor argument 10.
-                EnemyBoss enemyBoss = (EnemyBoss)InstanceBuilder.Build(type3, new System.Object[] {
+                EnemyBoss enemyBoss = (EnemyBoss)InstanceBuilder.Build(bossType, new System.Object[] {
                     10
                 });
                 if (enemyBoss == null) {
@@ -733,8 +733,8 @@ public class CodexMainPanel : InfoPanelBase {
                 codexEntryStruct.name = enemyBoss.CodexName;
                 break;
             case 3:
-                System.Type type4 = System.Type.GetType(array[1]);
-                PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(type4);
+                System.Type classType = System.Type.GetType(keyParts[1]);
+                PlayerClass playerClass = (PlayerClass)InstanceBuilder.Build(classType);
                 if (playerClass == null) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
@@ -748,8 +748,8 @@ public class CodexMainPanel : InfoPanelBase {
                 codexEntryStruct.name = playerClass.Name;
                 break;
             case 5:
-                System.Type type5 = System.Type.GetType(array[1]);
-                PlayerRace playerRace = (PlayerRace)InstanceBuilder.Build(type5, new System.Object[] {
+                System.Type raceType = System.Type.GetType(keyParts[1]);
+                PlayerRace playerRace = (PlayerRace)InstanceBuilder.Build(raceType, new System.Object[] {
                     false
                 });
                 if (playerRace == null) {
@@ -765,43 +765,43 @@ public class CodexMainPanel : InfoPanelBase {
                 codexEntryStruct.name = playerRace.Name;
                 break;
             case 6:
-                System.Type type6 = System.Type.GetType(array[1]);
-                AppliedEffect appliedEffect = (AppliedEffect)InstanceBuilder.Build(type6, new System.Object[] {
+                System.Type playerEffectType = System.Type.GetType(keyParts[1]);
+                AppliedEffect playerEffect = (AppliedEffect)InstanceBuilder.Build(playerEffectType, new System.Object[] {
                     effectManager
                 });
-                if (appliedEffect == null) {
+                if (playerEffect == null) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
                 }
                 // Player effects without a short description are removed as well, because that
                 // text serves as their name.
-                if (!appliedEffect.ShowCodex || appliedEffect.ShortDescription == string.Empty) {
+                if (!playerEffect.ShowCodex || playerEffect.ShortDescription == string.Empty) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
                 }
-                codexBasePanel = CodexEffectsPanel.CreateNew(appliedEffect, width);
+                codexBasePanel = CodexEffectsPanel.CreateNew(playerEffect, width);
                 codexEntryStruct.height = codexBasePanel.Height;
-                codexEntryStruct.name = appliedEffect.ShortDescription;
+                codexEntryStruct.name = playerEffect.ShortDescription;
                 break;
             case 7:
-                System.Type type7 = System.Type.GetType(array[1]);
-                AppliedEffect appliedEffect2 = (AppliedEffect)InstanceBuilder.Build(type7, new System.Object[] {
+                System.Type enemyEffectType = System.Type.GetType(keyParts[1]);
+                AppliedEffect enemyEffect = (AppliedEffect)InstanceBuilder.Build(enemyEffectType, new System.Object[] {
                     effectManager
                 });
-                if (appliedEffect2 == null) {
+                if (enemyEffect == null) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
                 }
-                if (!appliedEffect2.ShowCodex) {
+                if (!enemyEffect.ShowCodex) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
                 }
-                codexBasePanel = CodexEffectsPanel.CreateNew(appliedEffect2, width);
+                codexBasePanel = CodexEffectsPanel.CreateNew(enemyEffect, width);
                 codexEntryStruct.height = codexBasePanel.Height;
-                codexEntryStruct.name = appliedEffect2.ShortDescription;
+                codexEntryStruct.name = enemyEffect.ShortDescription;
                 break;
             case 8:
-                string codexStoryKey = array[1];
+                string codexStoryKey = keyParts[1];
                 if (TextManager.getTextManager().GetText(codexStoryKey) == string.Empty) {
                     EventManager.AddEvent(new CodexRemoveEntryEvent(_codexKey));
                     break;
@@ -811,7 +811,7 @@ public class CodexMainPanel : InfoPanelBase {
                 codexEntryStruct.name = codexStoryKey;
                 break;
             case 10:
-                string creditKey = array[1];
+                string creditKey = keyParts[1];
                 codexBasePanel = CodexCreditPanel.CreateNew(creditKey, width);
                 codexEntryStruct.height = codexBasePanel.Height;
                 codexEntryStruct.name = creditKey;
@@ -819,24 +819,24 @@ public class CodexMainPanel : InfoPanelBase {
             case 4:
                 // The "info" subkey never produces a panel, so RefreshPanel drops it from the
                 // list.
-                if (array[1] == "info") {
+                if (keyParts[1] == "info") {
                     break;
                 }
-                System.Type type9 = System.Type.GetType(array[2]);
-                GodBase godBase = (GodBase)InstanceBuilder.Build(type9);
-                switch (array[1]) {
+                System.Type godType = System.Type.GetType(keyParts[2]);
+                GodBase godBase = (GodBase)InstanceBuilder.Build(godType);
+                switch (keyParts[1]) {
                     case "main":
                         codexBasePanel = CodexGodMainPanel.CreateNew(godBase, width);
                         codexEntryStruct.height = codexBasePanel.Height;
                         codexEntryStruct.name = godBase.Name;
                         break;
                     case "good_main":
-                        codexBasePanel = CodexGodLikesPanel.CreateNew(godBase, godGoodStrings[type9], false, width);
+                        codexBasePanel = CodexGodLikesPanel.CreateNew(godBase, godGoodStrings[godType], false, width);
                         codexEntryStruct.height = codexBasePanel.Height;
                         codexEntryStruct.name = godBase.Name + "1";
                         break;
                     case "bad_main":
-                        codexBasePanel = CodexGodLikesPanel.CreateNew(godBase, godBadStrings[type9], true, width);
+                        codexBasePanel = CodexGodLikesPanel.CreateNew(godBase, godBadStrings[godType], true, width);
                         codexEntryStruct.height = codexBasePanel.Height;
                         codexEntryStruct.name = godBase.Name + "2";
                         break;
@@ -848,10 +848,10 @@ public class CodexMainPanel : InfoPanelBase {
                     case "boons":
                         // Boon entries carry an index in a fourth part. It is also added to the
                         // name so each boon gets its own name.
-                        int num2 = int.Parse(array[3]);
-                        codexBasePanel = CodexGodBoonPanel.CreateNew(godBase, num2, width);
+                        int boonIndex = int.Parse(keyParts[3]);
+                        codexBasePanel = CodexGodBoonPanel.CreateNew(godBase, boonIndex, width);
                         codexEntryStruct.height = codexBasePanel.Height;
-                        codexEntryStruct.name = godBase.Name + "4" + num2;
+                        codexEntryStruct.name = godBase.Name + "4" + boonIndex;
                         break;
                 }
                 break;
@@ -875,11 +875,11 @@ public class CodexMainPanel : InfoPanelBase {
     /// The profile is saved only when no game is running, meaning no player exists.
     /// </summary>
     public override void Destroy() {
-        bool flag = false;
+        bool inGame = false;
         if (GameManager.player != null) {
-            flag = true;
+            inGame = true;
         }
-        if (!flag) {
+        if (!inGame) {
             EventManager.AddEvent(new SaveKingdomEvent(InfoCarrier.GetInfoCarrier().ProfileName, base.GetType()));
         }
         base.Destroy();

@@ -69,7 +69,7 @@ public class DungeonInfoPanel_old : InfoPanelBase
         // The panel starts at x 20, which presumably keeps it off the visible map area until it is
         // positioned elsewhere.
         base.transform.localPosition = new Vector3(20f, 0f, 0f);
-        float num = 0.2f;
+        float spacing = 0.2f;
         menuButton = PaperTextButton.CreateNew(6.6666665f, 1f, "Menu", 2);
         AddChild(menuButton);
         menuButton.transform.localPosition = new Vector3(0f, Height, -1f);
@@ -79,48 +79,48 @@ public class DungeonInfoPanel_old : InfoPanelBase
         dungeonName.DefaultColor = clr;
         dungeonName.Text = "Dungeon Name";
         dungeonName.Width = Width;
-        dungeonName.transform.localPosition = new Vector3(Width / 2f - dungeonName.Width / 2f, Height - num, -0.1f);
+        dungeonName.transform.localPosition = new Vector3(Width / 2f - dungeonName.Width / 2f, Height - spacing, -0.1f);
         dungeonDesc = TextMeshBase.CreateNew("fonts/Arial 24");
         dungeonDesc.DefaultColor = clr;
         AddChild(dungeonDesc);
         dungeonDesc.Text = "Dungeon Description";
-        dungeonDesc.Width = Width - num;
-        dungeonDesc.transform.localPosition = new Vector3(Width / 2f - dungeonDesc.Width / 2f, dungeonName.transform.localPosition.y - dungeonName.Height - num, -0.1f);
+        dungeonDesc.Width = Width - spacing;
+        dungeonDesc.transform.localPosition = new Vector3(Width / 2f - dungeonDesc.Width / 2f, dungeonName.transform.localPosition.y - dungeonName.Height - spacing, -0.1f);
         dungeonDifficulty = TextMeshBase.CreateNew("fonts/PortCred_16");
         dungeonDifficulty.DefaultColor = clr;
         AddChild(dungeonDifficulty);
         dungeonDifficulty.Text = textManager.GetText("Kingdom_map_difficulty");
         dungeonDifficulty.Width = Width;
-        dungeonDifficulty.transform.localPosition = new Vector3(0f, dungeonDesc.transform.localPosition.y - dungeonDesc.Height - num, -0.1f);
+        dungeonDifficulty.transform.localPosition = new Vector3(0f, dungeonDesc.transform.localPosition.y - dungeonDesc.Height - spacing, -0.1f);
         difficultyButtons = new List<ButtonBase>();
         bossText = TextMeshBase.CreateNew("fonts/PortCred_16");
         bossText.DefaultColor = clr;
         AddChild(bossText);
         bossText.Text = textManager.GetText("Kingdom_map_bosses");
         bossText.Width = 5f;
-        bossText.transform.localPosition = new Vector3(0f, dungeonDifficulty.transform.localPosition.y - dungeonDifficulty.Height - num, -0.1f);
+        bossText.transform.localPosition = new Vector3(0f, dungeonDifficulty.transform.localPosition.y - dungeonDifficulty.Height - spacing, -0.1f);
         bossButtons = new List<ButtonBase>();
         questText = TextMeshBase.CreateNew("fonts/PortCred_16");
         questText.DefaultColor = clr;
         AddChild(questText);
         questText.Text = textManager.GetText("Kingdom_map_quests");
         questText.Width = Width;
-        questText.transform.localPosition = new Vector3(0f, bossText.transform.localPosition.y - bossText.Height - num, -0.1f);
+        questText.transform.localPosition = new Vector3(0f, bossText.transform.localPosition.y - bossText.Height - spacing, -0.1f);
         questButtons = new List<ButtonBase>();
         questNames = new List<TextMeshBase>();
         classCompletionButton = PaperTextButton.CreateNew(Width / 2f, 1f, "Classes 0/0", 0, "fonts/DDcalli_15");
         AddChild(classCompletionButton);
-        classCompletionButton.transform.localPosition = new Vector3(Width / 2f - classCompletionButton.Width, 7f + num, -0.1f);
+        classCompletionButton.transform.localPosition = new Vector3(Width / 2f - classCompletionButton.Width, 7f + spacing, -0.1f);
         classCompletionButton.AddEvent(MouseEventType.mouseRelease, typeof(SwitchDungeonInfoEvent), false);
         badgeCompletionButton = PaperTextButton.CreateNew(Width / 2f, 1f, "Badges 0/0", 1, "fonts/DDcalli_15");
         AddChild(badgeCompletionButton);
-        badgeCompletionButton.transform.localPosition = new Vector3(Width / 2f, 7f + num, -0.1f);
+        badgeCompletionButton.transform.localPosition = new Vector3(Width / 2f, 7f + spacing, -0.1f);
         badgeCompletionButton.AddEvent(MouseEventType.mouseRelease, typeof(SwitchDungeonInfoEvent), true);
         completionText = TextMeshBase.CreateNew("fonts/PortCred_16");
         completionText.DefaultColor = clr;
         AddChild(completionText);
         completionText.Text = "Completion: 0%";
-        completionText.transform.localPosition = new Vector3(Width / 2f - completionText.Width / 2f, classCompletionButton.transform.localPosition.y + num, -0.1f);
+        completionText.transform.localPosition = new Vector3(Width / 2f - completionText.Width / 2f, classCompletionButton.transform.localPosition.y + spacing, -0.1f);
         classText = TextMeshBase.CreateNew("fonts/PortCred_16");
         classText.DefaultColor = clr;
         AddChild(classText);
@@ -138,27 +138,27 @@ public class DungeonInfoPanel_old : InfoPanelBase
             buttonBase.ToolTip = playerClass.Name;
             classImages.Add(buttonBase);
         }
-        float y = classText.transform.localPosition.y - classText.Height - num;
+        float y = classText.transform.localPosition.y - classText.Height - spacing;
         // Classes go in a grid of 5 columns by 4 rows, so at most 20 are placed. Any class beyond
         // that gets an icon that is never added to classHolder.
-        int num2 = 5;
-        int num3 = 4;
-        num = 0.2f;
+        int columns = 5;
+        int rows = 4;
+        spacing = 0.2f;
         classHolder = DDGameObject.CreateNew(10f, 10f);
         AddChild(classHolder);
         classHolder.transform.localPosition = new Vector3(0f, 0f, 0f);
-        for (int j = 0; j < num3; j++)
+        for (int j = 0; j < rows; j++)
         {
-            float num4 = num + num;
-            for (int k = 0; k < num2 && j * num2 + k < classImages.Count; k++)
+            float iconX = spacing + spacing;
+            for (int k = 0; k < columns && j * columns + k < classImages.Count; k++)
             {
-                classHolder.AddChild(classImages[j * num2 + k]);
-                classImages[j * num2 + k].transform.localPosition = new Vector3(num4, y - classImages[j * num2 + k].Height, -0.1f);
-                num4 += classImages[j * num2 + k].Width + num;
+                classHolder.AddChild(classImages[j * columns + k]);
+                classImages[j * columns + k].transform.localPosition = new Vector3(iconX, y - classImages[j * columns + k].Height, -0.1f);
+                iconX += classImages[j * columns + k].Width + spacing;
             }
             // This reads the first icon of the row. If there are fewer classes than rows × 5, that
             // index runs past the end of the list.
-            y -= classImages[j * num2].Height + num;
+            y -= classImages[j * columns].Height + spacing;
         }
         accoladeText = TextMeshBase.CreateNew("fonts/PortCred_16");
         accoladeText.DefaultColor = clr;
@@ -175,24 +175,24 @@ public class DungeonInfoPanel_old : InfoPanelBase
         }
         // The badge grid starts at the same height as the class grid, since the two grids replace
         // each other in the same space.
-        y = classText.transform.localPosition.y - classText.Height - num;
-        num2 = 5;
+        y = classText.transform.localPosition.y - classText.Height - spacing;
+        columns = 5;
         // Badges use 5 columns by 3 rows, which holds at most 15.
-        num3 = 3;
-        num = 0.2f;
+        rows = 3;
+        spacing = 0.2f;
         badgeHolder = DDGameObject.CreateNew(10f, 10f);
         AddChild(badgeHolder);
         badgeHolder.transform.localPosition = new Vector3(0f, 0f, 0f);
-        for (int m = 0; m < num3; m++)
+        for (int m = 0; m < rows; m++)
         {
-            float num5 = num + num;
-            for (int n = 0; n < num2 && m * num2 + n < accoladeButtons.Count; n++)
+            float badgeX = spacing + spacing;
+            for (int n = 0; n < columns && m * columns + n < accoladeButtons.Count; n++)
             {
-                badgeHolder.AddChild(accoladeButtons[m * num2 + n]);
-                accoladeButtons[m * num2 + n].transform.localPosition = new Vector3(num5, y - accoladeButtons[m * num2 + n].Height, -0.1f);
-                num5 += accoladeButtons[m * num2 + n].Width + num;
+                badgeHolder.AddChild(accoladeButtons[m * columns + n]);
+                accoladeButtons[m * columns + n].transform.localPosition = new Vector3(badgeX, y - accoladeButtons[m * columns + n].Height, -0.1f);
+                badgeX += accoladeButtons[m * columns + n].Width + spacing;
             }
-            y -= accoladeButtons[m * num2].Height + num;
+            y -= accoladeButtons[m * columns].Height + spacing;
         }
         selectButton = PaperTextButton.CreateNew(4f, 1f, textManager.GetText("Kingdom_map_selectDungeon"), 2);
         AddChild(selectButton);
@@ -202,27 +202,27 @@ public class DungeonInfoPanel_old : InfoPanelBase
     public override void RefreshPanel()
     {
         base.RefreshPanel();
-        float num = 0.2f;
+        float spacing = 0.2f;
         if (dungeonBuilding != null)
         {
             dungeonName.Text = dungeonBuilding.Name;
-            dungeonName.transform.localPosition = new Vector3(Width / 2f - dungeonName.Width / 2f, Height - num, -0.1f);
+            dungeonName.transform.localPosition = new Vector3(Width / 2f - dungeonName.Width / 2f, Height - spacing, -0.1f);
             dungeonDesc.Text = dungeonBuilding.Description;
-            dungeonDesc.transform.localPosition = new Vector3(Width / 2f - dungeonDesc.Width / 2f, dungeonName.transform.localPosition.y - dungeonName.Height - num, -0.1f);
-            string text = textManager.GetText("Dungeon_DifficultyEasy");
+            dungeonDesc.transform.localPosition = new Vector3(Width / 2f - dungeonDesc.Width / 2f, dungeonName.transform.localPosition.y - dungeonName.Height - spacing, -0.1f);
+            string difficultyTooltip = textManager.GetText("Dungeon_DifficultyEasy");
             switch (dungeonBuilding.Dungeon.DifficultyRating)
             {
                 case Difficulty.Normal:
-                    text = textManager.GetText("Dungeon_DifficultyNormal");
+                    difficultyTooltip = textManager.GetText("Dungeon_DifficultyNormal");
                     break;
                 case Difficulty.Hard:
-                    text = textManager.GetText("Dungeon_DifficultyHard");
+                    difficultyTooltip = textManager.GetText("Dungeon_DifficultyHard");
                     break;
                 case Difficulty.Vicious:
-                    text = textManager.GetText("Dungeon_DifficultyVicious");
+                    difficultyTooltip = textManager.GetText("Dungeon_DifficultyVicious");
                     break;
             }
-            dungeonDifficulty.transform.localPosition = new Vector3(0f, dungeonDesc.transform.localPosition.y - dungeonDesc.Height - num - num, -0.1f);
+            dungeonDifficulty.transform.localPosition = new Vector3(0f, dungeonDesc.transform.localPosition.y - dungeonDesc.Height - spacing - spacing, -0.1f);
             dungeonDifficulty.Visible = true;
             // The loop bound covers both the star count this rating needs and any stars left over
             // from an earlier, harder dungeon. Stars past the rating are destroyed and removed,
@@ -239,8 +239,8 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 }
                 // Stars sit in a row to the right of the difficulty label, each one button width
                 // plus 0.1 further along. They are centred vertically on the label.
-                difficultyButtons[i].transform.localPosition = new Vector3(dungeonDifficulty.transform.localPosition.x + dungeonDifficulty.Width + num + i * (difficultyButtons[i].Width + 0.1f), dungeonDifficulty.transform.localPosition.y - dungeonDifficulty.Height / 2f - difficultyButtons[i].Height / 2f, -0.2f);
-                difficultyButtons[i].ToolTip = text;
+                difficultyButtons[i].transform.localPosition = new Vector3(dungeonDifficulty.transform.localPosition.x + dungeonDifficulty.Width + spacing + i * (difficultyButtons[i].Width + 0.1f), dungeonDifficulty.transform.localPosition.y - dungeonDifficulty.Height / 2f - difficultyButtons[i].Height / 2f, -0.2f);
+                difficultyButtons[i].ToolTip = difficultyTooltip;
                 // Destruction comes after positioning, so a surplus star is still moved once
                 // before it goes. Only the count matters afterwards.
                 if (i > (int)dungeonBuilding.Dungeon.DifficultyRating)
@@ -250,8 +250,8 @@ public class DungeonInfoPanel_old : InfoPanelBase
                     i--;
                 }
             }
-            bossText.transform.localPosition = new Vector3(0f, dungeonDifficulty.transform.localPosition.y - dungeonDifficulty.Height - num - num, -0.1f);
-            string text2 = string.Empty;
+            bossText.transform.localPosition = new Vector3(0f, dungeonDifficulty.transform.localPosition.y - dungeonDifficulty.Height - spacing - spacing, -0.1f);
+            string bossTooltip = string.Empty;
             // Boss buttons are rebuilt on every refresh rather than reused, because the number and
             // sprites of bosses differ between dungeons.
             foreach (ButtonBase bossButton in bossButtons)
@@ -263,13 +263,13 @@ public class DungeonInfoPanel_old : InfoPanelBase
             // in with the random-boss tooltip.
             if (dungeonBuilding.Dungeon.BossTypeList.Count == 0)
             {
-                text2 = textManager.GetText("Dungeon_BossRandom");
-                SpriteBase spriteFromNumber2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1f, 1f);
-                ButtonBase buttonBase2 = ButtonBase.CreateNew(1f, 1f, spriteFromNumber2, null, null);
-                AddChild(buttonBase2);
-                buttonBase2.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + num, bossText.transform.localPosition.y - bossText.Height / 2f - buttonBase2.Height / 2f, -0.2f);
-                buttonBase2.ToolTip = text2;
-                bossButtons.Add(buttonBase2);
+                bossTooltip = textManager.GetText("Dungeon_BossRandom");
+                SpriteBase randomBossSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1f, 1f);
+                ButtonBase randomBossButton = ButtonBase.CreateNew(1f, 1f, randomBossSprite, null, null);
+                AddChild(randomBossButton);
+                randomBossButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + spacing, bossText.transform.localPosition.y - bossText.Height / 2f - randomBossButton.Height / 2f, -0.2f);
+                randomBossButton.ToolTip = bossTooltip;
+                bossButtons.Add(randomBossButton);
             }
             else
             {
@@ -279,19 +279,19 @@ public class DungeonInfoPanel_old : InfoPanelBase
                     // A throwaway boss instance is built only to read its name, trophy drop and
                     // sprite. It is killed once the button exists, so that it does not linger.
                     EnemyBoss enemyBoss = (EnemyBoss)InstanceBuilder.Build(bossType, 10);
-                    text2 = enemyBoss.Name;
+                    bossTooltip = enemyBoss.Name;
                     // Only drops flagged as trophies are named in the tooltip, on a second line in
                     // brackets.
                     if (enemyBoss.DropItem != null && (enemyBoss.DropItem.ItemType & InventoryItemType.Trophy) == InventoryItemType.Trophy)
                     {
-                        text2 = text2 + "\n(" + enemyBoss.DropItem.Name + ")";
+                        bossTooltip = bossTooltip + "\n(" + enemyBoss.DropItem.Name + ")";
                     }
                     SpriteBase sprite = enemyBoss.GetSprite(1f, 1f);
-                    ButtonBase buttonBase3 = ButtonBase.CreateNew(1f, 1f, sprite, null, null);
-                    AddChild(buttonBase3);
-                    buttonBase3.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + num + num2 * (buttonBase3.Width + num), bossText.transform.localPosition.y - bossText.Height / 2f - buttonBase3.Height / 2f, -0.2f);
-                    buttonBase3.ToolTip = text2;
-                    bossButtons.Add(buttonBase3);
+                    ButtonBase fixedBossButton = ButtonBase.CreateNew(1f, 1f, sprite, null, null);
+                    AddChild(fixedBossButton);
+                    fixedBossButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + spacing + num2 * (fixedBossButton.Width + spacing), bossText.transform.localPosition.y - bossText.Height / 2f - fixedBossButton.Height / 2f, -0.2f);
+                    fixedBossButton.ToolTip = bossTooltip;
+                    bossButtons.Add(fixedBossButton);
                     enemyBoss.Kill();
                     num2++;
                 }
@@ -299,18 +299,18 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 // equals the number of fixed bosses, so it lands at the next slot.
                 if (dungeonBuilding.Dungeon.AddRandom)
                 {
-                    text2 = textManager.GetText("Dungeon_BossRandom");
-                    SpriteBase spriteFromNumber3 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1f, 1f);
-                    ButtonBase buttonBase4 = ButtonBase.CreateNew(1f, 1f, spriteFromNumber3, null, null);
-                    AddChild(buttonBase4);
-                    buttonBase4.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + num + num2 * (buttonBase4.Width + num), bossText.transform.localPosition.y - bossText.Height / 2f - buttonBase4.Height / 2f, -0.2f);
-                    buttonBase4.ToolTip = text2;
-                    bossButtons.Add(buttonBase4);
+                    bossTooltip = textManager.GetText("Dungeon_BossRandom");
+                    SpriteBase addedRandomSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1f, 1f);
+                    ButtonBase addedRandomButton = ButtonBase.CreateNew(1f, 1f, addedRandomSprite, null, null);
+                    AddChild(addedRandomButton);
+                    addedRandomButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + spacing + num2 * (addedRandomButton.Width + spacing), bossText.transform.localPosition.y - bossText.Height / 2f - addedRandomButton.Height / 2f, -0.2f);
+                    addedRandomButton.ToolTip = bossTooltip;
+                    bossButtons.Add(addedRandomButton);
                 }
             }
             bossText.Visible = true;
             questText.Visible = false;
-            questText.transform.localPosition = new Vector3(0f, bossText.transform.localPosition.y - bossText.Height - num - num, -0.1f);
+            questText.transform.localPosition = new Vector3(0f, bossText.transform.localPosition.y - bossText.Height - spacing - spacing, -0.1f);
             // Every quest row from earlier refreshes is hidden and disabled, and pushed back to z
             // 0.1, before the matching quests are shown again in order. This pass runs over
             // questNames.Count, which relies on questButtons and questNames always being grown
@@ -322,23 +322,23 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 questButtons[i].Visible = false;
                 questNames[i].Visible = false;
             }
-            int num3 = 0;
+            int questRow = 0;
             foreach (QuestBase currentQuest in KingdomManager.questManager.CurrentQuests)
             {
                 if (currentQuest.Hidden)
                 {
                     continue;
                 }
-                bool flag = false;
+                bool showQuest = false;
                 // A quest is listed if it names this dungeon directly. It is also listed if the
                 // dungeon appears in its DungeonList and is not yet counted as finished here.
                 if (currentQuest.Dungeon == dungeonBuilding.DungeonType)
                 {
-                    flag = true;
+                    showQuest = true;
                 }
                 if (currentQuest.DungeonList.ContainsKey(dungeonBuilding.DungeonType))
                 {
-                    bool flag2 = false;
+                    bool questFinishedHere = false;
                     // The "finished here" check applies only to multi-dungeon victory quests. In
                     // that case the quest is dropped for this dungeon once its runs already cover
                     // every required class and race.
@@ -347,19 +347,19 @@ public class DungeonInfoPanel_old : InfoPanelBase
                         VictoryQuestBase victoryQuestBase = currentQuest as VictoryQuestBase;
                         if (victoryQuestBase != null)
                         {
-                            bool flag3 = false;
-                            bool flag4 = false;
+                            bool requiresClass = false;
+                            bool requiresRace = false;
                             bool flag5 = false;
                             if (victoryQuestBase.classList.Count > 0)
                             {
-                                flag3 = true;
+                                requiresClass = true;
                             }
                             if (victoryQuestBase.raceList.Count > 0)
                             {
-                                flag4 = true;
+                                requiresRace = true;
                             }
-                            List<Type> list = new List<Type>();
-                            List<Type> list2 = new List<Type>();
+                            List<Type> coveredClasses = new List<Type>();
+                            List<Type> coveredRaces = new List<Type>();
                             foreach (DungeonRunSaveData dungeonRun in dungeonBuilding.DungeonRuns)
                             {
                                 // flag5 is reset for each run, so only escaping victories that
@@ -369,68 +369,68 @@ public class DungeonInfoPanel_old : InfoPanelBase
                                 {
                                     flag5 = true;
                                 }
-                                if (flag3 && !victoryQuestBase.classList.Contains(dungeonRun.Class.Type))
+                                if (requiresClass && !victoryQuestBase.classList.Contains(dungeonRun.Class.Type))
                                 {
                                     flag5 = false;
                                 }
-                                if (flag4 && !victoryQuestBase.raceList.Contains(dungeonRun.Race.Type))
+                                if (requiresRace && !victoryQuestBase.raceList.Contains(dungeonRun.Race.Type))
                                 {
                                     flag5 = false;
                                 }
                                 if (flag5)
                                 {
-                                    if (flag3 && !list.Contains(dungeonRun.Class.Type))
+                                    if (requiresClass && !coveredClasses.Contains(dungeonRun.Class.Type))
                                     {
-                                        list.Add(dungeonRun.Class.Type);
+                                        coveredClasses.Add(dungeonRun.Class.Type);
                                     }
-                                    if (flag4 && !list2.Contains(dungeonRun.Race.Type))
+                                    if (requiresRace && !coveredRaces.Contains(dungeonRun.Race.Type))
                                     {
-                                        list2.Add(dungeonRun.Race.Type);
+                                        coveredRaces.Add(dungeonRun.Race.Type);
                                     }
                                 }
                                 // This test also runs after a run that was not counted. A quest
                                 // with empty class and race lists therefore counts as finished
                                 // after the first run of any kind, as 0 >= 0.
-                                if (list.Count >= victoryQuestBase.classList.Count && list2.Count >= victoryQuestBase.raceList.Count)
+                                if (coveredClasses.Count >= victoryQuestBase.classList.Count && coveredRaces.Count >= victoryQuestBase.raceList.Count)
                                 {
-                                    flag2 = true;
+                                    questFinishedHere = true;
                                     break;
                                 }
                             }
                         }
                     }
-                    if (!flag2)
+                    if (!questFinishedHere)
                     {
-                        flag = true;
+                        showQuest = true;
                     }
                 }
-                if (!flag)
+                if (!showQuest)
                 {
                     continue;
                 }
                 questText.Visible = true;
                 // Existing quest rows are reused by index. New rows are created only when more
                 // quests match than on any earlier refresh.
-                if (questButtons.Count > num3)
+                if (questButtons.Count > questRow)
                 {
-                    questButtons[num3].ButtonEnabled = true;
-                    questButtons[num3].Visible = true;
-                    questNames[num3].Text = currentQuest.Name;
-                    questNames[num3].Visible = true;
+                    questButtons[questRow].ButtonEnabled = true;
+                    questButtons[questRow].Visible = true;
+                    questNames[questRow].Text = currentQuest.Name;
+                    questNames[questRow].Visible = true;
                 }
                 else
                 {
                     // The quadrilateral is 5 wide and 0.7 tall, so the hover and click area covers
                     // the quest name to the right of the small icon.
-                    List<Vector3> list3 = new List<Vector3>();
-                    list3.Add(new Vector3(0f, 0f, 0f));
-                    list3.Add(new Vector3(0f, 0.7f, 0f));
-                    list3.Add(new Vector3(5f, 0.7f, 0f));
-                    list3.Add(new Vector3(5f, 0f, 0f));
-                    Mesh mesh = SpriteLoader.GetSpriteLoader().CreateClockwisePlane(list3);
-                    ButtonBase buttonBase5 = ButtonBase.CreateNew(0.5f, 0.5f, mesh, SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(21508, 0.5f, 0.5f), null, null);
-                    AddChild(buttonBase5);
-                    questButtons.Add(buttonBase5);
+                    List<Vector3> hitAreaCorners = new List<Vector3>();
+                    hitAreaCorners.Add(new Vector3(0f, 0f, 0f));
+                    hitAreaCorners.Add(new Vector3(0f, 0.7f, 0f));
+                    hitAreaCorners.Add(new Vector3(5f, 0.7f, 0f));
+                    hitAreaCorners.Add(new Vector3(5f, 0f, 0f));
+                    Mesh mesh = SpriteLoader.GetSpriteLoader().CreateClockwisePlane(hitAreaCorners);
+                    ButtonBase newQuestButton = ButtonBase.CreateNew(0.5f, 0.5f, mesh, SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(21508, 0.5f, 0.5f), null, null);
+                    AddChild(newQuestButton);
+                    questButtons.Add(newQuestButton);
                     TextMeshBase textMeshBase = TextMeshBase.CreateNew("fonts/Arial 24");
                     textMeshBase.DefaultColor = questText.DefaultColor;
                     AddChild(textMeshBase);
@@ -439,15 +439,15 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 }
                 // Events are cleared first because a reused row would otherwise keep firing for
                 // the quest it showed before.
-                questButtons[num3].ClearAllEvents();
-                questButtons[num3].AddEvent(MouseEventType.mouseClick, typeof(ShowQuestInfoEvent), currentQuest, true, false);
-                questButtons[num3].AddEvent(MouseEventType.mouseOver, typeof(ShowQuestInfoEvent), currentQuest, false, true);
-                questButtons[num3].AddEvent(MouseEventType.mouseOut, typeof(HideExtraInfoEvent));
+                questButtons[questRow].ClearAllEvents();
+                questButtons[questRow].AddEvent(MouseEventType.mouseClick, typeof(ShowQuestInfoEvent), currentQuest, true, false);
+                questButtons[questRow].AddEvent(MouseEventType.mouseOver, typeof(ShowQuestInfoEvent), currentQuest, false, true);
+                questButtons[questRow].AddEvent(MouseEventType.mouseOut, typeof(HideExtraInfoEvent));
                 // Each quest row steps down by one questText height plus the spacing. The button's
                 // bottom is offset by its own height so that it lines up with the name's top edge.
-                questButtons[num3].transform.localPosition = new Vector3(0f, questText.transform.localPosition.y - questText.Height - num - questButtons[num3].Height - num3 * (questText.Height + num), -0.1f);
-                questNames[num3].transform.localPosition = new Vector3(questButtons[num3].transform.localPosition.x + questButtons[num3].Width + num, questText.transform.localPosition.y - questText.Height - num - num3 * (questText.Height + num), -0.1f);
-                num3++;
+                questButtons[questRow].transform.localPosition = new Vector3(0f, questText.transform.localPosition.y - questText.Height - spacing - questButtons[questRow].Height - questRow * (questText.Height + spacing), -0.1f);
+                questNames[questRow].transform.localPosition = new Vector3(questButtons[questRow].transform.localPosition.x + questButtons[questRow].Width + spacing, questText.transform.localPosition.y - questText.Height - spacing - questRow * (questText.Height + spacing), -0.1f);
+                questRow++;
             }
             int num4 = 0;
             accoladeText.Visible = true;
@@ -488,22 +488,22 @@ public class DungeonInfoPanel_old : InfoPanelBase
                     classImages[i].Color = Color.white;
                 }
             }
-            bool flag6 = false;
-            bool flag7 = false;
-            bool flag8 = false;
+            bool halfDragonUnlocked = false;
+            bool vampireUnlocked = false;
+            bool gorgonUnlocked = false;
             foreach (Type completeQuest in KingdomManager.questManager.CompleteQuests)
             {
                 if (completeQuest == typeof(HalfDragonQuest))
                 {
-                    flag6 = true;
+                    halfDragonUnlocked = true;
                 }
                 if (completeQuest == typeof(VampireClassQuest))
                 {
-                    flag7 = true;
+                    vampireUnlocked = true;
                 }
                 if (completeQuest == typeof(GorgonClassQuest))
                 {
-                    flag8 = true;
+                    gorgonUnlocked = true;
                 }
             }
             // These three classes are hidden until their unlock quests are complete. Their earned
@@ -512,15 +512,15 @@ public class DungeonInfoPanel_old : InfoPanelBase
             {
                 if (classTypes[i] == typeof(ClassHalfDragon))
                 {
-                    classImages[i].Visible = flag6;
+                    classImages[i].Visible = halfDragonUnlocked;
                 }
                 else if (classTypes[i] == typeof(ClassVampire))
                 {
-                    classImages[i].Visible = flag7;
+                    classImages[i].Visible = vampireUnlocked;
                 }
                 else if (classTypes[i] == typeof(ClassGorgon))
                 {
-                    classImages[i].Visible = flag8;
+                    classImages[i].Visible = gorgonUnlocked;
                 }
             }
             // Only one grid shows at a time. The other is slid 10 units to the right, and its
@@ -535,17 +535,17 @@ public class DungeonInfoPanel_old : InfoPanelBase
                 accoladeText.Visible = false;
                 badgeHolder.transform.localPosition = new Vector3(10f, 0f, 0f);
             }
-            int num6 = dungeonBuilding.PercentageComplete;
+            int percentComplete = dungeonBuilding.PercentageComplete;
             classCompletionButton.Text = string.Format(textManager.GetText("Kingdom_map_classCompleteDetails"), num5, classTypes.Count);
-            classCompletionButton.transform.localPosition = new Vector3(Width / 2f - classCompletionButton.Width, classText.transform.localPosition.y + num, -0.2f);
+            classCompletionButton.transform.localPosition = new Vector3(Width / 2f - classCompletionButton.Width, classText.transform.localPosition.y + spacing, -0.2f);
             // The badge total is one less than accoladeTypes.Count. With 12 accolade types the
             // button reads n/11.
             badgeCompletionButton.Text = string.Format(textManager.GetText("Kingdom_map_badgeCompleteDetails"), num4, accoladeTypes.Count - 1);
-            badgeCompletionButton.transform.localPosition = new Vector3(Width / 2f, classText.transform.localPosition.y + num, -0.2f);
-            completionText.Text = string.Format(textManager.GetText("Kingdom_map_completePercent"), num6);
+            badgeCompletionButton.transform.localPosition = new Vector3(Width / 2f, classText.transform.localPosition.y + spacing, -0.2f);
+            completionText.Text = string.Format(textManager.GetText("Kingdom_map_completePercent"), percentComplete);
             // The completion label is placed above the class/badge toggle buttons: their top, plus
             // the label's own height and the spacing.
-            completionText.transform.localPosition = new Vector3(Width / 2f - completionText.Width / 2f, classCompletionButton.transform.localPosition.y + classCompletionButton.Height + completionText.Height + num, -0.1f);
+            completionText.transform.localPosition = new Vector3(Width / 2f - completionText.Width / 2f, classCompletionButton.transform.localPosition.y + classCompletionButton.Height + completionText.Height + spacing, -0.1f);
             // Dungeons that hide completion keep only the name, description and select button. The
             // stars and boss buttons are left as they are.
             if (dungeonBuilding.Dungeon.HideCompletion)

@@ -160,7 +160,7 @@ public class DungeonPanel_Details : DungeonPanel_Base
 		}
 		else
 		{
-			int num = 0;
+			int bossIndex = 0;
 			
 			foreach(Type t in parent.Dungeon.Dungeon.BossTypeList)
 			{
@@ -180,7 +180,7 @@ public class DungeonPanel_Details : DungeonPanel_Base
 				AddChild(bossButton);
 				// Icons sit in a row to the right of the label, one width plus margin apart: with
 				// margin 0.2 the third icon is 2.4 past the first.
-				bossButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + margin + (num*(bossButton.Width+margin)), bossText.transform.localPosition.y - (bossText.Height/2f) - (bossButton.Height/2f), -0.2f);
+				bossButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + margin + (bossIndex*(bossButton.Width+margin)), bossText.transform.localPosition.y - (bossText.Height/2f) - (bossButton.Height/2f), -0.2f);
 				bossButton.ToolTip = toolTip;
 				bossButton.PlaySounds = false;
 				
@@ -188,7 +188,7 @@ public class DungeonPanel_Details : DungeonPanel_Base
 				
 				enemy.Kill();
 				
-				num++;
+				bossIndex++;
 			}
 			
 			// The random-boss icon takes the next slot after the listed bosses.
@@ -199,7 +199,7 @@ public class DungeonPanel_Details : DungeonPanel_Base
 				SpriteBase sprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(5135, 1f,1f);
 				ButtonBase bossButton = ButtonBase.CreateNew(1f, 1f, sprite, null, null);
 				AddChild(bossButton);
-				bossButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + margin + (num*(bossButton.Width+margin)), bossText.transform.localPosition.y - (bossText.Height/2f) - (bossButton.Height/2f), -0.2f);
+				bossButton.transform.localPosition = new Vector3(bossText.transform.localPosition.x + bossText.Width + margin + (bossIndex*(bossButton.Width+margin)), bossText.transform.localPosition.y - (bossText.Height/2f) - (bossButton.Height/2f), -0.2f);
 				bossButton.ToolTip = toolTip;
 				bossButton.PlaySounds = false;
 				

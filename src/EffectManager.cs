@@ -438,8 +438,8 @@ public class EffectManager
 
         if (sprite1 != null && sprite2 != null)
         {
-            int num1 = effectSprites.IndexOf(sprite1);
-            int num2 = effectSprites.IndexOf(sprite2);
+            int firstIndex = effectSprites.IndexOf(sprite1);
+            int secondIndex = effectSprites.IndexOf(sprite2);
 
             Vector3 position;
             position = new Vector3();
@@ -451,18 +451,18 @@ public class EffectManager
 
             sprite1.transform.localPosition = position;
             Vector3 offsetPosition = position + new Vector3(sprite1.Width + 0.02f, sprite1.Height - 0.1f, 0.0f);
-            effectDescriptions[num1].transform.localPosition = offsetPosition;
-            effectDescriptions[num1].NormalisePosition();
+            effectDescriptions[firstIndex].transform.localPosition = offsetPosition;
+            effectDescriptions[firstIndex].NormalisePosition();
 
             // The second sprite of the pair starts halfway across the portrait.
             position.x = portrait.Width / 2.0f;
             sprite2.transform.localPosition = position;
             offsetPosition = position + new Vector3(sprite2.Width + 0.02f, sprite2.Height - 0.1f, 0.0f);
-            effectDescriptions[num2].transform.localPosition = offsetPosition;
-            effectDescriptions[num2].NormalisePosition();
+            effectDescriptions[secondIndex].transform.localPosition = offsetPosition;
+            effectDescriptions[secondIndex].NormalisePosition();
 
-            verboseModeDoubleLines.Add(num1);
-            verboseModeDoubleLines.Add(num2);
+            verboseModeDoubleLines.Add(firstIndex);
+            verboseModeDoubleLines.Add(secondIndex);
 
             // Unpaired sprites follow on the rows after all shared rows, one per row, in index
             // order.

@@ -113,10 +113,10 @@ public class GoldAssassinHandler : GameEventHandler
             buttonList.Add(yesButton);
 
             SpriteBase sprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(4105, 1f, 1f);
-            string text = TextManager.getTextManager().GetText("DungeonSign_GoldAssassin_Travel");
+            string travelText = TextManager.getTextManager().GetText("DungeonSign_GoldAssassin_Travel");
             Vector2 spritePos = new Vector2(_event.stairs.gridX + GameManager.gridManager.CurrentGrid.transform.position.x, _event.stairs.gridY + GameManager.gridManager.CurrentGrid.transform.position.y);
 
-            SpeechBubblePanel bubble = SpeechBubblePanel.CreateNew(text, buttonList, sprite, ImageAlign.left, spritePos, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
+            SpeechBubblePanel bubble = SpeechBubblePanel.CreateNew(travelText, buttonList, sprite, ImageAlign.left, spritePos, SpeechBubbleAlign.none, SpeechBubbleType.game_event);
             EventManager.AddEvent(new UIRegisterPopupPanelEvent(bubble));
         }
     }

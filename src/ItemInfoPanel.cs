@@ -103,23 +103,23 @@ public class ItemInfoPanel : InfoPanelBase
 		// and shop_full layouts.
 		if (displayType == ItemInfoDisplayType.full || displayType == ItemInfoDisplayType.shop_full)
 		{
-			SpriteBase spriteFromNumber = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 0.5f, 0.5f);
-			goldValueButton = ButtonBase.CreateNew(0.5f, 0.5f, spriteFromNumber, null, null);
+			SpriteBase goldIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(3072, 0.5f, 0.5f);
+			goldValueButton = ButtonBase.CreateNew(0.5f, 0.5f, goldIcon, null, null);
 			AddChild(goldValueButton);
 			goldValueButton.transform.localPosition = vector;
 			goldValue = TextMeshBase.CreateNew("fonts/Arial 24");
 			goldValue.Text = item.Value + string.Empty;
 			AddChild(goldValue);
 			goldValue.transform.localPosition = new Vector3(goldValueButton.transform.localPosition.x + goldValueButton.Width + spacer, vector.y + goldValue.Height, -0.1f);
-			int num = 1039;
+			int convertIconNumber = 1039;
 			// A negative conversion value swaps the icon and leaves convertValue null, so later
 			// code must check it.
 			if (item.ConversionValue < 0)
 			{
-				num = 1038;
+				convertIconNumber = 1038;
 			}
-			SpriteBase spriteFromNumber2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(num, 0.5f, 0.5f);
-			convertValueButton = ButtonBase.CreateNew(0.5f, 0.5f, spriteFromNumber2, null, null);
+			SpriteBase convertIcon = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(convertIconNumber, 0.5f, 0.5f);
+			convertValueButton = ButtonBase.CreateNew(0.5f, 0.5f, convertIcon, null, null);
 			AddChild(convertValueButton);
 			// Right-aligned: the conversion icon's right edge sits one spacer inside maxWidth.
 			convertValueButton.transform.localPosition = new Vector3(maxWidth - spacer - convertValueButton.Width, vector.y, -0.1f);
@@ -133,30 +133,30 @@ public class ItemInfoPanel : InfoPanelBase
 			vector = new Vector3(spacer, goldValue.transform.localPosition.y + spacer, -0.1f);
 			if (item.AddedEffects.Count > 0)
 			{
-				TextMeshBase textMeshBase = TextMeshBase.CreateNew("fonts/Arial 24");
-				textMeshBase.Text = "+";
-				AddChild(textMeshBase);
-				textMeshBase.transform.localPosition = new Vector3(vector.x, vector.y + textMeshBase.Height + spacer, -0.1f);
-				DDGameObject dDGameObject = DDGameObject.CreateNew(maxWidth / 2f, 0f);
+				TextMeshBase plusSign = TextMeshBase.CreateNew("fonts/Arial 24");
+				plusSign.Text = "+";
+				AddChild(plusSign);
+				plusSign.transform.localPosition = new Vector3(vector.x, vector.y + plusSign.Height + spacer, -0.1f);
+				DDGameObject addedEffectsHolder = DDGameObject.CreateNew(maxWidth / 2f, 0f);
 				item.AddedEffects.ClearPortrait();
-				item.AddedEffects.SetPortrait(dDGameObject, false);
-				AddChild(dDGameObject);
-				dDGameObject.transform.localPosition = new Vector3(textMeshBase.transform.localPosition.x + textMeshBase.Width + spacer, vector.y, -0.1f);
+				item.AddedEffects.SetPortrait(addedEffectsHolder, false);
+				AddChild(addedEffectsHolder);
+				addedEffectsHolder.transform.localPosition = new Vector3(plusSign.transform.localPosition.x + plusSign.Width + spacer, vector.y, -0.1f);
 				// With added effects present, removed effects start at the panel's horizontal
 				// midpoint instead of the left edge.
 				vector = new Vector3(maxWidth / 2f + spacer, vector.y, vector.z);
 			}
 			if (item.RemovedEffects.Count > 0)
 			{
-				TextMeshBase textMeshBase2 = TextMeshBase.CreateNew("fonts/Arial 24");
-				textMeshBase2.Text = "-";
-				AddChild(textMeshBase2);
-				textMeshBase2.transform.localPosition = new Vector3(vector.x, vector.y + textMeshBase2.Height + spacer, -0.1f);
-				DDGameObject dDGameObject2 = DDGameObject.CreateNew(maxWidth, 0f);
+				TextMeshBase minusSign = TextMeshBase.CreateNew("fonts/Arial 24");
+				minusSign.Text = "-";
+				AddChild(minusSign);
+				minusSign.transform.localPosition = new Vector3(vector.x, vector.y + minusSign.Height + spacer, -0.1f);
+				DDGameObject removedEffectsHolder = DDGameObject.CreateNew(maxWidth, 0f);
 				item.RemovedEffects.ClearPortrait();
-				item.RemovedEffects.SetPortrait(dDGameObject2, false);
-				AddChild(dDGameObject2);
-				dDGameObject2.transform.localPosition = new Vector3(textMeshBase2.transform.localPosition.x + textMeshBase2.Width + spacer, vector.y, -0.1f);
+				item.RemovedEffects.SetPortrait(removedEffectsHolder, false);
+				AddChild(removedEffectsHolder);
+				removedEffectsHolder.transform.localPosition = new Vector3(minusSign.transform.localPosition.x + minusSign.Width + spacer, vector.y, -0.1f);
 			}
 			// The long description is first pinned near the top; with spacer 0.1 and maxHeight 5,
 			// y starts at 3.7, or 3.0 in shop_full.
@@ -172,26 +172,26 @@ public class ItemInfoPanel : InfoPanelBase
 			descLong.transform.localPosition = vector;
 			// Vertical room reserved below the description for the effect rows; it shrinks to 0.6
 			// when neither effect list has entries.
-			float num2 = 1.6f;
+			float effectRowSpace = 1.6f;
 			if (item.RemovedEffects.Count == 0 && item.AddedEffects.Count == 0)
 			{
-				num2 = 0.6f;
+				effectRowSpace = 0.6f;
 			}
 			// Trims whole words until the text fits. A description with no space left makes
 			// LastIndexOf return -1 and Substring throw.
-			while (descLong.Height > vector.y - num2)
+			while (descLong.Height > vector.y - effectRowSpace)
 			{
-				int num3 = descLong.Text.LastIndexOf(" ");
-				descLong.Text = descLong.Text.Substring(0, num3) + "...";
+				int lastSpace = descLong.Text.LastIndexOf(" ");
+				descLong.Text = descLong.Text.Substring(0, lastSpace) + "...";
 			}
-			float num4 = minHeight - 1.2f - spacer - num2;
+			float descFloor = minHeight - 1.2f - spacer - effectRowSpace;
 			if (displayType == ItemInfoDisplayType.shop_full)
 			{
-				num4 -= 0.6f + spacer;
+				descFloor -= 0.6f + spacer;
 			}
 			// The description is then moved down to sit just above the reserved area, but no lower
 			// than minHeight allows.
-			vector = new Vector3(spacer, Mathf.Max(num4, descLong.Height) + num2, -0.1f);
+			vector = new Vector3(spacer, Mathf.Max(descFloor, descLong.Height) + effectRowSpace, -0.1f);
 			descLong.transform.localPosition = vector;
 			vector = new Vector3(spacer, descLong.transform.localPosition.y + spacer + 0.2f, -0.1f);
 		}
@@ -203,22 +203,22 @@ public class ItemInfoPanel : InfoPanelBase
 			shopCost.Text = "!#0.24,0.12,0#!" + item.Value;
 			AddChild(shopCost);
 			shopCost.transform.localPosition = new Vector3(1.2f, vector.y + 0.51f, -0.2f);
-			int num5 = GameManager.player.Gold - item.Value;
-			string text = "!#w#!";
-			if (num5 < 0)
+			int goldAfterPurchase = GameManager.player.Gold - item.Value;
+			string goldColorTag = "!#w#!";
+			if (goldAfterPurchase < 0)
 			{
-				text = "!#1,0.5,0.5#!";
+				goldColorTag = "!#1,0.5,0.5#!";
 			}
-			if (num5 > 0)
+			if (goldAfterPurchase > 0)
 			{
-				text = "!#0.5,1,0.5#!";
+				goldColorTag = "!#0.5,1,0.5#!";
 			}
 			shopYourGold = TextMeshBase.CreateNew("fonts/Arial24");
 			shopYourGold.Text = GameManager.player.Gold.ToString();
 			AddChild(shopYourGold);
 			shopYourGold.transform.localPosition = new Vector3(2.8f, vector.y + 0.48f, -0.2f);
 			shopRemainingGold = TextMeshBase.CreateNew("fonts/Arial24");
-			shopRemainingGold.Text = text + num5;
+			shopRemainingGold.Text = goldColorTag + goldAfterPurchase;
 			AddChild(shopRemainingGold);
 			shopRemainingGold.transform.localPosition = new Vector3(4.75f, vector.y + 0.48f, -0.2f);
 			vector = new Vector3(spacer, vector.y + spacer + 0.6f, -0.1f);
@@ -433,21 +433,21 @@ public class ItemInfoPanel : InfoPanelBase
 		if (!(_key == string.Empty))
 		{
 			Vector3 vector = new Vector3(spacer, maxHeight - 1f - spacer, -0.1f);
-			string text = descLong.Text;
+			string trimmedDesc = descLong.Text;
 			descLong.Text = "!#0.24,0.12,0#!" + item.Description + "\n" + "!#0.24,0.12,0#!" + "Hotkey: " + "!#a#!" + _key;
-			float num = 1.6f;
+			float effectRowSpace = 1.6f;
 			if (item.RemovedEffects.Count == 0 && item.AddedEffects.Count == 0)
 			{
-				num = 0.6f;
+				effectRowSpace = 0.6f;
 			}
 			// Each pass restores the previous trimmed text before cutting one more word, so the
 			// hotkey line is always kept and only the description shrinks.
-			while (descLong.Height > maxHeight - num - 1f - spacer)
+			while (descLong.Height > maxHeight - effectRowSpace - 1f - spacer)
 			{
-				descLong.Text = text;
-				int num2 = descLong.Text.LastIndexOf(" ");
-				text = descLong.Text.Substring(0, num2) + "...";
-				descLong.Text = text + "\n" + "!#0.24,0.12,0#!" + "Hotkey: " + "!#a#!" + _key;
+				descLong.Text = trimmedDesc;
+				int lastSpace = descLong.Text.LastIndexOf(" ");
+				trimmedDesc = descLong.Text.Substring(0, lastSpace) + "...";
+				descLong.Text = trimmedDesc + "\n" + "!#0.24,0.12,0#!" + "Hotkey: " + "!#a#!" + _key;
 			}
 		}
 	}

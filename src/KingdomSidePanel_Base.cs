@@ -178,10 +178,10 @@ public class KingdomSidePanel_Base : InfoPanelBase
             AddChild(subPanel);
             subPanel.transform.localPosition = new Vector3(0, 0, 1.5f);
 
-            ItemInfoPanel IIP = ItemInfoPanel.CreateNew(item, ItemInfoDisplayType.full, 5.5f, 6.2f, 6.2f);
-            subPanel.AddChild(IIP);
-            IIP.RefreshPanel();
-            IIP.transform.localPosition = new Vector3(0.76666665f, 3.0333333f, -0.1f);
+            ItemInfoPanel itemInfoPanel = ItemInfoPanel.CreateNew(item, ItemInfoDisplayType.full, 5.5f, 6.2f, 6.2f);
+            subPanel.AddChild(itemInfoPanel);
+            itemInfoPanel.RefreshPanel();
+            itemInfoPanel.transform.localPosition = new Vector3(0.76666665f, 3.0333333f, -0.1f);
         }
     }
 

@@ -50,8 +50,8 @@ public class PlayerManaBurnedRegenHandler : PlayerManaRegenHandler
 		if (_event.regenPlayer)
 		{
 			PlayerObject player = GameManager.player;
-			int num = Mathf.Max(0, Mathf.Min(player.ManaRegen, player.ManaMax - player.Mana));
-			EventManager.AddEvent(new AnimManaburnRegenEvent(new GridPos(player.GridPosX, player.GridPosY), new GridPos(_event.xGridPos, _event.yGridPos), num, 0.1f));
+			int regenAmount = Mathf.Max(0, Mathf.Min(player.ManaRegen, player.ManaMax - player.Mana));
+			EventManager.AddEvent(new AnimManaburnRegenEvent(new GridPos(player.GridPosX, player.GridPosY), new GridPos(_event.xGridPos, _event.yGridPos), regenAmount, 0.1f));
 		}
 	}
 

@@ -695,13 +695,13 @@ public class ScoreHandler:GameEventHandler
             // With int arguments Random.Range(0, 8) returns 0 to 7. The number is padded to two
             // digits, so the keys run from DungeonDeath_Message00 to 07.
             int random = Mathf.FloorToInt(UnityEngine.Random.Range(0, 8));
-            string text = random.ToString();
-            if (text.Length < 2)
+            string messageNumber = random.ToString();
+            if (messageNumber.Length < 2)
             {
-                text = "0" + text;
+                messageNumber = "0" + messageNumber;
             }
             string message = string.Empty;
-            message = TextManager.getTextManager().GetText("DungeonDeath_Message" + text);
+            message = TextManager.getTextManager().GetText("DungeonDeath_Message" + messageNumber);
             Vector2 position = new Vector2(GameManager.player.GridPosX + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.x, GameManager.player.GridPosY + 0.5f + GameManager.gridManager.CurrentGrid.transform.position.y);
             List<ButtonBase> buttons = new List<ButtonBase>();
             SpeechBubblePanel bubblePanel = SpeechBubblePanel.CreateNew(message, buttons, null, ImageAlign.left, position, SpeechBubbleAlign.none, SpeechBubbleType.game_event);

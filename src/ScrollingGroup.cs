@@ -77,39 +77,39 @@ public class ScrollingGroup : InfoPanelBase
 			Vector3 vector = Camera.mainCamera.ScreenToWorldPoint(Input.mousePosition);
 			// num is the cursor's height relative to the group.
 			float num = vector.y - base.transform.position.y;
-			int num2 = scrollables.Count - visibleItems;
-			float num3 = scrollBar.transform.localPosition.y;
+			int hiddenCount = scrollables.Count - visibleItems;
+			float barY = scrollBar.transform.localPosition.y;
 			// Each whole step of slideSpace / (Count - visibleItems) dragged moves the list one
 			// item. With slideSpace 6 and 3 hidden items, a drag of 4.5 scrolls 2 and snaps the
 			// bar to 4.0 past its start.
-			if (num2 != 0)
+			if (hiddenCount != 0)
 			{
 				// A drag shorter than one step just lets the bar follow the cursor, centred and
 				// clamped to the track.
-				if (Mathf.Abs(startingScroll - num3) > slideSpace / num2)
+				if (Mathf.Abs(startingScroll - barY) > slideSpace / hiddenCount)
 				{
-					int num4 = (int)(Mathf.Abs(startingScroll - num3) / (slideSpace / num2));
-					if (num3 > startingScroll)
+					int steps = (int)(Mathf.Abs(startingScroll - barY) / (slideSpace / hiddenCount));
+					if (barY > startingScroll)
 					{
-						Scroll(-num4);
-						num3 = startingScroll + num4 * (slideSpace / num2);
-						num3 = Mathf.Min(slideDownMax + slideSpace, num3);
+						Scroll(-steps);
+						barY = startingScroll + steps * (slideSpace / hiddenCount);
+						barY = Mathf.Min(slideDownMax + slideSpace, barY);
 					}
 					else
 					{
-						Scroll(num4);
-						num3 = startingScroll - num4 * (slideSpace / num2);
-						num3 = Mathf.Max(slideDownMax, num3);
+						Scroll(steps);
+						barY = startingScroll - steps * (slideSpace / hiddenCount);
+						barY = Mathf.Max(slideDownMax, barY);
 					}
 
-					startingScroll = num3;
-					scrollBar.transform.localPosition = new Vector3(scrollBar.transform.localPosition.x, num3, scrollBar.transform.localPosition.z);
+					startingScroll = barY;
+					scrollBar.transform.localPosition = new Vector3(scrollBar.transform.localPosition.x, barY, scrollBar.transform.localPosition.z);
 				}
 				else
 				{
-					num3 = Mathf.Max(slideDownMax, num - scrollBar.Height / 2f);
-					num3 = Mathf.Min(slideDownMax + slideSpace + 0.1f, num3);
-					scrollBar.transform.localPosition = new Vector3(scrollBar.transform.localPosition.x, num3, scrollBar.transform.localPosition.z);
+					barY = Mathf.Max(slideDownMax, num - scrollBar.Height / 2f);
+					barY = Mathf.Min(slideDownMax + slideSpace + 0.1f, barY);
+					scrollBar.transform.localPosition = new Vector3(scrollBar.transform.localPosition.x, barY, scrollBar.transform.localPosition.z);
 				}
 			}
 			else
@@ -117,8 +117,8 @@ public class ScrollingGroup : InfoPanelBase
 				// When every item fits, the list is forced back to the top and the bar is pinned
 				// at the top.
 				Scroll(-99);
-				num3 = slideDownMax + slideSpace + 0.1f;
-				scrollBar.transform.localPosition = new Vector3(scrollBar.transform.localPosition.x, num3, scrollBar.transform.localPosition.z);
+				barY = slideDownMax + slideSpace + 0.1f;
+				scrollBar.transform.localPosition = new Vector3(scrollBar.transform.localPosition.x, barY, scrollBar.transform.localPosition.z);
 			}
 
 			// Releasing the mouse anywhere ends the drag, even off the bar.
@@ -152,46 +152,46 @@ public class ScrollingGroup : InfoPanelBase
 	protected override void PopulatePanel()
 	{
 		scrollables = new List<DDGameObject>();
-		SpriteBase spriteFromNumber = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57344, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber2 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57345, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber3 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57346, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber4 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57347, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber5 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57356, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber6 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57357, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber7 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57358, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber8 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57359, 0.93333334f, 0.93333334f);
-		spriteFromNumber.AddChild(spriteFromNumber5);
-		spriteFromNumber5.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		spriteFromNumber2.AddChild(spriteFromNumber6);
-		spriteFromNumber6.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		spriteFromNumber3.AddChild(spriteFromNumber7);
-		spriteFromNumber7.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		spriteFromNumber4.AddChild(spriteFromNumber8);
-		spriteFromNumber8.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		scrollUpButton = ButtonBase.CreateNew(0.93333334f, 0.93333334f, spriteFromNumber, spriteFromNumber2, spriteFromNumber3, spriteFromNumber4);
+		SpriteBase upNormal = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57344, 0.93333334f, 0.93333334f);
+		SpriteBase upMouseOver = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57345, 0.93333334f, 0.93333334f);
+		SpriteBase upClicked = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57346, 0.93333334f, 0.93333334f);
+		SpriteBase upDisabled = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57347, 0.93333334f, 0.93333334f);
+		SpriteBase upNormalArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57356, 0.93333334f, 0.93333334f);
+		SpriteBase upMouseOverArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57357, 0.93333334f, 0.93333334f);
+		SpriteBase upClickedArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57358, 0.93333334f, 0.93333334f);
+		SpriteBase upDisabledArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57359, 0.93333334f, 0.93333334f);
+		upNormal.AddChild(upNormalArrow);
+		upNormalArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		upMouseOver.AddChild(upMouseOverArrow);
+		upMouseOverArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		upClicked.AddChild(upClickedArrow);
+		upClickedArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		upDisabled.AddChild(upDisabledArrow);
+		upDisabledArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		scrollUpButton = ButtonBase.CreateNew(0.93333334f, 0.93333334f, upNormal, upMouseOver, upClicked, upDisabled);
 		AddChild(scrollUpButton);
 		scrollUpButton.transform.localPosition = new Vector3(Width - 0.8666667f, Height - 0.8666667f, -0.2f);
 		scrollUpButton.PlaySounds = false;
 		scrollUpButton.AddEvent(MouseEventType.mouseClick, typeof(UIScrollEvent), this, -1);
 		scrollUpButton.AddEvent(MouseEventType.mouseClick, typeof(AudioClickEvent), 0f);
 		scrollUpButton.ButtonEnabled = false;
-		SpriteBase spriteFromNumber9 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57344, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber10 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57345, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber11 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57346, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber12 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57347, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber13 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57352, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber14 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57353, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber15 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57354, 0.93333334f, 0.93333334f);
-		SpriteBase spriteFromNumber16 = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57355, 0.93333334f, 0.93333334f);
-		spriteFromNumber9.AddChild(spriteFromNumber13);
-		spriteFromNumber13.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		spriteFromNumber10.AddChild(spriteFromNumber14);
-		spriteFromNumber14.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		spriteFromNumber11.AddChild(spriteFromNumber15);
-		spriteFromNumber15.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		spriteFromNumber12.AddChild(spriteFromNumber16);
-		spriteFromNumber16.transform.localPosition = new Vector3(0f, 0f, -0.01f);
-		scrollDownButton = ButtonBase.CreateNew(0.93333334f, 0.93333334f, spriteFromNumber9, spriteFromNumber10, spriteFromNumber11, spriteFromNumber12);
+		SpriteBase downNormal = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57344, 0.93333334f, 0.93333334f);
+		SpriteBase downMouseOver = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57345, 0.93333334f, 0.93333334f);
+		SpriteBase downClicked = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57346, 0.93333334f, 0.93333334f);
+		SpriteBase downDisabled = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57347, 0.93333334f, 0.93333334f);
+		SpriteBase downNormalArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57352, 0.93333334f, 0.93333334f);
+		SpriteBase downMouseOverArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57353, 0.93333334f, 0.93333334f);
+		SpriteBase downClickedArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57354, 0.93333334f, 0.93333334f);
+		SpriteBase downDisabledArrow = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(57355, 0.93333334f, 0.93333334f);
+		downNormal.AddChild(downNormalArrow);
+		downNormalArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		downMouseOver.AddChild(downMouseOverArrow);
+		downMouseOverArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		downClicked.AddChild(downClickedArrow);
+		downClickedArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		downDisabled.AddChild(downDisabledArrow);
+		downDisabledArrow.transform.localPosition = new Vector3(0f, 0f, -0.01f);
+		scrollDownButton = ButtonBase.CreateNew(0.93333334f, 0.93333334f, downNormal, downMouseOver, downClicked, downDisabled);
 		AddChild(scrollDownButton);
 		scrollDownButton.transform.localPosition = new Vector3(Width - 0.8666667f, -0.033333335f, -0.2f);
 		scrollDownButton.PlaySounds = false;
@@ -200,8 +200,8 @@ public class ScrollingGroup : InfoPanelBase
 		scrollDownButton.AddEvent(MouseEventType.mouseClick, typeof(UIScrollEvent), this, 1);
 		scrollDownButton.AddEvent(MouseEventType.mouseClick, typeof(AudioClickEvent), 0f);
 		scrollDownButton.ButtonEnabled = false;
-		SpriteBase spriteBorderedSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(529f, 141f, 556f, 167f), 0.9f, 0.9f, 9, 9, false);
-		scrollBar = ButtonBase.CreateNew(0.9f, 0.9f, spriteBorderedSprite, spriteBorderedSprite, spriteBorderedSprite);
+		SpriteBase barSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(529f, 141f, 556f, 167f), 0.9f, 0.9f, 9, 9, false);
+		scrollBar = ButtonBase.CreateNew(0.9f, 0.9f, barSprite, barSprite, barSprite);
 		AddChild(scrollBar);
 		scrollBar.PlaySounds = false;
 		scrollBar.AddEvent(MouseEventType.mouseClick, typeof(ScrollbarMouseEvent), this, true);
@@ -209,9 +209,9 @@ public class ScrollingGroup : InfoPanelBase
 		// startingScroll is still 0 here, so slideSpace is the track height less the bar and the
 		// up button.
 		slideSpace = scrollUpButton.transform.localPosition.y - scrollBar.Height - startingScroll - scrollUpButton.Height;
-		SpriteBase spriteBorderedSprite2 = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(608f, 127f, 618f, 190f), 0.33333334f, scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height - 0.5f, 0, 17, false);
-		AddChild(spriteBorderedSprite2);
-		spriteBorderedSprite2.transform.localPosition = new Vector3(scrollUpButton.transform.localPosition.x + scrollUpButton.Width / 2f - spriteBorderedSprite2.Width / 2f - 0.06666667f, scrollDownButton.transform.localPosition.y + scrollDownButton.Height + 0.25f, 0.1f);
+		SpriteBase trackSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(608f, 127f, 618f, 190f), 0.33333334f, scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height - 0.5f, 0, 17, false);
+		AddChild(trackSprite);
+		trackSprite.transform.localPosition = new Vector3(scrollUpButton.transform.localPosition.x + scrollUpButton.Width / 2f - trackSprite.Width / 2f - 0.06666667f, scrollDownButton.transform.localPosition.y + scrollDownButton.Height + 0.25f, 0.1f);
 		GameEventHandler handlerByType = EventManager.GetHandlerByType(typeof(ScrollGroupHandler));
 		if (handlerByType == null)
 		{
@@ -236,15 +236,15 @@ public class ScrollingGroup : InfoPanelBase
 	{
 		scrollables.Add(_scrollable);
 		AddChild(_scrollable);
-		float num = Mathf.Min(visibleItems / (float)scrollables.Count, 1f);
-		float num2 = num * (scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height);
+		float barFraction = Mathf.Min(visibleItems / (float)scrollables.Count, 1f);
+		float barHeight = barFraction * (scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height);
 		if (scrollBar != null)
 		{
 			scrollBar.Destroy();
 		}
 
-		SpriteBase spriteBorderedSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(529f, 141f, 556f, 167f), 0.9f, num2, 9, 9, false);
-		scrollBar = ButtonBase.CreateNew(0.9f, num2, spriteBorderedSprite, spriteBorderedSprite, spriteBorderedSprite);
+		SpriteBase barSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(529f, 141f, 556f, 167f), 0.9f, barHeight, 9, 9, false);
+		scrollBar = ButtonBase.CreateNew(0.9f, barHeight, barSprite, barSprite, barSprite);
 		AddChild(scrollBar);
 		scrollBar.PlaySounds = false;
 		scrollBar.AddEvent(MouseEventType.mouseClick, typeof(ScrollbarMouseEvent), this, true);
@@ -261,15 +261,15 @@ public class ScrollingGroup : InfoPanelBase
 	{
 		scrollables.Remove(_scrollable);
 		RemoveChild(_scrollable);
-		float num = Mathf.Min(visibleItems / (float)scrollables.Count, 1f);
-		float num2 = num * (scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height);
+		float barFraction = Mathf.Min(visibleItems / (float)scrollables.Count, 1f);
+		float barHeight = barFraction * (scrollUpButton.transform.localPosition.y - scrollDownButton.transform.localPosition.y - scrollDownButton.Height);
 		if (scrollBar != null)
 		{
 			scrollBar.Destroy();
 		}
 
-		SpriteBase spriteBorderedSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(529f, 141f, 556f, 167f), 0.9f, num2, 9, 9, false);
-		scrollBar = ButtonBase.CreateNew(0.9f, num2, spriteBorderedSprite, spriteBorderedSprite, spriteBorderedSprite);
+		SpriteBase barSprite = SpriteLoader.GetSpriteLoader().CreateBorderedSprite("textures/UI/panels/BPanelSheet01", new Vector4(529f, 141f, 556f, 167f), 0.9f, barHeight, 9, 9, false);
+		scrollBar = ButtonBase.CreateNew(0.9f, barHeight, barSprite, barSprite, barSprite);
 		AddChild(scrollBar);
 		scrollBar.PlaySounds = false;
 		scrollBar.AddEvent(MouseEventType.mouseClick, typeof(ScrollbarMouseEvent), this, true);
@@ -285,7 +285,7 @@ public class ScrollingGroup : InfoPanelBase
 	/// </summary>
 	public void Scroll(int _amount)
 	{
-		int num = 0;
+		int itemIndex = 0;
 		if (visibleItems < scrollables.Count && scrollIndex + _amount >= 0 && scrollIndex + _amount <= scrollables.Count - visibleItems)
 		{
 			scrollIndex += _amount;
@@ -314,17 +314,17 @@ public class ScrollingGroup : InfoPanelBase
 			scrollDownButton.MouseOut();
 		}
 
-		float num2 = 0f;
+		float stackedHeight = 0f;
 		foreach (DDGameObject scrollable in scrollables)
 		{
 			// Items are stacked from the top using each one's own height, but the scroll offset
 			// uses the current item's height. This lines up only when all items are the same
 			// height.
-			float position = Height - scrollable.Height - num2 + scrollIndex * scrollable.Height;
-			num2 += scrollable.Height;
+			float position = Height - scrollable.Height - stackedHeight + scrollIndex * scrollable.Height;
+			stackedHeight += scrollable.Height;
 			scrollable.transform.localPosition = new Vector3(0f, position, -0.1f) + posOffset;
 			scrollable.Visible = false;
-			if (num >= scrollIndex && num - scrollIndex < visibleItems)
+			if (itemIndex >= scrollIndex && itemIndex - scrollIndex < visibleItems)
 			{
 				scrollable.Visible = true;
 			}
@@ -334,13 +334,13 @@ public class ScrollingGroup : InfoPanelBase
 				scrollable.transform.localPosition = new Vector3(0f, 0f, 5f);
 			}
 
-			num++;
+			itemIndex++;
 		}
 
 		// The bar's step per index is the free track divided by the number of hidden items, with
 		// at least 1 so this never divides by zero.
-		float num3 = (scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollDownButton.transform.localPosition.y - scrollDownButton.Height) / Mathf.Max(scrollables.Count - visibleItems, 1);
-		float yPos = scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollIndex * num3;
+		float stepSize = (scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollDownButton.transform.localPosition.y - scrollDownButton.Height) / Mathf.Max(scrollables.Count - visibleItems, 1);
+		float yPos = scrollUpButton.transform.localPosition.y - scrollBar.Height - scrollIndex * stepSize;
 		scrollBar.transform.localPosition = new Vector3(scrollUpButton.transform.localPosition.x - 0.033333335f, yPos, -0.1f);
 	}
 

@@ -152,13 +152,13 @@ public class SilverTinkerHandler : GameEventHandler
                         l.SetGridFlags(walls[walls.Count-1], l.terrain[walls[walls.Count-1].x, walls[walls.Count-1].y].Flags | GridFlags.Passable);
                         // The 3x3 block around the tile is marked dirty, with bounds checks at the
                         // map edges, so the tileset redraws it.
-                        for (int mtch = x-1; mtch < x+2; mtch++)
+                        for (int nx = x-1; nx < x+2; nx++)
                         {
-                            for (int pmtch = y-1; pmtch < y+2; pmtch++)
+                            for (int ny = y-1; ny < y+2; ny++)
                             {
-                                if (mtch >= 0 && mtch < l.xBlocks && pmtch >= 0 && pmtch < l.yBlocks)
+                                if (nx >= 0 && nx < l.xBlocks && ny >= 0 && ny < l.yBlocks)
                                 {
-                                    l.SetGridFlags(new GridPos(mtch, pmtch), l.terrain[mtch, pmtch].Flags | GridFlags.Dirty);
+                                    l.SetGridFlags(new GridPos(nx, ny), l.terrain[nx, ny].Flags | GridFlags.Dirty);
                                 }
                             }
                         }
@@ -218,13 +218,13 @@ public class SilverTinkerHandler : GameEventHandler
                         {
                             l.SetGridFlags(walls[num], (l.terrain[walls[num].x, walls[num].y].Flags & ~GridFlags.Solid));
                             l.SetGridFlags(walls[num], l.terrain[walls[num].x, walls[num].y].Flags | GridFlags.Destructible);
-                            for (int mtch = walls[num].x - 1; mtch < walls[num].x + 2; mtch++)//x
+                            for (int nx = walls[num].x - 1; nx < walls[num].x + 2; nx++)//x
                             {
-                                for (int pmtch = walls[num].y - 1; pmtch < walls[num].y + 2; pmtch++)//y
+                                for (int ny = walls[num].y - 1; ny < walls[num].y + 2; ny++)//y
                                 {
-                                    if (mtch >= 0 && mtch < l.xBlocks && pmtch >= 0 && pmtch < l.yBlocks)
+                                    if (nx >= 0 && nx < l.xBlocks && ny >= 0 && ny < l.yBlocks)
                                     {
-                                        l.SetGridFlags(new GridPos(mtch, pmtch), l.terrain[mtch, pmtch].Flags | GridFlags.Dirty);
+                                        l.SetGridFlags(new GridPos(nx, ny), l.terrain[nx, ny].Flags | GridFlags.Dirty);
                                     }
                                 }
                             }

@@ -931,7 +931,7 @@ public class SpriteLoader {
 		Vector2 _tileOffsets = new Vector2();
 		if (_texture%2>0) _tileOffsets.x += 512;
 		if (_texture>1) _tileOffsets.y += 512;
-		Vector2 _cptl = new Vector2(2f+_tileOffsets.x,2f+_tileOffsets.y);
+		Vector2 _centreTopLeft = new Vector2(2f+_tileOffsets.x,2f+_tileOffsets.y);
 		
 		Vector4 _border = new Vector4(1,1,1,1);
 		Vector4 _margins = new Vector4(10,10,10,10);
@@ -961,7 +961,7 @@ public class SpriteLoader {
 				//uvs are the area on the sprite atlas
 				//verts are the area on the sprite
 				
-				_uvs = new Vector4(_cptl.x, _cptl.y, _cptl.x + Mathf.Min(_edgeSize.x,_remainingWidth), _cptl.y + Mathf.Min(_edgeSize.y,_remainingHeight));
+				_uvs = new Vector4(_centreTopLeft.x, _centreTopLeft.y, _centreTopLeft.x + Mathf.Min(_edgeSize.x,_remainingWidth), _centreTopLeft.y + Mathf.Min(_edgeSize.y,_remainingHeight));
 				_loopSprite = CreateSprite(_spriteLoc, _uvs, (Mathf.Min(_edgeSize.x,_remainingWidth))/30f, (Mathf.Min(_edgeSize.y, _remainingHeight))/30f);
 				_sprite.AddChild(_loopSprite);
 				_loopSprite.transform.localPosition = new Vector3((_margins.x + _currentRepeatX * _edgeSize.x)/30f,
@@ -1114,7 +1114,7 @@ public class SpriteLoader {
 			_tileOffsets.x += 235f;
 		if (_texture>1) 
 			_tileOffsets.y += 235f;
-		Vector2 _cptl = new Vector2(1f+_tileOffsets.x, 1f+_tileOffsets.y);
+		Vector2 _centreTopLeft = new Vector2(1f+_tileOffsets.x, 1f+_tileOffsets.y);
 		
 		Vector4 _border = new Vector4(1,1,1,1);
 		Vector4 _margins = new Vector4(4,4,4,4);
@@ -1141,7 +1141,7 @@ public class SpriteLoader {
 				//uvs are the area on the sprite atlas
 				//verts are the area on the sprite
 				
-				_uvs = new Vector4(_cptl.x, _cptl.y, _cptl.x + Mathf.Min(_edgeSize.x,_remainingWidth), _cptl.y + Mathf.Min(_edgeSize.y,_remainingHeight));
+				_uvs = new Vector4(_centreTopLeft.x, _centreTopLeft.y, _centreTopLeft.x + Mathf.Min(_edgeSize.x,_remainingWidth), _centreTopLeft.y + Mathf.Min(_edgeSize.y,_remainingHeight));
 				_loopSprite = CreateSprite(_spriteLoc, _uvs, (Mathf.Min(_edgeSize.x,_remainingWidth))/30f, (Mathf.Min(_edgeSize.y, _remainingHeight))/30f);
 				_sprite.AddChild(_loopSprite);
 				_loopSprite.transform.localPosition = new Vector3((_margins.x + _currentRepeatX * _edgeSize.x)/30,

@@ -23,11 +23,11 @@ public class StarterMultiQuest02 : MultiQuestBase
 
     public override void DoCompletionToast()
     {
-        List<ToastInfoPanelBase> list = new List<ToastInfoPanelBase>();
+        List<ToastInfoPanelBase> speechPanels = new List<ToastInfoPanelBase>();
         // The advisor portrait is the 128x128 region at the texture's origin, shown at 3x3 game
         // units.
         SpriteBase sprite = SpriteLoader.GetSpriteLoader().CreateSprite("textures/Portraits/Monster/Advisor", new Vector4(0, 0, 128, 128), 3, 3);
-        list.Add(ToastInfoSpeechPanel.CreateNew(TextManager.getTextManager().GetText("BlackSmith_Intro"), sprite));
-        EventManager.AddEvent(new UIToastAddEvent(ToastTextPanel.CreateNew(TextManager.getTextManager().GetText("Toast_NewBuilding"), list)));
+        speechPanels.Add(ToastInfoSpeechPanel.CreateNew(TextManager.getTextManager().GetText("BlackSmith_Intro"), sprite));
+        EventManager.AddEvent(new UIToastAddEvent(ToastTextPanel.CreateNew(TextManager.getTextManager().GetText("Toast_NewBuilding"), speechPanels)));
     }
 }

@@ -292,72 +292,72 @@ public class StatBarSpriteDisplay : StatBarDisplay
 	/// </summary>
 	public override void UpdateBar()
 	{
-		float num = 1f;
+		float currentFraction = 1f;
 		// With a maximum of zero, both fractions stay at 1, which avoids dividing by zero and
 		// shows a full bar.
 		if (this.maxValue != 0)
 		{
-			num = currentValue / (float)this.maxValue;
+			currentFraction = currentValue / (float)this.maxValue;
 		}
-		float num2 = num;
+		float previewFraction = currentFraction;
 		if (this.maxValue != 0)
 		{
-			num2 = previewValue / (float)this.maxValue;
+			previewFraction = previewValue / (float)this.maxValue;
 		}
 		this.maxFraction = 1f;
 		if (!this.adjustableMaximum)
 		{
-			if (num > 1f)
+			if (currentFraction > 1f)
 			{
-				num = 1f;
+				currentFraction = 1f;
 			}
-			if (num2 > 1f)
+			if (previewFraction > 1f)
 			{
-				num2 = 1f;
+				previewFraction = 1f;
 			}
 		}
-		else if (num > 1f || num2 > 1f)
+		else if (currentFraction > 1f || previewFraction > 1f)
 		{
 			this.maxFraction = 1f / Mathf.Max(new float[]
 			{
-				num,
-				num2
+				currentFraction,
+				previewFraction
 			});
-			num *= this.maxFraction;
-			num2 *= this.maxFraction;
+			currentFraction *= this.maxFraction;
+			previewFraction *= this.maxFraction;
 		}
 		// Whichever value is smaller always ends up on the preview bar, which sits in front. The
 		// larger value shows behind it through the status or background bar, so a loss and a gain
 		// both stay visible.
-		if (num2 <= num)
+		if (previewFraction <= currentFraction)
 		{
 			if (this.backgroundBar != null)
 			{
-				this.backgroundBar.Width = num2;
+				this.backgroundBar.Width = previewFraction;
 			}
-			this.statusBar.Width = num;
-			this.previewBar.Width = num2;
+			this.statusBar.Width = currentFraction;
+			this.previewBar.Width = previewFraction;
 		}
 		else
 		{
 			if (this.backgroundBar != null)
 			{
-				this.backgroundBar.Width = num2;
-				this.statusBar.Width = num;
+				this.backgroundBar.Width = previewFraction;
+				this.statusBar.Width = currentFraction;
 			}
 			else
 			{
-				this.statusBar.Width = num2;
+				this.statusBar.Width = previewFraction;
 			}
-			this.previewBar.Width = num;
+			this.previewBar.Width = currentFraction;
 		}
 		if (this.fillerBar != null)
 		{
 			// The filler covers only the empty part to the right of the longer bar, which is why
 			// it starts at Width times that fraction.
-			float num3 = Mathf.Max(num, num2);
-			this.fillerBar.Width = 1f - num3;
-			this.fillerBar.transform.localPosition = new Vector3(this.Width * num3, 0f, -0.75f);
+			float filledFraction = Mathf.Max(currentFraction, previewFraction);
+			this.fillerBar.Width = 1f - filledFraction;
+			this.fillerBar.transform.localPosition = new Vector3(this.Width * filledFraction, 0f, -0.75f);
 		}
 		if (this.autoUpdateText)
 		{
@@ -370,7 +370,7 @@ public class StatBarSpriteDisplay : StatBarDisplay
 				this.Text = this.currentValue.ToString();
 				// The current value moves with the end of the current fill. The outline copies are
 				// then placed again from the label's new world position.
-				this.labelText.transform.localPosition = new Vector3(this.Width * num - 0.2f - this.labelText.Width, this.Height / 2f + this.labelText.Height, -1.25f);
+				this.labelText.transform.localPosition = new Vector3(this.Width * currentFraction - 0.2f - this.labelText.Width, this.Height / 2f + this.labelText.Height, -1.25f);
 				this.shadowText1.transform.position = this.labelText.transform.position + new Vector3(-0.033333335f, -0.033333335f, 0.1f);
 				this.shadowText2.transform.position = this.labelText.transform.position + new Vector3(0.033333335f, -0.033333335f, 0.1f);
 				this.shadowText3.transform.position = this.labelText.transform.position + new Vector3(-0.033333335f, 0.033333335f, 0.1f);
@@ -426,11 +426,11 @@ public class StatBarSpriteDisplay : StatBarDisplay
 		{
 			// Markers appear only when the preview is below the current value. Their spacing is 30
 			// times the difference, measured back from the current value.
-			int num4 = this.currentValue - this.previewValue;
-			if (num4 > 0)
+			int markerStep = this.currentValue - this.previewValue;
+			if (markerStep > 0)
 			{
-				float num5 = 0.033333335f;
-				float num6 = this.Width * (num4 / (float)Mathf.Max(new int[]
+				float minStepWidth = 0.033333335f;
+				float stepWidth = this.Width * (markerStep / (float)Mathf.Max(new int[]
 				{
 					this.maxValue,
 					this.currentValue,
@@ -438,58 +438,58 @@ public class StatBarSpriteDisplay : StatBarDisplay
 				}));
 				// The difference is raised until one step is at least 1/30 unit wide, so the
 				// markers never crowd closer than that.
-				while (num6 < num5)
+				while (stepWidth < minStepWidth)
 				{
-					num4++;
-					num6 = this.Width * (num4 / (float)Mathf.Max(new int[]
+					markerStep++;
+					stepWidth = this.Width * (markerStep / (float)Mathf.Max(new int[]
 					{
 						this.maxValue,
 						this.currentValue,
 						this.previewValue
 					}));
 				}
-				int num7 = this.currentValue;
-				float num8 = 0f;
-				int num9 = 0;
+				int markerValue = this.currentValue;
+				float markerFraction = 0f;
+				int markerIndex = 0;
 				// Markers are created lazily and reused. Any extras from an earlier, denser call
 				// stay visible where they were last placed.
-				while (num7 > 0)
+				while (markerValue > 0)
 				{
-					if (this.markers.Count <= num9)
+					if (this.markers.Count <= markerIndex)
 					{
-						SpriteBase spriteBase = SpriteLoader.GetSpriteLoader().CreateBlankSprite();
-						this.AddChild(spriteBase);
-						spriteBase.Width = 0.033333335f;
-						spriteBase.Height = 0.2f;
-						spriteBase.SetColor(this.markerColor);
-						this.markers.Add(spriteBase);
+						SpriteBase newMarker = SpriteLoader.GetSpriteLoader().CreateBlankSprite();
+						this.AddChild(newMarker);
+						newMarker.Width = 0.033333335f;
+						newMarker.Height = 0.2f;
+						newMarker.SetColor(this.markerColor);
+						this.markers.Add(newMarker);
 					}
-					num8 = num7 / (float)Mathf.Max(new int[]
+					markerFraction = markerValue / (float)Mathf.Max(new int[]
 					{
 						this.maxValue,
 						this.currentValue,
 						this.previewValue
 					});
-					this.markers[num9].Visible = true;
+					this.markers[markerIndex].Visible = true;
 					// Dividing by the largest value keeps the markers aligned with a rescaled bar.
-					this.markers[num9].LocalPosition = new Vector3(this.Width * num8, 0f, -0.55f) + this.markerOffset;
-					num9++;
-					num7 -= num4 * 30;
+					this.markers[markerIndex].LocalPosition = new Vector3(this.Width * markerFraction, 0f, -0.55f) + this.markerOffset;
+					markerIndex++;
+					markerValue -= markerStep * 30;
 				}
 			}
 			else
 			{
-				foreach (SpriteBase spriteBase2 in this.markers)
+				foreach (SpriteBase marker in this.markers)
 				{
-					spriteBase2.Visible = false;
+					marker.Visible = false;
 				}
 			}
 		}
 		else
 		{
-			foreach (SpriteBase spriteBase3 in this.markers)
+			foreach (SpriteBase marker in this.markers)
 			{
-				spriteBase3.Visible = false;
+				marker.Visible = false;
 			}
 		}
 	}

@@ -152,9 +152,9 @@ public class TaskKingdomHandler : GameEventHandler
 			info.ActiveAdvisorTasks[_taskIndex].DoCompletion();
 		}
 
-		TaskBase task2 = possibleTasks[UnityEngine.Random.Range(0, possibleTasks.Count)];
+		TaskBase newTask = possibleTasks[UnityEngine.Random.Range(0, possibleTasks.Count)];
 		forbiddenTasks.Remove(info.ActiveAdvisorTasks[_taskIndex].GetType());
-		info.ActiveAdvisorTasks[_taskIndex] = task2;
+		info.ActiveAdvisorTasks[_taskIndex] = newTask;
 
 		// The replaced type is released and the chosen type stays forbidden while it is active,
 		// so no type is active twice.

@@ -248,26 +248,26 @@ public class TextManager
 	private void LoadTextFromFile(string _filePath)
 	{
 		UnityEngine.TextAsset textAsset = (UnityEngine.TextAsset)UnityEngine.Resources.Load(_filePath);
-		int num = 0;
+		int separatorIndex = 0;
 		// Splitting on both '\r' and '\n' leaves an empty entry between the two characters of
 		// every CRLF. Such entries have no ';' and are skipped below.
-		string[] array = textAsset.text.Split(new char[]
+		string[] lines = textAsset.text.Split(new char[]
 		{
 			'\r',
 			'\n'
 		});
-		string[] array2 = array;
-		foreach (string text in array2)
+		string[] allLines = lines;
+		foreach (string line in allLines)
 		{
-			num = text.IndexOf(";");
-			if (num >= 0)
+			separatorIndex = line.IndexOf(";");
+			if (separatorIndex >= 0)
 			{
-				string key = text.Substring(0, num);
-				string text2 = text.Substring(num + 1);
+				string key = line.Substring(0, separatorIndex);
+				string value = line.Substring(separatorIndex + 1);
 				// The two-character sequence backslash-n in the file becomes a real newline, which
 				// GetWrappedStrings later splits on.
-				text2 = text2.Replace("\\n", "\n");
-				AddText(key, text2);
+				value = value.Replace("\\n", "\n");
+				AddText(key, value);
 			}
 		}
 	}
@@ -281,24 +281,24 @@ public class TextManager
 	private void LoadNamesFromFile(string _filePath, System.Collections.Generic.List<string> _list, string _key)
 	{
 		UnityEngine.TextAsset textAsset = (UnityEngine.TextAsset)UnityEngine.Resources.Load(_filePath);
-		int num = 0;
-		string[] array = textAsset.text.Split(new char[]
+		int separatorIndex = 0;
+		string[] lines = textAsset.text.Split(new char[]
 		{
 			'\r',
 			'\n'
 		});
-		string[] array2 = array;
-		foreach (string text in array2)
+		string[] allLines = lines;
+		foreach (string line in allLines)
 		{
 			// Lines without a ';' are passed over even when the prefix matches, and the search
 			// continues.
-			if (text.StartsWith(_key))
+			if (line.StartsWith(_key))
 			{
-				num = text.IndexOf(";");
-				if (num >= 0)
+				separatorIndex = line.IndexOf(";");
+				if (separatorIndex >= 0)
 				{
-					string text2 = text.Substring(num + 1);
-					string[] range = text2.Split(new char[]
+					string namesPart = line.Substring(separatorIndex + 1);
+					string[] range = namesPart.Split(new char[]
 					{
 						'|'
 					});
@@ -315,16 +315,16 @@ public class TextManager
 	/// </summary>
 	public string GetShopName()
 	{
-		string text = string.Empty;
-		text = shopNameList1[UnityEngine.Random.Range(0, shopNameList1.Count)] + " " + shopNameList2[UnityEngine.Random.Range(0, shopNameList2.Count)];
-		return text;
+		string shopName = string.Empty;
+		shopName = shopNameList1[UnityEngine.Random.Range(0, shopNameList1.Count)] + " " + shopNameList2[UnityEngine.Random.Range(0, shopNameList2.Count)];
+		return shopName;
 	}
 
 	public string GetPotionShopName()
 	{
-		string text = string.Empty;
-		text = shopNameList1[UnityEngine.Random.Range(0, shopNameList1.Count)] + " " + shopNameList3[UnityEngine.Random.Range(0, shopNameList3.Count)];
-		return text;
+		string shopName = string.Empty;
+		shopName = shopNameList1[UnityEngine.Random.Range(0, shopNameList1.Count)] + " " + shopNameList3[UnityEngine.Random.Range(0, shopNameList3.Count)];
+		return shopName;
 	}
 
 	/// <summary>
@@ -334,251 +334,251 @@ public class TextManager
 	/// </summary>
 	public string GetCharacterName(PlayerClass _class, PlayerRace _race, bool _isFemale)
 	{
-		string text = string.Empty;
-		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
-		System.Collections.Generic.List<string> list2 = new System.Collections.Generic.List<string>();
+		string characterName = string.Empty;
+		System.Collections.Generic.List<string> givenNames = new System.Collections.Generic.List<string>();
+		System.Collections.Generic.List<string> surnames = new System.Collections.Generic.List<string>();
 		if (_race.GetType() == typeof(RaceHuman))
 		{
-			list2.AddRange(humanNameList);
+			surnames.AddRange(humanNameList);
 		}
 		if (_race.GetType() == typeof(RaceElf))
 		{
-			list2.AddRange(elfNameList);
+			surnames.AddRange(elfNameList);
 		}
 		if (_race.GetType() == typeof(RaceDwarf))
 		{
-			list2.AddRange(dwarfNameList);
+			surnames.AddRange(dwarfNameList);
 		}
 		if (_race.GetType() == typeof(RaceHalfling))
 		{
-			list2.AddRange(halflingNameList);
+			surnames.AddRange(halflingNameList);
 		}
 		if (_race.GetType() == typeof(RaceGnome))
 		{
-			list2.AddRange(gnomeNameList);
+			surnames.AddRange(gnomeNameList);
 		}
 		if (_race.GetType() == typeof(RaceOrc))
 		{
-			list2.AddRange(orcNameList);
+			surnames.AddRange(orcNameList);
 		}
 		if (_race.GetType() == typeof(RaceGoblin))
 		{
-			list2.AddRange(goblinNameList);
+			surnames.AddRange(goblinNameList);
 		}
 		if (_race.GetType() == typeof(RaceVampire))
 		{
-			list2.AddRange(vampireSurnameList);
+			surnames.AddRange(vampireSurnameList);
 		}
 		if (_race.GetType() == typeof(RaceHalfDragon))
 		{
-			list2.AddRange(dragonSurnameList);
+			surnames.AddRange(dragonSurnameList);
 		}
 		if (_race.GetType() == typeof(RaceGorgon))
 		{
-			list2.AddRange(gorgonSurnameList);
+			surnames.AddRange(gorgonSurnameList);
 		}
 		if (_race.GetType() == typeof(RaceGoatMan))
 		{
-			list2.AddRange(goatSurnameList);
+			surnames.AddRange(goatSurnameList);
 		}
 		if (_class.GetType() == typeof(ClassTutorialFighter))
 		{
-			list.AddRange(fighterNameList);
+			givenNames.AddRange(fighterNameList);
 		}
 		if (_class.GetType() == typeof(ClassFighter))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(fighterNameList);
+				givenNames.AddRange(fighterNameList);
 			}
 			else
 			{
-				list.AddRange(fighterFemNameList);
+				givenNames.AddRange(fighterFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassBerserker))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(berserkerNameList);
+				givenNames.AddRange(berserkerNameList);
 			}
 			else
 			{
-				list.AddRange(berserkerFemNameList);
+				givenNames.AddRange(berserkerFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassWarlord))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(warlordNameList);
+				givenNames.AddRange(warlordNameList);
 			}
 			else
 			{
-				list.AddRange(warlordFemNameList);
+				givenNames.AddRange(warlordFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassThief))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(thiefNameList);
+				givenNames.AddRange(thiefNameList);
 			}
 			else
 			{
-				list.AddRange(thiefFemNameList);
+				givenNames.AddRange(thiefFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassRogue))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(rogueNameList);
+				givenNames.AddRange(rogueNameList);
 			}
 			else
 			{
-				list.AddRange(rogueFemNameList);
+				givenNames.AddRange(rogueFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassAssassin))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(assassinNameList);
+				givenNames.AddRange(assassinNameList);
 			}
 			else
 			{
-				list.AddRange(assassinFemNameList);
+				givenNames.AddRange(assassinFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassPriest))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(priestNameList);
+				givenNames.AddRange(priestNameList);
 			}
 			else
 			{
-				list.AddRange(priestFemNameList);
+				givenNames.AddRange(priestFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassMonk))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(monkNameList);
+				givenNames.AddRange(monkNameList);
 			}
 			else
 			{
-				list.AddRange(monkFemNameList);
+				givenNames.AddRange(monkFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassPaladin))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(paladinNameList);
+				givenNames.AddRange(paladinNameList);
 			}
 			else
 			{
-				list.AddRange(paladinFemNameList);
+				givenNames.AddRange(paladinFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassWizard))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(wizardNameList);
+				givenNames.AddRange(wizardNameList);
 			}
 			else
 			{
-				list.AddRange(wizardFemNameList);
+				givenNames.AddRange(wizardFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassSorcerer))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(sorcererNameList);
+				givenNames.AddRange(sorcererNameList);
 			}
 			else
 			{
-				list.AddRange(sorcererFemNameList);
+				givenNames.AddRange(sorcererFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassBloodmage))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(bloodmageNameList);
+				givenNames.AddRange(bloodmageNameList);
 			}
 			else
 			{
-				list.AddRange(bloodmageFemNameList);
+				givenNames.AddRange(bloodmageFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassTransmuter))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(transmuterNameList);
+				givenNames.AddRange(transmuterNameList);
 			}
 			else
 			{
-				list.AddRange(transmuterFemNameList);
+				givenNames.AddRange(transmuterFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassTinker))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(tinkerNameList);
+				givenNames.AddRange(tinkerNameList);
 			}
 			else
 			{
-				list.AddRange(tinkerFemNameList);
+				givenNames.AddRange(tinkerFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassCrusader))
 		{
 			if (!_isFemale)
 			{
-				list.AddRange(crusaderNameList);
+				givenNames.AddRange(crusaderNameList);
 			}
 			else
 			{
-				list.AddRange(crusaderFemNameList);
+				givenNames.AddRange(crusaderFemNameList);
 			}
 		}
 		if (_class.GetType() == typeof(ClassVampire))
 		{
-			list.AddRange(vampireNameList);
+			givenNames.AddRange(vampireNameList);
 		}
 		if (_class.GetType() == typeof(ClassGorgon))
 		{
-			list.AddRange(gorgonNameList);
+			givenNames.AddRange(gorgonNameList);
 		}
 		if (_class.GetType() == typeof(ClassHalfDragon))
 		{
-			list.AddRange(dragonNameList);
+			givenNames.AddRange(dragonNameList);
 		}
 		if (_class.GetType() == typeof(ClassGoatMan))
 		{
-			list.AddRange(goatNameList);
+			givenNames.AddRange(goatNameList);
 			UnityEngine.Debug.Log("Goat names drawn");
 		}
 		// An empty pool is replaced by one empty string, so an unmatched class or race gives a
 		// name with a leading or trailing space, e.g. " Smith", rather than throwing.
-		if (list.Count == 0)
+		if (givenNames.Count == 0)
 		{
-			list.Add(string.Empty);
+			givenNames.Add(string.Empty);
 		}
-		if (list2.Count == 0)
+		if (surnames.Count == 0)
 		{
-			list2.Add(string.Empty);
+			surnames.Add(string.Empty);
 		}
-		text = list[UnityEngine.Random.Range(0, list.Count)] + " " + list2[UnityEngine.Random.Range(0, list2.Count)];
-		return text;
+		characterName = givenNames[UnityEngine.Random.Range(0, givenNames.Count)] + " " + surnames[UnityEngine.Random.Range(0, surnames.Count)];
+		return characterName;
 	}
 
 	/// <summary>
@@ -657,17 +657,17 @@ public class TextManager
 	/// </summary>
 	public float StringWidth(string _string, UnityEngine.Font _font)
 	{
-		float num = 0f;
-		string text = _string.ToString();
-		while (text.Contains("!#"))
+		float totalWidth = 0f;
+		string visibleText = _string.ToString();
+		while (visibleText.Contains("!#"))
 		{
-			text = text.Remove(text.IndexOf("!#"), text.IndexOf("#!") - text.IndexOf("!#") + 2);
+			visibleText = visibleText.Remove(visibleText.IndexOf("!#"), visibleText.IndexOf("#!") - visibleText.IndexOf("!#") + 2);
 		}
-		for (int i = 0; i < text.Length; i++)
+		for (int i = 0; i < visibleText.Length; i++)
 		{
-			num += CharWidth(text[i], _font);
+			totalWidth += CharWidth(visibleText[i], _font);
 		}
-		return num;
+		return totalWidth;
 	}
 
 	/// <summary>
@@ -728,80 +728,80 @@ public class TextManager
 				" "
 			};
 		}
-		string[] array = text.Split(new char[]
+		string[] segments = text.Split(new char[]
 		{
 			'\n'
 		});
 		// Each explicit newline starts a new line. Each segment is wrapped on its own and the
 		// results are concatenated in order.
-		if (array.Length > 1)
+		if (segments.Length > 1)
 		{
-			System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			System.Collections.Generic.List<string> wrappedSegments = new System.Collections.Generic.List<string>();
+			string[] allSegments = segments;
+			foreach (string segment in allSegments)
 			{
-				list.AddRange(GetWrappedStrings(text2, _width, _font));
+				wrappedSegments.AddRange(GetWrappedStrings(segment, _width, _font));
 			}
-			return list;
+			return wrappedSegments;
 		}
-		System.Collections.Generic.List<string> list2 = new System.Collections.Generic.List<string>(text.Split(new char[]
+		System.Collections.Generic.List<string> words = new System.Collections.Generic.List<string>(text.Split(new char[]
 		{
 			' '
 		}));
-		System.Collections.Generic.List<string> list3 = new System.Collections.Generic.List<string>();
-		string text3 = string.Empty;
-		for (int j = 0; j < list2.Count; j++)
+		System.Collections.Generic.List<string> wrappedLines = new System.Collections.Generic.List<string>();
+		string currentLine = string.Empty;
+		for (int j = 0; j < words.Count; j++)
 		{
 			// A word wider than the whole line is cut from its end until it fits. The cut-off tail
 			// is inserted as the next word, so the loop reaches it on the next pass and the list
 			// grows while it runs.
-			if (StringWidth(list2[j], _font) > _width)
+			if (StringWidth(words[j], _font) > _width)
 			{
-				string text4 = list2[j];
-				string text5 = string.Empty;
-				int num = text4.Length - 1;
-				while (StringWidth(text4, _font) > _width)
+				string wordHead = words[j];
+				string wordTail = string.Empty;
+				int cutIndex = wordHead.Length - 1;
+				while (StringWidth(wordHead, _font) > _width)
 				{
-					text4 = text4.Remove(num);
-					num--;
+					wordHead = wordHead.Remove(cutIndex);
+					cutIndex--;
 				}
-				text5 = list2[j].Substring(num + 1);
-				list2[j] = text4;
-				list2.Insert(j + 1, text5);
+				wordTail = words[j].Substring(cutIndex + 1);
+				words[j] = wordHead;
+				words.Insert(j + 1, wordTail);
 			}
 			// The candidate is measured with its joining space. When it overflows, the current
 			// line is emitted and a new one begun.
-			if (StringWidth(text3 + " " + list2[j], _font) > _width)
+			if (StringWidth(currentLine + " " + words[j], _font) > _width)
 			{
-				list3.Add(text3);
+				wrappedLines.Add(currentLine);
 				// The last colour tag on the emitted line is carried to the new line so the colour
 				// continues across the break. Its width is zero, so the word after it is appended
 				// without a leading space.
-				if (text3.Contains("!#"))
+				if (currentLine.Contains("!#"))
 				{
-					text3 = text3.Substring(text3.LastIndexOf("!#"), text3.LastIndexOf("#!") - text3.LastIndexOf("!#") + 2);
+					currentLine = currentLine.Substring(currentLine.LastIndexOf("!#"), currentLine.LastIndexOf("#!") - currentLine.LastIndexOf("!#") + 2);
 				}
 				else
 				{
-					text3 = string.Empty;
+					currentLine = string.Empty;
 				}
 			}
 			// The test uses visible width, so a line holding only markup counts as empty.
-			if (StringWidth(text3, _font) > 0f)
+			if (StringWidth(currentLine, _font) > 0f)
 			{
-				text3 = text3 + " " + list2[j];
+				currentLine = currentLine + " " + words[j];
 			}
 			else
 			{
-				text3 += list2[j];
+				currentLine += words[j];
 			}
 		}
 		// A final line with no visible width is dropped.
-		if (StringWidth(text3, _font) > 0f)
+		if (StringWidth(currentLine, _font) > 0f)
 		{
-			list3.Add(text3);
+			wrappedLines.Add(currentLine);
 		}
-		return new System.Collections.Generic.List<string>(list3);
+		return new System.Collections.Generic.List<string>(wrappedLines);
 	}
 
 	/// <summary>
@@ -843,19 +843,19 @@ public class TextManager
 			return new UnityEngine.Color(1f, 115f/255f, 45f/255f, 1f);
 		default:
 		{
-			string[] array = _colorString.Split(new char[]
+			string[] parts = _colorString.Split(new char[]
 			{
 				','
 			});
-			float num = float.Parse(array[0]);
-			float num2 = float.Parse(array[1]);
-			float num3 = float.Parse(array[2]);
+			float r = float.Parse(parts[0]);
+			float g = float.Parse(parts[1]);
+			float b = float.Parse(parts[2]);
 			float a = 1f;
-			if (array.Length > 3)
+			if (parts.Length > 3)
 			{
-				a = float.Parse(array[3]);
+				a = float.Parse(parts[3]);
 			}
-			return new UnityEngine.Color(num, num2, num3, a);
+			return new UnityEngine.Color(r, g, b, a);
 		}
 		}
 	}
