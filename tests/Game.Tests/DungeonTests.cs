@@ -322,6 +322,17 @@ public class DungeonTests
 	}
 
 	[Fact]
+	public void TheGoatTowerFindsRoomForAllItsPickups()
+	{
+		Play.StartLoggedIn(User);
+		var log = new System.Text.StringBuilder();
+		EngineHost.LogSink = s => log.AppendLine(s);
+		Play.EnterDungeon(new TowerDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		EngineHost.LogSink = null;
+		Assert.DoesNotContain("Exception", log.ToString());
+	}
+
+	[Fact]
 	public void AnOpenAreaLevelWithoutOverlapStillGetsItsRooms()
 	{
 		Play.StartLoggedIn(User);
