@@ -174,7 +174,7 @@ public class StatsTests
 	{
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
 		for (int i = 0; i < kills; i++) Play.Kill(Play.Spawn(typeof(MeatMan), 1));
-		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY), off = Play.FreeNeighbour();
+		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY), off = Play.OpenNeighbour();
 		Play.ClickCell(off.x, off.y);
 		Play.ClickCell(start.x, start.y);
 		Play.ClickText("DungeonExit_Button");
