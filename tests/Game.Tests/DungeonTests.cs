@@ -313,21 +313,22 @@ public class DungeonTests
 	[Fact]
 	public void LevelsWhoseRoomsMayOverlapBuild()
 	{
-		Play.StartLoggedIn(User);
-		var log = new System.Text.StringBuilder();
-		EngineHost.LogSink = s => log.AppendLine(s);
-		Play.EnterDungeon(new EasyGnomeDungeon(), typeof(RaceHuman), typeof(ClassFighter));
-		EngineHost.LogSink = null;
-		Assert.DoesNotContain("Exception", log.ToString());
+		EntersWithoutAnEngineException(new EasyGnomeDungeon());
 	}
 
 	[Fact]
 	public void TheGoatTowerFindsRoomForAllItsPickups()
 	{
+		EntersWithoutAnEngineException(new TowerDungeon01());
+	}
+
+	/// <summary>Enters the dungeon and checks that building it logged no exception (the engine logs one thrown in Awake and goes on).</summary>
+	static void EntersWithoutAnEngineException(DungeonBuilderBase dungeon)
+	{
 		Play.StartLoggedIn(User);
 		var log = new System.Text.StringBuilder();
 		EngineHost.LogSink = s => log.AppendLine(s);
-		Play.EnterDungeon(new TowerDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		Play.EnterDungeon(dungeon, typeof(RaceHuman), typeof(ClassFighter));
 		EngineHost.LogSink = null;
 		Assert.DoesNotContain("Exception", log.ToString());
 	}
