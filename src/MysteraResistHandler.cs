@@ -3,6 +3,7 @@ public class MysteraResistHandler : GameEventHandler
     public MysteraResistHandler()
         : base(10)
     {
+        typeList.Add(typeof(EnemySpawnEvent));
     }
 
     /// <summary>

@@ -177,6 +177,19 @@ public class DungeonTests
 		NoCrash();
 	}
 
+	/// <summary>With Mystera chosen at the church, each enemy that spawns gets her magic resistance.</summary>
+	[Fact]
+	public void MysteraChosenAtTheChurchGivesSpawnedEnemiesMagicResistance()
+	{
+		EnterNormalDungeon();
+		EventManager.AddHandler(new MysteraResistHandler());
+		Play.Frames(3);
+		EnemyBase enemy = Play.Spawn(typeof(MeatMan), 1);
+		Assert.NotNull(enemy);
+		Assert.True(enemy.Effects.CheckEffect(typeof(MagicResistEffect)), "no magic resistance");
+		NoCrash();
+	}
+
 	[Fact]
 	public void SteppingOnGoldTakesItAndItemsGoToTheInventory()
 	{
