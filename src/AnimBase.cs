@@ -179,19 +179,19 @@ public class AnimBase : DDGameObject {
   }
   
   /// <summary>
-  /// Each follow-up is registered and played, then detached from this node so that destroying this
-  /// node leaves it alone.
+  /// Each follow-up is first detached from this node, so that destroying this node leaves it alone
+  /// and it is a root again, then registered and played.
   /// </summary>
   protected void FireEndAnimations() {
     foreach (AnimBase anim in firingAnims) {
-      anim.RegWithManager(true);
-      anim.Play();
       if(GetChildren.Contains(anim)) {
         RemoveChild(anim);
       }
       if(childAnims.Contains(anim)) {
         RemoveAnimChild(anim);
       }
+      anim.RegWithManager(true);
+      anim.Play();
     }
     firingAnims.Clear();
   }

@@ -269,6 +269,22 @@ public class DungeonTests
 		Assert.True(Play.Player.ConversionAmount > points, "no conversion points");
 	}
 
+	/// <summary>A follow-up anim that is also a child of its root is animated once the root ends, so its events fire.</summary>
+	[Fact]
+	public void AChildAnimFiredAtTheEndOfItsTreeFiresItsEvents()
+	{
+		EnterNormalDungeon();
+		int gold = Play.Player.Gold;
+		AnimBase root = AnimBase.CreateNew();
+		AnimBase next = AnimBase.CreateNew(false);
+		root.AddChildAnim(next);
+		root.AddEndFiringAnim(next);
+		next.AddEndEvent(typeof(EarnGoldEvent), new object[] { Play.Player, 7 });
+		Play.Frames(10);
+		NoCrash();
+		Assert.Equal(gold + 7, Play.Player.Gold);
+	}
+
 	[Fact]
 	public void APotionDoesNotTakeAwayOverheal()
 	{
