@@ -120,9 +120,6 @@ public class MenuPanel : InfoPanelBase
 	{
 		base.RefreshPanel();
 		btnDragMode.ClearAllEvents();
-		// The refresh event is added before the toggle. The button label is then rebuilt from
-		// whatever DragSelectMode holds when the refresh runs.
-		btnDragMode.AddEvent(MouseEventType.mouseRelease, typeof(UIRefreshPanelEvent), new object[] { this });
 		// Each mode wires the button to switch to the other mode. A mode other than Cross or
 		// Clockwise leaves the button with only the refresh event.
 		if ( InfoCarrier.GetInfoCarrier().DragSelectMode == DragModeEnum.Cross )
@@ -135,6 +132,9 @@ public class MenuPanel : InfoPanelBase
 			btnDragMode.Text = TextManager.getTextManager().GetText("System_DragUIClockwise");
 			btnDragMode.AddEvent(MouseEventType.mouseRelease, typeof(ToggleDragModeEvent), new object[] { DragModeEnum.Cross });
 		}
+		// The refresh event is added after the toggle, so the button label is rebuilt from the
+		// mode that the toggle has just set.
+		btnDragMode.AddEvent(MouseEventType.mouseRelease, typeof(UIRefreshPanelEvent), new object[] { this });
 
 		// Layout is built upward from the retire button. Every later element is offset from the
 		// one placed before it.

@@ -105,6 +105,22 @@ public class KingdomTests
 	}
 
 	[Fact]
+	public void MenuDragModeButtonSwitchesTheModeOnEveryClickAndShowsIt()
+	{
+		// The out-of-game menu panel, over a saved kingdom (no new-kingdom toast covers it).
+		OpenSavedKingdom("ktestsDrag@mail", "Drag");
+		EventManager.AddEvent(new ToggleDragModeEvent(DragModeEnum.Cross));
+		Play.Frames(2);
+		MenuPanel.CreateNew(false);
+		Play.Frames(5);
+		Play.ClickText("System_DragUICross");
+		Assert.Equal(DragModeEnum.Clockwise, InfoCarrier.GetInfoCarrier().DragSelectMode);
+		Play.ClickText("System_DragUIClockwise");
+		Assert.Equal(DragModeEnum.Cross, InfoCarrier.GetInfoCarrier().DragSelectMode);
+		Assert.Contains("\"System_DragUICross\"", Play.Screen());
+	}
+
+	[Fact]
 	public void ProfileNameLongerThanTwentyOrWithSlashIsRefused()
 	{
 		Assert.True(FileIO.IsValidFilename(new string('a', 20)));
