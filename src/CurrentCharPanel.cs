@@ -37,7 +37,7 @@ public class CurrentCharPanel : InfoPanelBase {
 	public ItemInfoPanel itemInfoPanelAddition;
 
 	// keep track of the kingdom preparations. Should match Kingdom.Preparations
-	public Dictionary<Type, DDGameObject> prepDictionary;
+	public Dictionary<BuildingBase, DDGameObject> prepDictionary;
 
 	// how many preparations can we show
 	protected int maxPreps = 9;
@@ -270,7 +270,7 @@ public class CurrentCharPanel : InfoPanelBase {
 		prepText_With.transform.localPosition = new Vector3(prepsButton.transform.localPosition.x + 0.3f, prepsButton.transform.localPosition.y + prepsButton.Height - 0.25f, -0.3f);
 
 		// prep text lines
-		prepDictionary = new Dictionary<Type, DDGameObject>();
+		prepDictionary = new Dictionary<BuildingBase, DDGameObject>();
 		prepLinesList = new List<SpriteBase>(maxPreps);
 		// Lines are spaced 0.7 apart below the "with" label. With 9 lines they span about 6.3
 		// units of the 8.2-high preps button.
@@ -626,9 +626,9 @@ public class CurrentCharPanel : InfoPanelBase {
 				// maxPreps (9) entries, so a tenth or later active prep sits on the last line.
 				container.transform.localPosition = new Vector3(0.0f, prepLinesList[Mathf.Min(prepCount, maxPreps - 1)].transform.localPosition.y + 0.1f, 0f);
 
-				// Keyed by prep type, so two buildings holding preps of the same type would make
-				// Add throw.
-				prepDictionary.Add(building.CurrentPrep.GetType(), container);
+				// Keyed by the building, which holds one prep at most, so two buildings holding
+				// preps of the same type each get their row.
+				prepDictionary.Add(building, container);
 				
 				// add a sprite showing the prep
 				SpriteBase prepSprite = SpriteLoader.GetSpriteLoader().GetSpriteFromNumber(building.CurrentPrep.GetSpriteNumber(),

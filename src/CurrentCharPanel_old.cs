@@ -33,7 +33,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 	public DDGameObject itemInfoPanel;
 	public ItemInfoPanel itemInfoPanelAddition;
 	
-	public System.Collections.Generic.Dictionary<System.Type, DDGameObject> prepDictionary;
+	public System.Collections.Generic.Dictionary<BuildingBase, DDGameObject> prepDictionary;
 	public System.Collections.Generic.List<SpriteBase> prepLinesList;
 	
 	/// <summary>
@@ -229,7 +229,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 		
 		
 		// Preps
-		prepDictionary = new System.Collections.Generic.Dictionary<System.Type, DDGameObject>();
+		prepDictionary = new System.Collections.Generic.Dictionary<BuildingBase, DDGameObject>();
 		prepLinesList = new System.Collections.Generic.List<SpriteBase>(maxPreps);
 		// Lines are spaced one header height plus 0.1 apart, and the first is one step below the
 		// header. For n = 0 and h = header height: y = headerY - h - 0.1 - (h + 0.1).
@@ -441,8 +441,8 @@ public class CurrentCharPanel_old : InfoPanelBase
 		foreach (DDGameObject prepObj in prepDictionary.Values)
 		{
 			// Rows from the previous refresh are destroyed before rebuilding. The dictionary is
-			// keyed by preparation type, and Dictionary.Add throws on a duplicate key, so two
-			// buildings holding the same preparation type would throw.
+			// keyed by building, which holds one preparation at most, so two buildings holding
+			// the same preparation type each get their row.
 			prepObj.Destroy();
 		}
 		prepDictionary.Clear();
@@ -460,7 +460,7 @@ public class CurrentCharPanel_old : InfoPanelBase
 				// Row count sits 0.1 above line count, so the rows fill the lines top to bottom in
 				// building order.
 				newPrepObj.transform.localPosition = new Vector3(0, prepLinesList[Mathf.Min(count, maxPreps - 1)].transform.localPosition.y + 0.1f, 0);
-				prepDictionary.Add(building.CurrentPrep.GetType(), newPrepObj);		// add to dictionary
+				prepDictionary.Add(building, newPrepObj);		// add to dictionary
 				
 				// Prep Sprite
 				SpriteBase sp = spriteLoader.GetSpriteFromNumber(building.CurrentPrep.GetSpriteNumber(), newPrepObj.Height, newPrepObj.Height);

@@ -156,6 +156,24 @@ public class ChoiceTests
 	}
 
 	[Fact]
+	public void PrepsOfOneTypeInTwoBuildingsAreBothListedAndCosted()
+	{
+		// the potion shop buys the witch's antidote as a slot of its own
+		Outpost("ktestsC9@mail", new GameEvent[] { new BuildingSpawnEvent(typeof(Witch_lvl1)), new SlotPurchaseEvent(typeof(PotionBuilding), typeof(Witch_Antidote)) });
+		Choose();
+		EventManager.AddEvent(new SetStateEvent(KingdomState.Preparation));
+		Play.Frames(10);
+		BuildingBase witch = Building(typeof(Witch_lvl1)), shop = Building(typeof(PotionBuilding));
+		BuildingSlot first = witch.Slots.First(sl => sl is Witch_Antidote), second = shop.Slots.First(sl => sl is Witch_Antidote);
+		EventManager.AddEvent(new AddPrepEvent(first, witch));
+		EventManager.AddEvent(new AddPrepEvent(second, shop));
+		Play.Frames(20);
+		Assert.Equal(first.Cost + second.Cost, K.PreparationCost);
+		Assert.Equal(2, KingdomManager.interfaceManager.GetCurrentCharPanel().prepDictionary.Count);
+		Assert.Equal("", Play.Crashes());
+	}
+
+	[Fact]
 	public void QuestAndKingdomRestrictionsResetForbiddenChoices()
 	{
 		Outpost("ktestsC5@mail");
