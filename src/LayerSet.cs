@@ -55,6 +55,8 @@ public class LayerSet : DDGameObject
 
         int startingFlagCount = int.Parse(lines[lineNum]);
         flagsCurrent = new FlagsBase();
+        // Starts with no flags on; the starting flags read below switch theirs on.
+        flagsCurrent.ClearFlags();
         for (int i = 0; i < startingFlagCount; i++)
         {
             lineNum += 2;
@@ -63,8 +65,6 @@ public class LayerSet : DDGameObject
                 flagsCurrent.SetFlag(i, true);
             }
         }
-        // Clears the flags that were just read, so every set starts with no flags on.
-        flagsCurrent.ClearFlags();
         
         lineNum++;
         int layerCount = int.Parse(lines[lineNum]);
