@@ -146,9 +146,9 @@ public class GoldPickupHandler : GameEventHandler
 
 				}
 
-				// The message key is "UI_ChestResult0" followed by the index, so index 12 reads
-				// "UI_ChestResult012", not "UI_ChestResult12".
-				EventManager.AddEvent(new UIShowMessageEvent(TextManager.getTextManager().GetText("UI_ChestResult0"+_event.item.index.ToString())));
+				// The message key is "UI_ChestResult" followed by the index in two digits, so index
+				// 3 reads "UI_ChestResult03" and index 12 "UI_ChestResult12".
+				EventManager.AddEvent(new UIShowMessageEvent(TextManager.getTextManager().GetText("UI_ChestResult"+_event.item.index.ToString("00"))));
 				GameManager.gridManager.CurrentGrid.RemovePickup(_event.item.gridX, _event.item.gridY, _event.item);
 				// Closes panels that are flagged to close on movement, before the chest is
 				// destroyed.

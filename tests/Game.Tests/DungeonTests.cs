@@ -212,6 +212,15 @@ public class DungeonTests
 		NoCrash();
 		Assert.NotNull(Play.Player.Inventory.GetItemByType(typeof(FireballGlyph)));
 		Assert.Contains("InvItemName_FireballGlyph", Play.Screen());
+
+		// a chest past the tenth, opened from its panel, shows its own result
+		GridPos chestAt = FreeNeighbour();
+		EventManager.AddEvent(new ChestSpawnEvent(Play.Grid, chestAt, 10));
+		Play.Frames(3);
+		Play.ClickCell(chestAt);
+		Play.ClickText("UI_ChestButton");
+		NoCrash();
+		Assert.Contains("\"UI_ChestResult10\"", Play.Screen());
 	}
 
 	/// <summary>Pressing on the player, dragging off it and releasing on the radial menu's potion drinks one charge.</summary>
