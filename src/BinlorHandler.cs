@@ -152,11 +152,11 @@ public class BinlorHandler : BaseGodHandler
     }
     public virtual void ProcessGameEvent(BoonWallWipeEvent _event)
     {
-        _event.god.SetBoonUsed (_event);
         int revealWalls = GameManager.gridManager.CurrentGrid.CountRevealedWalls ();
         // Needs at least 3 revealed walls; otherwise the boon is not marked used and only a
         // message is shown.
         if (revealWalls >= 3) {
+            _event.god.SetBoonUsed (_event);
             EventManager.AddEvent(new BinlorWallBlastEvent (GameManager.player, 3));
             GameEventHandler handler = EventManager.GetHandlerByType(typeof(OnceOffFirstStrikeHandler));
             // First strike is granted only when no first-strike handler or effect is already
@@ -220,10 +220,10 @@ public class BinlorHandler : BaseGodHandler
     }
     public virtual void ProcessGameEvent(BoonStoneHeartEvent _event)
     {
-        // Marked used before the wall check, so too few walls still uses up the boon.
-        _event.god.SetBoonUsed (_event);
+        // Marked used only after the wall check passes, so too few walls leaves the boon unused.
         int revealWalls = GameManager.gridManager.CurrentGrid.CountRevealedWalls ();
         if (revealWalls >= 15) {
+            _event.god.SetBoonUsed (_event);
             EventManager.AddEvent(new BinlorWallBlastEvent (GameManager.player, 15));
 
             GridLevel grid = GameManager.gridManager.CurrentGrid;
