@@ -55,12 +55,11 @@ public class ClassCrusaderHandler : GameEventHandler
     protected int simPrevBonus;
     protected bool immunityTriggered;
     /// <summary>
-    /// Starts true, so the one-shot immunity grants below stay off unless something clears the
-    /// flag.
+    /// Starts false, so the first ailment of the run below grants its one-shot immunity.
     /// </summary>
     public ClassCrusaderHandler() : base(15)
     {
-        immunityTriggered = true;
+        immunityTriggered = false;
         momentumBonus = 0;
         holdPercentage = 0;
         typeList.Add(typeof(ItemGenerationEvent));
