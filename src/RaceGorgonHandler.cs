@@ -28,7 +28,7 @@ public class RaceGorgonHandler : GameEventHandler
 		return;
 		}// end if
 		// Enemies that are set to revive also leave no wall.
-		if(enemy.Effects.CheckEffect(typeof(EnemyReviveEvent)))
+		if(enemy.Effects.CheckEffect(typeof(ReviveEffect)))
 		{
 		return;
 		}// end if

@@ -436,4 +436,34 @@ public class DungeonTests
 		Assert.Equal(potions + 1, Play.Player.Inventory.GetAllItems().FindAll(i => i is HealthPotionItem).Count);
 		Assert.False(Play.Grid.HasPickups(at.x, at.y));
 	}
+
+	[Fact]
+	public void CrusaderGainsImmunityFromTheFirstWeakening()
+	{
+		Play.StartLoggedIn(User);
+		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassCrusader));
+		// as an enemy's weakening strike raises it
+		EventManager.AddEvent(new PlayerTryWeakenEvent(Play.Player));
+		Play.Frames(10);
+		NoCrash();
+		Assert.True(Play.Player.Effects.CheckEffect(typeof(ImmuneWeakenEffect)), "no weaken immunity");
+	}
+
+	[Fact]
+	public void GorgonSlayingAReviverWithTheWhistleLeavesNoWall()
+	{
+		Play.StartLoggedIn(User);
+		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceGorgon), typeof(ClassFighter));
+		EventManager.AddEvent(new InventoryAddItemEvent(Play.Player, new WhistleItem()));
+		GridPos at = Play.OpenNeighbour();
+		EnemyBase cultist = Play.Spawn(typeof(Cultist), 1, at);
+		Assert.True(cultist.Effects.CheckEffect(typeof(ReviveEffect)));
+
+		ShowInventory();
+		ClickOn("InvItemName_Whistle");
+		for (int i = 0; i < 3 && Play.Grid.GetEnemy(at.x, at.y) == cultist; i++) { Play.ClickCell(at); Play.Frames(30); }
+		NoCrash();
+		Assert.NotEqual(cultist, Play.Grid.GetEnemy(at.x, at.y));
+		Assert.False(Play.Grid.IsWall(at.x, at.y), "the reviver left a wall");
+	}
 }
