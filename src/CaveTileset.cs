@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Picks tiles from each cell's flags and its eight neighbours. Patterns are added in order, and
-/// later patterns may depend on that order when several match.
+/// Picks tiles from each cell's flags and its eight neighbours. When several patterns match, the
+/// one with the most constrained slots wins, and the order they are added in breaks ties.
 /// </summary>
 public class CaveTileset : Tileset
 {

@@ -1,6 +1,7 @@
 /// <summary>
 /// The tileset sheet is 9 tiles wide, so a tile index is row*9+col; for example, 13 is row 1,
-/// column 4. Patterns are tried in the order they are listed.
+/// column 4. Where several patterns of a level match, the one with the most constrained slots
+/// wins, the earlier listed on a tie.
 /// </summary>
 public class DarkForestTileset : Tileset
 {
@@ -24,8 +25,8 @@ public class DarkForestTileset : Tileset
 		tilePattern.AddTile(5);
 		tilePatterns.Add(tilePattern);
 		tilePattern = new TilePattern(this, SpriteLevel.Wall);
-		// This is the generic wall fill with twelve variants. It comes before the edge-specific
-		// wall patterns, so its position in the list decides which wall wins.
+		// This is the generic wall fill with twelve variants. It asks only for a wall centre, so
+		// any edge, corner or inner-corner wall pattern below that matches wins over it.
 		tilePattern.SetFlagPattern(GridFlags.All, GridFlags.All, GridFlags.All, GridFlags.All, GridFlags.Destructible, GridFlags.All, GridFlags.All, GridFlags.All, GridFlags.All);
 		tilePattern.AddTile(13);
 		tilePattern.AddTile(14);

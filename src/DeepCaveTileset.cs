@@ -26,9 +26,8 @@ public class DeepCaveTileset : Tileset
 		pattern.AddTile(1);
 		pattern.AddTile(2);
 		pattern.AddTile(3);
-		// Patterns are stored in the order they are added, so anything that picks the first match
-		// will see later, more specific wall and chasm rules only when these earlier ones are
-		// skipped.
+		// Patterns are stored in the order they are added, but that order only breaks ties: the
+		// later, more specific wall and chasm rules win over these catch-alls where they match.
 		this.tilePatterns.Add(pattern);
 
 		pattern = new TilePattern(this, SpriteLevel.Wall);

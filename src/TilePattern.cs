@@ -89,6 +89,14 @@ public class TilePattern
         flagPattern[8] = _bottomRight;
     }
 
+    /// <summary>
+    /// How many of the nine masks ask something of their cell; None and exactly All ask nothing.
+    /// </summary>
+    public int ConstrainedSlots
+    {
+        get { return System.Array.FindAll(flagPattern, mask => mask != GridFlags.None && mask != GridFlags.All).Length; }
+    }
+
     public bool InRange(int _roll)
     {
         return minLength <= _roll && _roll <= maxLength;

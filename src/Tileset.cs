@@ -4,10 +4,11 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Gives a GridLevel its look. Each cell gets at most one tile per sprite level (Floor, Wall,
-/// Effects): the first pattern of that level, in list order, whose 3x3 mask matches the cell and
-/// its neighbours. Cells outside the grid count as wall. Each cell also rolls 0-255 once; the first
-/// optional pattern of a level whose band holds the roll and whose mask matches replaces that
-/// level's tile. Tile numbers index the sheet row by row from the bottom.
+/// Effects): of the patterns of that level whose 3x3 mask matches the cell and its neighbours, the
+/// one with the most constrained slots, the earlier listed on a tie. Cells outside the grid count
+/// as wall. Each cell also rolls 0-255 once; the optional pattern of a level chosen the same way
+/// among those whose band holds the roll replaces that level's tile. Tile numbers index the sheet
+/// row by row from the bottom.
 /// </summary>
 public class Tileset
 {
@@ -134,11 +135,8 @@ public class Tileset
             TilePattern chosen = null;
             foreach (TilePattern pattern in tilePatterns)
             {
-                if (pattern.Level == spriteLevel && pattern.Matches(neighbourhood))
-                {
+                if (pattern.Level == spriteLevel && pattern.Matches(neighbourhood) && (chosen == null || pattern.ConstrainedSlots > chosen.ConstrainedSlots))
                     chosen = pattern;
-                    break;
-                }
             }
 
             // A re-applied cell keeps its optional tile while it still fits.
@@ -149,14 +147,13 @@ public class Tileset
             }
             else
             {
+                TilePattern optional = null;
                 foreach (TilePattern pattern in optionalTilePatterns)
                 {
-                    if (pattern.Level == spriteLevel && pattern.InRange(_roll) && pattern.Matches(neighbourhood))
-                    {
-                        chosen = pattern;
-                        break;
-                    }
+                    if (pattern.Level == spriteLevel && pattern.InRange(_roll) && pattern.Matches(neighbourhood) && (optional == null || pattern.ConstrainedSlots > optional.ConstrainedSlots))
+                        optional = pattern;
                 }
+                chosen = optional ?? chosen;
             }
 
             if (chosen == null)

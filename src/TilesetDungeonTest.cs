@@ -20,8 +20,8 @@ public class TilesetDungeonTest : Tileset
 		floorBase.AddTile( 3 );
 		tilePatterns.Add( floorBase );
 
-		// Floor variant for a floor cell whose second neighbour slot is a wall; added after the
-		// plain floor pattern, so order of matching may decide which wins.
+		// Floor variant for a floor cell whose second neighbour slot is a wall; it asks more than
+		// the plain floor pattern, so it wins over it wherever that wall is there.
 		floorBase = new TilePattern( this, SpriteLevel.Floor, -1, -1 );
 		floorBase.SetFlagPattern( GridFlags.All, GridFlags.Destructible, GridFlags.All, GridFlags.All,
 			                      GridFlags.Passable,

@@ -382,6 +382,20 @@ public class DungeonTests
 	}
 
 	[Fact]
+	public void DarkForestWallsBesideFloorGetEdgeOrCornerTiles()
+	{
+		Play.StartLoggedIn(User);
+		Play.EnterDungeon(new EasyBloodMageDungeon(), typeof(RaceHuman), typeof(ClassFighter));
+		GridLevel g = Play.Grid;
+		int edged = 0;
+		for (int x = 1; x < g.xBlocks - 1; x++) for (int y = 1; y < g.yBlocks - 1; y++)
+			if (g.IsWall(x, y) && (g.IsPassable(x - 1, y) || g.IsPassable(x + 1, y) || g.IsPassable(x, y - 1) || g.IsPassable(x, y + 1)))
+				foreach (AppliedPattern p in g.terrain[x, y].appliedPatterns)
+					if (p.pattern.Level == SpriteLevel.Wall && (p.tileNumber >= 9 && p.tileNumber <= 12 || p.tileNumber >= 27 && p.tileNumber <= 30)) edged++;
+		Assert.True(edged > 0, "every wall beside floor got the generic fill");
+	}
+
+	[Fact]
 	public void FireballGlyphSpendsManaAndFailsWithoutIt()
 	{
 		EnterNormalDungeon();
