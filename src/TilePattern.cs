@@ -15,6 +15,7 @@ public class TilePattern
     protected int maxLength;
     protected List<int> tiles;
     protected GridFlags[] flagPattern;
+    protected int constrainedSlots;
     protected bool setEffectFlag;
 
     public TilePattern(Tileset _owner, SpriteLevel _level, int minLength = -1, int maxLength = -1)
@@ -87,14 +88,16 @@ public class TilePattern
         flagPattern[6] = _bottomLeft;
         flagPattern[7] = _bottom;
         flagPattern[8] = _bottomRight;
+        constrainedSlots = System.Array.FindAll(flagPattern, mask => mask != GridFlags.None && mask != GridFlags.All).Length;
     }
 
     /// <summary>
     /// How many of the nine masks ask something of their cell; None and exactly All ask nothing.
+    /// Counted once when the masks are set, as every cell of a level compares it.
     /// </summary>
     public int ConstrainedSlots
     {
-        get { return System.Array.FindAll(flagPattern, mask => mask != GridFlags.None && mask != GridFlags.All).Length; }
+        get { return constrainedSlots; }
     }
 
     public bool InRange(int _roll)
