@@ -213,11 +213,11 @@ public class DungeonTests
 		Assert.NotNull(Play.Player.Inventory.GetItemByType(typeof(FireballGlyph)));
 		Assert.Contains("InvItemName_FireballGlyph", Play.Screen());
 
-		// a chest past the tenth, opened from its panel, shows its own result
-		GridPos chestAt = FreeNeighbour();
-		EventManager.AddEvent(new ChestSpawnEvent(Play.Grid, chestAt, 10));
+		// a chest past the tenth, dropped where the player stands and opened from its panel, shows its own result
+		EventManager.AddEvent(new ChestSpawnEvent(Play.Grid, at, 10));
 		Play.Frames(3);
-		Play.ClickCell(chestAt);
+		Play.ClickCell(at);
+		Play.ClickCell(at);
 		Play.ClickText("UI_ChestButton");
 		NoCrash();
 		Assert.Contains("\"UI_ChestResult10\"", Play.Screen());
