@@ -173,8 +173,9 @@ public class StatsTests
 	static void RunWithKills(int kills)
 	{
 		Play.EnterDungeon(new StartingDungeon01(), typeof(RaceHuman), typeof(ClassFighter));
+		// the cell to step off onto is picked before the kills drop anything, so it holds no signpost
+		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY), off = Play.FreeNeighbour();
 		for (int i = 0; i < kills; i++) Play.Kill(Play.Spawn(typeof(MeatMan), 1));
-		GridPos start = new GridPos(Play.Player.GridPosX, Play.Player.GridPosY), off = Play.OpenNeighbour();
 		Play.ClickCell(off.x, off.y);
 		Play.ClickCell(start.x, start.y);
 		Play.ClickText("DungeonExit_Button");
